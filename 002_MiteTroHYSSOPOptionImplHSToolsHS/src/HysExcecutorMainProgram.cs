@@ -1,0 +1,34 @@
+using System;
+using System.Diagnostics;
+using System.Threading;
+using MiteTro.HYSSOP.CoreImpl.HSTools.HSExecutor;
+
+namespace MiteTro.HYSSOP.OptionImpl.HSTools.HSExecutor
+{
+    public class HysExcecutorMainProgram
+    {
+        [STAThread]
+        public static void Main(string[] sArgs)
+        {
+            try
+            {
+                for (int attempt = 0; attempt < 100; attempt++)
+                {
+                    // Counts processes sharing this one's name, itself included, so 1 means no
+                    // other copy is running. Up to 100 tries 300 ms apart, about 30 seconds, then
+                    // exits without working.
+                    if (Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length <= 1)
+                    {
+                        HySExcecutor hysEx = new HySExcecutor();
+                        hysEx.MakeSuiteList(sArgs);
+                        hysEx.Work();
+                        break;
+                    }
+
+                    Thread.Sleep(300);
+                }
+            }
+            catch { }
+        }
+    }
+}

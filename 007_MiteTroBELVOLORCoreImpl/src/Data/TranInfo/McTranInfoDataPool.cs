@@ -1,0 +1,633 @@
+namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
+{
+    using MiteTro.BELVOLOR.Interface.Data;
+    using MiteTro.HYSSOP.CoreImpl.HSData;
+    using MiteTro.HYSSOP.CoreImpl.HSTools;
+    using MiteTro.HYSSOP.Interface.HSData;
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Diagnostics;
+    using System.IO;
+    using System.Runtime.Serialization.Formatters.Binary;
+
+    /// <summary>
+    /// Pool of reusable McTranInfo objects, keyed by the data kind string, with the project ID
+    /// appended for project-scoped entries. All tables are static and shared by every project in
+    /// the process.
+    /// </summary>
+    public static class McTranInfoDataPool
+    {
+        public static void RegisterDataType(HySObjectKind csDataKind, McTranInfo csData)
+        {
+            // Default pre-fill of 0x10 = 16 clones when no count is given.
+            RegisterDataType(csDataKind, csData, 0x10L);
+        }
+
+        public static void RegisterDataType(HySObjectKind csDataKind, McTranInfo csData, long lIncrementNum)
+        {
+            string key = csDataKind.GetString().ToString();
+            // A kind that already has a pool is left as it is, so a second registration neither
+            // replaces the template nor adds clones.
+            if (m_csDataListTable[key] == null)
+            {
+                m_csDataTypeTable.Add(key, csData);
+                LinkedList<McTranInfo> list = new LinkedList<McTranInfo>();
+                m_csDataListTable.Add(key, list);
+                for (long i = 0L; i < lIncrementNum; i += 1L)
+                {
+                    // Each pooled object is a separate clone of the template, so the template
+                    // itself is never handed out.
+                    list.AddFirst(csData.Clone());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Records the template and its serialized size for one project. No pool is built here;
+        /// RegisterDataType(sPrjID) builds it later, once SetUpperElmTimeStep has summed the
+        /// counts.
+        /// </summary>
+        public static void RegistData(string sPrjID, HySObjectKind csDataKind, McTranInfo csData)
+        {
+            string key = csDataKind.GetString().ToString() + sPrjID;
+            // Registering the same kind twice for one project keeps the first template and does
+            // not list the kind again.
+            if (m_csDataTypeTable[key] == null)
+            {
+                m_csDataTypeTable.Add(key, csData);
+                if (m_csDataTypeListTable[sPrjID] == null)
+                {
+                    List<HySObjectKind> list = new List<HySObjectKind> {
+                        csDataKind
+                    };
+                    m_csDataTypeListTable[sPrjID] = list;
+                }
+                else
+                {
+                    List<HySObjectKind> list2 = (List<HySObjectKind>) m_csDataTypeListTable[sPrjID];
+                    list2.Add(csDataKind);
+                }
+            }
+            if (m_csDataSizeTable[key] == null)
+            {
+                using (MemoryStream stream = new MemoryStream())
+                {
+                    using (BinaryWriter writer = new BinaryWriter(stream))
+                    {
+                        // The byte length of one binary-serialized clone is kept so that a memory
+                        // budget can later be turned into an object count.
+                        new BinaryFormatter().Serialize(writer.BaseStream, csData.Clone());
+                        writer.Flush();
+                        long length = stream.Length;
+                        stream.Close();
+                        m_csDataSizeTable[key] = length;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Builds the pools for every kind registered to the project. An unknown project ID does
+        /// nothing.
+        /// </summary>
+        public static void RegisterDataType(string sPrjID)
+        {
+            List<HySObjectKind> list = (List<HySObjectKind>) m_csDataTypeListTable[sPrjID];
+            if (list != null)
+            {
+                for (int i = 0; i < list.Count; i++)
+                {
+                    HySObjectKind csDataKind = list[i];
+                    string key = csDataKind.GetString().ToString() + sPrjID;
+                    bool flag = false;
+                    HySString info = HySEnvInf.GetEnvInf("BELVOLOR_D2_CELL_SERIAL_FILEOUT");
+                    if (info != null)
+                    {
+                        flag = Convert.ToBoolean(info.ToString());
+                    }
+                    long num3 = 0L;
+                    // Only for 2D cell arrays with serial file output switched on is the count
+                    // taken from the memory budget rather than the summed counts.
+                    if (csDataKind.ToString().StartsWith(typeof(McD2CellArrayTranInfo).FullName) && (flag != false))
+                    {
+                        long num4 = 0L;
+                        info = HySEnvInf.GetEnvInf("BELVOLOR_D2_CELL_SERIAL_LINE_AVAILABLE_MBYTES");
+                        if (info != null)
+                        {
+                            num4 = Convert.ToInt64(info.ToString());
+                        }
+                        long num5 = (long) m_csDataSizeTable[key];
+                        // The budget is in megabytes, where 0xf4240 = 1,000,000 bytes. For
+                        // example, 50 MB with 2,000,000 bytes per object gives 25 objects. If the
+                        // setting is absent, the count is 0.
+                        num3 = (num4 * 0xf4240L) / num5;
+                    }
+                    else
+                    {
+                        // This cast throws if SetUpperElmTimeStep never recorded a count for this
+                        // key.
+                        num3 = (long) m_csDataNumTable[key];
+                    }
+                    LinkedList<McTranInfo> list2 = null;
+                    // A pool that already exists keeps its current contents.
+                    if (m_csDataListTable[key] == null)
+                    {
+                        list2 = new LinkedList<McTranInfo>();
+                        m_csDataListTable.Add(key, list2);
+                        McTranInfo info2 = (McTranInfo) m_csDataTypeTable[key];
+                        for (long j = 0L; j < num3; j += 1L)
+                        {
+                            list2.AddFirst(info2.Clone());
+                        }
+                    }
+                }
+            }
+        }
+
+        public static void SetSimInfo(string sPrjID, HySTime csSimStart, HySTime csSimEnd, HySTime csSimTimeStep)
+        {
+            // The term is the simulation length, end minus start. SetUpperElmTimeStep divides it
+            // by the step to bound the pool size.
+            m_csSimTermTable[sPrjID] = csSimEnd.GetTime() - csSimStart.GetTime();
+            m_csSimTimeStepTable[sPrjID] = csSimTimeStep.GetTime();
+        }
+
+        /// <summary>
+        /// Adds this element's share to the pool count for the kind. The share is the smaller of
+        /// lMaxDataNum and the number of steps in the simulation term. Any exception is swallowed,
+        /// so a project without SetSimInfo adds nothing.
+        /// </summary>
+        public static void SetUpperElmTimeStep(string sPrjID, HySObjectKind csDataKind, HySTime csTimeStep, long lMaxDataNum, McTranInfoCommon csCommonInfo)
+        {
+            try
+            {
+                string key = csDataKind.GetString().ToString();
+                // When the shared flag is on, an upper element that is already registered with the
+                // same send pattern, kind and lMaxDataNum is marked as shared and adds no count.
+                if (m_bCommonUseFlg)
+                {
+                    Hashtable hashtable = null;
+                    if (m_csCommonInstTablePrjID[sPrjID] == null)
+                    {
+                        hashtable = new Hashtable();
+                        m_csCommonInstTablePrjID[sPrjID] = hashtable;
+                    }
+                    else
+                    {
+                        hashtable = (Hashtable) m_csCommonInstTablePrjID[sPrjID];
+                    }
+                    key = csDataKind.GetString().ToString() + sPrjID;
+                    // The first call for an upper element records its signature and then falls
+                    // through to add its count normally.
+                    if (hashtable.Contains(csCommonInfo.GetUpperElementID().ToString() + sPrjID))
+                    {
+                        string str2 = (string) hashtable[csCommonInfo.GetUpperElementID().ToString() + sPrjID];
+                        string str3 = csCommonInfo.GetSendCellData().GetSendPatternID().ToString() + csDataKind.GetString() + lMaxDataNum;
+                        if (str2.Equals(str3))
+                        {
+                            m_csCommonInstOKTable[csCommonInfo.GetUpperElementID().ToString() + sPrjID] = csCommonInfo.GetSendCellData().GetSendPatternID();
+                            m_lNum += 1L;
+                            return;
+                        }
+                    }
+                    else
+                    {
+                        hashtable.Add(csCommonInfo.GetUpperElementID().ToString() + sPrjID, csCommonInfo.GetSendCellData().GetSendPatternID().ToString() + csDataKind.GetString() + lMaxDataNum);
+                    }
+                }
+                long num = lMaxDataNum;
+                // This cast throws if SetSimInfo was not called for the project. The catch below
+                // then skips the rest.
+                long num2 = (long) (double) m_csSimTimeStepTable[sPrjID];
+                long num3 = 0L;
+                if (csTimeStep != null)
+                {
+                    num3 = (long) csTimeStep.GetTime();
+                }
+                else
+                {
+                    num3 = num2;
+                }
+                long num4 = 0L;
+                // The finer of the element step and the simulation step is used, because it yields
+                // more records over the term.
+                if (num2 > num3)
+                {
+                    num4 = num3;
+                }
+                else if (num2 <= num3)
+                {
+                    num4 = num2;
+                }
+                double num5 = (double) m_csSimTermTable[sPrjID];
+                long num7 = 0L;
+                if (num4 == 0L)
+                {
+                    // A zero step would divide by zero, so the raw term is used as the count
+                    // instead.
+                    num7 = (long) num5;
+                }
+                else
+                {
+                    // Example: a term of 86,400 with a step of 3,600 gives 24 steps. An
+                    // lMaxDataNum of 100 then contributes 24.
+                    num7 = ((long) num5) / num4;
+                }
+                if (num > num7)
+                {
+                    if (m_csDataNumTable[key] == null)
+                    {
+                        m_csDataNumTable[key] = num7;
+                    }
+                    else
+                    {
+                        long num8 = (long) m_csDataNumTable[key];
+                        num8 += num7;
+                        m_csDataNumTable[key] = num8;
+                    }
+                }
+                else if (num <= num7)
+                {
+                    if (m_csDataNumTable[key] == null)
+                    {
+                        m_csDataNumTable[key] = num;
+                    }
+                    else
+                    {
+                        long num9 = (long) m_csDataNumTable[key];
+                        num9 += num;
+                        m_csDataNumTable[key] = num9;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public static bool CheckPoolData(string sPrjID, HySObjectKind csDataKind)
+        {
+            string key = csDataKind.GetString().ToString() + sPrjID;
+            // This throws if no pool exists for the key. It returns true when the pool is empty.
+            return (((LinkedList<McTranInfo>) m_csDataListTable[key]).Count == 0);
+        }
+
+        /// <summary>
+        /// Empties the project's pools and shared-instance signatures. Pool entries for the shared
+        /// upper-element lists are removed as well.
+        /// </summary>
+        public static void ClearInfo(string sPrjID)
+        {
+            List<HySObjectKind> list = null;
+            if (m_csDataTypeListTable[sPrjID] != null)
+            {
+                list = (List<HySObjectKind>) m_csDataTypeListTable[sPrjID];
+            }
+            else
+            {
+                return;
+            }
+            if (m_csCommonInstTablePrjID[sPrjID] != null)
+            {
+                ((Hashtable) m_csCommonInstTablePrjID[sPrjID]).Clear();
+            }
+            string key = "";
+            for (int i = 0; i < list.Count; i++)
+            {
+                key = list[i].GetString().ToString() + sPrjID;
+                LinkedList<McTranInfo> list2 = (LinkedList<McTranInfo>) m_csDataListTable[key];
+                if (list2 != null)
+                {
+                    list2.Clear();
+                }
+            }
+            list.Clear();
+            // key holds only the last kind from the loop, so only that kind's entries are removed
+            // from the list, type and count tables.
+            m_csDataListTable.Remove(key);
+            for (int j = 0; j < m_csClearObjNameList.Count; j++)
+            {
+                string str2 = m_csClearObjNameList[j];
+                LinkedList<McTranInfo> list3 = (LinkedList<McTranInfo>) m_csDataListTable[str2];
+                if (list3 != null)
+                {
+                    list3.Clear();
+                }
+                m_csDataListTable.Remove(str2);
+            }
+            m_csDataTypeTable.Remove(key);
+            m_csDataNumTable.Remove(key);
+            // The collection frees the pooled objects that were just released.
+            GC.Collect();
+        }
+
+        /// <summary>
+        /// Takes one object from the pool for a kind that has no project. When the pool is empty,
+        /// it clones the template. It returns null if the kind was never registered.
+        /// </summary>
+        public static McTranInfo GetNewData(HySObjectKind csDataKind)
+        {
+            McTranInfo info = null;
+            LinkedList<McTranInfo> list = null;
+            LinkedListNode<McTranInfo> node = null;
+            m_csMutex.Wait();
+            string key = csDataKind.GetString().ToString();
+            list = (LinkedList<McTranInfo>) m_csDataListTable[key];
+            if (list != null)
+            {
+                node = list.First;
+                if (node != null)
+                {
+                    info = node.Value;
+                    list.RemoveFirst();
+                }
+                else
+                {
+                    McTranInfo info2 = (McTranInfo) m_csDataTypeTable[key];
+                    if (info2 != null)
+                    {
+                        info = info2.Clone();
+                    }
+                }
+            }
+            m_csMutex.Release();
+            return info;
+        }
+
+        /// <summary>
+        /// Hands out an object for the project. When the upper element is shared and marked OK,
+        /// every caller asking for the same element, send pattern and current time receives the
+        /// same instance. That instance comes from the shared list if it holds any, otherwise from
+        /// the kind's pool.
+        /// </summary>
+        public static McTranInfo GetNewData(string sPrjID, HySObjectKind csDataKind, McTranInfoCommon csCommonInfo)
+        {
+            McTranInfo info = null;
+            LinkedList<McTranInfo> list = null;
+            LinkedListNode<McTranInfo> node = null;
+            LinkedList<McTranInfo> list2 = null;
+            LinkedListNode<McTranInfo> node2 = null;
+            m_csMutex.Wait();
+            Hashtable hashtable = (Hashtable) m_csCommonInstTablePrjID[sPrjID];
+            string key = csDataKind.GetString().ToString() + sPrjID;
+            string str2 = csCommonInfo.GetUpperElementID().ToString() + sPrjID;
+            list = (LinkedList<McTranInfo>) m_csDataListTable[key];
+            list2 = (LinkedList<McTranInfo>) m_csDataListTable[str2];
+            if (list != null)
+            {
+                node = list.First;
+                if (list2 != null)
+                {
+                    node2 = list2.First;
+                }
+                // When both lists are empty, a fresh clone is made instead of taking from a pool.
+                if ((node != null) || (node2 != null))
+                {
+                    if (csCommonInfo.GetSendCellData() == null)
+                    {
+                        McTranInfo info2 = (McTranInfo) m_csDataTypeTable[key];
+                        if (info2 != null)
+                        {
+                            info = info2.Clone();
+                        }
+                    }
+                    else
+                    {
+                        HySTimeSeriesBase tranInfo = (HySTimeSeriesBase) csCommonInfo.GetSendCellData().GetTranInfo();
+                        string str3 = "";
+                        if (tranInfo != null)
+                        {
+                            str3 = tranInfo.GetMaxHoldDataNum().ToString();
+                        }
+                        // This signature must match the one stored by SetUpperElmTimeStep, so that
+                        // GetMaxHoldDataNum here equals the lMaxDataNum used there.
+                        string str4 = csCommonInfo.GetSendCellData().GetSendPatternID().ToString() + csDataKind.GetString().ToString() + str3;
+                        if (m_csCommonInstOKTable.Contains(csCommonInfo.GetUpperElementID().ToString() + sPrjID))
+                        {
+                            // This throws when the OK table holds the element but the project's
+                            // signature table is missing.
+                            string str5 = (string) hashtable[csCommonInfo.GetUpperElementID().ToString() + sPrjID];
+                            if (str5.Equals(str4))
+                            {
+                                string str6 = csCommonInfo.GetUpperElementID().ToString() + sPrjID + csCommonInfo.GetSendCellData().GetSendPatternID().ToString();
+                                if (m_csCommonTable[str6] == null)
+                                {
+                                    Hashtable hashtable2 = new Hashtable();
+                                    if (m_csDataListTable[str2] == null)
+                                    {
+                                        list2 = new LinkedList<McTranInfo>();
+                                        m_csDataListTable.Add(str2, list2);
+                                        m_csClearObjNameList.Add(str2);
+                                        // node is non-null here only if the kind's pool is
+                                        // non-empty. If it is empty, this dereference throws.
+                                        info = node.Value;
+                                        list.RemoveFirst();
+                                    }
+                                    else
+                                    {
+                                        list2 = (LinkedList<McTranInfo>) m_csDataListTable[str2];
+                                        node2 = list2.First;
+                                        if (node2 == null)
+                                        {
+                                            info = node.Value;
+                                            list.RemoveFirst();
+                                        }
+                                        else
+                                        {
+                                            info = node2.Value;
+                                            list2.RemoveFirst();
+                                        }
+                                    }
+                                    // The instance is stored under the sender's current time, so
+                                    // later requests for the same time reuse it.
+                                    hashtable2.Add(((McSendCellData) csCommonInfo.GetSendCellData()).GetCurrentTime().GetTime(), info);
+                                    m_csCommonTable.Add(str6, hashtable2);
+                                }
+                                else
+                                {
+                                    Hashtable hashtable3 = (Hashtable) m_csCommonTable[str6];
+                                    if (hashtable3[((McSendCellData) csCommonInfo.GetSendCellData()).GetCurrentTime().GetTime()] == null)
+                                    {
+                                        if (m_csDataListTable[str2] == null)
+                                        {
+                                            list2 = new LinkedList<McTranInfo>();
+                                            m_csDataListTable.Add(str2, list2);
+                                            m_csClearObjNameList.Add(str2);
+                                            info = node.Value;
+                                            list.RemoveFirst();
+                                        }
+                                        else
+                                        {
+                                            list2 = (LinkedList<McTranInfo>) m_csDataListTable[str2];
+                                            node2 = list2.First;
+                                            if (node2 == null)
+                                            {
+                                                info = node.Value;
+                                                list.RemoveFirst();
+                                            }
+                                            else
+                                            {
+                                                info = node2.Value;
+                                                list2.RemoveFirst();
+                                            }
+                                        }
+                                        hashtable3.Add(((McSendCellData) csCommonInfo.GetSendCellData()).GetCurrentTime().GetTime(), info);
+                                    }
+                                    else
+                                    {
+                                        info = (McTranInfo) hashtable3[((McSendCellData) csCommonInfo.GetSendCellData()).GetCurrentTime().GetTime()];
+                                    }
+                                }
+                            }
+                            else if (node == null)
+                            {
+                                McTranInfo info3 = (McTranInfo) m_csDataTypeTable[key];
+                                if (info3 != null)
+                                {
+                                    info = info3.Clone();
+                                }
+                            }
+                            else
+                            {
+                                info = node.Value;
+                                list.RemoveFirst();
+                            }
+                            // This falls back to a clone when neither pool supplied an object.
+                            if (info == null)
+                            {
+                                McTranInfo info4 = (McTranInfo) m_csDataTypeTable[key];
+                                if (info4 != null)
+                                {
+                                    info = info4.Clone();
+                                }
+                            }
+                        }
+                        else if (node == null)
+                        {
+                            McTranInfo info5 = (McTranInfo) m_csDataTypeTable[key];
+                            if (info5 != null)
+                            {
+                                info = info5.Clone();
+                            }
+                        }
+                        else
+                        {
+                            info = node.Value;
+                            list.RemoveFirst();
+                        }
+                    }
+                }
+                else
+                {
+                    McTranInfo info6 = (McTranInfo) m_csDataTypeTable[key];
+                    if (info6 != null)
+                    {
+                        info = info6.Clone();
+                    }
+                }
+            }
+            m_csMutex.Release();
+            return info;
+        }
+
+        /// <summary>
+        /// Resets the object and returns it to the end of the project pool for its kind, or to the
+        /// shared list if it counts as shared. It does nothing for null, or when no pool exists for
+        /// the key.
+        /// </summary>
+        public static void TrashData(string sPrjID, HySObjectKind csDataKind, long lMaxDataNum, McTranInfo csData, McTranInfoCommon csCommonInfo)
+        {
+            if (csData != null)
+            {
+                csData.ResetData();
+                // Cell arrays also drop their cell data, so a reused object starts empty.
+                if (csData is McD1CellArrayTranInfo)
+                {
+                    ((McD1CellArrayTranInfo) csData).ClearData();
+                }
+                else if (csData is McD2CellArrayTranInfo)
+                {
+                    ((McD2CellArrayTranInfo) csData).ClearData();
+                }
+                else if (csData is McD3CellArrayTranInfo)
+                {
+                    ((McD3CellArrayTranInfo) csData).ClearData();
+                }
+                LinkedList<McTranInfo> list = null;
+                string str = "";
+                if (CheckCommonInst(sPrjID, csDataKind, lMaxDataNum, csCommonInfo))
+                {
+                    str = csCommonInfo.GetUpperElementID().ToString() + sPrjID;
+                    if (m_csDataListTable[str] != null)
+                    {
+                        m_csMutex.Wait();
+                        list = (LinkedList<McTranInfo>) m_csDataListTable[str];
+                        if (list != null)
+                        {
+                            list.AddLast(csData);
+                        }
+                        m_csMutex.Release();
+                    }
+                }
+                else
+                {
+                    str = csDataKind.GetString().ToString() + sPrjID;
+                    m_csMutex.Wait();
+                    list = (LinkedList<McTranInfo>) m_csDataListTable[str];
+                    if (list != null)
+                    {
+                        list.AddLast(csData);
+                    }
+                    m_csMutex.Release();
+                }
+            }
+        }
+
+        public static bool CheckCommonInst(string sPrjID, HySObjectKind csDataKind, long lMaxDataNum, McTranInfoCommon csCommonInfo)
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// Returns an object to a pool that has no project. The object is not reset.
+        /// </summary>
+        public static void TrashData(HySObjectKind csDataKind, McTranInfo csData)
+        {
+            if (csData != null)
+            {
+                LinkedList<McTranInfo> list = null;
+                string key = csDataKind.GetString().ToString();
+                m_csMutex.Wait();
+                list = (LinkedList<McTranInfo>) m_csDataListTable[key];
+                if (list != null)
+                {
+                    list.AddLast(csData);
+                }
+                m_csMutex.Release();
+            }
+        }
+
+        private static Hashtable m_csDataListTable = new Hashtable();
+        private static Hashtable m_csDataTypeTable = new Hashtable();
+        private static Hashtable m_csDataSizeTable = new Hashtable();
+        private static Hashtable m_csDataCountTable = new Hashtable();
+        private static Hashtable m_csDataLineTable = new Hashtable();
+        private static Hashtable m_csDataTypeListTable = new Hashtable();
+        private static Hashtable m_csDataNumTable = new Hashtable();
+        private static Hashtable m_csSimTermTable = new Hashtable();
+        private static Hashtable m_csSimTimeStepTable = new Hashtable();
+        private static PerformanceCounter m_csPCounter = new PerformanceCounter();
+        private static Hashtable m_csPrjIDTable = new Hashtable();
+        private static Hashtable m_csCommonInstTablePrjID = new Hashtable();
+        private static Hashtable m_csCommonInstOKTable = new Hashtable();
+        private static Hashtable m_csCommonTable = new Hashtable();
+        private static long m_lNum = 0L;
+        public static bool m_bCommonUseFlg = true;
+        /// <summary>
+        /// One lock guards the pool lists during take and return.
+        /// </summary>
+        private static HySMutex m_csMutex = new HySMutex();
+        private static List<string> m_csClearObjNameList = new List<string>();
+    }
+}

@@ -1,0 +1,19 @@
+using MiteTro.BELVOLOR.Interface.Data;
+using MiteTro.BELVOLOR.Interface.Model;
+using MiteTro.HYSSOP.CoreImpl.HSData;
+using System.Collections.Generic;
+
+namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel
+{
+    /// <summary>
+    /// 接続パターンペア情報
+    /// </summary>
+    public class McConnectPatternPairInfo
+    {
+        //接続パターンID
+        public HySID m_PatternID = new HySID("");
+        //要素ID送受信情報インスタンスリスト
+        public List<(McReceiveCellDataIF rcvInf, McSendCellDataIF sndInf, long index, McSndRcvTypeKbn kbn)> m_RcvSndPairList
+            = new List<(McReceiveCellDataIF rcvInf, McSendCellDataIF sndInf, long index, McSndRcvTypeKbn kbn)>();
+    }
+}

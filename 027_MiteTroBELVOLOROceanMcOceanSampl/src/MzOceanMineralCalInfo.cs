@@ -1,0 +1,41 @@
+using System;
+
+using MiteTro.BELVOLOR.Interface.Tool;
+using MiteTro.BELVOLOR.Interface.Define;
+
+
+using MiteTro.BELVOLOR.Interface.Data;
+using MiteTro.BELVOLOR.CoreImpl.Data;
+using MiteTro.BELVOLOR.Ocean.McOceanBaseModel;
+
+using MiteTro.BELVOLOR.CoreImpl.Define;
+using MiteTro.BELVOLOR.CoreImpl.Tool;
+using MiteTro.BELVOLOR.CoreOptionl.BasicModel;
+using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
+
+namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
+{
+  /// <summary>
+  /// Calculation info for minerals. It holds no extra fields.
+  /// </summary>
+  [Serializable]
+  public class MzOceanMineralCalInfo : MzOceanModelElementCalInfo
+  {
+    public MzOceanMineralCalInfo()
+    {
+    }
+
+    public override McCalInfo Clone()
+    {
+      MzOceanMineralCalInfo obj = new MzOceanMineralCalInfo();
+      obj.CopyInfo(this);
+
+      return obj;
+    }
+    public override bool CopyInfo(McCalInfo csOrgInfo)
+    {
+      // Copies nothing, not even base state, and always returns true.
+      return true;
+    }
+  }
+}
