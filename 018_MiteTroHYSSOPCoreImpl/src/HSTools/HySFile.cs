@@ -1,6 +1,4 @@
 using System;
-using MiteTro.HYSSOP.Interface.HySStatic;
-using MiteTro.HYSSOP.Interface.HySStatic.HSTools;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using System.IO;

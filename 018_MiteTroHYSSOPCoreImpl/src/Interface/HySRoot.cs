@@ -1,0 +1,7 @@
+namespace MiteTro.HYSSOP.Interface
+{
+    /// <summary>Root of every HYSSOP class.</summary>
+    public interface HySRoot
+    {
+    }
+}
