@@ -68,7 +68,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSToolDelete
                 if (fileDeleteInf.Exist())
                 {
                     // If the list cannot be opened, it is left in place and no entry is processed.
-                    if (fileDeleteInf.Open(HySFile.OPEN_MODE.OPEN_RO, HySFile.READ_WRITE_MODE.READ_WRITE, HySFile.DIRECTORY_MODE.NOT_CLEAR) != 0)
+                    if (fileDeleteInf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ_WRITE, HySFile.DIRECTORY_MODE.NOT_MK_DIR) != 0)
                     {
                         HySLog.LogOut(HySLog.ONLINE, "HSToolDeleteProgram", "DeleteTool", HSToolDeleteResource.STATEMENT_FOPEN_NG + szTempFilePath);
                         MessageBox.Show(MSG_ERR_DELETE_TOOL, TOOLDELETE_DLG_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);

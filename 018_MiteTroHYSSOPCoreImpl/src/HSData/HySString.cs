@@ -137,11 +137,6 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
             return new HySString(Text(csLeft) + sRight);
         }
 
-        public static HySString operator +(string sLeft, HySString csRight)
-        {
-            return new HySString(sLeft + Text(csRight));
-        }
-
         private static string Text(HySString csString)
         {
             return (object)csString == null ? "" : csString.m_sString;
