@@ -7,5 +7,24 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
         public static readonly long RTN_OK = 0;
         /// <summary>abnormal end</summary>
         public static readonly long RTN_NG = -1;
+
+        /// <summary>XML tag: cell data getter (HySCellDataGetter)</summary>
+        public static readonly string xml_CELL_DATA_GETTER = "celldatagetter";
+        /// <summary>XML tag: one cell (HySCellData)</summary>
+        public static readonly string xml_CELL_DATA = "celldata";
+        /// <summary>XML tag: characteristic of the values in a cell (HySDataCharacteristicInCell)</summary>
+        public static readonly string xml_DATA_CHARACTERISTIC_IN_CELL = "datacharacteristicincell";
+        /// <summary>XML tag: one indexed entry</summary>
+        public static readonly string xml_INDEX = "index";
+        /// <summary>XML attribute: position of an indexed entry</summary>
+        public static readonly string xml_INDEX_NO = "no";
+        /// <summary>XML attribute: value of an indexed entry</summary>
+        public static readonly string xml_INDEX_VALUE = "value";
+        /// <summary>XML attribute: data kind of a value in a cell</summary>
+        public static readonly string xml_DATA_KIND = "kind";
+        /// <summary>XML attribute: label of a value in a cell</summary>
+        public static readonly string xml_DATA_LABEL = "label";
+        /// <summary>XML attribute: unit of a value in a cell</summary>
+        public static readonly string xml_DATA_UNIT = "unit";
     }
 }
