@@ -9,7 +9,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
     /// Remove), so a reference handed to a reader receives what was read.
     /// </summary>
     [Serializable]
-    public class HySString : HySDataRoot, HySRoot, IComparable
+    public class HySString : HySDataRoot, HySStringRoot, HySRoot, IComparable
     {
         /// <summary>the text; never null</summary>
         protected string m_sString = "";
