@@ -87,11 +87,6 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools.HSExecutor
             }
 
             ProcessStartInfo csInfo = new ProcessStartInfo(m_sCommand, m_sOption);
-            if (IsMono() && m_sCommand.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))
-            {
-                // Mono starts a program file itself only when it is marked executable.
-                csInfo = new ProcessStartInfo("mono", "\"" + m_sCommand + "\" " + m_sOption);
-            }
             csInfo.UseShellExecute = false;
             Process csProcess = Process.Start(csInfo);
             if (IsMono())
