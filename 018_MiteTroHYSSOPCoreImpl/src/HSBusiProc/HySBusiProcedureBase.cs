@@ -1,5 +1,4 @@
 using MiteTro.HYSSOP.Interface.HSBusiProc;
-using MiteTro.HYSSOP.Interface.HSComponent;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.Interface.HSController;
 using MiteTro.HYSSOP.CoreImpl.HSData;

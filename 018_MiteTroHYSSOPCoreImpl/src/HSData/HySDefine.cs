@@ -8,6 +8,11 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
         /// <summary>abnormal end</summary>
         public static readonly long RTN_NG = -1;
 
+        /// <summary>simulation kind of the common system business procedure (shutdown); also the kind of the viewer's system job</summary>
+        public static readonly HySObjectKind COMMON_SYS_BUSIPROCEDURE = new HySObjectKind("CommonSysBusiProcedure");
+        /// <summary>simulation kind of the common display business procedure (screens); also the kind of the viewer's display job</summary>
+        public static readonly HySObjectKind COMMON_DISP_BUSIPROCEDURE = new HySObjectKind("CommonDispBusiProcedure");
+
         /// <summary>XML tag: cell data getter (HySCellDataGetter)</summary>
         public static readonly string xml_CELL_DATA_GETTER = "celldatagetter";
         /// <summary>XML tag: one cell (HySCellData)</summary>
