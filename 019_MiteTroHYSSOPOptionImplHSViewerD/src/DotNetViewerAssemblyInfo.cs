@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.Resources;
-using HyssopIF;
 
 //
 // アセンブリに関する一般情報は以下の属性セットをとおして制御されます。

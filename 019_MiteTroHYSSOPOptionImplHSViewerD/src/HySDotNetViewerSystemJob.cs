@@ -6,8 +6,6 @@ using System.Diagnostics;
 
 using MiteTro.HYSSOP.CoreImpl;
 using MiteTro.HYSSOP.CoreImpl.HSData;
-using MiteTro.HYSSOP.CoreImpl.HSUtils;
-using MiteTro.HYSSOP.CoreImpl.HSError;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.CoreImpl.HSTools.Msg;
 using MiteTro.HYSSOP.CoreImpl.HSTools.HSExecutor;

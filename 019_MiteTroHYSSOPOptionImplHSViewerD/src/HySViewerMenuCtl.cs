@@ -274,7 +274,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             }
             catch (Exception e)
             {
-                HySLog.LogOut(HySLog.TRIAL_RUN, csMenuXmlFileName1 + "==>" + e.ToString());
+                HySLog.LogOut(HySLog.TRIAL_RUN, (csMenuXmlFileName1 + "==>" + e.ToString()).ToString());
                 return -1;
             }
         }

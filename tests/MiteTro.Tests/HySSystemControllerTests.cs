@@ -121,6 +121,7 @@ namespace MiteTro.Tests
         public override void Run() { }
         public override bool Terminate() { Terminated = true; return true; }
         protected override bool EventDispatch(HySSysEvent csEvent) { Received.Add(csEvent); return true; }
+        public override HySViewerJob GetViewerJob(HySString csKind) { return null; }
     }
 
     public class TestViewerFactory : HySFactoryMono, HySViewerFactory

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using MiteTro.HYSSOP.CoreImpl.HSController;
+using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.Interface.HSController;
 using MiteTro.HYSSOP.Interface.HSData;
@@ -29,6 +30,9 @@ namespace MiteTro.HYSSOP.CoreImpl.HSViewer
 
         /// <inheritdoc/>
         public abstract bool Terminate();
+
+        /// <inheritdoc/>
+        public abstract HySViewerJob GetViewerJob(HySString csKind);
 
         /// <summary>
         /// Handles one delivered event on the viewer's thread (called by EventWatch in the order

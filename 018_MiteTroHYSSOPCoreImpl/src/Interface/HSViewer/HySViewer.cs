@@ -1,3 +1,4 @@
+using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSController;
 using MiteTro.HYSSOP.Interface.HSData;
 
@@ -27,5 +28,8 @@ namespace MiteTro.HYSSOP.Interface.HSViewer
 
         /// <summary>Queues an event for the viewer (callable from any thread).</summary>
         bool EventCallback(HySSysEvent csEvent);
+
+        /// <summary>The viewer job of kind csKind, null when the viewer has none.</summary>
+        HySViewerJob GetViewerJob(HySString csKind);
     }
 }
