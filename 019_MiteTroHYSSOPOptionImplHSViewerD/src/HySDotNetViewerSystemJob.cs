@@ -405,7 +405,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                             CreateNoWindow = true,
                             UseShellExecute = false,
                             FileName = "HSExecutor.exe",
-                            Arguments = "-c ..\\temp\\exit.xml"
+                            Arguments = "-c \"..\\temp\\exit.xml\""
                         }
                     };
                     // Any failure to start the executor is swallowed so that Application.Exit
