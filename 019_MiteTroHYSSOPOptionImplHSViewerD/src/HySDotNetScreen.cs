@@ -22,6 +22,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         protected HySViewerJob m_csVJob;
         /// <summary>form that shows the screen</summary>
         protected HySViewForm m_csHysFormObj;
+        /// <summary>true while the screen is the active one of its job (e.g. the active project)</summary>
+        protected bool m_bActive;
 
         /// <summary>A screen with no viewer yet.</summary>
         protected HySDotNetScreen()
@@ -205,6 +207,33 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         {
             return new HySString("");
         }
+
+        /// <summary>Sets whether the screen is the active one of its job.</summary>
+        public virtual void SetScreenStatus(bool bStatus)
+        {
+            m_bActive = bStatus;
+        }
+
+        /// <summary>True while the screen is the active one of its job.</summary>
+        public virtual bool IsActive()
+        {
+            return m_bActive;
+        }
+
+        /// <summary>The form was activated; a plain screen does nothing (screens with an active state override).</summary>
+        public virtual void NoticeActive() { }
+
+        /// <summary>The form was deactivated; a plain screen does nothing.</summary>
+        public virtual void NoticeDeActive() { }
+
+        /// <summary>Takes a new screen ID and redraws; a plain screen keeps the ID only.</summary>
+        public virtual void ReDrawScreen(HySID csID)
+        {
+            m_csID = csID;
+        }
+
+        /// <summary>A menu item the job passes on to the screen; a plain screen has none.</summary>
+        public virtual void MenuCallBack(long lCallBackNo) { }
 
         /// <summary>Edit menu: undo (a plain screen has nothing to undo).</summary>
         public virtual void NoticeUndoEvent() { }

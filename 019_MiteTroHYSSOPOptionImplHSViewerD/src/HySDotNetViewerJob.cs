@@ -198,6 +198,36 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             }
         }
 
+        /// <summary>
+        /// Marks the screen the event names (its supplementary ID) as the job's active screen and
+        /// every other screen as not active.
+        /// </summary>
+        public virtual void AllScreenStatusSet(HySSysEvent csEvent)
+        {
+            HySID csID = csEvent.GetSuppID();
+            foreach (HySScreen csScreen in GetScreenList())
+            {
+                HySDotNetScreen csDotNetScreen = csScreen as HySDotNetScreen;
+                if (csDotNetScreen != null)
+                {
+                    csDotNetScreen.SetScreenStatus(csID != null && csID.GetString().Equal(csScreen.GetID().GetString()));
+                }
+            }
+        }
+
+        /// <summary>Activates the form of every screen (a screen decides whether it shows itself active).</summary>
+        public virtual void ActivateAllScreen()
+        {
+            foreach (HySScreen csScreen in GetScreenList())
+            {
+                HySDotNetScreen csDotNetScreen = csScreen as HySDotNetScreen;
+                if (csDotNetScreen != null)
+                {
+                    csDotNetScreen.ActivateForm();
+                }
+            }
+        }
+
         /// <summary>True while one of the job's screens runs a calculation.</summary>
         public virtual bool GetCalculationFlg()
         {
