@@ -6,8 +6,6 @@ using System.Diagnostics;
 
 using MiteTro.HYSSOP.CoreImpl;
 using MiteTro.HYSSOP.CoreImpl.HSData;
-using MiteTro.HYSSOP.CoreImpl.HSUtils;
-using MiteTro.HYSSOP.CoreImpl.HSError;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.CoreImpl.HSTools.Msg;
 using MiteTro.HYSSOP.CoreImpl.HSTools.HSExecutor;
@@ -407,7 +405,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                             CreateNoWindow = true,
                             UseShellExecute = false,
                             FileName = "HSExecutor.exe",
-                            Arguments = "-c ..\\temp\\exit.xml"
+                            Arguments = "-c \"..\\temp\\exit.xml\""
                         }
                     };
                     // Any failure to start the executor is swallowed so that Application.Exit
