@@ -1,8 +1,6 @@
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSData;
-using MiteTro.HYSSOP.CoreImpl.IFFuncUtil;
 using MiteTro.BELVOLOR.Interface.Properties;
-using MiteTro.HYSSOP.CoreImpl.IFMCord;
 
 namespace MiteTro.BELVOLOR.Interface
 {
