@@ -81,8 +81,10 @@ namespace MiteTro.BELVOLOR.Interface
         public static readonly long SEGMENT_DIM_32 = 32;
         /// <summary>default row count</summary>
         public static readonly long ROW_DIM_32 = 32;
-        /// <summary>default column count</summary>
+        /// <summary>default column count (16)</summary>
         public static readonly long COLUMN_DIM_16 = 16;
+        /// <summary>default column count (32)</summary>
+        public static readonly long COLUMN_DIM_32 = 32;
         /// <summary>default latitude cell count of a mesh</summary>
         public static readonly long LATITUDE_DIM_32 = 32;
         /// <summary>default longitude cell count of a mesh</summary>

@@ -14,12 +14,20 @@ namespace MiteTro.BELVOLOR.Interface.Data
         HySTime GetLastTime();
         /// <summary>The cell at index lCellNo (1-D data: the cell number; single cell: 0), interpolated to the current time.</summary>
         HySCellData GetInterpolatedCell(long lCellNo);
+        /// <summary>The cell (lDim1, lDim2) of 2-D data, interpolated to the current time.</summary>
+        HySCellData GetInterpolatedCell(long lDim1, long lDim2);
+        /// <summary>The cell (lDim1, lDim2, lDim3) of 3-D data, interpolated to the current time.</summary>
+        HySCellData GetInterpolatedCell(long lDim1, long lDim2, long lDim3);
         /// <summary>All cells of 1-D data, interpolated to the current time.</summary>
         HySCellData[] GetInterpolatedCellD1();
         /// <summary>All cells of 2-D data, interpolated to the current time.</summary>
         HySCellData[,] GetInterpolatedCellD2();
         /// <summary>All cells of 3-D data, interpolated to the current time.</summary>
         HySCellData[,,] GetInterpolatedCellD3();
+        /// <summary>Value lDataNo of csCell (a cell returned by GetInterpolatedCell...) as this model receives it.</summary>
+        double Data(HySCellData csCell, long lDataNo);
+        /// <summary>The receive pattern the connection was made with.</summary>
+        McTranInfoPatternPropertyIF GetReceiveTranInfoPattern();
         /// <summary>The transfer data this receiving side reads.</summary>
         McTranInfo GetTranInfo();
         /// <summary>Kind of the transfer data (see McTranInfoDefine).</summary>

@@ -1,4 +1,5 @@
 using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.Interface.HSData;
 
 namespace MiteTro.BELVOLOR.Interface.Data
 {
@@ -22,6 +23,8 @@ namespace MiteTro.BELVOLOR.Interface.Data
         McTranInfo GetTranInfo();
         /// <summary>Kind of the transfer data (see McTranInfoDefine).</summary>
         HySObjectKind GetTranInfoKind();
+        /// <summary>ID of this send cell data: the ID of the send pattern (flow) it was made for.</summary>
+        HySIdentifier GetID();
         /// <summary>ID of the send pattern the connection was made with.</summary>
         HySID GetSendPatternID();
         /// <summary>ID of the element that receives the data.</summary>

@@ -17,5 +17,9 @@ namespace MiteTro.BELVOLOR.Interface.Data
         HySDataCharacteristicInCell GetCellDataCharacteristic();
         /// <summary>Sets the characteristic of the values in a cell.</summary>
         void SetCellDataCharacteristic(HySDataCharacteristicInCell csCellChara);
+        /// <summary>Sets the cell ID management data (which cells the data are for).</summary>
+        void SetCellIDMngData(HySCellIDManageData csCellIDMngData);
+        /// <summary>The cell ID management data.</summary>
+        HySCellIDManageData GetCellIDMngData();
     }
 }

@@ -1,3 +1,5 @@
+using MiteTro.HYSSOP.CoreImpl.HSData;
+
 namespace MiteTro.BELVOLOR.Interface.Data
 {
     /// <summary>Transfer data held as a time series of records.</summary>
@@ -7,5 +9,7 @@ namespace MiteTro.BELVOLOR.Interface.Data
         void SetPrjID(string sPrjID);
         /// <summary>Takes the time step of the sending element for the series.</summary>
         void SetUpperElmTimeStep();
+        /// <summary>True when the newest record is later than csTime.</summary>
+        bool After(HySTime csTime);
     }
 }

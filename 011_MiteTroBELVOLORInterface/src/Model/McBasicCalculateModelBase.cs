@@ -142,6 +142,15 @@ namespace MiteTro.BELVOLOR.Interface.Model
         /// <summary>Model settings (step time, parameters) from its property information.</summary>
         public abstract bool SetProperty(McCellModelPropertyIF csCellMdlPropertyInfo);
 
+        /// <summary>
+        /// Model settings with a place for the problems found (e.g. a missing input file); by
+        /// default SetProperty(csCellMdlPropertyInfo).
+        /// </summary>
+        public virtual bool SetProperty(McCellModelPropertyIF csCellMdlPropertyInfo, ref McStructErrorInfo csErrorInfo)
+        {
+            return SetProperty(csCellMdlPropertyInfo);
+        }
+
         /// <summary>Passes cell model property information to SetOnlineProperty(McCellModelPropertyIF); false for any other kind.</summary>
         public override bool SetOnlineProperty(McPropertyInfoRoot csPropertyInfo)
         {

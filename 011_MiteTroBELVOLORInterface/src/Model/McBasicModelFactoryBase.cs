@@ -12,6 +12,9 @@ namespace MiteTro.BELVOLOR.Interface.Model
     /// </summary>
     public abstract class McBasicModelFactoryBase : McModelFactory
     {
+        /// <summary>catalogue of the model kinds, filled by the library in GetCalModelInfoList</summary>
+        protected HySDataLinkedList m_csCalModelInforList = new HySDataLinkedList();
+
         /// <summary>library ID, taken from CreateFactoryID on first use</summary>
         private HySID m_csFactoryID;
 
