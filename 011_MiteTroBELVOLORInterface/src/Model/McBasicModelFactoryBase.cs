@@ -89,6 +89,33 @@ namespace MiteTro.BELVOLOR.Interface.Model
             return null;
         }
 
+        /// <summary>Network generators of the library; none unless the library overrides this.</summary>
+        public virtual HySDataLinkedList GetModelNetworkGeneratorList()
+        {
+            return null;
+        }
+
+        public virtual McModelNetworkGenerator CreateModelNetworkGenerator(HySID csLibraryID, HySObjectKind csModelKind, HySID csModelID)
+        {
+            return null;
+        }
+
+        public virtual McModelParameterGenerator CreateModelParameterGenerator(HySID csLibraryID, HySObjectKind csModelKind, HySID csModelID)
+        {
+            return null;
+        }
+
+        public virtual HySDataLinkedList GetModelGeneratorNeedDataList(HySID csLibraryID, HySObjectKind csModelKind)
+        {
+            return null;
+        }
+
+        /// <summary>False unless the library overrides this: its generation data are optional.</summary>
+        public virtual bool IsEssentialModelGenerationData()
+        {
+            return false;
+        }
+
         /// <summary>Release note of the library; none unless the library overrides this.</summary>
         public virtual HySDataRoot GetReleaseNote()
         {

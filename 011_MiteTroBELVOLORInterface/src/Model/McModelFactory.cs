@@ -30,5 +30,15 @@ namespace MiteTro.BELVOLOR.Interface.Model
         HySDataRoot GetReleaseNote();
         /// <summary>Catalogue of the model kinds of the library (model information records).</summary>
         HySDataLinkedList GetCalModelInfoList();
+        /// <summary>Catalogue of the network generators of the library (null when it has none).</summary>
+        HySDataLinkedList GetModelNetworkGeneratorList();
+        /// <summary>A network generator of the kind, or null.</summary>
+        McModelNetworkGenerator CreateModelNetworkGenerator(HySID csLibraryID, HySObjectKind csModelKind, HySID csModelID);
+        /// <summary>A parameter generator of the model kind, or null.</summary>
+        McModelParameterGenerator CreateModelParameterGenerator(HySID csLibraryID, HySObjectKind csModelKind, HySID csModelID);
+        /// <summary>The data a generator of the kind needs (null when none).</summary>
+        HySDataLinkedList GetModelGeneratorNeedDataList(HySID csLibraryID, HySObjectKind csModelKind);
+        /// <summary>True when the library's generation data must be given for a generation.</summary>
+        bool IsEssentialModelGenerationData();
     }
 }
