@@ -12,13 +12,11 @@ namespace MiteTro.BELVOLOR.Interface
     {
         // ---------------- enums ----------------
 
-        /// <summary>Solver type of a calculation model.</summary>
+        /// <summary>Solver type of a calculation model (an element without a model reports 1, the normal type).</summary>
         public enum SolutionType
         {
             /// <summary>plain step-by-step calculation</summary>
-            NORMAL_TYPE = 0,
-            /// <summary>matrix (state space) solution</summary>
-            MATRIX_TYPE = 1
+            NORMAL_TYPE = 1
         }
 
         /// <summary>
@@ -80,24 +78,20 @@ namespace MiteTro.BELVOLOR.Interface
             STRING_VAL = STRING, VAL_S = STRING, VIKind_STRING = STRING, String = STRING, en_McValKind_String = STRING
         }
 
-        /// <summary>Level of a structure-check message.</summary>
+        /// <summary>Level of a structure-check message (the core also writes Error as 3).</summary>
         public enum MessageLevel
         {
-            /// <summary>information</summary>
-            Information = 1,
-            /// <summary>warning</summary>
-            Warning = 2,
             /// <summary>error</summary>
             Error = 3
         }
 
-        /// <summary>How much of an element Memorize/Remember keep.</summary>
+        /// <summary>How much of an element Memorize/Remember keep (the core compares with 1).</summary>
         public enum ElementMemoryLevel
         {
-            /// <summary>the calculation state only</summary>
-            CALCULATION_STATE = 0,
-            /// <summary>the calculation state and the transfer data</summary>
-            ALL_DATA = 1
+            /// <summary>the values of the send ports only</summary>
+            SEND_PORTS = 0,
+            /// <summary>the send ports and the calculation model</summary>
+            WITH_MODEL = 1
         }
 
         /// <summary>Kind of a drawn symbol of the model editor.</summary>
