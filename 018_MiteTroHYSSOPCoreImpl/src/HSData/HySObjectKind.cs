@@ -53,6 +53,21 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
             return m_csKind.Equal(csKind.GetString());
         }
 
+        /// <summary>Kinds of the same string are equal; null equals only null.</summary>
+        public static bool operator ==(HySObjectKind csLeft, HySObjectKind csRight)
+        {
+            if ((object)csLeft == null || (object)csRight == null)
+            {
+                return (object)csLeft == (object)csRight;
+            }
+            return csLeft.Equals(csRight);
+        }
+
+        public static bool operator !=(HySObjectKind csLeft, HySObjectKind csRight)
+        {
+            return !(csLeft == csRight);
+        }
+
         public override int GetHashCode()
         {
             return m_csKind.GetHashCode();

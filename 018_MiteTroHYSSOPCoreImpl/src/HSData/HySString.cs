@@ -137,6 +137,31 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
             return new HySString(Text(csLeft) + sRight);
         }
 
+        /// <summary>Same text as the string; a null string equals only a null HySString.</summary>
+        public static bool operator ==(HySString csLeft, string sRight)
+        {
+            if ((object)csLeft == null || sRight == null)
+            {
+                return (object)csLeft == null && sRight == null;
+            }
+            return csLeft.m_sString == sRight;
+        }
+
+        public static bool operator !=(HySString csLeft, string sRight)
+        {
+            return !(csLeft == sRight);
+        }
+
+        public static bool operator ==(string sLeft, HySString csRight)
+        {
+            return csRight == sLeft;
+        }
+
+        public static bool operator !=(string sLeft, HySString csRight)
+        {
+            return !(csRight == sLeft);
+        }
+
         private static string Text(HySString csString)
         {
             return (object)csString == null ? "" : csString.m_sString;
