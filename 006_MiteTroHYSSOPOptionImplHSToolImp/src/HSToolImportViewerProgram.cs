@@ -63,9 +63,9 @@ namespace MiteTro.HYSSOP.OptionImpl.HSToolImportViewer
 
             HySFile file = new HySFile(logPath);
             // ファイルを追記モード、ロック、ディレクトリ削除禁止で開く。
-            file.Open((HySFile.OPEN_MODE.eOpen_Adding)
-                , (HySFile.READ_WRITE_MODE.eRW_LOCKED)
-                , (HySFile.DIRECTORY_MODE.eDM_PROHIBITION));
+            file.Open((HySFile.OPEN_MODE.APPEND)
+                , (HySFile.READ_WRITE_MODE.WRITE)
+                , (HySFile.DIRECTORY_MODE.NOT_MK_DIR));
 
             // 指定された文字列をファイルに書き込む。
             file.WriteText(nowTime.ToString() + " <" + csClassNameAndMethodName + ">  " + csMsg);
@@ -90,9 +90,9 @@ namespace MiteTro.HYSSOP.OptionImpl.HSToolImportViewer
             file.Delete();
 
             // ファイルを書き込みモード、ロック、ディレクトリ作成許可で開く。
-            file.Open((HySFile.OPEN_MODE.eOpen_Writing)
-                    , (HySFile.READ_WRITE_MODE.eRW_LOCKED)
-                    , (HySFile.DIRECTORY_MODE.eDM_PERMIT));
+            file.Open((HySFile.OPEN_MODE.CREATE)
+                    , (HySFile.READ_WRITE_MODE.WRITE)
+                    , (HySFile.DIRECTORY_MODE.MK_DIR));
 
             // 指定された文字列をファイルに書き込む。
             file.WriteText(DateTime.Now.ToString() + " << パッケージ入力画面起動 >>");

@@ -1,3 +1,4 @@
+using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.Interface.HSViewer;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
@@ -20,7 +21,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSAddinDispExcel
         public HsAddinExcelDriveJobFactory()
         {
             //ビュワージョブIDを設定する
-            SetFactoryID(HysAddinExcelDriveJobDefine.FACTORY_ID_VIEWRJOB);
+            SetFactoryID((HySID)HysAddinExcelDriveJobDefine.FACTORY_ID_VIEWRJOB);
         }
 
         /// <summary>

@@ -127,6 +127,25 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
             return this;
         }
 
+        /// <summary>Puts the text from iStart to the end into csOut (csOut is changed in place).</summary>
+        public void Substring(int iStart, ref HySString csOut)
+        {
+            csOut.SetChar(m_sString.Substring(iStart));
+        }
+
+        /// <summary>Replaces the text with the text of csString; null gives the empty string.</summary>
+        public void SetString(HySString csString)
+        {
+            SetChar(Text(csString));
+        }
+
+        /// <summary>Replaces every sOld with sNew (ordinal), in place.</summary>
+        public HySString Replace(string sOld, string sNew)
+        {
+            m_sString = m_sString.Replace(sOld, sNew);
+            return this;
+        }
+
         public static HySString operator +(HySString csLeft, HySString csRight)
         {
             return new HySString(Text(csLeft) + Text(csRight));
