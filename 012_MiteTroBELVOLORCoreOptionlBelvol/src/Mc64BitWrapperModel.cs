@@ -5,6 +5,7 @@ using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.BELVOLOR.Interface.Model;
+using static MiteTro.BELVOLOR.Interface.Model.McStateCalModelBase;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorModelDLLWrapper.Properties;
 
 namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorModelDLLWrapper
