@@ -31,6 +31,12 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
             return csData;
         }
 
+        /// <summary>Data of the key, or null.</summary>
+        public HySDataRoot this[HySString csKey]
+        {
+            get { return GetObject(csKey); }
+        }
+
         public void DeleteData(HySString csKey)
         {
             if (m_csTable.Remove(csKey.ToString()))

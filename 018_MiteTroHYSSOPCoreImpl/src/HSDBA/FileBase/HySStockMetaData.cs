@@ -2,7 +2,6 @@ using System;
 
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
-using MiteTro.HYSSOP.CoreImpl.HSData.FileSystem;
 using MiteTro.HYSSOP.Interface.HSData;
 
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
-using MiteTro.HYSSOP.CoreImpl.HSData.FileSystem;
 using MiteTro.HYSSOP.Interface.HSData;
 
 namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
