@@ -13,15 +13,8 @@ using SysIo = System.IO;
 using MiteTro.HYSSOP;
 using MiteTro.HYSSOP.CoreImpl;
 using MiteTro.HYSSOP.CoreImpl.HSData;
-using MiteTro.HYSSOP.CoreImpl.HSTools.Iter;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.CoreImpl.HSTools.Msg;
-using MiteTro.HYSSOP.IFImpl;
-using MiteTro.HYSSOP.UserIFImpl;
-using MiteTro.HYSSOP.UserIFImpl.Drag;
-using MiteTro.HYSSOP.UserIFImpl.RLS;
-using MiteTro.HYSSOP.UserIFImpl.Windows;
-using MiteTro.HYSSOP.UserIFImpl.Common;
 using MiteTro.HYSSOP.OptionImpl.HSDIConfEditor.Properties;
  
 
@@ -356,7 +349,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSDIConfEditor
 
                     // Only the bare file name is kept. For example, "C:\a\b\Foo.dll" gives
                     // "Foo.dll", and that name is what gets stored in the dll attribute.
-                    int nIndex = selectFileFullPath.LastIndexOf("\\");
+                    int nIndex = selectFileFullPath.LastIndexOfAny(new char[] { '\\', '/' });
                     selectFileName = selectFileFullPath.Substring(
                         (nIndex + 1), (selectFileFullPath.Length - (nIndex + 1))
                     );
