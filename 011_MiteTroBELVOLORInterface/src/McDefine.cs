@@ -81,6 +81,8 @@ namespace MiteTro.BELVOLOR.Interface
         /// <summary>Level of a structure-check message (the core also writes Error as 3).</summary>
         public enum MessageLevel
         {
+            /// <summary>warning</summary>
+            Warning = 2,
             /// <summary>error</summary>
             Error = 3
         }

@@ -18,6 +18,15 @@ namespace MiteTro.Tests
             public string GetOwnerProjectID() { return "P1"; }
             public McDefine.DataFusionTiming GetDataFusionTiming() { return McDefine.DataFusionTiming.ASYNCHRONOUS; }
             public McCalModel GetCalModel() { return null; }
+            public void SetTargetTime(HySTime csTgtTime) { }
+            public void SetNextTargetTime(ref HySTime csCalTime, ref HySTime csDltTime) { }
+            public bool IsConverged() { return true; }
+            public long Calculate() { return 0; }
+            public void GainSimulationTime() { }
+            public long DataFusion() { return 0; }
+            public McCmnElementOutData CreateOutData() { return null; }
+            public bool FileOUT(HySDataRoot csData) { return false; }
+            public bool FileIN(HySDataRoot csData) { return false; }
         }
 
         private class Errors : McStructErrorInfo

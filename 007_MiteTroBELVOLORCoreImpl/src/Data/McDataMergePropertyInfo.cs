@@ -1,16 +1,12 @@
 using System;
 using MiteTro.HYSSOP.CoreImpl.HSData;
-using MiteTro.HYSSOP.CoreImpl.HySDefine;
+using static MiteTro.HYSSOP.CoreImpl.HSData.HySDefine;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
-using MiteTro.HYSSOP.Tools;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.HYSSOP.Interface;
 using MiteTro.BELVOLOR.Interface.Data;
-using MiteTro.BELVOLOR.CoreImpl.HySDefine;
 
-using MiteTro.BELVOLOR.CoreImpl.HySTools;
 using MiteTro.HYSSOP.Interface.HSData;
-using MiteTro.BELVOLOR.Interface.HySTools;
 
 namespace MiteTro.BELVOLOR.CoreImpl.Data {
 	/// <summary>

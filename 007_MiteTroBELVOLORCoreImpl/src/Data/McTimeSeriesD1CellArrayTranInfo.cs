@@ -619,7 +619,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         /// 内分の方法を設定する
         /// </summary>
         /// <param name="eInterpolateType">内分の方法</param>
-        public virtual void SetInterpolateType(MiteTro.HYSSOP.CoreImpl.HySDefine.InterpolateType eInterpolateType)
+        public virtual void SetInterpolateType(HySDefine.InterpolateType eInterpolateType)
         {
             m_csCommonInfo.SetInterpolateType(eInterpolateType);
         }
@@ -628,7 +628,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         /// 内分の方法を取得する
         /// </summary>
         /// <returns>内分の方法</returns>
-        public virtual MiteTro.HYSSOP.CoreImpl.HySDefine.InterpolateType GetInterpolateType()
+        public virtual HySDefine.InterpolateType GetInterpolateType()
         {
             return m_csCommonInfo.GetInterpolateType();
         }

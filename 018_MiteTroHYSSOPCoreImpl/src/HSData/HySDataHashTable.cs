@@ -23,6 +23,13 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
             m_csTable[sKey] = csData;
         }
 
+        /// <summary>The data kept under csKey (null when none); setting keeps csData under csKey.</summary>
+        public HySDataRoot this[HySString csKey]
+        {
+            get { return GetObject(csKey); }
+            set { AddObject(csKey, value); }
+        }
+
         /// <summary>Data of the key, or null.</summary>
         public HySDataRoot GetObject(HySString csKey)
         {

@@ -63,6 +63,23 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
             }
         }
 
+        /// <summary>Removes the entry at the index and returns it (null outside the list).</summary>
+        public HySDataRoot RemoveData(long lIndex)
+        {
+            HySDataRoot csRet = GetData(lIndex);
+            if (csRet != null)
+            {
+                m_csList.RemoveAt((int)lIndex);
+            }
+            return csRet;
+        }
+
+        /// <summary>Removes the last entry and returns it (null when empty).</summary>
+        public HySDataRoot RemoveLastData()
+        {
+            return RemoveData(m_csList.Count - 1);
+        }
+
         public void Clear()
         {
             m_csList.Clear();

@@ -31,5 +31,22 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
         public static readonly string xml_DATA_LABEL = "label";
         /// <summary>XML attribute: unit of a value in a cell</summary>
         public static readonly string xml_DATA_UNIT = "unit";
+
+        /// <summary>How a receiving side takes a value between two records of a time series.</summary>
+        public enum InterpolateType
+        {
+            /// <summary>linear between the records before and after the time</summary>
+            LinearInterpolate,
+            /// <summary>the value of the next record at or after the time</summary>
+            NextInterpolate,
+            /// <summary>no interpolation: the value of the last record at or before the time</summary>
+            Non
+        }
+        /// <summary>XML value of InterpolateType.LinearInterpolate</summary>
+        public static readonly string sLINEAR_INTERPOLATE = "LinearInterpolate";
+        /// <summary>XML value of InterpolateType.NextInterpolate</summary>
+        public static readonly string sGET_NEXT_DATA_INTERPOLATE = "NextInterpolate";
+        /// <summary>XML value of InterpolateType.Non</summary>
+        public static readonly string sNO_INTERPOLATE = "Non";
     }
 }

@@ -45,5 +45,10 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
         {
             return m_csID.ToString();
         }
+
+        /// <summary>Brings an ID read from file up to date (an ID has nothing to convert).</summary>
+        public virtual void PostDeserialize()
+        {
+        }
     }
 }

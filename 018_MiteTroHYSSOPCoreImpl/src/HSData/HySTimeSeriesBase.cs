@@ -250,6 +250,14 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
 	  m_lMaxDataNum = lMaxDataNum;
 	}
 
+	/// <summary>
+	/// 最大記録データ数
+	/// </summary>
+	public long GetMaxHoldDataNum()
+	{
+	  return m_lMaxDataNum;
+	}
+
 	private String m_sDecodedVersion;
 
 	public string GetDecodedVersion()
