@@ -1,0 +1,175 @@
+using System.Collections.Generic;
+using System.Linq;
+using MiteTro.BELVOLOR.CoreImpl.Controller;
+using MiteTro.BELVOLOR.CoreImpl.Data;
+using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
+using MiteTro.BELVOLOR.CoreImpl.Data.TranInfo;
+using MiteTro.BELVOLOR.CoreImpl.Model;
+using MiteTro.BELVOLOR.CoreImpl.Tool.Msg;
+using MiteTro.BELVOLOR.Interface;
+using MiteTro.BELVOLOR.Interface.Controller;
+using MiteTro.BELVOLOR.Interface.Data;
+using MiteTro.BELVOLOR.Interface.Model;
+using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.Interface.HSData;
+using Xunit;
+
+namespace MiteTro.Tests
+{
+    public class BelvolorCoreTests
+    {
+        private static readonly HySID LIB = new HySID("Test.Lib");
+
+        /// <summary>A state-type model that accepts any connection and does nothing.</summary>
+        private class Model : McStateCalModelBase
+        {
+            private class Info : McCalInfo
+            {
+                public override McCalInfo Clone() { return new Info(); }
+                public override bool CopyInfo(McCalInfo csOrgInfo) { return true; }
+            }
+            public Model() { SetCalInfo(new Info()); }
+            protected override bool ReceiveConnectionCheck(ref McStructErrorInfo csErrorInf, long lInputDataNum, McReceiveCellDataIF[] csInputCellData) { return true; }
+            protected override bool SendConnectionCheck(ref McStructErrorInfo csErrorInf, long lOutputDataNum, McSendCellDataIF[] csOutputCellData) { return true; }
+            protected override bool Initialize(ref McPropertyInfoRoot csInitialData, long lInputDataNum, ref McReceiveCellDataIF[] csInputCellData) { return true; }
+            protected override long Calculate(long lInputDataNum, ref McReceiveCellDataIF[] csInputCellData) { return 0; }
+            protected override long DataFusion(long lOutputDataNum, ref McSendCellDataIF[] csOutputCellData) { return 0; }
+            public override bool SetProperty(McCellModelPropertyIF csCellMdlPropertyInfo) { return true; }
+        }
+
+        private static McCalElement Element(string sID)
+        {
+            McCalElement csElm = new McCalElement(new HySID(sID));
+            csElm.SetCalModel(new Model());
+            return csElm;
+        }
+
+        private static McGrElement Group(bool bLoopPermission)
+        {
+            McGrElement csGroup = new McGrElement(new HySID("G"));
+            McSubSystemCtl csCtl = new McSubSystemCtl();
+            csGroup.SetCalModel(csCtl);
+            McGroupPropertyInfo csProp = new McGroupPropertyInfo(LIB, McModelLibraryDefine.HYM_MODEL_SUBSYSTEM);
+            csProp.SetLoopPermission(bLoopPermission);
+            csCtl.SetProperty(csProp);
+            return csGroup;
+        }
+
+        private static McTranInfo Tran()
+        {
+            McCellArrayTranInfoPropertyInfo csProp = new McCellArrayTranInfoPropertyInfo(LIB, McTranInfoDefine.D1_CELL);
+            csProp.SetDim(1);
+            return new McD1CellArrayTranInfo(csProp);
+        }
+
+        private static string Order(McGrElement csGroup)
+        {
+            return string.Join(",", csGroup.GetGroupCtl().GetElementList().Select(e => e.GetID().ToString()));
+        }
+
+        [Fact]
+        public void MessageTexts_ComeFromTheEmbeddedResources()
+        {
+            Assert.Equal("Model management", McMessage.GetString("MC_MSG_TITLE_MODEL_MANAGEMENT"));
+        }
+
+        [Fact]
+        public void SubSystem_PutsEachMemberAfterTheMembersItReceivesFrom()
+        {
+            McGrElement csGroup = Group(false);
+            McCalElement csA = Element("A"), csB = Element("B"), csC = Element("C");
+            csGroup.AddElement(csC);
+            csGroup.AddElement(csB);
+            csGroup.AddElement(csA);
+            csGroup.AddConnection(new HySID("AB"), csA, csB, Tran());
+            csGroup.AddConnection(new HySID("BC"), csB, csC, Tran());
+
+            Assert.Equal(McDefine.CALCULATION_NORMAL_RETURN, csGroup.CheckCalculationOrder());
+            Assert.Equal("A,B,C", Order(csGroup));
+        }
+
+        [Fact]
+        public void SubSystem_ALoopIsAStructErrorUnlessLoopsArePermitted()
+        {
+            foreach (bool bPermit in new[] { false, true })
+            {
+                McGrElement csGroup = Group(bPermit);
+                McCalElement csA = Element("A"), csB = Element("B");
+                csGroup.AddElement(csA);
+                csGroup.AddElement(csB);
+                csGroup.AddConnection(new HySID("AB"), csA, csB, Tran());
+                csGroup.AddConnection(new HySID("BA"), csB, csA, Tran());
+
+                Assert.Equal(bPermit ? McDefine.CALCULATION_NORMAL_RETURN : McDefine.CALCULATION_ABEND_RETURN_BECAUSE_OF_STRUCT_ERROR,
+                    csGroup.CheckCalculationOrder());
+            }
+        }
+
+        [Fact]
+        public void StructCheck_RecordsALoopAndAMemberWithoutModel()
+        {
+            McGrElement csGroup = Group(false);
+            McCalElement csA = Element("A"), csB = Element("B");
+            McCalElement csNoModel = new McCalElement(new HySID("N"));
+            csGroup.AddElement(csA);
+            csGroup.AddElement(csB);
+            csGroup.AddElement(csNoModel);
+            csGroup.AddConnection(new HySID("AB"), csA, csB, Tran());
+            csGroup.AddConnection(new HySID("BA"), csB, csA, Tran());
+            McStructErrorInfo csErrors = new McStructCheckData();
+
+            Assert.True(csGroup.Prepare(ref csErrors) && csA.Prepare(ref csErrors) && csB.Prepare(ref csErrors));
+            Assert.False(csGroup.IsAbleToCalculate(ref csErrors));
+
+            McStructCheckData csCheck = (McStructCheckData)csErrors;
+            Assert.Equal(2, csCheck.GetCheckDataCount(McDefine.MessageLevel.Error));
+            Assert.Equal("N", csCheck.GetCheckData(0).m_csID.ToString());
+            Assert.Equal("G", csCheck.GetCheckData(1).m_csID.ToString());
+        }
+
+        [Fact]
+        public void TimeSeries_ReceiverInterpolatesLinearlyAndKeepsTheEndValuesOutsideTheRecords()
+        {
+            McTranInfoPattern csPattern = new McTranInfoPattern(new HySID("Q"), McTranInfoDefine.D1_CELL_SERIAL, "flow");
+            HySDataCharacteristicInCell csChara = csPattern.CreateCellDataCharacteristic(1);
+            csChara.SetDataKind(0, "Q", HySDataCharacteristicInCell.DATA_KIND.VIKIND_FLOW, "m3/s");
+            csPattern.SetCellDataCharacteristic(csChara);
+            McCellArrayTranInfoPropertyInfo csProp = new McCellArrayTranInfoPropertyInfo(LIB, McTranInfoDefine.D1_CELL_SERIAL);
+            csProp.SetDim(2);
+            csProp.SetMaxRecordDataNum(10);
+            csProp.SetSendTranInfoPattern(csPattern);
+            csProp.SetReceiveTranInfoPattern(csPattern);
+            McTimeSeriesD1CellArrayTranInfo csTran = new McTimeSeriesD1CellArrayTranInfo(csProp);
+            csTran.SetProperty(csProp);
+            McTranInfoDataPool.SetSimInfo("", new HySTime(0), new HySTime(600), new HySTime(60));
+            csTran.SetUpperElmTimeStep();
+            McTranInfoDataPool.RegisterDataType("");
+
+            McSendCellDataIF csSend = csTran.GetSendCellData();
+            foreach (double dT in new[] { 0.0, 60.0 })
+            {
+                csSend.SetCurrentTime(new HySTime(dT));
+                HySCellData[] csCells = csSend.PrepareSendCellD1();
+                csCells[0].m_dData[0] = 10 + dT;
+                csCells[1].m_dData[0] = 1 + dT / 10;
+                csSend.SendData();
+            }
+
+            McReceiveCellData csRecv = (McReceiveCellData)csTran.GetReceiveCellData();
+            double At(double dT, long lCell)
+            {
+                csRecv.SetCurrentTime(new HySTime(dT));
+                return csRecv.Data(csRecv.GetInterpolatedCell(lCell), 0);
+            }
+            Assert.Equal(2, csTran.GetCount());
+            Assert.Equal(40.0, At(30, 0), 6);
+            Assert.Equal(4.0, At(30, 1), 6);
+            Assert.Equal(70.0, At(90, 0), 6);
+            Assert.Equal(10.0, At(-10, 0), 6);
+            csRecv.SetInterpolateType(HySDefine.InterpolateType.Non);
+            Assert.Equal(10.0, At(30, 0), 6);
+            csRecv.SetInterpolateType(HySDefine.InterpolateType.NextInterpolate);
+            Assert.Equal(70.0, At(30, 0), 6);
+        }
+    }
+}
