@@ -26,7 +26,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         protected string m_sIconName;
         /// <summary>shown in the part library (true until set)</summary>
         protected bool m_bLibraryDispMode = true;
-        protected HySObjectKind m_csAttachedScreenKind;
+        /// <summary>true when the model has a screen of its own (graph monitors)</summary>
+        protected bool m_bAttachedScreen = false;
         /// <summary>ID of the element (network use)</summary>
         protected HySID m_csElementID;
         protected McPropertyInfoRoot m_csPropertyInfo;
@@ -84,8 +85,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         public virtual string GetIconName() { return m_sIconName; }
         public virtual void SetLibraryDispMode(bool bDisp) { m_bLibraryDispMode = bDisp; }
         public virtual bool GetLibraryDispMode() { return m_bLibraryDispMode; }
-        public virtual void SetAttachedScreenKind(HySObjectKind csKind) { m_csAttachedScreenKind = csKind; }
-        public virtual HySObjectKind GetAttachedScreenKind() { return m_csAttachedScreenKind; }
+        public virtual void SetAttachedScreenKind(bool bAttached) { m_bAttachedScreen = bAttached; }
+        public virtual bool GetAttachedScreenKind() { return m_bAttachedScreen; }
         public virtual void SetElementID(HySID csElementID) { m_csElementID = csElementID; }
         public virtual HySID GetElementID() { return m_csElementID; }
         public virtual void SetPropertyInfo(McPropertyInfoRoot csInfo) { m_csPropertyInfo = csInfo; }
