@@ -20,8 +20,8 @@ namespace MiteTro.Tests
     {
         private static readonly HySID LIB = new HySID("Test.Lib");
 
-        /// <summary>A state-type model that accepts any connection and does nothing.</summary>
-        private class Model : McStateCalModelBase
+        /// <summary>A model that accepts any connection and does nothing.</summary>
+        private class Model : McBasicCalculateModelBase
         {
             private class Info : McCalInfo
             {
@@ -170,6 +170,80 @@ namespace MiteTro.Tests
             Assert.Equal(10.0, At(30, 0), 6);
             csRecv.SetInterpolateType(HySDefine.InterpolateType.NextInterpolate);
             Assert.Equal(70.0, At(30, 0), 6);
+        }
+
+        /// <summary>Sends its simulation time (at the end of each step) on every output.</summary>
+        private class Source : Model
+        {
+            protected override long DataFusion(long lOutputDataNum, ref McSendCellDataIF[] csOutputCellData)
+            {
+                for (long i = 0; i < lOutputDataNum; i++)
+                {
+                    csOutputCellData[i].PrepareSendCellD1()[0].m_dData[0] = m_csSimTime.GetTime();
+                }
+                return 0;
+            }
+        }
+
+        /// <summary>Records what it receives at the start of each step.</summary>
+        private class Sink : Model
+        {
+            public readonly List<double> Received = new List<double>();
+            protected override long Calculate(long lInputDataNum, ref McReceiveCellDataIF[] csInputCellData)
+            {
+                HySCellData csCell = csInputCellData[0].GetInterpolatedCellD1()[0];
+                Received.Add(csInputCellData[0].Data(csCell, 0));
+                return 0;
+            }
+        }
+
+        [Fact]
+        public void SubSystem_RunsUpperMembersFirstAndHandsDataOnEachStep()
+        {
+            McTranInfoPattern csPattern = new McTranInfoPattern(new HySID("V"), McTranInfoDefine.SINGLE_CELL_SERIAL, "value");
+            csPattern.SetCellDataCharacteristic(csPattern.CreateCellDataCharacteristic(1));
+            McCellArrayTranInfoPropertyInfo csProp = new McCellArrayTranInfoPropertyInfo(LIB, McTranInfoDefine.SINGLE_CELL_SERIAL);
+            csProp.SetMaxRecordDataNum(10);
+            csProp.SetSendTranInfoPattern(csPattern);
+            csProp.SetReceiveTranInfoPattern(csPattern);
+            McTimeSeriesSingleCellTranInfo csTran = new McTimeSeriesSingleCellTranInfo(csProp);
+            csTran.SetProperty(csProp);
+
+            McGrElement csGroup = Group(false);
+            McCalElement csA = new McCalElement(new HySID("A")), csB = new McCalElement(new HySID("B"));
+            Sink csSink = new Sink();
+            csA.SetCalModel(new Source());
+            csB.SetCalModel(csSink);
+            csGroup.AddElement(csB);
+            csGroup.AddElement(csA);
+            csGroup.AddConnection(new HySID("AB"), csA, csB, csTran);
+            HySTime csStep = new HySTime(60);
+            foreach (McCmnElement csElm in new McCmnElement[] { csGroup, csA, csB })
+            {
+                csElm.SetDeltaTime(csStep);
+            }
+            csGroup.SetStartTime(new HySTime(0));
+            csGroup.SetSimulationTime(new HySTime(0));
+            csGroup.SetSimuGoalTime(new HySTime(180));
+            McStructErrorInfo csErrors = new McStructCheckData();
+            Assert.True(csGroup.Prepare(ref csErrors) && csA.Prepare(ref csErrors) && csB.Prepare(ref csErrors));
+            McTranInfoDataPool.SetSimInfo("", new HySTime(0), new HySTime(180), csStep);
+            csTran.SetUpperElmTimeStep();
+            McTranInfoDataPool.RegisterDataType("");
+            Assert.True(csGroup.IsAbleToCalculate(ref csErrors));
+            Assert.True(csGroup.SimInitialize());
+
+            for (int i = 0; i < 3; i++)
+            {
+                HySTime csNow = csGroup.GetCalModel().GetSimulationTime().Clone();
+                csGroup.SetNextTargetTime(ref csNow, ref csStep);
+                Assert.Equal(McDefine.CALCULATION_NORMAL_RETURN, csGroup.Calculate());
+                csGroup.GainSimulationTime();
+            }
+
+            Assert.Equal("A,B", Order(csGroup));
+            Assert.Equal(new[] { 60.0, 60.0, 120.0 }, csSink.Received);
+            Assert.Equal(180.0, csTran.GetLastTime().GetTime());
         }
     }
 }
