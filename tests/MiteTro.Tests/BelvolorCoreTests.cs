@@ -245,5 +245,78 @@ namespace MiteTro.Tests
             Assert.Equal(new[] { 60.0, 60.0, 120.0 }, csSink.Received);
             Assert.Equal(180.0, csTran.GetLastTime().GetTime());
         }
+
+        private static McTimeSeriesSingleCellTranInfo Series(long lValues)
+        {
+            McTranInfoPattern csPattern = new McTranInfoPattern(new HySID("V" + lValues), McTranInfoDefine.SINGLE_CELL_SERIAL, "value");
+            csPattern.SetCellDataCharacteristic(csPattern.CreateCellDataCharacteristic(lValues));
+            McCellArrayTranInfoPropertyInfo csProp = new McCellArrayTranInfoPropertyInfo(LIB, McTranInfoDefine.SINGLE_CELL_SERIAL);
+            csProp.SetMaxRecordDataNum(10);
+            csProp.SetSendTranInfoPattern(csPattern);
+            csProp.SetReceiveTranInfoPattern(csPattern);
+            McTimeSeriesSingleCellTranInfo csTran = new McTimeSeriesSingleCellTranInfo(csProp);
+            csTran.SetProperty(csProp);
+            return csTran;
+        }
+
+        /// <summary>Records every value of the cell it receives.</summary>
+        private class CellSink : Model
+        {
+            public readonly List<double> Received = new List<double>();
+            protected override long Calculate(long lInputDataNum, ref McReceiveCellDataIF[] csInputCellData)
+            {
+                HySCellData csCell = csInputCellData[0].GetInterpolatedCellD1()[0];
+                Received.AddRange(csCell.m_dData);
+                return 0;
+            }
+        }
+
+        [Fact]
+        public void DataMerge_TakesEachValueFromTheNamedInputOrTheIndefiniteValue()
+        {
+            McDataMergePropertyInfo csMergeProp = new McDataMergePropertyInfo(LIB, McModelLibraryDefine.HYM_MODEL_DATA_MERGE);
+            csMergeProp.SetStepTime(60);
+            csMergeProp.SetOutputCellCharacteristic(new HySDataCharacteristicInCell(2));
+            csMergeProp.GetMergeConnection().SetIdx(0, 0, new HySID("A"), 0);
+            csMergeProp.GetMergeConnection().SetIndefiniteValue(1, -5.0);
+            McDataMergeModel csMerge = new McDataMergeModel();
+            Assert.True(csMerge.SetProperty(csMergeProp));
+
+            McGrElement csGroup = Group(false);
+            McCalElement csA = new McCalElement(new HySID("A")), csM = new McCalElement(new HySID("M")), csS = new McCalElement(new HySID("S"));
+            CellSink csSink = new CellSink();
+            csA.SetCalModel(new Source());
+            csM.SetCalModel(csMerge);
+            csS.SetCalModel(csSink);
+            csGroup.AddElement(csS);
+            csGroup.AddElement(csM);
+            csGroup.AddElement(csA);
+            McTimeSeriesSingleCellTranInfo csIn = Series(1), csOut = Series(2);
+            csGroup.AddConnection(new HySID("AM"), csA, csM, csIn);
+            csGroup.AddConnection(new HySID("MS"), csM, csS, csOut);
+            HySTime csStep = new HySTime(60);
+            foreach (McCmnElement csElm in new McCmnElement[] { csGroup, csA, csS })
+            {
+                csElm.SetDeltaTime(csStep);
+            }
+            csGroup.SetSimuGoalTime(new HySTime(60));
+            McStructErrorInfo csErrors = new McStructCheckData();
+            foreach (McCmnElement csElm in new McCmnElement[] { csGroup, csA, csM, csS })
+            {
+                Assert.True(csElm.Prepare(ref csErrors));
+            }
+            McTranInfoDataPool.SetSimInfo("", new HySTime(0), new HySTime(60), csStep);
+            csIn.SetUpperElmTimeStep();
+            csOut.SetUpperElmTimeStep();
+            McTranInfoDataPool.RegisterDataType("");
+            Assert.True(csGroup.IsAbleToCalculate(ref csErrors));
+            Assert.True(csGroup.SimInitialize());
+            HySTime csNow = new HySTime(0);
+            csGroup.SetNextTargetTime(ref csNow, ref csStep);
+
+            Assert.Equal(McDefine.CALCULATION_NORMAL_RETURN, csGroup.Calculate());
+            Assert.Equal("A,M,S", Order(csGroup));
+            Assert.Equal(new[] { 60.0, -5.0 }, csSink.Received);
+        }
     }
 }
