@@ -12,14 +12,6 @@ namespace MiteTro.Tests
 {
     public class BelvolorInterfaceTests
     {
-        private class Element : McElement
-        {
-            public HySIdentifier GetID() { return new HySID("E1"); }
-            public string GetOwnerProjectID() { return "P1"; }
-            public McDefine.DataFusionTiming GetDataFusionTiming() { return McDefine.DataFusionTiming.ASYNCHRONOUS; }
-            public McCalModel GetCalModel() { return null; }
-        }
-
         private class Errors : McStructErrorInfo
         {
             public readonly List<string> Lines = new List<string>();
@@ -61,7 +53,7 @@ namespace MiteTro.Tests
         public void IsAbleToCalculate_ReportsEveryProblem_AndTheModelsReceiveCheck()
         {
             Model csModel = new Model { ReceiveOk = false };
-            csModel.SetElement(new Element());
+            csModel.SetElement(new TestElement());
             HySDataLinkedList csIn = new HySDataLinkedList();
             HySDataLinkedList csOut = new HySDataLinkedList();
             Errors csErrors = new Errors();
@@ -83,7 +75,7 @@ namespace MiteTro.Tests
             HySDataLinkedList csIn = new HySDataLinkedList();
             HySDataLinkedList csOut = new HySDataLinkedList();
             McPropertyInfoRoot csInit = null;
-            csModel.SetElement(new Element());
+            csModel.SetElement(new TestElement());
             csModel.Initialize(ref csInit, ref csIn, ref csOut);
             csModel.SetSimuGoalTime(new HySTime(120.0));
             csModel.SetTargetTime(new HySTime(100.0));

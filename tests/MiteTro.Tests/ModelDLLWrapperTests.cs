@@ -24,14 +24,6 @@ namespace MiteTro.Tests
         private static readonly string LIB = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "libnative_model.so"));
         private static readonly string PARTIAL_LIB = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "libnative_model_partial.so"));
 
-        private class Element : McElement
-        {
-            public HySIdentifier GetID() { return new HySID("E1"); }
-            public string GetOwnerProjectID() { return "P1"; }
-            public McDefine.DataFusionTiming GetDataFusionTiming() { return McDefine.DataFusionTiming.ASYNCHRONOUS; }
-            public McCalModel GetCalModel() { return null; }
-        }
-
         private class Errors : McStructErrorInfo, HySRoot
         {
             public string Text = "";
@@ -51,7 +43,7 @@ namespace MiteTro.Tests
             HySDataLinkedList csIn = new HySDataLinkedList();
             HySDataLinkedList csOut = new HySDataLinkedList();
             McPropertyInfoRoot csInit = null;
-            csModel.SetElement(new Element());
+            csModel.SetElement(new TestElement());
             csModel.SetStartTime(new HySTime(1000.0));
             csModel.SetSimulationTime(new HySTime(1000.0));
             csModel.SetDeltaTime(new HySTime(dDeltaTime));

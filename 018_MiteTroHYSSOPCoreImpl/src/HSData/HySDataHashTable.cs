@@ -23,18 +23,19 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
             m_csTable[sKey] = csData;
         }
 
+        /// <summary>The data kept under csKey (null when none); setting keeps csData under csKey.</summary>
+        public HySDataRoot this[HySString csKey]
+        {
+            get { return GetObject(csKey); }
+            set { AddObject(csKey, value); }
+        }
+
         /// <summary>Data of the key, or null.</summary>
         public HySDataRoot GetObject(HySString csKey)
         {
             HySDataRoot csData;
             m_csTable.TryGetValue(csKey.ToString(), out csData);
             return csData;
-        }
-
-        /// <summary>Data of the key, or null.</summary>
-        public HySDataRoot this[HySString csKey]
-        {
-            get { return GetObject(csKey); }
         }
 
         public void DeleteData(HySString csKey)
