@@ -16,6 +16,21 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         /// menus. The names after EVENTMAX that equal an earlier value are the names the model
         /// viewer jobs use for the same events.
         /// </summary>
+        /// <summary>
+        /// Name of an event as the menu file holds it. The names 008 and 016 use (EXIT, START_SIMULATION …)
+        /// share the values of the menu events, so the enum's own ToString may give either name.
+        /// </summary>
+        public static string GetEventName(EventKind eEvent)
+        {
+            if (eEvent >= EventKind.NOEVENT && eEvent < EventKind.EVENTMAX)
+            {
+                return MENU_EVENT_NAMES[(int)eEvent];
+            }
+            return eEvent.ToString();
+        }
+
+        private static readonly string[] MENU_EVENT_NAMES = { "NOEVENT", "SYSTEMSTART", "INITIALIZE", "CAL_START", "CAL_PAUSE", "CAL_END", "CAL_STOP", "CAL_MULTI", "IN_PROCESS", "END_PROCESS" };
+
         public enum EventKind
         {
             /// <summary>no event (empty slot)</summary>

@@ -343,7 +343,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 // The attribute name is built by string concatenation, e.g. "ptn" + 3 gives
                 // "ptn3". The fixed xml_PTN1..xml_PTN8 names are not used here.
                 sPtn = xml_PTN + (i + 1);
-                csNode1.SetAttribute(sPtn, csMenuItem.GetEventNo(i).ToString());
+                csNode1.SetAttribute(sPtn, HySDotNetViewerDefine.GetEventName(csMenuItem.GetEventNo(i)));
             }
             csNode.AppendChild(csNode1);
             //マスク設定
@@ -809,55 +809,55 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                         // The match compares the attribute text with the enum member name,
                         // case-sensitively. The file must hold names such as the one
                         // SYSTEMSTART.ToString() gives, not numbers.
-                        if (HySDotNetViewerDefine.EventKind.SYSTEMSTART.ToString().Equals(
+                        if (nameof(HySDotNetViewerDefine.EventKind.SYSTEMSTART).Equals(
                             csMenuNode11.GetAttribute(sPtn).ToString()))
                         {
                             // システム立ち上げ時
                             csMenuItem.SetEventNo(j, HySDotNetViewerDefine.EventKind.SYSTEMSTART);
                         }
-                        else if (HySDotNetViewerDefine.EventKind.INITIALIZE.ToString().Equals(
+                        else if (nameof(HySDotNetViewerDefine.EventKind.INITIALIZE).Equals(
                             csMenuNode11.GetAttribute(sPtn).ToString()))
                         {
                             // 計算初期化時
                             csMenuItem.SetEventNo(j, HySDotNetViewerDefine.EventKind.INITIALIZE);
                         }
-                        else if (HySDotNetViewerDefine.EventKind.CAL_START.ToString().Equals(
+                        else if (nameof(HySDotNetViewerDefine.EventKind.CAL_START).Equals(
                             csMenuNode11.GetAttribute(sPtn).ToString()))
                         {
                             // 計算開始時
                             csMenuItem.SetEventNo(j, HySDotNetViewerDefine.EventKind.CAL_START);
                         }
-                        else if (HySDotNetViewerDefine.EventKind.CAL_PAUSE.ToString().Equals(
+                        else if (nameof(HySDotNetViewerDefine.EventKind.CAL_PAUSE).Equals(
                             csMenuNode11.GetAttribute(sPtn).ToString()))
                         {
                             // 計算一時停止時
                             csMenuItem.SetEventNo(j, HySDotNetViewerDefine.EventKind.CAL_PAUSE);
                         }
-                        else if (HySDotNetViewerDefine.EventKind.CAL_END.ToString().Equals(
+                        else if (nameof(HySDotNetViewerDefine.EventKind.CAL_END).Equals(
                             csMenuNode11.GetAttribute(sPtn).ToString()))
                         {
                             // 計算終了時
                             csMenuItem.SetEventNo(j, HySDotNetViewerDefine.EventKind.CAL_END);
                         }
-                        else if (HySDotNetViewerDefine.EventKind.CAL_STOP.ToString().Equals(
+                        else if (nameof(HySDotNetViewerDefine.EventKind.CAL_STOP).Equals(
                             csMenuNode11.GetAttribute(sPtn).ToString()))
                         {
                             // 計算停止時
                             csMenuItem.SetEventNo(j, HySDotNetViewerDefine.EventKind.CAL_STOP);
                         }
-                        else if (HySDotNetViewerDefine.EventKind.CAL_MULTI.ToString().Equals(
+                        else if (nameof(HySDotNetViewerDefine.EventKind.CAL_MULTI).Equals(
                             csMenuNode11.GetAttribute(sPtn).ToString()))
                         {
                             // マルチ計算時
                             csMenuItem.SetEventNo(j, HySDotNetViewerDefine.EventKind.CAL_MULTI);
                         }
-                        else if (HySDotNetViewerDefine.EventKind.IN_PROCESS.ToString().Equals(
+                        else if (nameof(HySDotNetViewerDefine.EventKind.IN_PROCESS).Equals(
                             csMenuNode11.GetAttribute(sPtn).ToString()))
                         {
                             // 処理実行時
                             csMenuItem.SetEventNo(j, HySDotNetViewerDefine.EventKind.IN_PROCESS);
                         }
-                        else if (HySDotNetViewerDefine.EventKind.END_PROCESS.ToString().Equals(
+                        else if (nameof(HySDotNetViewerDefine.EventKind.END_PROCESS).Equals(
                             csMenuNode11.GetAttribute(sPtn).ToString()))
                         {
                             // 個別処理終了時

@@ -25,7 +25,7 @@ namespace MiteTro.Tests
                 + "<separator flg=\"False\"/><busiprocno value=\"0\"/><kind value=\"" + sKind + "\"/><windowslist flg=\"False\"/>"
                 + "<image flg=\"" + (sImage != "") + "\" name=\"" + sImage + "\"/><shortcut flg=\"" + (lKey != 0) + "\" no=\"" + lKey + "\"/>"
                 + "<checkon flg=\"" + (lKey != 0) + "\" Default=\"" + (lKey != 0) + "\"/>"
-                + "<event ptn1=\"IN_PROCESS\" ptn2=\"CAL_START\" ptn3=\"NOEVENT\" ptn4=\"NOEVENT\" ptn5=\"NOEVENT\" ptn6=\"NOEVENT\" ptn7=\"NOEVENT\" ptn8=\"NOEVENT\"/>"
+                + "<event ptn1=\"IN_PROCESS\" ptn2=\"CAL_START\" ptn3=\"SYSTEMSTART\" ptn4=\"NOEVENT\" ptn5=\"NOEVENT\" ptn6=\"NOEVENT\" ptn7=\"NOEVENT\" ptn8=\"NOEVENT\"/>"
                 + "<mask ptn1=\"True\" ptn2=\"False\" ptn3=\"True\" ptn4=\"True\" ptn5=\"True\" ptn6=\"True\" ptn7=\"True\" ptn8=\"True\"/>"
                 + "<useredit flg=\"False\"/><menudisp flg=\"" + bDisp + "\"/>" + (sSub ?? "") + "</menuitem>";
         }
