@@ -16,6 +16,7 @@ using Xunit;
 
 namespace MiteTro.Tests
 {
+    [Collection("transfer data pool")]
     public class BelvolorCoreTests
     {
         private static readonly HySID LIB = new HySID("Test.Lib");

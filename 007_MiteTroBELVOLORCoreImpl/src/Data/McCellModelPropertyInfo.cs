@@ -31,6 +31,16 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         {
         }
 
+        /// <summary>Puts the property back to a new one's contents: the default step, no patterns, no connections.</summary>
+        protected virtual void Init()
+        {
+            SetStepTime(DEFAULT_STEP_TIME);
+            m_csReceivePatternList.Clear();
+            m_csSendPatternList.Clear();
+            SetInputConnectionInfoList(null);
+            SetOutputConnectionInfoList(null);
+        }
+
         public override McPropertyInfoRoot Clone()
         {
             McCellModelPropertyInfo csRet = new McCellModelPropertyInfo(m_csLibraryID, m_csModelKind);

@@ -21,6 +21,11 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             {
                 m_csTranInfoKind = csPropertyInfo.GetModelKind() as HySObjectKind;
             }
+            // The common info of the pair: connection, ends and receive pattern of the two-way property.
+            if (csPropertyInfo is McCellArrayTranInfoPropertyInfo)
+            {
+                m_csCommonInfo.TakeConnection((McCellArrayTranInfoPropertyInfo)csPropertyInfo);
+            }
         }
 
         /// <summary>The downstream half.</summary>

@@ -31,6 +31,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         protected HySID m_csUpperElementID;
         /// <summary>ID of the receiving element</summary>
         protected HySID m_csLowerElementID;
+        /// <summary>ID of the receive pattern the connection ends in (null when none)</summary>
+        protected HySID m_csRcvPatternID;
         /// <summary>interpolation in time of the receiving side</summary>
         protected HySDefine.InterpolateType m_eInterpolateType = HySDefine.InterpolateType.LinearInterpolate;
         /// <summary>characteristic of the values in a cell</summary>
@@ -58,9 +60,13 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             m_csSendCellData = new McSendCellData(csPattern, m_csLowerElementID);
         }
 
-        /// <summary>Connection ID, name and element IDs from the transfer data property.</summary>
-        protected virtual void TakeConnection(McCellArrayTranInfoPropertyInfo csInfo)
+        /// <summary>Connection ID, name, element IDs and receive pattern ID from the transfer data property.</summary>
+        protected internal virtual void TakeConnection(McCellArrayTranInfoPropertyInfo csInfo)
         {
+            if (csInfo.GetReceiveTranInfoPattern() != null)
+            {
+                m_csRcvPatternID = csInfo.GetReceiveTranInfoPattern().GetPatternID();
+            }
             if (csInfo.GetID() is HySID)
             {
                 m_csConnectionID = (HySID)csInfo.GetID();
@@ -151,6 +157,12 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             return m_csLowerElementID;
         }
 
+        /// <summary>ID of the receive pattern the connection ends in (null when none).</summary>
+        public virtual HySID GetRcvPatternID()
+        {
+            return m_csRcvPatternID;
+        }
+
         public virtual void SetInterpolateType(HySDefine.InterpolateType eInterpolateType)
         {
             m_eInterpolateType = eInterpolateType;
@@ -186,6 +198,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             m_csConnectionName = csOrg.m_csConnectionName;
             m_csUpperElementID = csOrg.m_csUpperElementID;
             m_csLowerElementID = csOrg.m_csLowerElementID;
+            m_csRcvPatternID = csOrg.m_csRcvPatternID;
             m_csUpperElement = csOrg.m_csUpperElement;
             m_csLowerElement = csOrg.m_csLowerElement;
             m_eInterpolateType = csOrg.m_eInterpolateType;

@@ -13,7 +13,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel
         //接続パターンID
         public HySID m_PatternID = new HySID("");
         //要素ID送受信情報インスタンスリスト
-        public List<(McReceiveCellDataIF rcvInf, McSendCellDataIF sndInf, long index, McSndRcvTypeKbn kbn)> m_RcvSndPairList
-            = new List<(McReceiveCellDataIF rcvInf, McSendCellDataIF sndInf, long index, McSndRcvTypeKbn kbn)>();
+        public List<(McReceiveCellDataIF m_csRcv, McSendCellDataIF m_csSnd, long m_lDataDim, McSndRcvTypeKbn m_Kbn)> m_RcvSndPairList
+            = new List<(McReceiveCellDataIF m_csRcv, McSendCellDataIF m_csSnd, long m_lDataDim, McSndRcvTypeKbn m_Kbn)>();
     }
 }

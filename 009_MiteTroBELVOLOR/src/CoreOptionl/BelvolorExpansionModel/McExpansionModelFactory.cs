@@ -6,7 +6,7 @@ using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using static MiteTro.BELVOLOR.Interface.McTranInfoDefine;
-using static MiteTro.HYSSOP.CoreImpl.HySDefine;
+using static MiteTro.HYSSOP.CoreImpl.HSData.HySDefine;
 
 namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel
 {
@@ -76,7 +76,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel
             // interpolation.
             if (csPtn1 != null)
             {//1次元リストの要素間相互伝達の場合に下り補間設定を行う
-                csPtn1.SetInterpolateType(InterpolateType.INTERPOLATE_LAST);
+                csPtn1.SetInterpolateType(InterpolateType.Non);
                 csPtn0.SetDownTranInfoPattern(csPtn1);
             }
             if (csPtn2 != null)
@@ -84,7 +84,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel
                 // Here the pattern is attached before its interpolation is set, while the down
                 // branch sets it first. Both set the same type on the same instance.
                 csPtn0.SetUpTranInfoPattern(csPtn2);
-                csPtn2.SetInterpolateType(InterpolateType.INTERPOLATE_LAST);
+                csPtn2.SetInterpolateType(InterpolateType.Non);
             }
             return csPtn0;
         }
