@@ -62,3 +62,7 @@ namespace MiteTro.Tests
         }
     }
 }
+
+// The programs keep process-wide state (working folder, settings, logs, the transfer data pool),
+// so the test classes run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
