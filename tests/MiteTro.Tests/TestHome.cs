@@ -4,6 +4,10 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 
+// The programs keep process-wide state (working folder, settings, logs, the transfer data pool),
+// so the test classes run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace MiteTro.Tests
 {
     /// <summary>
@@ -62,7 +66,3 @@ namespace MiteTro.Tests
         }
     }
 }
-
-// The programs keep process-wide state (working folder, settings, logs, the transfer data pool),
-// so the test classes run one after another.
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
