@@ -63,6 +63,15 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
             }
         }
 
+        /// <summary>Removes the entry at lIndex (nothing when out of range).</summary>
+        public void RemoveData(long lIndex)
+        {
+            if (lIndex >= 0 && lIndex < m_csList.Count)
+            {
+                m_csList.RemoveAt((int)lIndex);
+            }
+        }
+
         public void Clear()
         {
             m_csList.Clear();

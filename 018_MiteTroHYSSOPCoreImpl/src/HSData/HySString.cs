@@ -127,6 +127,13 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
             return this;
         }
 
+        /// <summary>Inserts sValue at lStart, in place.</summary>
+        public HySString Insert(long lStart, string sValue)
+        {
+            m_sString = m_sString.Insert((int)lStart, sValue);
+            return this;
+        }
+
         /// <summary>Puts the text from iStart to the end into csOut (csOut is changed in place).</summary>
         public void Substring(int iStart, ref HySString csOut)
         {

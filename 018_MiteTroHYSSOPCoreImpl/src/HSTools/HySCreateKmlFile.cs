@@ -1558,7 +1558,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
 			HySGeometryRectangle csRect					= null;
 			HySGeoDim2MeshData csDim2Data				= null;
 			HySCellData[,] csData						= null;
-			csDim2Mesh.GetLocation( ref dSWLat, ref dSWLon, ref dNELat, ref dNELon );
+			csDim2Mesh.GetLocation( ref dSWLon, ref dNELon, ref dSWLat, ref dNELat );
 			csDim2Mesh.GetAltitude( ref dBottomAlt, ref dTopAlt );
 
 			lLatDim	= csDim2Mesh.GetLatDimension();
@@ -1789,12 +1789,12 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
 			// 地図情報を作成する。
 			// 緯度経度取得
 			csDim2Mesh = new HySGeoDim2MeshSerialData( csKmlFile );
-			csDim2Mesh.SetLocation( m_dSWLatitude, m_dSWLongitude, m_dNELatitude, m_dNELongitude );
+			csDim2Mesh.SetLocation( m_dSWLongitude, m_dNELongitude, m_dSWLatitude, m_dNELatitude );
 			// 分割数設定
 			csDim2Mesh.SetLatDimension( m_lLatDim - 1);
 			csDim2Mesh.SetLonDimension( m_lLonDim - 1);
 			// 描画用点データ作成
-			( ( HySGeoDim2MeshData )csDim2Mesh.CreateNewRecord() ).GetMeshData()[m_lLonDim, m_lLatDim].m_dData[0] = dColMax;
+			( ( HySGeoDim2MeshData )csDim2Mesh.CreateNewRecord() ).GetMeshData()[m_lLonDim - 2, m_lLatDim - 2].m_dData[0] = dColMax;
 
 			return csDim2Mesh;
 		}
