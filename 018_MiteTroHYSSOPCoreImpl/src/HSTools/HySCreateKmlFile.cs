@@ -436,7 +436,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
 				// An unknown symbol kind gives null here, and the concatenation still yields a
 				// path made of the home directory and a separator.
 				t	= ( string )m_csSymTable[ csSymbol.ToString() ];
-				lpPath	= HySEnvInf.GetHomeDirectory() + "\\" + t;
+				lpPath	= ( t == null ) ? null : new HySString( t );
 			}
 			if ( lpPath == null )
 			{
@@ -1325,7 +1325,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
 			stStr	= oneData.Substring( lStart + "<href>".Length, lEnd - ( lStart + "<href>".Length ) );
 			// Spaces are removed so the path written with its indentation can match a stored table
 			// value.
-			stStr	= stStr.Replace( " ", "" );
+			stStr	= stStr.Replace( " ", "" ).Replace( "\n", "" );
 			// When several keys share the same path, the first key found in the table is used.
 			if ( m_csSymTable.ContainsValue( stStr ) )
 			{
