@@ -14,7 +14,6 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 	using MiteTro.HYSSOP.CoreImpl.HSData;
 
 	using MiteTro.HYSSOP.CoreImpl.HSBusiProc;
-	using MiteTro.HYSSOP.CoreImpl.HSFunc.HSDBAccProc;
 
 	using MiteTro.HYSSOP.CoreImpl.HSTools;
 

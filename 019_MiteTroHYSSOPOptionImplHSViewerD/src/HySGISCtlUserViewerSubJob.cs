@@ -259,6 +259,13 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         /// <remarks>
         /// 終了確認処理
         /// </remarks>
+        public virtual void InitiateAllScreen()
+        {
+            foreach (HySScreen csScreen in m_csScreenTbl.Values)
+            {
+                csScreen.InitiateScreen();
+            }
+        }
         public virtual bool ExitOK()
         {
             return true;
@@ -478,9 +485,9 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                     HySFile fFile = new HySFile(new HySString(sFileName));
                     // Nonzero from Open means failure.
                     if (fFile.Open(
-                        HySFile.OPEN_MODE.OPEN_MODE_READ_ONLY,
-                        HySFile.READ_WRITE_MODE.RAM_READ,
-                        HySFile.DIRECTORY_MODE.DIRECT_NO) != 0)
+                        HySFile.OPEN_MODE.OPEN,
+                        HySFile.READ_WRITE_MODE.READ,
+                        HySFile.DIRECTORY_MODE.NOT_MK_DIR) != 0)
                     {
                         HySLog.LogOut(HySLog.ONLINE, "HySGISCtlViewerSubJob.MakeD2MeshDispData()",
                                       HysDotNetViewerResources.STATEMENT_FILE_OPEN_NG);
@@ -692,9 +699,9 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 HySFile f = new HySFile(sWriteKMLFileName);
                 // Nonzero from Open means failure; the method then returns without writing.
                 if (f.Open(
-                    HySFile.OPEN_MODE.OPEN_MODE_WRITE_TEXT,
-                    HySFile.READ_WRITE_MODE.RAM_WRITE,
-                    HySFile.DIRECTORY_MODE.DIRECT_YES) != 0)
+                    HySFile.OPEN_MODE.CREATE,
+                    HySFile.READ_WRITE_MODE.WRITE,
+                    HySFile.DIRECTORY_MODE.MK_DIR) != 0)
                 {
                     return;
                 }

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using MiteTro.HYSSOP.CoreImpl.HSViewer;
 using MiteTro.HYSSOP.Interface.HSController;
+using MiteTro.HYSSOP.Interface.HSViewer;
 
 namespace MiteTro.HYSSOP.CoreImpl.HSController
 {
@@ -41,6 +43,23 @@ namespace MiteTro.HYSSOP.CoreImpl.HSController
                 }
                 return m_csFactoryList[(int)lIndex];
             }
+        }
+
+        /// <summary>The view form factories held, as one factory (config order).</summary>
+        public virtual HySViewFormFactorySet GetViewFormFactorySet()
+        {
+            List<HySViewFormFactory> csList = new List<HySViewFormFactory>();
+            lock (m_csFactoryList)
+            {
+                foreach (HySFactory csFactory in m_csFactoryList)
+                {
+                    if (csFactory is HySViewFormFactory)
+                    {
+                        csList.Add((HySViewFormFactory)csFactory);
+                    }
+                }
+            }
+            return new HySViewFormFactorySet(csList);
         }
     }
 }

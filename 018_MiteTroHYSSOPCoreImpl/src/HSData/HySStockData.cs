@@ -115,6 +115,12 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
             return m_csSaveName;
         }
 
+        /// <summary>Sets the save name (for external data: the file it reads).</summary>
+        public void SetSaveName(HySString csSaveName)
+        {
+            m_csSaveName = csSaveName;
+        }
+
         public HySString GetRemark()
         {
             return m_csRemark;
