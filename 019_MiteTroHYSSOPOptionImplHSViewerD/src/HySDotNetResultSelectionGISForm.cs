@@ -374,7 +374,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                         //永続化フラグ
                         if (bread == false)
                         {
-                            if (m_csStockData.GetPeservedPeriod() == HySStockData.PeservedPeriod.TEMPORARY_SAVE)
+                            if (m_csStockData.GetPeservedPeriod() == HySStockData.PeservedPeriod.LONG_TERM)
                             {
                                 ResultDataGridView["PermanentRepositoryFlag", i].Value = false;
                             }
@@ -1143,19 +1143,19 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                         {
                             // Only real transitions count. Toggles that end in the original state
                             // send nothing and lead to the warning below.
-                            if (m_csStockData.GetPeservedPeriod() != HySStockData.PeservedPeriod.PERMANENT_SAVE)
+                            if (m_csStockData.GetPeservedPeriod() != HySStockData.PeservedPeriod.PERMANENT)
                             {
                                 // The stock data entries are changed in place before the update
                                 // request is sent.
-                                m_csStockData.SetPeservedPeriod(HySStockData.PeservedPeriod.PERMANENT_SAVE);
+                                m_csStockData.SetPeservedPeriod(HySStockData.PeservedPeriod.PERMANENT);
                                 fPerChange = true;
                             }
                         }
                         else
                         {
-                            if (m_csStockData.GetPeservedPeriod() != HySStockData.PeservedPeriod.TEMPORARY_SAVE)
+                            if (m_csStockData.GetPeservedPeriod() != HySStockData.PeservedPeriod.LONG_TERM)
                             {
-                                m_csStockData.SetPeservedPeriod(HySStockData.PeservedPeriod.TEMPORARY_SAVE);
+                                m_csStockData.SetPeservedPeriod(HySStockData.PeservedPeriod.LONG_TERM);
                                 fPerChange = true;
                             }
                         }

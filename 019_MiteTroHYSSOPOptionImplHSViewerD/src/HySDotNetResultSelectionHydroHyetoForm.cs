@@ -313,7 +313,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer {
 						if(!blSDFlg){
 
 							// データ保存期間の確認
-							if(m_csStockData.GetPeservedPeriod() == HySStockData.PeservedPeriod.TEMPORARY){
+							if(m_csStockData.GetPeservedPeriod() == HySStockData.PeservedPeriod.LONG_TERM){
 								// 移管しない場合
 								RainFallResultDataGridView["RainFallPermanentRepositoryFlag", iCnt].Value = false;
 							} else {
@@ -626,7 +626,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer {
 						if(!blSDFlg){
 
 							// データ保存期間の確認
-							if(m_csStockData.GetPeservedPeriod() == HySStockData.PeservedPeriod.TEMPORARY){
+							if(m_csStockData.GetPeservedPeriod() == HySStockData.PeservedPeriod.LONG_TERM){
 								// 移管しない場合
 								WaterFlowResultDataGridView["WaterFlowPermanentRepositoryFlag", iCnt].Value = false;
 							} else {
@@ -1188,13 +1188,13 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer {
 						if(m_csStockData != null &&
 							(RainFallResultDataGridView["RainFallPermanentRepositoryFlag", iCnt].Value != null)) {
 							if((bool)RainFallResultDataGridView["RainFallPermanentRepositoryFlag", iCnt].Value) {
-								if(m_csStockData.GetPeservedPeriod() != HySStockData.PeservedPeriod.INDEFINITE) {
-									m_csStockData.SetPeservedPeriod(HySStockData.PeservedPeriod.INDEFINITE);
+								if(m_csStockData.GetPeservedPeriod() != HySStockData.PeservedPeriod.PERMANENT) {
+									m_csStockData.SetPeservedPeriod(HySStockData.PeservedPeriod.PERMANENT);
 									blSDFlg = true;
 								}
 							} else {
-								if(m_csStockData.GetPeservedPeriod() != HySStockData.PeservedPeriod.TEMPORARY) {
-									m_csStockData.SetPeservedPeriod(HySStockData.PeservedPeriod.TEMPORARY);
+								if(m_csStockData.GetPeservedPeriod() != HySStockData.PeservedPeriod.LONG_TERM) {
+									m_csStockData.SetPeservedPeriod(HySStockData.PeservedPeriod.LONG_TERM);
 									blSDFlg = true;
 								}
 							}
@@ -1216,13 +1216,13 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer {
 						if(m_csStockData != null &&
 							(WaterFlowResultDataGridView["WaterFlowPermanentRepositoryFlag", iCnt].Value != null)) {
 							if((bool)WaterFlowResultDataGridView["WaterFlowPermanentRepositoryFlag", iCnt].Value) {
-								if(m_csStockData.GetPeservedPeriod() != HySStockData.PeservedPeriod.INDEFINITE) {
-									m_csStockData.SetPeservedPeriod(HySStockData.PeservedPeriod.INDEFINITE);
+								if(m_csStockData.GetPeservedPeriod() != HySStockData.PeservedPeriod.PERMANENT) {
+									m_csStockData.SetPeservedPeriod(HySStockData.PeservedPeriod.PERMANENT);
 									blSDFlg = true;
 								}
 							} else {
-								if(m_csStockData.GetPeservedPeriod() != HySStockData.PeservedPeriod.TEMPORARY) {
-									m_csStockData.SetPeservedPeriod(HySStockData.PeservedPeriod.TEMPORARY);
+								if(m_csStockData.GetPeservedPeriod() != HySStockData.PeservedPeriod.LONG_TERM) {
+									m_csStockData.SetPeservedPeriod(HySStockData.PeservedPeriod.LONG_TERM);
 									blSDFlg = true;
 								}
 							}

@@ -267,7 +267,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 
             HySEventObject csEventObject = (HySEventObject)csEvent;
             long lEventNo = csEventObject.GetEventNo();
-            long lSuppID = csEventObject.GetSuppID();
+            HySID lSuppID = csEventObject.GetSuppID();
             HySObjectKind csSObjectKind = (HySObjectKind)csEventObject.GetToSimKind();
             long lSubEventNo = ((HySEventObject)csEvent).GetSubEventNo();  //通知要求イペント番号
 

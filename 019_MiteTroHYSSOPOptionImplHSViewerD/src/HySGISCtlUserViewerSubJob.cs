@@ -275,9 +275,9 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         /// Keys are the identifier's string form, so two HySID objects with equal text map to the
         /// same screen.
         /// </summary>
-        protected virtual HySScreen GetScreen(HySID csKey)
+        protected virtual HySScreenBase GetScreen(HySID csKey)
         {
-            return m_csScreenTbl[((HySIdentifier)csKey).ToString()] as HySScreen;
+            return m_csScreenTbl[((HySIdentifier)csKey).ToString()] as HySScreenBase;
         }
 
         /// <summary>
@@ -351,7 +351,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                      HySEventObject csEvent)
         {
             bool bRet = true;
-            HySScreen csScreen = null;
+            HySScreenBase csScreen = null;
             HySID csID = null;
             HySKind csScreenKind = null;
 

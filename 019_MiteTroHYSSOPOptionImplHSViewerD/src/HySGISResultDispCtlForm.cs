@@ -129,7 +129,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             SaveFileDialog dlg = new SaveFileDialog();
             // Prefills only the extension, so the user types the name in front of it.
             dlg.FileName = ".kml";
-            dlg.InitialDirectory = HySEnvInf.GetDataHomeDirectory() + "\\";
+            dlg.InitialDirectory = (HySEnvInf.GetDataHomeDirectory() + "\\").ToString();
             dlg.Filter = HysDotNetViewerResources.FILE_DLG_FILTER_KML;
             dlg.Title = HysDotNetViewerResources.FILE_DLG_TITLE_SELECT_KML_FILE;
             dlg.RestoreDirectory = true;
@@ -181,7 +181,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         {
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.FileName = ".d2gis";
-            dlg.InitialDirectory = HySEnvInf.GetDataHomeDirectory() + "\\";
+            dlg.InitialDirectory = (HySEnvInf.GetDataHomeDirectory() + "\\").ToString();
             dlg.Filter = HysDotNetViewerResources.FILE_DLG_FILTER_D2GIS;
             dlg.Title = HysDotNetViewerResources.FILE_DLG_TITLE_SELECT_2DGIS_FILE;
             dlg.RestoreDirectory = true;
@@ -228,9 +228,9 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             try {
                 HySFile csInpFile = new HySFile(csFileName);
 
-                lRtn = csInpFile.Open(  HySFile.OPEN_MODE.READONLY,
-                                        HySFile.READ_WRITE_MODE.SEQ,
-                                        HySFile.DIRECTORY_MODE.INPUT);
+                lRtn = csInpFile.Open(  HySFile.OPEN_MODE.OPEN,
+                                        HySFile.READ_WRITE_MODE.READ,
+                                        HySFile.DIRECTORY_MODE.NOT_MK_DIR);
                 if (lRtn!=0) {
                     HySLog.LogOut(HySLog.ONLINE,"HySGISResultDispCtlForm.CreateDataSelectTable()",HysDotNetViewerResources.STATEMENT_FILE_OPEN_NG);
                     return false;

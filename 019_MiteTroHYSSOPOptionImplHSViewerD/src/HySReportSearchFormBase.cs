@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using MiteTro.HYSSOP.CoreImpl.HSBusiProc;
 using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.CoreImpl.HSViewer;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.Interface.HSViewer;
@@ -212,6 +213,12 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         protected virtual void HySReportSearchFormBase_Deactivate(object sender, EventArgs e)
         {
             m_bFocusOn = false;
+        }
+
+        /// <summary>Help button: opens the manual at the result display's page.</summary>
+        protected virtual void Help_Button_Click(object sender, EventArgs e)
+        {
+            HySShowHelpNavigator.ShowHelpNavigator(HySShowHelpNavigator.NAV_MSG_REPORT_0001, this);
         }
 
         /// <summary>Edit menu: undo.</summary>

@@ -17,7 +17,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
             /// <summary>"yyyy/MM/dd"</summary>
             YMD,
             /// <summary>"yyyy/MM/dd HH:mm:ss"</summary>
-            YMD_HMS_,
+            YMD_HMS_8,
             /// <summary>"yyyy/MM/dd"</summary>
             YYYYMMDD,
             /// <summary>"yyyy/MM/dd HH:mm"</summary>

@@ -17,5 +17,12 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
             m_dHList.Add(dH);
             m_dQList.Add(dQ);
         }
+
+        /// <summary>number of pairs</summary>
+        public long GetCount() { return m_dHList.Count; }
+        /// <summary>H of pair lIndex</summary>
+        public double GetH(long lIndex) { return m_dHList[(int)lIndex]; }
+        /// <summary>Q of pair lIndex</summary>
+        public double GetQ(long lIndex) { return m_dQList[(int)lIndex]; }
     }
 }

@@ -24,5 +24,16 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
             return csGraph;
         }
 
+
+        /// <summary>IDs of the H-Q graphs in the order made</summary>
+        public HySID[] GetHQGraphIDList() { return m_csIDList.ToArray(); }
+
+        /// <summary>the H-Q graph under csID, null when none</summary>
+        public HySGraphHQ GetHQGraph(HySID csID)
+        {
+            HySGraphHQ csGraph;
+            m_csGraphTbl.TryGetValue(csID.ToString(), out csGraph);
+            return csGraph;
+        }
     }
 }
