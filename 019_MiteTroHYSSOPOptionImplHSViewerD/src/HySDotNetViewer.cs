@@ -53,6 +53,16 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                     m_csJobList.Add(csJob);
                 }
             }
+            // the display job (kind CommonDispBusiProcedure): result and GIS screens from the
+            // screen factory of its kind and the view form factories of the DI config
+            HySDispViewerJob csDispJob = new HySDispViewerJob();
+            csDispJob.SetSimKind(HySDefine.COMMON_DISP_BUSIPROCEDURE);
+            csDispJob.SetScreenFactory(GetScreenFactory(HySDefine.COMMON_DISP_BUSIPROCEDURE));
+            if (GetFactoryManager() != null)
+            {
+                csDispJob.SetViewFormFactory(GetFactoryManager().GetViewFormFactorySet());
+            }
+            m_csJobList.Add(csDispJob);
             foreach (HySViewerJob csJob in m_csJobList)
             {
                 csJob.SetViewer(this);
