@@ -103,12 +103,19 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             }
         }
 
-        /// <inheritdoc/>
+        /// <summary>Shows the forms' data again (a result form refills its tables).</summary>
         public override void RenewScreen()
         {
             foreach (Form csForm in m_csFormList.ToArray())
             {
-                csForm.Refresh();
+                if (csForm is HySReportSearchFormBase)
+                {
+                    ((HySReportSearchFormBase)csForm).Renew();
+                }
+                else
+                {
+                    csForm.Refresh();
+                }
             }
         }
 

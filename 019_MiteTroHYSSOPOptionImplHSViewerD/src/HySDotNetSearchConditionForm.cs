@@ -252,7 +252,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                     m_csDBPCtlInfo = m_csContainer.GetData(HySDispDefine.DISPCTL_INFO_KEYS) as HySDispBusiProcedureCtlInfo;
 
                     // コンボボックスに編集マスタから取得した定義値を設定する
-                    DataGridViewComboBoxColumn csDataGridViewCombo = (DataGridViewComboBoxColumn)DataGridView_Calc_Result.Columns["Datakind"];
+                    DataGridViewComboBoxColumn csDataGridViewCombo = (DataGridViewComboBoxColumn)DataGridView_Calc_Result.Columns["DataKind"];
                     // DataKind指定
                     for (iCountDataGridViewCombo = 1; iCountDataGridViewCombo < HySDataKindDefine.m_DataKindNameList.GetLength(0); iCountDataGridViewCombo++)
                     {

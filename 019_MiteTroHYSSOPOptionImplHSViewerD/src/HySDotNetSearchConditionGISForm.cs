@@ -280,7 +280,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                     // 表示制御情報を取得する。
                     m_csDBPCtlInfo = m_csContainer.GetData(HySDispDefine.DISPCTL_INFO_KEYS) as HySDispBusiProcedureCtlInfo;
 
-                    ((DataGridViewComboBoxColumn)DataGridView_Calc_Result.Columns["Datakind"]).Items.Add(m_sDataKind);
+                    ((DataGridViewComboBoxColumn)DataGridView_Calc_Result.Columns["DataKind"]).Items.Add(m_sDataKind);
 
                     TranInfoTypeComboBox.Items.Clear();
                     for (iCnt = 0; iCnt < HySDispDefine.SEARCH_TRANINFO_TYPE.GetLength(0); iCnt++)
