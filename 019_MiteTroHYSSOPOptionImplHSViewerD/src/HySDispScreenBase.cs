@@ -146,6 +146,18 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             }
         }
 
+        /// <summary>Sends a command to the GIS viewer and lists it on the screen's map form (if any).</summary>
+        protected bool Send(string sCommand)
+        {
+            bool bAnswered = HySGISDispBaseMapScreen.SendToGISViewer(sCommand);
+            HySGISMapForm csForm = CurrentForm() as HySGISMapForm;
+            if (csForm != null)
+            {
+                csForm.AddCommand(sCommand, bAnswered);
+            }
+            return bAnswered;
+        }
+
         /// <summary>Whether the current form is the active window.</summary>
         public override bool IsFocusOn()
         {

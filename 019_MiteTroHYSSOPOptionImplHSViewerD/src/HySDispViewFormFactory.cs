@@ -8,7 +8,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
     /// <summary>
     /// View form factory of the display job: the search condition and result selection forms of a
     /// result screen (the 2-D mesh screen's GIS forms, the hydro/hyetograph's own result form;
-    /// the screen is told by its ID, the result kind's name) and the GIS result control form;
+    /// the screen is told by its ID, the result kind's name) and the GIS result control form, the map form of a GIS screen;
     /// null for other kinds.
     /// </summary>
     public class HySDispViewFormFactory : HySFactoryMono, HySViewFormFactory
@@ -47,6 +47,10 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 {
                     csForm = new HySDotNetResultSelectionForm();
                 }
+            }
+            else if (HySDefine.DISP_FORM_GIS_BASEMAP.Equals(csFormKind) || HySDefine.DISP_FORM_GIS_FIGURE.Equals(csFormKind) || HySDefine.DISP_FORM_GIS2D_MESH.Equals(csFormKind))
+            {
+                return new HySGISMapForm();
             }
             else if (HySDotNetViewerDefine.GIS_RESULT_CTL_SCREEN.Equals(csFormKind))
             {

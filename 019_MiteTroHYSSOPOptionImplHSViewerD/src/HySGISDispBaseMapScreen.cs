@@ -30,7 +30,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         public override void ShowScreen()
         {
             base.ShowScreen();
-            if (SendToGISViewer("BASEMAP"))
+            if (Send("BASEMAP"))
             {
                 return;
             }
@@ -53,7 +53,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             for (int iWait = 0; iWait < START_WAIT_MS; iWait += 200)
             {
                 Thread.Sleep(200);
-                if (SendToGISViewer("BASEMAP"))
+                if (Send("BASEMAP"))
                 {
                     return;
                 }

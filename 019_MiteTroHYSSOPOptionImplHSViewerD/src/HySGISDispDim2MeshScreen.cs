@@ -55,7 +55,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             }
             HySGeoKMLWirteTool.WriteKmlMeshData(csFile, m_csDispData, 0, csLegend);
             csFile.Close();
-            HySGISDispBaseMapScreen.SendToGISViewer("OPEN " + sKml.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+            Send("OPEN " + sKml.Replace('\\', System.IO.Path.DirectorySeparatorChar));
         }
 
         /// <summary>Events of the display business procedure need nothing here.</summary>

@@ -22,7 +22,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             HySString csPath = HySEnvInf.GetEnvInf("KMLFILE_OUT_PATH");
             if (csPath != null)
             {
-                HySGISDispBaseMapScreen.SendToGISViewer("OPEN " + System.IO.Path.GetFullPath(csPath.ToString().Replace('\\', System.IO.Path.DirectorySeparatorChar)));
+                Send("OPEN " + System.IO.Path.GetFullPath(csPath.ToString().Replace('\\', System.IO.Path.DirectorySeparatorChar)));
             }
         }
 

@@ -145,5 +145,88 @@ namespace MiteTro.Tests
                 }
             }
         }
+
+        /// <summary>A free TCP port on the loopback.</summary>
+        private static int FreePort()
+        {
+            var csListener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            csListener.Start();
+            int iPort = ((System.Net.IPEndPoint)csListener.LocalEndpoint).Port;
+            csListener.Stop();
+            return iPort;
+        }
+
+        [Fact]
+        public void GISJob_BaseMapAndTwoDimMeshFileOnTheGISViewer_FromTheMenu()
+        {
+            using (TestHome csHome = new TestHome("HYSSYSTEMDICON\t=\tdi.xml\nDICON_FILETYPE\t=\txml\nMENU_INI_FILENAME\t=\tmenu.xml\n"))
+            {
+                int iPort = FreePort();
+                csHome.Write("conf/DioVista.ini", "DIOVISTA_PATH=\\bin\\none.exe\nDIOVISTA_HOST=127.0.0.1\nDIOVISTA_PORT=" + iPort + "\n");
+                foreach (string sFile in new[] { "GISLegendAny.xml", "GISLegendWaterLevel.xml" })
+                {
+                    csHome.Write("SystemData/GISLegendInf/" + sFile, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../SystemData/GISLegendInf/" + sFile)));
+                }
+                string sRecord = csHome.Path_("gis.txt");
+                Process csStub = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GisViewerStub.exe") + "\" \"" + sRecord + "\" " + iPort)
+                    { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
+                Assert.Equal("ready", csStub.StandardOutput.ReadLine());
+                TestController csCtl = Start(csHome);
+                HySDotNetViewer csViewer = csCtl.Viewer;
+                try
+                {
+                    // a .d2gis file of a 2 × 1 mesh, depth 0 and 1.5 m, one step
+                    HySGeoDim2MeshSerialData csMesh = new HySGeoDim2MeshSerialData(HySGeoMesh.MESH_DATA_KIND.DIM_2_MESH, 2, 1, 1);
+                    csMesh.GetCellDataCharacteristic().SetDataKind(0, "depth", HySDataKindDefine.WATER_LEVEL, "m");
+                    csMesh.SetLocation(139.0, 140.0, 35.0, 35.5);
+                    HySGeoDim2MeshData csRec = (HySGeoDim2MeshData)csMesh.CreateNewRecord();
+                    csRec.SetTime(new HySTime(3600));
+                    csRec.GetMeshData()[0, 0].m_dData = new[] { 0.0 };
+                    csRec.GetMeshData()[1, 0].m_dData = new[] { 1.5 };
+                    csMesh.AddData(csRec);
+                    string sD2gis = csHome.Path_("mesh.d2gis");
+                    HySFile csFile = new HySFile(sD2gis);
+                    csFile.Open(HySFile.OPEN_MODE.CREATE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
+                    csMesh.CSVHeaderWrite(csFile);
+                    csMesh.CSVDataAppend(csFile, csRec);
+                    csFile.Close();
+
+                    Assert.Equal(0, csViewer.MenuCallBack(HySDotNetViewerDefine.SYSTEM_TOOL_DISP_GIS_BASE, HySDefine.COMMON_DISP_BUSIPROCEDURE.GetString(), false));
+                    HySGISResultDispCtlForm csCtlForm = Pump<HySGISResultDispCtlForm>(csViewer);
+                    Assert.NotNull(Application.OpenForms.OfType<HySGISMapForm>().FirstOrDefault());
+
+                    // open the file: one row per value of a cell; tick it and display it on the map
+                    MethodInfo csOpen = typeof(HySGISResultDispCtlForm).GetMethod("CreateDataSelectTable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Assert.True((bool)csOpen.Invoke(csCtlForm, new object[] { new HySString(sD2gis) }));
+                    DataGridView csGrid = (DataGridView)Field(csCtlForm, "DataSelectGridView");
+                    Assert.Equal(1, csGrid.RowCount);
+                    csGrid[0, 0].Value = true;
+                    typeof(HySGISResultDispCtlForm).GetMethod("DispMapCallBack", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(csCtlForm, new object[] { null, EventArgs.Empty });
+
+                    string sKml = csHome.Path_("temp/GIS2DMesh.kml");
+                    string[] sLines = null;
+                    for (int i = 0; i < 100 && (sLines == null || sLines.Length < 2); i++)
+                    {
+                        Thread.Sleep(50);
+                        if (File.Exists(sRecord)) sLines = File.ReadAllLines(sRecord);
+                    }
+                    Assert.Equal(new[] { "BASEMAP", "OPEN " + sKml }, sLines);
+                    string sText = File.ReadAllText(sKml);
+                    Assert.Contains("<when>1970-01-01T01:00:00Z</when>", sText);
+                    Assert.Contains("<color>00FFD2A0</color>", sText);   // 0 m: water level legend, transparent
+                    Assert.Contains("<color>B4FF5000</color>", sText);   // 1.5 m: alpha 180, blue 255, green 80, red 0
+                    Assert.Contains("139.5,35,0 140,35,0 140,35.5,0 139.5,35.5,0 139.5,35,0", sText);
+                }
+                finally
+                {
+                    csStub.StandardInput.Close();
+                    HySGISDispBaseMapScreen.SendToGISViewer("QUIT");
+                    csStub.WaitForExit(5000);
+                    foreach (Form csForm in Application.OpenForms.Cast<Form>().ToArray()) csForm.Dispose();
+                    csViewer.GetMainForm().Dispose();
+                    HySEnvInf.Terminate();
+                }
+            }
+        }
     }
 }

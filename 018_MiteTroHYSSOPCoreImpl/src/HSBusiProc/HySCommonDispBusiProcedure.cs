@@ -14,6 +14,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
     /// screen commands sent to it (CMND_DISP_SCREEN, CMND_CLOSE_SCREEN) on to the viewer, whose
     /// display job of the same kind makes the screen named in the data through its screen factory
     /// and answers NOTICE_DISPLY_OK or NOTICE_DISPLY_NG.
+    /// A screen command without an ID gets the screen kind's name as ID (one screen a kind).
     /// A result screen (a parent kind of HySDispDefine.SEARCH_TRANINFO_TYPE: line graph,
     /// hydro/hyetograph, riverbed, H-Q, table, 2-D mesh) gets a data container shared with its
     /// forms (display control info, found stock data) and opens on its search condition form.
@@ -67,6 +68,11 @@ namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
                         csEvent.SetSuppID(csID);
                         csEvent.SetSubData(csContainer);
                         csEvent.SetData(FormData(csParentKind, HySDefine.DISP_FORM_SEARCH_CONDITION));
+                    }
+                    else if (csEvent.GetSuppID() == null && csEvent.GetData() is HySKind)
+                    {
+                        // one screen of each other kind: its ID is the kind's name
+                        csEvent.SetSuppID(new HySID(((HySKind)csEvent.GetData()).GetString()));
                     }
                 }
                 csEvent.SetTo(HySSysEvent.OBJID_VIEWER);
