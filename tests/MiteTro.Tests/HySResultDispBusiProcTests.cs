@@ -22,7 +22,7 @@ namespace MiteTro.Tests
         }
 
         /// <summary>A water level result of 2 cells at t = 60 and 120 s (cell c value t/60 + 10 c).</summary>
-        private static HySStockData Result(string sProject, long lDim1, HySTime csRunDate)
+        private static HySStockData Result(string sProject, long lDim1, HySTime csRunDate, HySObjectKind csKind = null)
         {
             HySStockData csData = new HySStockData(new HySObjectKind("BELVOLOR"), new HySID("P1"));
             HySDataHashTable csKeys = new HySDataHashTable();
@@ -32,7 +32,7 @@ namespace MiteTro.Tests
             csKeys.AddObject(HySCalResultDataQueryFieldNames.DATA_DIM1, new HySLong(lDim1));
             csKeys.AddObject(HySCalResultDataQueryFieldNames.CALC_EXEC_DATE, csRunDate);
             csData.SetKeyInfo(csKeys);
-            csData.SetDataKind(HySDataKindDefine.WATER_LEVEL);
+            csData.SetDataKind(csKind ?? HySDataKindDefine.WATER_LEVEL);
             csData.SetPeservedPeriod(HySStockData.PeservedPeriod.LONG_TERM);
             HySTimeSeriesD1CellArrayData csSeries = new HySTimeSeriesD1CellArrayData(lDim1, 1);
             foreach (double dTime in new[] { 60.0, 120.0 })
@@ -117,6 +117,59 @@ namespace MiteTro.Tests
                 csFound = (HySStockDataList)csContainer.GetData(HySDispDefine.STOCKDATALIST_KEYS);
                 Assert.Equal(2, csFound.GetCount());
                 Assert.False(csBP.EventCallback(Request(new HySID("other"), HySDispDefine.NOTICE_CALC_RESULT_DATA_LIST_REQUEST)));
+            }
+        }
+
+        /// <summary>Opens a result screen of kind csKind, searches csRow, chooses every row found and returns the graph data.</summary>
+        private static HySDataLinkedList Graphs(HySCommonDispBusiProcedure csBP, Controller csCtl, HySKind csKind, string sRow)
+        {
+            HySEventObject csOpen = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_DISP_SCREEN);
+            csOpen.SetData(csKind);
+            csBP.EventCallback(csOpen);
+            HySEventObject csShown = csCtl.Events[csCtl.Events.Count - 1];
+            HySContainer csContainer = (HySContainer)csShown.GetSubData();
+            HySDispBusiProcedureCtlInfo csCtlInfo = (HySDispBusiProcedureCtlInfo)csContainer.GetData(HySDispDefine.DISPCTL_INFO_KEYS);
+            HySDataLinkedList csRows = new HySDataLinkedList();
+            csRows.AddLast(new HySString(sRow));
+            csCtlInfo.SetQueryCondition(csRows);
+            Assert.True(csBP.EventCallback(Request(csShown.GetSuppID(), HySDispDefine.NOTICE_CALC_RESULT_DATA_LIST_REQUEST)));
+            for (int i = 0; i < csCtlInfo.GetIDList().Count; i++) csCtlInfo.GetIDList()[i] = new HySString("true");
+            HySStockDataList csFound = (HySStockDataList)csContainer.GetData(HySDispDefine.STOCKDATALIST_KEYS);
+            Assert.True(csBP.EventCallback(Request(csShown.GetSuppID(), HySDispDefine.NOTICE_CALC_RESULT_DATA_REQUEST)));
+            return (HySDataLinkedList)csCtlInfo.GetPeculiarDataList(csKind);
+        }
+
+        [Fact]
+        public void HydroRiverbedAndHQJobs_FromAnExternalCsvOrChosenResults()
+        {
+            using (TestHome csHome = new TestHome())
+            {
+                new HySEnvInf(new HySString("MiteTro.cfg")).InitializeNoLog();
+                Assert.True(new HySCalResultDataDBA().RegisterNew(Result("River A", 3, new HySTime(0))));
+                Controller csCtl = new Controller();
+                HySCommonDispBusiProcedure csBP = new HySCommonDispBusiProcedure();
+                csBP.SetSimKind(HySDefine.COMMON_DISP_BUSIPROCEDURE);
+                csBP.SetController(csCtl);
+                string sCalc = "Calc_Result_Data,River,,,,,,,,,,,,50,,!1,0,0";
+
+                // hydro/hyetograph from an external CSV: one data set a column
+                string sFlow = csHome.Write("flow.csv", "Time,Flow,Rain\n1970/01/01 00:01:00,11,0.5\n1970/01/01 00:02:00,12,0\n");
+                HySDataLinkedList csHydros = Graphs(csBP, csCtl, HySDefine.DISP_FORM_HYDRO_HYETO_GRAPH, "ExternalData," + sFlow);
+                Assert.Equal(2, csHydros.GetCount());
+                HySHydroHyetoData csHydro = (HySHydroHyetoData)csHydros.GetData(0);
+                HySGraphLineTimeSeries csLine = (HySGraphLineTimeSeries)csHydro.GetTimeSeriesGraph(csHydro.GetTimeSeriesGraphIDList()[0]);
+                Assert.Equal(new[] { 11.0, 12.0 }, new[] { csLine.GetData(0), csLine.GetData(1) });
+
+                // riverbed: one longitudinal line a time step over the 3 elements
+                HySRiverbedSerialData csBed = (HySRiverbedSerialData)Graphs(csBP, csCtl, HySDefine.DISP_FORM_RIVERBED_SHAPE, sCalc).GetData(0);
+                Assert.Equal(2, csBed.GetCount());
+                Assert.Equal(new[] { 2.0, 12.0, 22.0 }, ((HySGraphLineLaneKilo)csBed.GetData(1)).GetDataDim());
+
+                // H-Q from an external CSV named by an external data row
+                string sCsv = csHome.Write("hq.csv", "Value,Q\n1.5,100\n2.5,300\n");
+                HySHQData csHQ = (HySHQData)Graphs(csBP, csCtl, HySDefine.DISP_FORM_HQ_GRAPH, "ExternalData," + sCsv).GetData(0);
+                HySGraphHQ csPairs = csHQ.GetHQGraph(csHQ.GetHQGraphIDList()[0]);
+                Assert.Equal(new[] { 2.0, 300.0 }, new[] { csPairs.GetH(1), csPairs.GetQ(1) });
             }
         }
     }
