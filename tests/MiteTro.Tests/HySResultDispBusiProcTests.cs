@@ -172,5 +172,46 @@ namespace MiteTro.Tests
                 Assert.Equal(new[] { 2.0, 300.0 }, new[] { csPairs.GetH(1), csPairs.GetQ(1) });
             }
         }
+
+        [Fact]
+        public void MeshKmlJob_ChosenTwoDimMeshResultToOneKmlFileATimeStep()
+        {
+            using (TestHome csHome = new TestHome("LOG_LEVEL\t=\tTRIAL_RUN\nMESH_RANGE\t=\trange.txt\n"))
+            {
+                csHome.Write("conf/range.txt", "1.0 = 128\n5.0 = 255\n");
+                new HySEnvInf(new HySString("MiteTro.cfg")).InitializeNoLog();
+                HySGeoDim2MeshSerialData csMesh = new HySGeoDim2MeshSerialData(HySGeoMesh.MESH_DATA_KIND.DIM_2_MESH, 1, 1, 1);
+                csMesh.SetLocation(139.0, 140.0, 35.0, 36.0);
+                foreach (double dTime in new[] { 0.0, 60.0 })
+                {
+                    HySGeoDim2MeshData csRec = (HySGeoDim2MeshData)csMesh.CreateNewRecord();
+                    csRec.SetTime(new HySTime(dTime));
+                    csRec.GetMeshData()[0, 0].m_dData = new[] { 2.0 };
+                    csMesh.AddData(csRec);
+                }
+                HySStockData csData = new HySStockData(new HySObjectKind("BELVOLOR"), new HySID("P1"));
+                HySDataHashTable csKeys = new HySDataHashTable();
+                csKeys.AddObject(HySCalResultDataQueryFieldNames.PROJECT_NAME, new HySString("Mesh"));
+                csKeys.AddObject(HySCalResultDataQueryFieldNames.ELEMENT_ID, new HySID("M1"));
+                csKeys.AddObject(HySCalResultDataQueryFieldNames.DATA_TYPE, HySDataKindDefine.D2_GIS_MESH_SERIAL);
+                csData.SetKeyInfo(csKeys);
+                csData.SetDataKind(HySDataKindDefine.WATER_LEVEL);
+                csData.SetData(csMesh);
+                Assert.True(new HySCalResultDataDBA().RegisterNew(csData));
+
+                Controller csCtl = new Controller();
+                HySCommonDispBusiProcedure csBP = new HySCommonDispBusiProcedure();
+                csBP.SetSimKind(HySDefine.COMMON_DISP_BUSIPROCEDURE);
+                csBP.SetController(csCtl);
+                Graphs(csBP, csCtl, HySDefine.DISP_FORM_GIS2D_MESH, "Calc_Result_Data,Mesh,,,,,,,,,,,,50,HySGeoDim2MeshSerialData,,,0");
+                HySEventObject csKml = Request(new HySID(HySDefine.DISP_FORM_GIS2D_MESH.GetString()), HySDispDefine.NOTICE_KML_OUTPUT_REQUEST);
+                csKml.SetSubData(new HySString(csHome.Path_("mesh.kml")));
+                csCtl.Events.Clear();
+                Assert.True(csBP.EventCallback(csKml));
+                Assert.Contains(HySDispDefine.NOTICE_KML_OUTPUT_COMPLET, csCtl.Events.ConvertAll(e => e.GetSubEventNo()));
+                Assert.True(System.IO.File.Exists(csHome.Path_("mesh_19700101 00-00-00.kml")));
+                Assert.Contains("<color>FF0000FF</color>", System.IO.File.ReadAllText(csHome.Path_("mesh_19700101 00-01-00.kml")));
+            }
+        }
     }
 }
