@@ -24,7 +24,7 @@ namespace MiteTro.Tests
             csKeyInfo.AddObject(HySCalResultDataQueryFieldNames.CALC_RESULT_SEQNO, new HySLong(lSeqNo));
             csData.SetKeyInfo(csKeyInfo);
             csData.SetPeservedPeriod(HySStockData.PeservedPeriod.CALCULATION_RESULT);
-            csData.SetDataKind(new HySObjectKind("Kind"));
+            csData.SetDataKind(new HySObjectKind("Scalar_m3/s_FlowRate"));
             csData.SetData(new HySString(sBody));
             return csData;
         }
@@ -51,8 +51,8 @@ namespace MiteTro.Tests
                 csList.AddLast(Result("E2", "Basin B", 0, "body B"));
                 Assert.True(csDBA.RegisterNew(csList));
 
-                // one folder per data kind and element: index, its dump and one data file
-                string sDir = csHome.Path_("CalResultData/Kind_E1");
+                // one folder per data kind and element ("/" of the kind made "_"): index, its dump and one data file
+                string sDir = csHome.Path_("CalResultData/Scalar_m3_s_FlowRate_E1");
                 Assert.True(File.Exists(Path.Combine(sDir, "CalResultData.mng")));
                 Assert.Single(Directory.GetFiles(sDir, "CRes_*.dat"));
                 Assert.Contains(csA.GetID().ToString(), File.ReadAllText(Path.Combine(sDir, "CalResultData.mng.txt"), Encoding.GetEncoding(932)));
@@ -82,7 +82,7 @@ namespace MiteTro.Tests
                 Assert.False(csDBA.GetData(csA.GetID(), out csGot));
                 Assert.Equal(1, Search(csDBA, HySQueryFieldNames.LOT_ID, HySQueryCompareMode.EQUALS, new HySID("LOT1")).GetCount());
                 Assert.Single(Directory.GetFiles(sDir, "CRes_*.dat"));
-                Assert.Empty(Directory.GetFiles(csHome.Path_("CalResultData/Kind_E2"), "CRes_*.dat"));
+                Assert.Empty(Directory.GetFiles(csHome.Path_("CalResultData/Scalar_m3_s_FlowRate_E2"), "CRes_*.dat"));
                 Assert.Empty(Directory.GetFiles(csHome.Path_("CalResultData"), "*.lock", SearchOption.AllDirectories));
             }
         }

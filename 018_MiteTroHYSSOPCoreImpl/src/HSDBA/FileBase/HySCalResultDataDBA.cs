@@ -163,14 +163,15 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
             return new HySCalResultDataDBASub(DB_PATH + "\\" + sSubFolder);
         }
 
-        /// <summary>Subfolder of a record: its data kind and element ID.</summary>
+        /// <summary>Subfolder of a record: its data kind and element ID, path separators made '_'.</summary>
         private string GetSubFolderName(HySStockData csStockData)
         {
             long lCount = 0;
             HySDataRoot csElementID = csStockData.GetKeyInfo(ref lCount).GetObject(HySCalResultDataQueryFieldNames.ELEMENT_ID);
             string sKind = (csStockData.GetDataKind() == null) ? "" : csStockData.GetDataKind().ToString();
             string sElementID = (csElementID == null) ? "" : csElementID.ToString();
-            return HySFileRecordIDUtility.CreateID(new string[] { sKind, sElementID });
+            // a data kind such as "Scalar_m3/s_FlowRate" holds a path separator
+            return HySFileRecordIDUtility.CreateID(new string[] { sKind, sElementID }).Replace('/', '_').Replace('\\', '_');
         }
 
         /// <summary>The existing subfolders.</summary>
