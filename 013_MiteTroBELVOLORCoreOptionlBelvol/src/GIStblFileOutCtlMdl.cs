@@ -627,7 +627,7 @@ m_csOutFileInfo.m_csFileOutGIS2DData = new HySGeoDim2MeshSerialData(HySGeoMesh.M
         /// <returns>なし</returns>
         public override void SetSimDataContainer(HySSimulationDataContainer csDataContainer)
         {
-            return;
+            base.SetSimDataContainer(csDataContainer);
         }
     }
 

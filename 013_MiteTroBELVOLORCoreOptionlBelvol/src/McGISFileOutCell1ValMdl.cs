@@ -64,7 +64,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
                 m_csOutFile = new MiteTro.HYSSOP.CoreImpl.HSTools.HySFile(this.m_csOutFileNameWithFullPath.ToString());
                 // This opens in write-only mode only to prove the file can be created before the
                 // run starts; the handle is closed again straight away.
-                if (m_csOutFile.Open(MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.OPEN_MODE.OPEN_WRITE_ONLY, MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.READ_WRITE_MODE.BINARY, MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.DIRECTORY_MODE.NO_CHECK) < 0)
+                if (m_csOutFile.Open(MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.OPEN_MODE.OPEN_OR_CREAT, MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.READ_WRITE_MODE.WRITE, MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.DIRECTORY_MODE.NOT_MK_DIR) < 0)
                 {
                     bRetVal = false;
                     csErrorInf.AddCheckErrorData(
@@ -153,7 +153,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
             m_csOutFile = new MiteTro.HYSSOP.CoreImpl.HSTools.HySFile(this.m_csOutFileNameWithFullPath.ToString());
             // Opening write-only here starts the file fresh with just the header; DataFusion later
             // opens it in append mode.
-            if (m_csOutFile.Open(MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.OPEN_MODE.OPEN_WRITE_ONLY, MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.READ_WRITE_MODE.BINARY, MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.DIRECTORY_MODE.NO_CHECK) == 0)
+            if (m_csOutFile.Open(MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.OPEN_MODE.CREATE, MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.READ_WRITE_MODE.WRITE, MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.DIRECTORY_MODE.NOT_MK_DIR) == 0)
             {
                 if (m_csOutFileInfo.m_csFileOutGIS2DData != null)
                 {
@@ -225,7 +225,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
             HySTime csTime = null;
             // NO_CREATE means the file must already exist from Initialize; if the open fails,
             // nothing is written and the queue keeps its records.
-            if (m_csOutFile.Open(MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.OPEN_MODE.OPEN_WRITE_ONLY_APPEND_POINT_INHERENT, MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.READ_WRITE_MODE.BINARY, MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.DIRECTORY_MODE.NO_CREATE) == 0)
+            if (m_csOutFile.Open(MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.OPEN_MODE.APPEND, MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.READ_WRITE_MODE.WRITE, MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.DIRECTORY_MODE.NOT_MK_DIR) == 0)
             {
                 // The count is taken before the loop, so the loop ends even though RemoveFirst
                 // shrinks the list.

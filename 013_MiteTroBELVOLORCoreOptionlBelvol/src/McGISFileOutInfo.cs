@@ -16,7 +16,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
 		public long m_lDtDimAlt;
 		public MiteTro.HYSSOP.CoreImpl.HSData.HySTime m_csLastINTime = MiteTro.HYSSOP.CoreImpl.HSData.HySTime.DEFAULT_TIME.Clone();
 		public MiteTro.HYSSOP.CoreImpl.HSData.HySTime m_csLastOutTime = MiteTro.HYSSOP.CoreImpl.HSData.HySTime.DEFAULT_TIME.Clone();
-		public System.Collections.Generic.LinkedList<MiteTro.BELVOLOR.Interface.Data.McOutRecordBase> m_csDataList = new System.Collections.Generic.LinkedList<MiteTro.BELVOLOR.Interface.Data.McOutRecordBase>();
+		public System.Collections.Generic.LinkedList<MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel.McOutRecordBase> m_csDataList = new System.Collections.Generic.LinkedList<MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel.McOutRecordBase>();
 		public MiteTro.HYSSOP.CoreImpl.HSData.HySTime m_csOutTimeLag = new MiteTro.HYSSOP.CoreImpl.HSData.HySTime(2, 0, 0);
 		public long m_lOutDataIdx;
 		public long m_lCellCharaIdxNum;
@@ -44,8 +44,8 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
 			// instance.
 			m_csDataList.Clear();
 			int lOrgCount = csOrg.m_csDataList.Count;
-			MiteTro.BELVOLOR.Interface.Data.McOutRecordBase csMcValue = null;
-			System.Collections.Generic.LinkedListNode<MiteTro.BELVOLOR.Interface.Data.McOutRecordBase> csNode = null;
+			MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel.McOutRecordBase csMcValue = null;
+			System.Collections.Generic.LinkedListNode<MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel.McOutRecordBase> csNode = null;
 			csNode = csOrg.m_csDataList.First;
 			// Loop is bounded by the source count and also stops on a null node, so it never walks
 			// past the list end.

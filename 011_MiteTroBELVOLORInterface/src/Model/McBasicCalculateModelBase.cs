@@ -16,6 +16,12 @@ namespace MiteTro.BELVOLOR.Interface.Model
         /// <summary>send cell data, one per send connection (null for transfer data not held as cells)</summary>
         protected McSendCellDataIF[] m_OutputCellData = new McSendCellDataIF[0];
 
+        /// <summary>Keeps the simulation data container (project information, calculation lot).</summary>
+        public override void SetSimDataContainer(HySSimulationDataContainer csDataContainer)
+        {
+            m_csSimDataContainer = csDataContainer;
+        }
+
         /// <summary>
         /// Takes the transfer data of the receive list and checks them with
         /// ReceiveConnectionCheck(csErrorInf, count, cells).

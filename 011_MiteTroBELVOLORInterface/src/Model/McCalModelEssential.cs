@@ -1,6 +1,7 @@
 using MiteTro.BELVOLOR.Interface.Controller;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.Interface.HSData;
 
 namespace MiteTro.BELVOLOR.Interface.Model
@@ -35,6 +36,56 @@ namespace MiteTro.BELVOLOR.Interface.Model
         protected long m_lOutputDataNum = 0;
         /// <summary>transfer data of the send connections</summary>
         protected McTranInfo[] m_csOutputData = new McTranInfo[0];
+        /// <summary>simulation data container of the run (project information, calculation lot), set by the models that use it</summary>
+        protected HySSimulationDataContainer m_csSimDataContainer;
+
+        /// <summary>The data home folder (HySEnvInf.GetDataHomeDirectory).</summary>
+        public virtual HySString GetDataHomeDirectory()
+        {
+            return HySEnvInf.GetDataHomeDirectory();
+        }
+
+        /// <summary>
+        /// Name of the project group of the run: from the project information of the simulation
+        /// data container; empty while there is none.
+        /// </summary>
+        public virtual HySString GetProjectGroupName()
+        {
+            McProjectInfDataIF csProjectInfo = null;
+            if (m_csSimDataContainer != null)
+            {
+                csProjectInfo = m_csSimDataContainer.GetData(McDefine.HYM_DATA_PROJECT_INFO) as McProjectInfDataIF;
+            }
+            if (csProjectInfo == null || csProjectInfo.GetProjectGroupName() == null)
+            {
+                return new HySString("");
+            }
+            return csProjectInfo.GetProjectGroupName();
+        }
+
+        /// <summary>
+        /// Name of the calculation lot of the run (the lot ID of the container's HySCalcLotInfo);
+        /// empty while there is none.
+        /// </summary>
+        public virtual HySString GetCalculationLotName()
+        {
+            HySCalcLotInfo csCalcLotInfo = null;
+            if (m_csSimDataContainer != null)
+            {
+                csCalcLotInfo = m_csSimDataContainer.GetData(HySCalcLotInfo.DATA_KEY_CALC_LOT) as HySCalcLotInfo;
+            }
+            if (csCalcLotInfo == null || csCalcLotInfo.GetCalcLotID() == null)
+            {
+                return new HySString("");
+            }
+            return new HySString(csCalcLotInfo.GetCalcLotID().ToString());
+        }
+
+        /// <summary>Folder of the project group: data home + "\\" + project group name.</summary>
+        public virtual HySString GetProjectGroupDirectory()
+        {
+            return new HySString(GetDataHomeDirectory().ToString() + "\\" + GetProjectGroupName().ToString());
+        }
 
         /// <summary>Sets the element the model belongs to.</summary>
         public virtual void SetElement(McElement csElement)

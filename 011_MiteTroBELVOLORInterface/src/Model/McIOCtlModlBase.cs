@@ -11,6 +11,15 @@ namespace MiteTro.BELVOLOR.Interface.Model
     /// </summary>
     public abstract class McIOCtlModlBase : McCalculateModelBase
     {
+        /// <summary>number of Calculate calls since the last DataFusion (output models write only after a calculation)</summary>
+        protected long m_lCalculate_Call_Before_DataFution_Call = 0;
+
+        /// <summary>Keeps the simulation data container (project information, calculation lot).</summary>
+        public override void SetSimDataContainer(HySSimulationDataContainer csDataContainer)
+        {
+            m_csSimDataContainer = csDataContainer;
+        }
+
         /// <summary>Takes the transfer data of the receive list, then ReceiveConnectionCheck(csErrorInf).</summary>
         public override bool ReceiveConnectionCheck(ref HySDataLinkedList csInputDataList, ref McStructErrorInfo csErrorInf)
         {
