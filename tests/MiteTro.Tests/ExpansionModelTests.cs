@@ -81,7 +81,7 @@ namespace MiteTro.Tests
         [Fact]
         public void LinkedBothWays_TheModelsExchangeTheirLevelsEachStep()
         {
-            McModelFactory csFactory = new BELVOLOR_MODEL_FACTORY_CREATOR_IMPLE().CreateFactory();
+            McModelFactory csFactory = TestLibrary.CreateFactory("MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel");
             Assert.Equal(McExpansionModelDefine.EXPANSION_MODEL_LIB, csFactory.CreateFactoryID());
             McMutualTranInfoPattern csPattern = McExpansionModelFactory.CreateMutualTranInfo(
                 "heat", new HySID("HEAT"), McTranInfoDefine.MUTUAL_D1_TRAN_SERIAL, "heat down", "heat up");

@@ -25,3 +25,19 @@ namespace MiteTro.Tests
         public bool FileIN(HySDataRoot csData) { return false; }
     }
 }
+
+namespace MiteTro.Tests
+{
+    /// <summary>
+    /// A model library's factory made as the program makes it: every library has a class of the same
+    /// name, MiteTro.BELVOLOR._SYSTEM_.BELVOLOR_MODEL_FACTORY_CREATOR_IMPLE, found in its own assembly.
+    /// </summary>
+    internal static class TestLibrary
+    {
+        public static McModelFactory CreateFactory(string sAssemblyName)
+        {
+            System.Type csType = System.Reflection.Assembly.Load(sAssemblyName).GetType("MiteTro.BELVOLOR._SYSTEM_.BELVOLOR_MODEL_FACTORY_CREATOR_IMPLE", true);
+            return ((BELVOLOR_MODEL_FACTORY_CREATOR)System.Activator.CreateInstance(csType)).CreateFactory();
+        }
+    }
+}
