@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MiteTro.BELVOLOR._SYSTEM_;
 using MiteTro.BELVOLOR.CoreImpl.Controller;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
