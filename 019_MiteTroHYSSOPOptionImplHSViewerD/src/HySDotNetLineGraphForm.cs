@@ -1332,7 +1332,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 			m_csLeftAxisFileHeader[m_LeftAxisReadDataNum - 1] = new HySCSVFileDim1Data();
 			HySFile inpf = new HySFile(csOfd.FileName);
 			HySString h_sfile_name = new HySString(csOfd.FileName);
-			inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT);
+			inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
 			m_iLAFileRecordNum[m_LeftAxisReadDataNum - 1] = (int)m_csLeftAxisFileData[m_LeftAxisReadDataNum - 1].ReadCSVFile(inpf);
 			inpf.Close();
 			if (m_iLAFileRecordNum[m_LeftAxisReadDataNum - 1] == -1) {
@@ -1350,7 +1350,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 			}
 			// The file is reopened for a second pass that reads the header, because the first pass
 			// closed it.
-			inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT);
+			inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
 			m_csLeftAxisFileData[m_LeftAxisReadDataNum - 1].HeadInfRead(inpf);
 			inpf.Close();
 			Int64 k = 0;
@@ -1436,7 +1436,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 				m_csLeftAxisFileData[iRow].GetDimention(ref k);
 				HySFile inpf = new HySFile(m_sLAFileName[iRow]);
 				// If the file cannot be opened, the existing data and grid are left unchanged.
-				if (inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT) == -1) {
+				if (inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == -1) {
 					return;
 				}
 				m_iLAFileRecordNum[iRow] = (int)m_csLeftAxisFileData[iRow].ReadCSVFile(inpf);
@@ -1447,7 +1447,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 					MessageBox.Show(HysMessage.GetString("HYS_MSG_INFO_INAPPLICABLE_FILE"));
 					return;
 				}
-				inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT);
+				inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
 				m_csLeftAxisFileData[iRow].HeadInfRead(inpf);
 				inpf.Close();
 				m_csLeftAxisAccess.SetDataGridViewHeader(Left_Axis_DataGridView, (int)temp);
@@ -1569,7 +1569,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 			m_csRightAxisLineFileHeader[m_RightAxisLineReadDataNum - 1] = new HySCSVFileDim1Data();
 			HySFile inpf = new HySFile(csOfd.FileName);
 			HySString h_sfile_name = new HySString(csOfd.FileName);
-			inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT);
+			inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
 			m_iRALineFileRecordNum[m_RightAxisLineReadDataNum - 1] = (int)m_csRightAxisLineFileData[m_RightAxisLineReadDataNum - 1].ReadCSVFile(inpf);
 			inpf.Close();
 			if (m_iRALineFileRecordNum[m_RightAxisLineReadDataNum - 1] == -1) {
@@ -1584,7 +1584,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 				MessageBox.Show(HysMessage.GetString("HYS_MSG_INFO_OVER_RECODE_SIZE"));
 				return;
 			}
-			inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT);
+			inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
 			m_csRightAxisLineFileData[m_RightAxisLineReadDataNum - 1].HeadInfRead(inpf);
 			inpf.Close();
 			Int64 k = 0;
@@ -1710,7 +1710,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 				Int64 k = 0;
 				m_csRightAxisLineFileData[iRow].GetDimention(ref k);
 				HySFile inpf = new HySFile(m_sRALineFileName[iRow]);
-				if (inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT) == -1) {
+				if (inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == -1) {
 					return;
 				}
 				m_iRALineFileRecordNum[iRow] = (int)m_csRightAxisLineFileData[iRow].ReadCSVFile(inpf);
@@ -1721,7 +1721,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 					MessageBox.Show(HysMessage.GetString("HYS_MSG_INFO_INAPPLICABLE_FILE"));
 					return;
 				}
-				inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT);
+				inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
 				m_csRightAxisLineFileData[iRow].HeadInfRead(inpf);
 				inpf.Close();
 				m_csRightAxisLineAccess.SetDataGridViewHeader(Right_Axis_Line_DataGridView, (int)temp);
@@ -1782,7 +1782,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 			m_csRightAxisBarFileHeader[m_RightAxisBarReadDataNum - 1] = new HySCSVFileDim1Data();
 			HySFile inpf = new HySFile(csOfd.FileName);
 			HySString h_sfile_name = new HySString(csOfd.FileName);
-			inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT);
+			inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
 			m_iRABarFileRecordNum[m_RightAxisBarReadDataNum - 1] = (int)m_csRightAxisBarFileData[m_RightAxisBarReadDataNum - 1].ReadCSVFile(inpf);
 			inpf.Close();
 			if (m_iRABarFileRecordNum[m_RightAxisBarReadDataNum - 1] == -1) {
@@ -1797,7 +1797,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 				MessageBox.Show(HysMessage.GetString("HYS_MSG_INFO_OVER_RECODE_SIZE"));
 				return;
 			}
-			inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT);
+			inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
 			m_csRightAxisBarFileData[m_RightAxisBarReadDataNum - 1].HeadInfRead(inpf);
 			inpf.Close();
 			Int64 k = 0;
@@ -1954,7 +1954,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 				Int64 k = 0;
 				m_csRightAxisBarFileData[iRow].GetDimention(ref k);
 				HySFile inpf = new HySFile(m_sRABarFileName[iRow]);
-				if (inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT) == -1) {
+				if (inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == -1) {
 					return;
 				}
 				m_iRABarFileRecordNum[iRow] = (int)m_csRightAxisBarFileData[iRow].ReadCSVFile(inpf);
@@ -1965,7 +1965,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 					MessageBox.Show(HysMessage.GetString("HYS_MSG_INFO_INAPPLICABLE_FILE"));
 					return;
 				}
-				inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT);
+				inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
 				m_csRightAxisBarFileData[iRow].HeadInfRead(inpf);
 				inpf.Close();
 				m_csRightAxisBarAccess.SetDataGridViewHeader(Right_Axis_Bar_DataGridView, (int)temp);
@@ -2019,7 +2019,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 
                 HySFile inpf = new HySFile(sFileName[iFileNum-1]);
                 HySString h_sfile_name = new HySString(sFileName[iFileNum-1]);
-                if (inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT) == -1) {
+                if (inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == -1) {
 
                     // This branch runs when the file can no longer be opened. Checked entries on
                     // this row are removed, the list is compacted, and the tail slots are set to
@@ -2146,7 +2146,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                     MessageBox.Show(HysMessage.GetString("HYS_MSG_INFO_INAPPLICABLE_FILE"));
                     return -1;
                 }
-                inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT);
+                inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
                 csFileData[iFileNum-1].HeadInfRead(inpf);
                 inpf.Close();
 
@@ -2188,7 +2188,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 
             for (int i = 0; i < bCheck.Length; i++) {
                 bCheck[i] = false;
-                for (int j = 0; j < Row.Length; j++) {
+                for (int j = 0; j < temp_index; j++) {
                     if (Row[i] == temp[j]) {
                         bCheck[i] = true;
                         break;
@@ -2330,7 +2330,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                     m_csLeftAxisFileData[j].GetDimention(ref k);
 
                     HySFile inpf = new HySFile(m_sLAFileName[j]);
-                    if (inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT) == -1) {
+                    if (inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == -1) {
                         return;
                     }
                     m_iLAFileRecordNum[j] = (int)m_csLeftAxisFileData[j].ReadCSVFile(inpf);
@@ -2344,7 +2344,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                         return;
                     }
 
-                    inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT);
+                    inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
                     m_csLeftAxisFileData[j].HeadInfRead(inpf);
                     inpf.Close();
 
@@ -2392,7 +2392,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                     m_csRightAxisLineFileData[j].GetDimention(ref k);
 
                     HySFile inpf = new HySFile(m_sRALineFileName[j]);
-                    if (inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT) == -1) {
+                    if (inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == -1) {
                         return;
                     }
                     m_iRALineFileRecordNum[j] = (int)m_csRightAxisLineFileData[j].ReadCSVFile(inpf);
@@ -2406,7 +2406,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                         return;
                     }
 
-                    inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT);
+                    inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
                     m_csRightAxisLineFileData[j].HeadInfRead(inpf);
                     inpf.Close();
 
@@ -2453,7 +2453,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                     m_csRightAxisBarFileData[j].GetDimention(ref k);
 
                     HySFile inpf = new HySFile(m_sRABarFileName[j]);
-                    if (inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT) == -1) {
+                    if (inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == -1) {
                         return;
                     }
                     m_iRABarFileRecordNum[j] = (int)m_csRightAxisBarFileData[j].ReadCSVFile(inpf);
@@ -2467,7 +2467,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                         return;
                     }
 
-                    inpf.Open(HySFile.OPEN_MODE.O_RDONLY, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_SHARE, HySFile.DIRECTORY_MODE.DIRECTORY_MODE_CONNECT);
+                    inpf.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
                     m_csRightAxisBarFileData[j].HeadInfRead(inpf);
                     inpf.Close();
 

@@ -8,9 +8,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using MiteTro.HYSSOP.CoreImpl.HSTools.Msg;
-using MiteTro.HYSSOP.CoreImpl.Interface;
-using MiteTro.HYSSOP.OptionIF;
-using MiteTro.HYSSOP.OptionIF.HSViewer.Base;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer.Properties;
 
 #endregion

@@ -15,7 +15,6 @@ using MiteTro.HYSSOP.CoreImpl.HSController;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.Interface.HSViewer;
-using MiteTro.HYSSOP.BaseProc;
 
 namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 {
@@ -77,6 +76,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 && HySEvGrphDefine.HYSDOTNETLINEGRAPH_SCREEN.Equals(csScreenKind))
             {
                 csScreen = new HySDotNetLineGraphScreen();
+                ((HySDotNetLineGraphScreen)csScreen).SetID(csID);
             }
 
             return csScreen;

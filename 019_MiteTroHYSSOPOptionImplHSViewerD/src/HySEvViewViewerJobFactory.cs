@@ -16,7 +16,6 @@ using MiteTro.HYSSOP.CoreImpl.HSController;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.Interface.HSViewer;
-using MiteTro.HYSSOP.BaseProc;
 
 namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 {

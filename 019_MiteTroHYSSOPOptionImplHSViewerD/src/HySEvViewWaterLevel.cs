@@ -2,7 +2,6 @@ using MiteTro.HYSSOP.CoreImpl.HSBusiProc;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.Interface.HSViewer;
-using MiteTro.HYSSOP.BaseProc;
 
 using System.Collections;
 using System.Collections.Generic;
