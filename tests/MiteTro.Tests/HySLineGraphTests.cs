@@ -7,7 +7,12 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using MiteTro.HYSSOP.CoreImpl.HSBusiProc;
+using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools.Msg;
+using MiteTro.HYSSOP.CoreImpl.HSViewer;
+using MiteTro.HYSSOP.Interface.HSController;
+using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.Interface.HSViewer;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using Xunit;
@@ -199,6 +204,114 @@ namespace MiteTro.Tests
                     csJob.Terminate();
                 }
             }
+        }
+        /// <summary>A monitor form that records what the screen does with it.</summary>
+        private class TestMonitorForm : HySMoniterFormIF
+        {
+            public static List<TestMonitorForm> Made = new List<TestMonitorForm>();
+            public HySIdentifier ID;
+            public HySKind FromKind;
+            public long Number;
+            public HySContainer Data;
+            public int Shown, Closed;
+            public void SetScreen(HySScreen csScreen) { }
+            public void SetID(HySIdentifier csID) { ID = csID; }
+            public HySIdentifier GetID() { return ID; }
+            public void Initialize() { }
+            public void Terminate() { }
+            public void Show() { Shown++; }
+            public void Hide() { }
+            public void Renew() { }
+            public void Close() { Closed++; }
+            public void InitiateScreen() { }
+            public bool EventCallback(HySSysEvent csEvent) { return true; }
+            public HySViewFormBaseIF Clone() { TestMonitorForm csNew = new TestMonitorForm(); Made.Add(csNew); return csNew; }
+            public void SetFromSimKind(HySKind csKind) { FromKind = csKind; }
+            public HySKind GetFromSimKind() { return FromKind; }
+            public void SetFormNumber(long lNumber) { Number = lNumber; }
+            public long GetFormNumber() { return Number; }
+            public void SetDispResultData(HySContainer csContainer) { Data = csContainer; }
+        }
+
+        /// <summary>A viewer that keeps the events the screen sends.</summary>
+        private class TestViewer : HySViewer
+        {
+            public List<HySEventObject> Sent = new List<HySEventObject>();
+            public bool PutEvent(HySSysEvent csEvent) { Sent.Add((HySEventObject)csEvent); return true; }
+            public void SetController(HySControllerRoot csCtl) { }
+            public void SetFactoryMng(HySFactoryMng csFactoryMng) { }
+            public bool Initialize() { return true; }
+            public void Run() { }
+            public bool Terminate() { return true; }
+            public bool EventCallback(HySSysEvent csEvent) { return true; }
+            public HySViewerJob GetViewerJob(HySString csKind) { return null; }
+        }
+
+        private static HySEventObject Display(long lSubEvent, string sElement)
+        {
+            HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISPLY_COMMON, lSubEvent);
+            csEvent.SetResponseInfo(new HySID(sElement));
+            csEvent.SetSubData(new HySObjectKind("Sim"));
+            return csEvent;
+        }
+
+        /// <summary>
+        /// The monitor screen opens one form per response ID (a copy of its template form, given the
+        /// calculation's display data and the asking simulator's kind); a second request for the ID
+        /// shows the same form again. Closing one ID closes its form and tells the simulator; a later
+        /// request opens a new one. A form handed over after the template is used for the next new
+        /// ID with the lowest free form number. The close command closes all and asks the viewer to
+        /// close the screen.
+        /// </summary>
+        [Fact]
+        public void MonitorScreen_OneFormPerResponseID()
+        {
+            TestMonitorForm.Made.Clear();
+            TestViewer csViewer = new TestViewer();
+            HySMoniterScreen csScreen = new HySMoniterScreen();
+            csScreen.SetID(new HySID("Model1"));
+            csScreen.SetSimKind(new HySObjectKind("Sim"));
+            csScreen.SetViewer(csViewer);
+            TestMonitorForm csTemplate = new TestMonitorForm();
+            csScreen.SetViewForm(csTemplate);
+            HySDataContainer csData = new HySDataContainer(new HySID("C"));
+            HySEventObject csOpen = new HySEventObject(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISP_SCREEN);
+            csOpen.SetSubData(csData);
+            csScreen.SetDispEventData(csOpen);
+
+            csScreen.EventCallback(Display(HySDispDefine.NOTICE_FROM_DISPLAY, "E1"));
+            csScreen.EventCallback(Display(HySDispDefine.NOTICE_FROM_DISPLAY, "E2"));
+            csScreen.EventCallback(Display(HySDispDefine.NOTICE_FROM_DISPLAY, "E1"));
+            Assert.Equal(2, TestMonitorForm.Made.Count);
+            TestMonitorForm csE1 = TestMonitorForm.Made[0];
+            Assert.Equal(new[] { "E1", "E2" }, TestMonitorForm.Made.Select(f => f.ID.ToString()));
+            Assert.Equal(new[] { 2, 1 }, TestMonitorForm.Made.Select(f => f.Shown));
+            Assert.Same(csData, csE1.Data);
+            Assert.Equal("Sim", csE1.FromKind.ToString());
+
+            csScreen.EventCallback(Display(HySDispDefine.NOTICE_SCREEN_CLOSE, "E1"));
+            Assert.Equal(1, csE1.Closed);
+            HySEventObject csNotice = csViewer.Sent.Single();
+            Assert.Equal(HySEventObject.NOTICE_DISPLY_OK, csNotice.GetEventNo());
+            Assert.Equal(HySDispDefine.NOTICE_SCREEN_CLOSE, csNotice.GetSubEventNo());
+            Assert.Equal("E1", csNotice.GetSuppID().ToString());
+            csScreen.EventCallback(Display(HySDispDefine.NOTICE_FROM_DISPLAY, "E1"));
+            Assert.Equal(3, TestMonitorForm.Made.Count);
+
+            TestMonitorForm csHeld = new TestMonitorForm();
+            TestMonitorForm.Made[1].Number = 2;
+            csScreen.SetViewForm(csHeld);
+            csScreen.EventCallback(Display(HySDispDefine.NOTICE_FROM_DISPLAY, "E3"));
+            Assert.Equal("E3", csHeld.ID.ToString());
+            Assert.Equal(1, csHeld.Number);
+
+            csScreen.EventCallback(new HySEventObject(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_CLOSE_SCREEN));
+            Assert.Equal(1, csTemplate.Closed);
+            Assert.Equal(new[] { 1, 1, 1 }, TestMonitorForm.Made.Skip(1).Select(f => f.Closed).Concat(new[] { csHeld.Closed }));
+            HySEventObject csClose = csViewer.Sent.Last();
+            Assert.Equal(HySEventObject.CMND_CLOSE_SCREEN, csClose.GetEventNo());
+            Assert.Equal("Model1", csClose.GetSuppID().ToString());
+            Assert.Equal(HySDefine.DISP_FORM_MONITER, csClose.GetData());
         }
     }
 }
