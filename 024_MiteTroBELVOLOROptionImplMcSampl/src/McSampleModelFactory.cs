@@ -3,6 +3,7 @@ using MiteTro.HYSSOP.CoreImpl.HSController;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.BELVOLOR.CoreImpl.Data;
+using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Interface.Model;
 
@@ -209,7 +210,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
 
                 // Linear interpolation is set only on receive patterns. The send patterns in this
                 // method never call SetInterpolateType.
-                pattern.SetInterpolateType(HySDefine.InterpolateType.Linear);
+                pattern.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 // The upstream and lateral ports both carry one flow value, so they differ only by
                 // pin ID. The pin IDs must stay distinct.
@@ -222,7 +223,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 cell.SetDataKind(0, "流量", HySDataCharacteristicInCell.DATA_KIND.VIKIND_FLOW, "m3/sec");
                 pattern.SetCellDataCharacteristic(cell);
 
-                pattern.SetInterpolateType(HySDefine.InterpolateType.Linear);
+                pattern.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 csPattern.AddReceivePattern(pattern);
 
@@ -292,7 +293,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
 
                 // The file output model runs without a fixed step time of its own, so the default
                 // time-step entry is removed.
-                csPattern.RemoveInfoType(McCellModelPropertyInfo.TIME_STEP);    //計算の時間間隔（秒）
+                csPattern.RemoveInfo(McCellModelPropertyInfo.STEP_TIME_KEY);    //計算の時間間隔（秒）
 
                 csPattern.AddInfoType("m_csOutFileNameWithPath", "出力ファイル名（パス付き）", McDefine.ValKind.VIKind_STRING);
                 // The output file path defaults to an empty string and must be set by the user.
@@ -354,7 +355,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
 
                 // The time-step entry is removed here after other entries are added, whereas the
                 // output model removes it first. The order makes no difference to the result.
-                csPattern.RemoveInfoType(McCellModelPropertyInfo.TIME_STEP);    //計算の時間間隔（秒）
+                csPattern.RemoveInfo(McCellModelPropertyInfo.STEP_TIME_KEY);    //計算の時間間隔（秒）
 
                 //シリーズ対象データを１組取得して伝送データを作成する場合
                 pattern = csPattern.CreateTranInforPattern(McModelSampleDefine.IN_OUT_PATTERN_ANY_ONE, McTranInfoDefine.SINGLE_CELL_SERIAL, "任意出力") as McTranInfoPattern;
@@ -399,7 +400,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 csPattern.SetInfo("m_lDim2", 16);
 
 
-                csPattern.RemoveInfoType(McCellModelPropertyInfo.TIME_STEP);    //計算の時間間隔（秒）
+                csPattern.RemoveInfo(McCellModelPropertyInfo.STEP_TIME_KEY);    //計算の時間間隔（秒）
 
                 //各パターンの設置
                 McTranInfoPattern pattern;
@@ -422,7 +423,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
             {
                 csPattern = new McCellModelPropertyInfo(csLibraryID, csModelKind);
 
-                csPattern.RemoveInfoType(McCellModelPropertyInfo.TIME_STEP);    //計算の時間間隔（秒）
+                csPattern.RemoveInfo(McCellModelPropertyInfo.STEP_TIME_KEY);    //計算の時間間隔（秒）
 
                 csPattern.AddInfoType("m_csOutFileNameWithPath", "出力ファイル名（パス付き）", McDefine.ValKind.VIKind_STRING);
                 csPattern.SetInfo("m_csOutFileNameWithPath", "");   //出力ファイル名
@@ -458,7 +459,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 csPattern.AddInfoType("m_lDim3", "入力データの配列３", McDefine.ValKind.VIKind_LONG);
                 csPattern.SetInfo("m_lDim3", 2);
 
-                csPattern.RemoveInfoType(McCellModelPropertyInfo.TIME_STEP);    //計算の時間間隔（秒）
+                csPattern.RemoveInfo(McCellModelPropertyInfo.STEP_TIME_KEY);    //計算の時間間隔（秒）
 
                 //各パターンの設置
                 McTranInfoPattern pattern;
@@ -503,7 +504,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
 
                 // Rectangular interpolation for this port, while the area input below uses linear.
                 // Both settings are shown on purpose as examples.
-                pattern.SetInterpolateType(HySDefine.InterpolateType.Rectangular);
+                pattern.SetInterpolateType(HySDefine.InterpolateType.Non);
 
                 csPattern.AddReceivePattern(pattern);
 
@@ -516,7 +517,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 cell.SetDataKind(1, "水位", HySDataCharacteristicInCell.DATA_KIND.VIKIND_STAGE, "m");
                 pattern.SetCellDataCharacteristic(cell);
 
-                pattern.SetInterpolateType(HySDefine.InterpolateType.Linear);
+                pattern.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 csPattern.AddReceivePattern(pattern);
 
@@ -590,7 +591,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 cell.SetDataKind(2, "流速", HySDataCharacteristicInCell.DATA_KIND.VIKIND_VELOCITY, "m/sec");
                 pattern.SetCellDataCharacteristic(cell);
 
-                pattern.SetInterpolateType(HySDefine.InterpolateType.Linear);
+                pattern.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 csPattern.AddReceivePattern(pattern);
 
@@ -603,7 +604,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 cell.SetDataKind(2, "流速", HySDataCharacteristicInCell.DATA_KIND.VIKIND_VELOCITY, "m/sec");
                 pattern.SetCellDataCharacteristic(cell);
 
-                pattern.SetInterpolateType(HySDefine.InterpolateType.Linear);
+                pattern.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 csPattern.AddReceivePattern(pattern);
 
@@ -616,7 +617,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 cell.SetDataKind(2, "流速", HySDataCharacteristicInCell.DATA_KIND.VIKIND_VELOCITY, "m/sec");
                 pattern.SetCellDataCharacteristic(cell);
 
-                pattern.SetInterpolateType(HySDefine.InterpolateType.Linear);
+                pattern.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 csPattern.AddReceivePattern(pattern);
 
@@ -629,7 +630,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 cell.SetDataKind(2, "流速", HySDataCharacteristicInCell.DATA_KIND.VIKIND_VELOCITY, "m/sec");
                 pattern.SetCellDataCharacteristic(cell);
 
-                pattern.SetInterpolateType(HySDefine.InterpolateType.Linear);
+                pattern.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 csPattern.AddReceivePattern(pattern);
 
@@ -643,7 +644,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 cell.SetDataKind(2, "流速", HySDataCharacteristicInCell.DATA_KIND.VIKIND_VELOCITY, "m/sec");
                 pattern.SetCellDataCharacteristic(cell);
 
-                pattern.SetInterpolateType(HySDefine.InterpolateType.Linear);
+                pattern.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 csPattern.AddReceivePattern(pattern);
 
@@ -656,7 +657,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 cell.SetDataKind(2, "流速", HySDataCharacteristicInCell.DATA_KIND.VIKIND_VELOCITY, "m/sec");
                 pattern.SetCellDataCharacteristic(cell);
 
-                pattern.SetInterpolateType(HySDefine.InterpolateType.Linear);
+                pattern.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 csPattern.AddReceivePattern(pattern);
 
@@ -669,7 +670,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 cell.SetDataKind(2, "流速", HySDataCharacteristicInCell.DATA_KIND.VIKIND_VELOCITY, "m/sec");
                 pattern.SetCellDataCharacteristic(cell);
 
-                pattern.SetInterpolateType(HySDefine.InterpolateType.Linear);
+                pattern.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 csPattern.AddReceivePattern(pattern);
 
@@ -683,7 +684,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 cell.SetDataKind(2, "流速", HySDataCharacteristicInCell.DATA_KIND.VIKIND_VELOCITY, "m/sec");
                 pattern.SetCellDataCharacteristic(cell);
 
-                pattern.SetInterpolateType(HySDefine.InterpolateType.Linear);
+                pattern.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 csPattern.AddReceivePattern(pattern);
 
@@ -696,7 +697,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 cell.SetDataKind(2, "流速", HySDataCharacteristicInCell.DATA_KIND.VIKIND_VELOCITY, "m/sec");
                 pattern.SetCellDataCharacteristic(cell);
 
-                pattern.SetInterpolateType(HySDefine.InterpolateType.Linear);
+                pattern.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 csPattern.AddReceivePattern(pattern);
 
@@ -709,7 +710,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 cell.SetDataKind(2, "流速", HySDataCharacteristicInCell.DATA_KIND.VIKIND_VELOCITY, "m/sec");
                 pattern.SetCellDataCharacteristic(cell);
 
-                pattern.SetInterpolateType(HySDefine.InterpolateType.Linear);
+                pattern.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 csPattern.AddReceivePattern(pattern);
 
@@ -723,7 +724,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 cell.SetDataKind(2, "流速", HySDataCharacteristicInCell.DATA_KIND.VIKIND_VELOCITY, "m/sec");
                 pattern.SetCellDataCharacteristic(cell);
 
-                pattern.SetInterpolateType(HySDefine.InterpolateType.Linear);
+                pattern.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 csPattern.AddReceivePattern(pattern);
 
@@ -736,7 +737,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 cell.SetDataKind(2, "流速", HySDataCharacteristicInCell.DATA_KIND.VIKIND_VELOCITY, "m/sec");
                 pattern.SetCellDataCharacteristic(cell);
 
-                pattern.SetInterpolateType(HySDefine.InterpolateType.Linear);
+                pattern.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 csPattern.AddReceivePattern(pattern);
 
@@ -749,7 +750,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 cell.SetDataKind(2, "流速", HySDataCharacteristicInCell.DATA_KIND.VIKIND_VELOCITY, "m/sec");
                 pattern.SetCellDataCharacteristic(cell);
 
-                pattern.SetInterpolateType(HySDefine.InterpolateType.Linear);
+                pattern.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 csPattern.AddReceivePattern(pattern);
 
@@ -1224,7 +1225,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
             csModelInfo.SetCreatorInf("MiteTro　モデル開発者");
             // This call passes a HySString where the other entries pass a plain string for the
             // icon name.
-            csModelInfo.SetIconName(new HySString("DefaultModel"));
+            csModelInfo.SetIconName(new HySString("DefaultModel").ToString());
             csModelInfo.SetLibraryDispMode(false);
 
             //作成したモデルクラス情報をリストに追加

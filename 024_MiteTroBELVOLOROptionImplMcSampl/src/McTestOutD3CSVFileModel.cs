@@ -8,6 +8,7 @@ using MiteTro.HYSSOP.Interface.HSTools;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.CoreImpl.Model;
 using MiteTro.BELVOLOR.Interface.Data;
+using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper.Properties;
 
 namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
@@ -127,7 +128,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
             // The file is created anew and given only the four-line header; each later step
             // reopens it in append mode. With extents 2, 3 and 4, the third line reads
             // "Array,2,x,3,x,4".
-            if (m_csOutFile.Open(HySFile.OPEN_MODE.CREATE_WRITE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.CURRENT) == 0)
+            if (m_csOutFile.Open(HySFile.OPEN_MODE.CREATE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == 0)
             {
                 // ファイル出力のデータタイプ宣言文
                 m_csOutFile.WriteText("HySCSVFileDim3Data,Ver1.0");
@@ -180,10 +181,10 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 if (!(m_csOutFileInfo.m_csLastOutTime + m_csOutFileInfo.m_csOutTimeLag).After(csTime))
                 {
                     // ファイルオープン （追加）
-                    if (m_csOutFile.Open(HySFile.OPEN_MODE.APPEND, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.NONE) == 0)
+                    if (m_csOutFile.Open(HySFile.OPEN_MODE.APPEND, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == 0)
                     {
                         // この時刻はOKと出す
-                        m_csOutFileInfo.m_sOutPutTime = HySCalendar.GetString(csTime, HySCalendar.FORMAT.YYMMDD_HHMMS).ToString();
+                        m_csOutFileInfo.m_sOutPutTime = HySCalendar.GetString(csTime, HySCalendar.FORMAT.lSW_YEAR).ToString();
                         // Each time step begins with a line that holds only its formatted time.
                         m_csOutFile.WriteText(m_csOutFileInfo.m_sOutPutTime);
 
@@ -323,7 +324,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 }
                 else
                 {
-                    csModelProperty.GetInfo(new HySString("m_csOutFileNameWithPath"), ref m_csOutFileInfo.m_sFileName);
+                    csModelProperty.GetInfo("m_csOutFileNameWithPath", ref m_csOutFileInfo.m_sFileName);
                 }
                 // The output item index is fixed here and not read from the properties.
                 m_csOutFileInfo.m_lOutDataIdx = 0; // パラメで取得するのはやめた

@@ -5,15 +5,12 @@ using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.BELVOLOR.CoreImpl.Data;
-using MiteTro.BELVOLOR.CoreImpl.Interface;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.BELVOLOR.CoreImpl.Tool;
 using MiteTro.BELVOLOR.CoreImpl.Model;
-using MiteTro.BELVOLOR.CoreImpl.Interface;
 using MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper.Properties;
-using MiteTro.HYSSOP.CoreImpl.HSInf;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
@@ -160,7 +157,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
             m_csOutFile = new HySFile(sOutFileNameWithFullPath);
             // WRITE_TYPE_NEW truncates any earlier output, so each run starts a fresh file holding
             // only the headers written here; DataFusion later reopens the file in append mode.
-            if (m_csOutFile.Open(HySFile.OPEN_MODE.WRITE_TYPE_NEW, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_NULL, HySFile.DIRECTORY_MODE.WRITE_TYPE_NEW) == 0)
+            if (m_csOutFile.Open(HySFile.OPEN_MODE.CREATE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.MK_DIR) == 0)
             {
                 if (m_csOutFileInfo.m_lDimNum == 1)
                 {
@@ -233,7 +230,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 }
 
                 // ファイルオープン
-                if (m_csOutFile.Open(HySFile.OPEN_MODE.WRITE_TYPE_ADD, HySFile.READ_WRITE_MODE.READ_WRITE_MODE_NULL, HySFile.DIRECTORY_MODE.WRITE_TYPE_IGNORE) == 0)
+                if (m_csOutFile.Open(HySFile.OPEN_MODE.APPEND, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == 0)
                 {
                     if (m_csOutFileInfo.m_lDimNum == 1)
                     {
@@ -391,7 +388,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 for (Int64 i = 0; i < lNum; i++)
                 {
                     // データ取得
-                    csCellData = csKind.GetCursorData();
+                    csCellData = csKind.GetCursorData().GetCellData()[0];
 
                     // 記録用データ生成
                     csNewRec = new McTestOutRecord(lDim1);
@@ -402,7 +399,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
 
                     // The time is cloned so that later moves of the cursor cannot change the
                     // stored record.
-                    csNewRec.m_csTime = csKind.GetCursorTime().Clone();
+                    csNewRec.m_csTime = csKind.GetCursorData().GetLastTime().Clone();
 
                     // データ配列の末尾に追加
                     m_csOutFileInfo.m_csDataList.AddLast(csNewRec);

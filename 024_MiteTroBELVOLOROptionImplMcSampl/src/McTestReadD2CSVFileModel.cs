@@ -4,7 +4,6 @@ using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.BELVOLOR.CoreImpl.Data;
-using MiteTro.BELVOLOR.CoreImpl.Interface;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
@@ -12,7 +11,6 @@ using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.BELVOLOR.CoreImpl.Tool;
 using MiteTro.BELVOLOR.CoreImpl.Model;
-using MiteTro.BELVOLOR.CoreImpl.Interface;
 using MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper.Properties;
 
 
@@ -199,7 +197,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
             if (m_csInFile.Exist())
             {
                 // データファイルが存在する場合
-                m_csInFile.Open(HySFile.OPEN_MODE.READ_TYPE_ONLY, HySFile.READ_WRITE_MODE.READ_TYPE_TEXT, HySFile.DIRECTORY_MODE.WRITE_TYPE_IGNORE);
+                m_csInFile.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
                 // ReadCSVFile returns the record count, and DataFusion loops over exactly that
                 // many list entries. A count of 0 or less makes Initialize return false.
                 m_csInFileInfo.m_lRecNum = m_csInFileInfo.m_csReadCSVData.ReadCSVFile(m_csInFile);

@@ -24,6 +24,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         protected string m_sVersion;
         protected string m_sCreator;
         protected string m_sIconName;
+        /// <summary>manual of the model (a file path)</summary>
+        protected string m_sManualFileName;
         /// <summary>shown in the part library (true until set)</summary>
         protected bool m_bLibraryDispMode = true;
         /// <summary>true when the model has a screen of its own (graph monitors)</summary>
@@ -83,6 +85,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         public virtual string GetCreatorInf() { return m_sCreator; }
         public virtual void SetIconName(string sIconName) { m_sIconName = sIconName; }
         public virtual string GetIconName() { return m_sIconName; }
+        public virtual void SetManualFileName(string sManualFileName) { m_sManualFileName = sManualFileName; }
         public virtual void SetLibraryDispMode(bool bDisp) { m_bLibraryDispMode = bDisp; }
         public virtual bool GetLibraryDispMode() { return m_bLibraryDispMode; }
         public virtual void SetAttachedScreenKind(bool bAttached) { m_bAttachedScreen = bAttached; }

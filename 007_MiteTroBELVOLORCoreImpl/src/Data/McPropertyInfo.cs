@@ -192,6 +192,18 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             return true;
         }
 
+        /// <summary>Reads entry csKey as text into a HySString; false when it has no value.</summary>
+        public virtual bool GetInfo(HySString csKey, ref HySString csValue)
+        {
+            string sValue = null;
+            if (!GetInfo(csKey.ToString(), ref sValue))
+            {
+                return false;
+            }
+            csValue = new HySString(sValue);
+            return true;
+        }
+
         /// <summary>Writes the base node with one xml_INFO child per entry.</summary>
         public override HySXmlNode XmlOUT(ref HySXmlWriter csXmlWriter)
         {

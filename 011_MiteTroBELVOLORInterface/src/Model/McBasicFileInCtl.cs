@@ -28,6 +28,17 @@ namespace MiteTro.BELVOLOR.Interface.Model
             return 0;
         }
 
+        /// <summary>
+        /// Model settings from its property, for a model that checks them in
+        /// SetProperty(csCellMdlPropertyInfo, ref csErrorInfo): its errors go to the project's
+        /// calculation error list.
+        /// </summary>
+        public override bool SetProperty(McCellModelPropertyIF csCellMdlPropertyInfo)
+        {
+            McStructErrorInfo csErrorInfo = HySCommonInfoHash.GetCorrespondData(McDefine.CALCULATION_ERROR_INF, m_csElement.GetOwnerProjectID()) as McStructErrorInfo;
+            return SetProperty(csCellMdlPropertyInfo, ref csErrorInfo);
+        }
+
         /// <summary>Names of the files the model reads (none by default).</summary>
         public virtual List<string> GetReadFiles()
         {

@@ -1,0 +1,277 @@
+using System;
+using System.IO;
+using MiteTro.BELVOLOR.CoreImpl.Controller;
+using MiteTro.BELVOLOR.CoreImpl.Data;
+using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
+using MiteTro.BELVOLOR.CoreImpl.Data.TranInfo;
+using MiteTro.BELVOLOR.CoreImpl.Model;
+using MiteTro.BELVOLOR.Interface;
+using MiteTro.BELVOLOR.Interface.Data;
+using MiteTro.BELVOLOR.Interface.Model;
+using MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper;
+using MiteTro.HYSSOP.CoreImpl.HSData;
+using Xunit;
+
+namespace MiteTro.Tests
+{
+    /// <summary>The developer sample library (024) made through its factory and run in a subsystem.</summary>
+    public class SampleModelTests
+    {
+        private static readonly HySID LIB = McModelSampleDefine.SAMPLE_MODEL_LIB;
+        private static readonly McModelFactory Factory = TestLibrary.CreateFactory("MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper");
+
+        /// <summary>An element with the factory's model, state, (edited) property and initial values.</summary>
+        private static McCalElement Element(string sID, HySObjectKind csKind, Action<McCellModelPropertyInfo> csEdit = null, Action<McInitialInfo> csInit = null)
+        {
+            McCalElement csElm = new McCalElement(new HySID(sID));
+            csElm.SetCalModel(Factory.CreateCalModel(LIB, csKind, new HySID(sID)));
+            csElm.SetCalInfo(Factory.CreateCalInfo(LIB, csKind, new HySID(sID)));
+            McCellModelPropertyInfo csProp = (McCellModelPropertyInfo)Factory.CreateModelPropertyInfo(LIB, csKind);
+            csEdit?.Invoke(csProp);
+            csElm.GetCalModel().SetProperty(csProp);
+            McInitialInfo csInitial = (McInitialInfo)Factory.CreateModelInitialInfo(LIB, csKind);
+            csInit?.Invoke(csInitial);
+            csElm.PresetInitializeData(csInitial);
+            return csElm;
+        }
+
+        /// <summary>Transfer data from pattern csSend of csUpperKind to pattern csRecv of csLowerKind (lDim x lDim2 x lDim3 cells).</summary>
+        private static McTranInfo Tran(HySObjectKind csUpperKind, HySID csSend, HySObjectKind csLowerKind, HySID csRecv, long lDim, long lDim2 = 0, long lDim3 = 0)
+        {
+            McCellModelPropertyInfo csUp = (McCellModelPropertyInfo)Factory.CreateModelPropertyInfo(LIB, csUpperKind);
+            McCellModelPropertyInfo csLow = (McCellModelPropertyInfo)Factory.CreateModelPropertyInfo(LIB, csLowerKind);
+            McTranInfoPattern csSendPtn = (McTranInfoPattern)csUp.GetSendPattern(csSend);
+            McCellArrayTranInfoPropertyInfo csProp = new McCellArrayTranInfoPropertyInfo(LIB, csSendPtn.GetTranInfoKind());
+            if (lDim3 > 0)
+            {
+                csProp.SetDim(lDim, lDim2, lDim3);
+            }
+            else if (lDim2 > 0)
+            {
+                csProp.SetDim(lDim, lDim2);
+            }
+            else
+            {
+                csProp.SetDim(lDim);
+            }
+            csProp.SetMaxRecordDataNum(10);
+            csProp.SetSendTranInfoPattern(csSendPtn);
+            csProp.SetReceiveTranInfoPattern(csLow.GetReceivePattern(csRecv));
+            McTranInfo csTran = (lDim3 > 0) ? new McTimeSeriesD3CellArrayTranInfo(csProp)
+                : (lDim2 > 0) ? new McTimeSeriesD2CellArrayTranInfo(csProp)
+                : McTranInfoDefine.SINGLE_CELL_SERIAL.Equals(csSendPtn.GetTranInfoKind())
+                ? (McTranInfo)new McTimeSeriesSingleCellTranInfo(csProp) : new McTimeSeriesD1CellArrayTranInfo(csProp);
+            csTran.SetProperty(csProp);
+            return csTran;
+        }
+
+        /// <summary>Runs csUpper -> csLower over csTran for iSteps steps of dStep seconds from dStart; false when a check fails.</summary>
+        private static bool Run(McCalElement csUpper, McCalElement csLower, McTranInfo csTran, double dStep, int iSteps, double dStart = 0)
+        {
+            McGrElement csGroup = new McGrElement(new HySID("G"));
+            McSubSystemCtl csCtl = new McSubSystemCtl();
+            csGroup.SetCalModel(csCtl);
+            csCtl.SetProperty(new McGroupPropertyInfo(LIB, McModelLibraryDefine.HYM_MODEL_SUBSYSTEM));
+            csGroup.AddElement(csLower);
+            csGroup.AddElement(csUpper);
+            csGroup.AddConnection(new HySID("C"), csUpper, csLower, csTran);
+            HySTime csStep = new HySTime(dStep);
+            foreach (McCmnElement csElm in new McCmnElement[] { csGroup, csUpper, csLower })
+            {
+                csElm.SetDeltaTime(csStep);
+            }
+            csGroup.SetStartTime(new HySTime(dStart));
+            csGroup.SetSimulationTime(new HySTime(dStart));
+            csGroup.SetSimuGoalTime(new HySTime(dStart + dStep * iSteps));
+            McStructErrorInfo csErrors = new McStructCheckData();
+            if (!(csGroup.Prepare(ref csErrors) && csUpper.Prepare(ref csErrors) && csLower.Prepare(ref csErrors)))
+            {
+                return false;
+            }
+            McTranInfoDataPool.SetSimInfo("", new HySTime(dStart), new HySTime(dStart + dStep * iSteps), csStep);
+            if (csTran is McTimeSeriesD3CellArrayTranInfo csD3)
+            {
+                csD3.SetUpperElmTimeStep();
+            }
+            else if (csTran is McTimeSeriesD2CellArrayTranInfo csD2)
+            {
+                csD2.SetUpperElmTimeStep();
+            }
+            else
+            {
+                ((McTimeSeriesD1CellArrayTranInfo)csTran).SetUpperElmTimeStep();
+            }
+            McTranInfoDataPool.RegisterDataType("");
+            if (!csGroup.IsAbleToCalculate(ref csErrors) || !csGroup.SimInitialize())
+            {
+                return false;
+            }
+            for (int i = 0; i < iSteps; i++)
+            {
+                HySTime csNow = csGroup.GetCalModel().GetSimulationTime().Clone();
+                csGroup.SetNextTargetTime(ref csNow, ref csStep);
+                Assert.Equal(McDefine.CALCULATION_NORMAL_RETURN, csGroup.Calculate());
+                csGroup.GainSimulationTime();
+            }
+            return true;
+        }
+
+        /// <summary>Basin hydrograph Qb + (Qp - Qb)(t e^(1-t))^c, t in days.</summary>
+        private static double BasinQ(double dSec, double dQb, double dQp, double dC)
+        {
+            double dT = dSec / 86400.0;
+            return dQb + (dQp - dQb) * Math.Pow(dT * Math.Exp(1 - dT), dC);
+        }
+
+        [Fact]
+        public void KinematicWave_FedByTheBasin_GivesTheOutflowAndDepthOfItsEquations()
+        {
+            McCalElement csBasin = Element("B", McModelSampleDefine.BASIN, p => p.SetInfo("m_dCp", 1.0));
+            McCalElement csRiver = Element("R", McModelSampleDefine.KINEMATIC_WAVE_KIND,
+                p => { p.SetInfo("m_lCelNumber", 3L); p.SetInfo("m_dLength", 300.0); });
+            McTranInfo csTran = Tran(McModelSampleDefine.BASIN, McModelSampleDefine.OUT_PATTERN_BOTTOM,
+                McModelSampleDefine.KINEMATIC_WAVE_KIND, McModelSampleDefine.IN_PATTERN_TOP, 1);
+            Assert.True(Run(csBasin, csRiver, csTran, 72, 3));
+
+            // The equations: Manning depth at the upstream end from the inflow per width,
+            // h_i -= dt (5/3 v_i (h_i - h_i-1) / dx), v = h^(2/3) S^(1/2) / n, Q = v h W.
+            double dN = 0.03, dS = 0.0005, dW = 200, dDx = 100, dDt = 72, dQ0 = 0.1;
+            double dH0 = Math.Pow(dN * dN * dQ0 * dQ0 / dS, 0.3);
+            double[] dH = { dH0, dH0, dH0 }, dV = { dQ0 / dH0, dQ0 / dH0, dQ0 / dH0 };
+            // Inflow at each step start: the basin's initial value, then its flow at 72 s and 144 s.
+            foreach (double dQin in new[] { 0.01, BasinQ(72, 200, 2000, 1), BasinQ(144, 200, 2000, 1) })
+            {
+                double dUp = dQin / dW;
+                double[] dNew = new double[3];
+                dNew[0] = Math.Pow(dN * dN * dUp * dUp / dS, 0.3);
+                for (int i = 1; i < 3; i++)
+                {
+                    dNew[i] = dH[i] - dDt * (5.0 / 3 * dV[i] * (dH[i] - dH[i - 1]) / dDx);
+                }
+                for (int i = 0; i < 3; i++)
+                {
+                    dH[i] = dNew[i];
+                    dV[i] = Math.Pow(dH[i], 2.0 / 3) * Math.Sqrt(dS) / dN;
+                }
+            }
+            McSampleKinematicWaveCalInfo csInf = (McSampleKinematicWaveCalInfo)csRiver.GetCalInfo();
+            Assert.Equal(dH[2], csInf.m_dH[2], 9);
+            Assert.Equal(dV[2] * dH[2] * dW, csInf.m_dQ[2], 6);
+            Assert.True(csInf.m_dQ[2] > 0 && csInf.m_dQ[2] < csInf.m_dQ[0]);
+        }
+
+        [Fact]
+        public void KinematicWave_OneCellPassesTheInflowOnAndAChannelWithoutInputIsAnError()
+        {
+            // The upstream cell takes the Manning depth of the inflow, so its flow is the inflow.
+            McCalElement csBasin = Element("B", McModelSampleDefine.BASIN, p => p.SetInfo("m_dCp", 1.0));
+            McCalElement csRiver = Element("R", McModelSampleDefine.KINEMATIC_WAVE_KIND, p => p.SetInfo("m_lCelNumber", 1L));
+            McTranInfo csTran = Tran(McModelSampleDefine.BASIN, McModelSampleDefine.OUT_PATTERN_BOTTOM,
+                McModelSampleDefine.KINEMATIC_WAVE_KIND, McModelSampleDefine.IN_PATTERN_TOP, 1);
+            Assert.True(Run(csBasin, csRiver, csTran, 72, 2));
+            Assert.Equal(BasinQ(72, 200, 2000, 1), ((McSampleKinematicWaveCalInfo)csRiver.GetCalInfo()).m_dQ[0], 6);
+
+            McCalElement csAlone = Element("A", McModelSampleDefine.KINEMATIC_WAVE_KIND);
+            McStructErrorInfo csErrors = new McStructCheckData();
+            Assert.True(csAlone.Prepare(ref csErrors));
+            Assert.False(csAlone.IsAbleToCalculate(ref csErrors));
+            Assert.True(((McStructCheckData)csErrors).GetCheckDataCount(McDefine.MessageLevel.Error) > 0);
+        }
+
+        /// <summary>The text a test output model writes for record i (minutes 10 i) of the 1-, 2- or 3-D test file.</summary>
+        private static string Record(int iDim, int i)
+        {
+            string sTime = "2020/01/01 00:" + (i * 10).ToString("00") + ":00";
+            switch (iDim)
+            {
+                case 1: return sTime + "," + (i + 1) + "," + (i + 1) * 10;
+                case 2: return sTime + "\n," + (i + 1) + "," + (i + 2) + "\n," + (i + 3) + "," + (i + 4);
+                default: return sTime + "\n,Layer1," + (i + 1) + "," + (i + 2) + "\n,Layer2," + (i + 3) + "," + (i + 4);
+            }
+        }
+
+        [Theory]
+        [InlineData(1)]
+        [InlineData(2)]
+        [InlineData(3)]
+        public void FileModels_TheInputSendsTheFileRecordsAndTheOutputWritesThemThinnedByTheLag(int iDim)
+        {
+            string[] sHeads = { "HySCSVFileData,Ver1.0\nDataType, TimeSeries\nTime, Data0, Data1",
+                "HySCSVFileDim2Data,Ver1.0\nDataType, TimeSeries\nArray,2,x,2\nTime, Data",
+                "HySCSVFileDim3Data,Ver1.0\nDataType, TimeSeries\nArray,2,x,1,x,2\nTime, Data" };
+            HySObjectKind[] csInKinds = { McModelSampleDefine.TEST_FILE_IN_KIND, McModelSampleDefine.TEST_2DCSV_FILE_IN_KIND, McModelSampleDefine.TEST_D3CSV_FILE_IN_KIND };
+            HySObjectKind csOutKind = (iDim == 3) ? McModelSampleDefine.TEST_D3CSV_FILE_OUT_KIND : McModelSampleDefine.TEST_FILE_OUT_KIND;
+            HySID csPattern = (iDim == 1) ? McModelSampleDefine.IN_OUT_PATTERN_ANY : (iDim == 2) ? McModelSampleDefine.IN_OUT_PATTERN_ANY_D2 : McModelSampleDefine.IN_OUT_PATTERN_ANY_D3;
+            string sDir = Path.Combine(Path.GetTempPath(), "mitetro-sample-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(sDir);
+            string sIn = Path.Combine(sDir, "in.csv"), sOut = Path.Combine(sDir, "out.csv");
+            string sRecords = "";
+            for (int i = 0; i < 5; i++)
+            {
+                sRecords += "\n" + Record(iDim, i);
+            }
+            File.WriteAllText(sIn, sHeads[iDim - 1] + sRecords + "\n");
+
+            McCalElement csIn = Element("I", csInKinds[iDim - 1], p =>
+            {
+                p.SetInfo("sVer", "");
+                p.SetInfo("m_csInFileNameWithPath", sIn);
+                p.SetInfo("m_lSeriesNum", 2L);
+                p.SetInfo("m_lDim1", 2L);
+                p.SetInfo("m_lDim2", iDim == 3 ? 1L : 2L);
+                p.SetInfo("m_lDim3", 2L);
+            });
+            McCalElement csOut = Element("O", csOutKind, p => { p.SetInfo("sVer", ""); p.SetInfo("m_csOutFileNameWithPath", sOut); },
+                i => i.SetInfo("OUTTIME_LAG", 1200.0));
+            McTranInfo csTran = Tran(csInKinds[iDim - 1], csPattern, csOutKind, csPattern, 2, iDim == 1 ? 0 : iDim == 2 ? 2 : 1, iDim == 3 ? 2 : 0);
+            double dT0 = (new DateTime(2020, 1, 1) - new DateTime(1970, 1, 1)).TotalSeconds;
+            Assert.True(Run(csIn, csOut, csTran, 600, 5, dT0));
+
+            // Records at 0, 10, … 40 minutes; with a lag of 20 minutes those at 0, 20 and 40 are written.
+            string sExpected = sHeads[iDim - 1] + "\n" + Record(iDim, 0) + "\n" + Record(iDim, 2) + "\n" + Record(iDim, 4) + "\n";
+            Assert.Equal(sExpected, File.ReadAllText(sOut).Replace("\r\n", "\n"));
+            Directory.Delete(sDir, true);
+        }
+
+        [Fact]
+        public void TransferSample_SendsItsCountOnEveryCellAndTheLowerSampleReceivesIt()
+        {
+            McCalElement csA = Element("A", McModelSampleDefine.TEST_TRANINFO_KIND);
+            McCalElement csB = Element("B", McModelSampleDefine.TEST_TRANINFO_KIND);
+            McTranInfo csTran = Tran(McModelSampleDefine.TEST_TRANINFO_KIND, new HySID("D1_CELL_SERIAL_Out"),
+                McModelSampleDefine.TEST_TRANINFO_KIND, new HySID("D1_CELL_SERIAL_IN"), 3);
+            Assert.True(Run(csA, csB, csTran, 60, 3));
+
+            // The initial send counts too, so at 180 s the count is 4: cell i holds
+            // (i + 4, (4 + 1) * 2 * cos(i degrees, as 3.14 / 180), i).
+            McReceiveCellData csRecv = (McReceiveCellData)((McTimeSeriesD1CellArrayTranInfo)csTran).GetReceiveCellData();
+            csRecv.SetCurrentTime(new HySTime(180));
+            HySCellData csCell = csRecv.GetInterpolatedCell(2);
+            Assert.Equal(6.0, csRecv.Data(csCell, 0), 9);
+            Assert.Equal(10.0 * Math.Cos(3.14 * 2.0 / 360.0 * 2), csRecv.Data(csCell, 1), 9);
+            Assert.Equal(2.0, csRecv.Data(csCell, 2), 9);
+            Assert.Equal(4.0, ((TranInfoInOutSampleCalInfo)csA.GetCalInfo()).dTtlCnt);
+        }
+
+        [Fact]
+        public void GisGenerator_SendsItsMeshToTheCodeSample()
+        {
+            McCalElement csGis = Element("G", McModelSampleDefine.TEST_GIS_OUT_TESTMODEL_KIND,
+                p => { p.SetInfo("m_lLonDim", 3L); p.SetInfo("m_lLatDim", 2L); });
+            McCalElement csCode = Element("C", McModelSampleDefine.CODE_SAMPLE_MODEL_KIND);
+            McTranInfo csTran = Tran(McModelSampleDefine.TEST_GIS_OUT_TESTMODEL_KIND, new HySID("D2_GIS_MESH_SERIAL_Out"),
+                McModelSampleDefine.CODE_SAMPLE_MODEL_KIND, new HySID("AreaIN"), 3, 2);
+            Assert.True(Run(csGis, csCode, csTran, 300, 2));
+
+            // Third send (the initial one counts): flow 3 + lon + lat, stage 0.1 (lon + lat), rain 10
+            // in the column lon = 2 only.
+            McReceiveCellData csRecv = (McReceiveCellData)((McTimeSeriesD2CellArrayTranInfo)csTran).GetReceiveCellData();
+            csRecv.SetCurrentTime(new HySTime(600));
+            HySCellData csCell = csRecv.GetInterpolatedCell(1, 1);
+            Assert.Equal(5.0, csCell.m_dData[0], 9);
+            Assert.Equal(0.2, csCell.m_dData[1], 9);
+            Assert.Equal(0.0, csCell.m_dData[2], 9);
+            Assert.Equal(10.0, csRecv.GetInterpolatedCell(2, 1).m_dData[2], 9);
+        }
+    }
+}
