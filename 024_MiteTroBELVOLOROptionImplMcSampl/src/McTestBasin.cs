@@ -23,8 +23,6 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
         public double m_dCp = 10.0;
         /// <summary>Flow at the downstream end [m3/s], sent on every output.</summary>
         public double m_dOutQ = 0.0;
-        /// <summary>Output index of each downstream-end output.</summary>
-        public long[] m_lOutIdx = new long[0];
 
         /// <summary>A copy of this state.</summary>
         public override McCalInfo Clone()
@@ -47,7 +45,6 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
             m_dQp = csOrg.m_dQp;
             m_dCp = csOrg.m_dCp;
             m_dOutQ = csOrg.m_dOutQ;
-            m_lOutIdx = (long[])csOrg.m_lOutIdx.Clone();
             return true;
         }
     }
@@ -85,7 +82,6 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
             {
                 csErrorInf.AddCheckWarningData(GetID(), McModelSampleDefine.BASIN, Resources.STATEMENT_NO_SND_PORT);
             }
-            m_csBasinInf.m_lOutIdx = new long[lOutputDataNum];
             for (long lCnt = 0; lCnt < lOutputDataNum; lCnt++)
             {
                 if (!McModelSampleDefine.OUT_PATTERN_BOTTOM.Equals(csOutputCellData[lCnt].GetSendPatternID()))
@@ -93,7 +89,6 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                     csErrorInf.AddCheckErrorData(GetID(), McModelSampleDefine.BASIN, Resources.STATEMENT_UNEXPECT_DATA_TYPE);
                     blRet = false;
                 }
-                m_csBasinInf.m_lOutIdx[lCnt] = lCnt;
             }
             return blRet;
         }
@@ -121,9 +116,9 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
         /// <summary>Sends the flow on every output.</summary>
         protected override long DataFusion(long lOutputDataNum, ref McSendCellDataIF[] csOutputCellData)
         {
-            for (long lCnt = 0; lCnt < m_csBasinInf.m_lOutIdx.Length; lCnt++)
+            for (long lCnt = 0; lCnt < lOutputDataNum; lCnt++)
             {
-                HySCellData[] csCells = csOutputCellData[m_csBasinInf.m_lOutIdx[lCnt]].PrepareSendCellD1();
+                HySCellData[] csCells = csOutputCellData[lCnt].PrepareSendCellD1();
                 csCells[0].m_dData[0] = m_csBasinInf.m_dOutQ;
             }
             return 0;
