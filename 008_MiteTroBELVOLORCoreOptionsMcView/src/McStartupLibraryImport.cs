@@ -116,9 +116,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             libraryImportInfo = new HySString();
 
             //ファイルを開く
-            if (libraryImportInfoFile.Open(HySFile.OPEN_MODE.OPEN_IO, 
-                                          HySFile.READ_WRITE_MODE.TYPE_TEXT,
-                                          HySFile.DIRECTORY_MODE.DIRECTORY_DELETE) != 0)
+            if (libraryImportInfoFile.Open(HySFile.OPEN_MODE.OPEN, 
+                                          HySFile.READ_WRITE_MODE.READ,
+                                          HySFile.DIRECTORY_MODE.NOT_MK_DIR) != 0)
             {
                 return -1;
             }
@@ -154,9 +154,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         private static long ReadLibraryImportInfo(HySFile libraryImportInfoFile, ref List<HySString> libraryImportInfo)
         {
             //ファイルを開く
-            if (libraryImportInfoFile.Open(HySFile.OPEN_MODE.OPEN_IO,
-                                          HySFile.READ_WRITE_MODE.TYPE_TEXT,
-                                          HySFile.DIRECTORY_MODE.DIRECTORY_DELETE) != 0)
+            if (libraryImportInfoFile.Open(HySFile.OPEN_MODE.OPEN,
+                                          HySFile.READ_WRITE_MODE.READ,
+                                          HySFile.DIRECTORY_MODE.NOT_MK_DIR) != 0)
             {
                 return -1;
             }

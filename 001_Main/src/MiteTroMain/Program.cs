@@ -82,17 +82,17 @@ namespace MiteTroMain
                             // An existing error file is opened for writing from the top, otherwise
                             // a new one is created.
                             cHySSynchroErrorFile.Open(
-                                HySFile.OPEN_MODE.OPEN_WRITE,
-                                HySFile.READ_WRITE_MODE.FROM_TOP,
-                                HySFile.DIRECTORY_MODE.COMMA_N
+                                HySFile.OPEN_MODE.TRANCATE,
+                                HySFile.READ_WRITE_MODE.WRITE,
+                                HySFile.DIRECTORY_MODE.MK_DIR
                             );
                         }
                         else
                         {
                             cHySSynchroErrorFile.Open(
-                                HySFile.OPEN_MODE.OPEN_NEW,
-                                HySFile.READ_WRITE_MODE.FROM_TOP,
-                                HySFile.DIRECTORY_MODE.COMMA_N
+                                HySFile.OPEN_MODE.CREATE_NEW,
+                                HySFile.READ_WRITE_MODE.WRITE,
+                                HySFile.DIRECTORY_MODE.MK_DIR
                             );
                         }
 
@@ -111,17 +111,17 @@ namespace MiteTroMain
                     if( cHySSynchroErrorFile.Exist() )
                     {
                         cHySSynchroErrorFile.Open(
-                            HySFile.OPEN_MODE.OPEN_WRITE,
-                            HySFile.READ_WRITE_MODE.FROM_TOP,
-                            HySFile.DIRECTORY_MODE.COMMA_N
+                            HySFile.OPEN_MODE.TRANCATE,
+                            HySFile.READ_WRITE_MODE.WRITE,
+                            HySFile.DIRECTORY_MODE.MK_DIR
                         );
                     }
                     else
                     {
                         cHySSynchroErrorFile.Open(
-                            HySFile.OPEN_MODE.OPEN_NEW,
-                            HySFile.READ_WRITE_MODE.FROM_TOP,
-                            HySFile.DIRECTORY_MODE.COMMA_N
+                            HySFile.OPEN_MODE.CREATE_NEW,
+                            HySFile.READ_WRITE_MODE.WRITE,
+                            HySFile.DIRECTORY_MODE.MK_DIR
                         );
                     }
 
@@ -139,17 +139,17 @@ namespace MiteTroMain
                 if( cHySSynchroErrorFile.Exist() )
                 {
                     cHySSynchroErrorFile.Open(
-                        HySFile.OPEN_MODE.OPEN_WRITE,
-                        HySFile.READ_WRITE_MODE.FROM_TOP,
-                        HySFile.DIRECTORY_MODE.COMMA_N
+                        HySFile.OPEN_MODE.TRANCATE,
+                        HySFile.READ_WRITE_MODE.WRITE,
+                        HySFile.DIRECTORY_MODE.MK_DIR
                     );
                 }
                 else
                 {
                     cHySSynchroErrorFile.Open(
-                        HySFile.OPEN_MODE.OPEN_NEW,
-                        HySFile.READ_WRITE_MODE.FROM_TOP,
-                        HySFile.DIRECTORY_MODE.COMMA_N
+                        HySFile.OPEN_MODE.CREATE_NEW,
+                        HySFile.READ_WRITE_MODE.WRITE,
+                        HySFile.DIRECTORY_MODE.MK_DIR
                     );
                 }
 
