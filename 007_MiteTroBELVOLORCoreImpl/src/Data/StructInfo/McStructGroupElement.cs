@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using MiteTro.BELVOLOR.Interface;
+using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.Interface.HSData;
+
+namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
+{
+    /// <summary>
+    /// A group element of a model network structure: its member elements (plain or groups) and
+    /// the connections between them. Its model information is the group's (group property
+    /// information: data fusion timing, loop permission, step).
+    /// </summary>
+    [Serializable]
+    public class McStructGroupElement : McStructElement
+    {
+        /// <summary>members in the order added</summary>
+        protected List<McStructElement> m_csElementList = new List<McStructElement>();
+        /// <summary>connections between members in the order added</summary>
+        protected List<McStructConnection> m_csConnectionList = new List<McStructConnection>();
+
+        /// <summary>Group csID of drawing kind eKind (GENERAL_SYMBOL_NAMATIVE or GENERAL_SYMBOL_ENCLOSURE) and sub kind csDrawSubKind.</summary>
+        public McStructGroupElement(HySID csID, McDefine.SymbolDrawKind eKind, HySObjectKind csDrawSubKind)
+            : base(csID, eKind, csDrawSubKind)
+        {
+        }
+
+        /// <summary>A new ID, unique in the program: csPrefix followed by 32 hex digits.</summary>
+        public static HySID CreateNewID(string sPrefix)
+        {
+            return new HySID(sPrefix + Guid.NewGuid().ToString("N"));
+        }
+
+        /// <summary>
+        /// Adds a new member of drawing kind eKind with a new ID: a group for
+        /// GENERAL_SYMBOL_NAMATIVE and GENERAL_SYMBOL_ENCLOSURE, else a plain element. Returns it.
+        /// </summary>
+        public virtual McStructElement AddElement(McDefine.SymbolDrawKind eKind, HySObjectKind csDrawSubKind)
+        {
+            McStructElement csElement;
+            if (eKind == McDefine.SymbolDrawKind.GENERAL_SYMBOL_NAMATIVE || eKind == McDefine.SymbolDrawKind.GENERAL_SYMBOL_ENCLOSURE)
+            {
+                csElement = new McStructGroupElement(CreateNewID("G"), eKind, csDrawSubKind);
+            }
+            else
+            {
+                csElement = new McStructElement(CreateNewID("E"), eKind, csDrawSubKind);
+            }
+            m_csElementList.Add(csElement);
+            return csElement;
+        }
+
+        /// <summary>Number of members.</summary>
+        public virtual long GetElmCount()
+        {
+            return m_csElementList.Count;
+        }
+
+        /// <summary>Member lPos (in the order added), or null out of range.</summary>
+        public virtual McStructElement GetElement(long lPos)
+        {
+            if (lPos < 0 || lPos >= m_csElementList.Count)
+            {
+                return null;
+            }
+            return m_csElementList[(int)lPos];
+        }
+
+        /// <summary>Member csID of this group (not of sub groups), or null.</summary>
+        public virtual McStructElement GetElement(HySIdentifier csID)
+        {
+            return m_csElementList.Find(csE => csE.GetID().Equals(csID));
+        }
+
+        /// <summary>The element named csUserName by the user, searched in this group and its sub groups (members first), or null.</summary>
+        public virtual McStructElement GetElementByUserName(HySString csUserName)
+        {
+            foreach (McStructElement csElement in m_csElementList)
+            {
+                if (csElement.GetElementName() != null && csElement.GetElementName().ToString() == csUserName.ToString())
+                {
+                    return csElement;
+                }
+            }
+            foreach (McStructElement csElement in m_csElementList)
+            {
+                McStructGroupElement csGroup = csElement as McStructGroupElement;
+                McStructElement csFound = (csGroup == null) ? null : csGroup.GetElementByUserName(csUserName);
+                if (csFound != null)
+                {
+                    return csFound;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>Removes member csID and the connections to and from it (with their ports on the other members); false when there is no such member.</summary>
+        public virtual bool RemoveElement(HySIdentifier csID)
+        {
+            McStructElement csElement = GetElement(csID);
+            if (csElement == null)
+            {
+                return false;
+            }
+            foreach (McStructConnection csConnection in m_csConnectionList.ToArray())
+            {
+                HySIdentifier csFrom = null, csTo = null;
+                csConnection.GetConnectionElement(ref csFrom, ref csTo);
+                if (csFrom.Equals(csID) || csTo.Equals(csID))
+                {
+                    DeleteConnection(csConnection.GetID());
+                }
+            }
+            m_csElementList.Remove(csElement);
+            return true;
+        }
+
+        /// <summary>
+        /// Connects member csFromElementID to member csToElementID: a send port on the upper member
+        /// and a receive port on the lower one (the given port IDs when they are free, else new
+        /// ones; GetConnectionPort of the result tells which). An empty or null csID gets a new ID.
+        /// Null when a member is missing or both ends are the same member.
+        /// </summary>
+        public virtual McStructConnection AddInternalConnection(HySID csID, HySIdentifier csFromElementID, HySIdentifier csFromPortID, HySIdentifier csToElementID, HySIdentifier csToPortID)
+        {
+            McStructElement csFrom = GetElement(csFromElementID);
+            McStructElement csTo = GetElement(csToElementID);
+            if (csFrom == null || csTo == null || ReferenceEquals(csFrom, csTo))
+            {
+                return null;
+            }
+            if (csID == null || csID.GetString().ToString() == "")
+            {
+                csID = CreateNewID("C");
+            }
+            McStructPort csSend = csFrom.AddPort(McDefine.SymbolDrawKind.HYM_SEND, csFromPortID);
+            McStructPort csReceive = csTo.AddPort(McDefine.SymbolDrawKind.HYM_RECEIVE, csToPortID);
+            McStructConnection csConnection = new McStructConnection(csID, (HySID)csFrom.GetID(), (HySID)csSend.GetID(), (HySID)csTo.GetID(), (HySID)csReceive.GetID());
+            m_csConnectionList.Add(csConnection);
+            return csConnection;
+        }
+
+        /// <summary>Number of connections.</summary>
+        public virtual long GetConnectionCount()
+        {
+            return m_csConnectionList.Count;
+        }
+
+        /// <summary>Connection lPos (in the order added), or null out of range.</summary>
+        public virtual McStructConnection GetConnection(long lPos)
+        {
+            if (lPos < 0 || lPos >= m_csConnectionList.Count)
+            {
+                return null;
+            }
+            return m_csConnectionList[(int)lPos];
+        }
+
+        /// <summary>Removes connection csID and its two ports; false when there is none.</summary>
+        public virtual bool DeleteConnection(HySIdentifier csID)
+        {
+            McStructConnection csConnection = m_csConnectionList.Find(csC => csC.GetID().Equals(csID));
+            if (csConnection == null)
+            {
+                return false;
+            }
+            HySIdentifier csFrom = null, csTo = null, csFromPort = null, csToPort = null;
+            csConnection.GetConnectionElement(ref csFrom, ref csTo);
+            csConnection.GetConnectionPort(ref csFromPort, ref csToPort);
+            McStructElement csElement = GetElement(csFrom);
+            if (csElement != null)
+            {
+                csElement.DelPort(csFromPort);
+            }
+            csElement = GetElement(csTo);
+            if (csElement != null)
+            {
+                csElement.DelPort(csToPort);
+            }
+            m_csConnectionList.Remove(csConnection);
+            return true;
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using MiteTro.BELVOLOR.CoreImpl.Model;
+using MiteTro.HYSSOP.CoreImpl.HSController;
+using MiteTro.HYSSOP.CoreImpl.HSData;
+
+namespace MiteTro.BELVOLOR.CoreImpl.FigureUnity
+{
+    /// <summary>
+    /// Factory (DI kind FigureUnity) that holds the model factory set of the program; the
+    /// simulator and the model editor find it in the factory manager. The set is made by
+    /// McInitFactoryBase when the factory is made.
+    /// </summary>
+    public class McFigureUnityFactory : HySFactoryMono
+    {
+        /// <summary>the model factory set</summary>
+        protected McModelFactorySet m_csModelFactorySet;
+
+        /// <summary>Factory with the ID McFigureUnityFactory and the factory set of the listed model libraries.</summary>
+        public McFigureUnityFactory()
+        {
+            SetFactoryID(new HySID("McFigureUnityFactory"));
+            m_csModelFactorySet = new McInitFactoryBase().CreateModelFactorySet();
+        }
+
+        /// <summary>The model factory set.</summary>
+        public virtual McModelFactorySet GetModelFactorySet()
+        {
+            return m_csModelFactorySet;
+        }
+    }
+}

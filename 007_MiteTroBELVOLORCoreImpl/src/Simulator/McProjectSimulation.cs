@@ -1,0 +1,535 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using MiteTro.BELVOLOR.CoreImpl.Controller;
+using MiteTro.BELVOLOR.CoreImpl.Data;
+using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
+using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
+using MiteTro.BELVOLOR.CoreImpl.Data.TranInfo;
+using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
+using MiteTro.BELVOLOR.CoreImpl.Model;
+using MiteTro.BELVOLOR.Interface;
+using MiteTro.BELVOLOR.Interface.Data;
+using MiteTro.BELVOLOR.Interface.Model;
+using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.CoreImpl.HSTools;
+using MiteTro.HYSSOP.Interface.HSData;
+
+namespace MiteTro.BELVOLOR.CoreImpl.Simulator
+{
+    /// <summary>
+    /// The simulation of one project: builds the element network from the structure in the
+    /// project's data container (McDefine.HYM_DATA_STRUCT_INFO) with the model factory set,
+    /// initialises it for the container's start, simulation and goal times, and runs it step by step
+    /// in a worker thread that can be paused, resumed and stopped. Structure and run problems go to
+    /// the container's check data (HYM_DATA_CHECK_INFO), the state to its simulation status
+    /// (HYM_DATA_SIMULATION_INFO). Run notices go out through the simulator.
+    /// </summary>
+    public class McProjectSimulation
+    {
+        /// <summary>project ID</summary>
+        protected HySID m_csProjectID;
+        /// <summary>data container of the project</summary>
+        protected HySSimulationDataContainer m_csDataContainer;
+        /// <summary>model factory set the elements and transfer data are made with</summary>
+        protected McModelFactorySet m_csFactorySet;
+        /// <summary>simulator the notices go out through</summary>
+        protected McSimulator m_csSimulator;
+        /// <summary>kind the run notices are addressed to (the kind that started the run)</summary>
+        protected HySKind m_csNoticeKind;
+
+        /// <summary>the network (null until a construction succeeds)</summary>
+        protected McFigureUnity m_csFigureUnity;
+        /// <summary>every element of the network, the top first</summary>
+        protected List<McCmnElement> m_csElementList = new List<McCmnElement>();
+        /// <summary>every transfer data of the network</summary>
+        protected List<McTranInfo> m_csTranInfoList = new List<McTranInfo>();
+        /// <summary>step of the network</summary>
+        protected HySTime m_csDeltaTime = new HySTime(McModelPropertyInfo.DEFAULT_STEP_TIME);
+        /// <summary>start and goal time of the initialised run</summary>
+        protected HySTime m_csStartTime;
+        protected HySTime m_csGoalTime;
+        /// <summary>true after a successful Initialize until the run ends</summary>
+        protected bool m_bInitialized = false;
+
+        /// <summary>worker thread of the run (null when none runs)</summary>
+        protected Thread m_csThread;
+        /// <summary>guards the requests below</summary>
+        protected readonly object m_csLock = new object();
+        protected bool m_bStopRequest = false;
+        protected bool m_bPauseRequest = false;
+        /// <summary>true while the worker waits in a pause</summary>
+        protected bool m_bPaused = false;
+
+        /// <summary>Simulation of project csProjectID with csDataContainer, made with csFactorySet, noticing through csSimulator.</summary>
+        public McProjectSimulation(HySID csProjectID, HySSimulationDataContainer csDataContainer, McModelFactorySet csFactorySet, McSimulator csSimulator)
+        {
+            m_csProjectID = csProjectID;
+            m_csFactorySet = csFactorySet;
+            m_csSimulator = csSimulator;
+            SetDataContainer(csDataContainer);
+        }
+
+        /// <summary>
+        /// Uses csDataContainer from now on; its ID becomes the project ID when it has none, and it
+        /// gets empty check data and a simulation status when it lacks them.
+        /// </summary>
+        public virtual void SetDataContainer(HySSimulationDataContainer csDataContainer)
+        {
+            m_csDataContainer = csDataContainer;
+            if (csDataContainer.GetID() == null)
+            {
+                csDataContainer.SetID(m_csProjectID);
+            }
+            if (!(csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO) is McStructCheckData))
+            {
+                csDataContainer.SetData(McDefine.HYM_DATA_CHECK_INFO, new McStructCheckData());
+            }
+            if (!(csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO) is McSimulationStatus))
+            {
+                csDataContainer.SetData(McDefine.HYM_DATA_SIMULATION_INFO, new McSimulationStatus());
+            }
+        }
+
+        public virtual HySSimulationDataContainer GetDataContainer()
+        {
+            return m_csDataContainer;
+        }
+
+        /// <summary>Check data of the project (structure and run problems).</summary>
+        public virtual McStructCheckData GetCheckData()
+        {
+            return (McStructCheckData)m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO);
+        }
+
+        /// <summary>Simulation status of the project.</summary>
+        public virtual McSimulationStatus GetStatus()
+        {
+            return (McSimulationStatus)m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
+        }
+
+        /// <summary>The network (null until a construction succeeded).</summary>
+        public virtual McFigureUnity GetFigureUnity()
+        {
+            return m_csFigureUnity;
+        }
+
+        /// <summary>True while a run's worker thread is alive (running or paused).</summary>
+        public virtual bool IsRunning()
+        {
+            return m_csThread != null && m_csThread.IsAlive;
+        }
+
+        /// <summary>True while the run waits in a pause.</summary>
+        public virtual bool IsPaused()
+        {
+            lock (m_csLock)
+            {
+                return m_bPaused;
+            }
+        }
+
+        /// <summary>
+        /// Builds the network from the structure: a McFigureUnity with a subsystem control for the
+        /// structure, a McGrElement for each group (the group's model when its library makes a group
+        /// control, else a subsystem control), a McCalElement with the library's model for each other
+        /// element, and the library's transfer data for each connection; then every element is
+        /// prepared and the network checked (connections, calculation order, loops). The check data
+        /// is cleared first. True when no error was recorded; refused (false) while a run is alive.
+        /// </summary>
+        public virtual bool Construct()
+        {
+            if (IsRunning())
+            {
+                return false;
+            }
+            McStructCheckData csCheck = GetCheckData();
+            for (long i = csCheck.GetCheckDataCount() - 1; i >= 0; i--)
+            {
+                csCheck.RemoveCheckData(i);
+            }
+            HySCommonInfoHash.SetCorrespondData(McDefine.CALCULATION_ERROR_INF, m_csProjectID.ToString(), csCheck);
+            m_csFigureUnity = null;
+            m_bInitialized = false;
+            m_csElementList.Clear();
+            m_csTranInfoList.Clear();
+            GetStatus().SetModelConStatus(McSimulationStatus.ModelConstructionStatus.NOT_CONSTRUCTED);
+            GetStatus().SetCalcStatus(McSimulationStatus.CalculationStatus.INITIAL);
+
+            McStructInfo csStruct = m_csDataContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO) as McStructInfo;
+            if (csStruct == null)
+            {
+                csCheck.AddCheckErrorData(m_csProjectID, McModelLibraryDefine.ELEMENT_GROUP, "The project has no structure information");
+                return false;
+            }
+
+            McStructErrorInfo csErrors = csCheck;
+            HySID csTopID = (HySID)csStruct.GetID();
+            McFigureUnity csTop = new McFigureUnity(csTopID);
+            csTop.SetCalModel(new McSubSystemCtl());
+            csTop.SetOwnerProjectID(m_csProjectID.ToString());
+            m_csDeltaTime = new HySTime(StepOf(csStruct.GetModelInfo(), McModelPropertyInfo.DEFAULT_STEP_TIME));
+            csTop.SetDeltaTime(m_csDeltaTime);
+            if (csStruct.GetModelInfo() != null)
+            {
+                csTop.SetProperty(csTopID, csStruct.GetModelInfo(), ref csErrors);
+            }
+            m_csElementList.Add(csTop);
+            BuildGroup(csStruct, csTop, m_csDeltaTime, ref csErrors);
+
+            foreach (McCmnElement csElement in m_csElementList)
+            {
+                csElement.Prepare(ref csErrors);
+            }
+            if (csCheck.GetCheckDataCount(McDefine.MessageLevel.Error) == 0)
+            {
+                csTop.IsAbleToCalculate(ref csErrors);
+            }
+            if (csCheck.GetCheckDataCount(McDefine.MessageLevel.Error) > 0)
+            {
+                return false;
+            }
+            m_csFigureUnity = csTop;
+            GetStatus().SetModelConStatus(McSimulationStatus.ModelConstructionStatus.CONSTRUCTED);
+            return true;
+        }
+
+        /// <summary>The model step of csModelInfo's property (McModelPropertyInfo) when positive, else dDefault.</summary>
+        protected static double StepOf(McModelInfo csModelInfo, double dDefault)
+        {
+            McModelPropertyInfo csProperty = (csModelInfo == null) ? null : csModelInfo.GetPropertyInfo() as McModelPropertyInfo;
+            return (csProperty != null && csProperty.GetStepTime() > 0) ? csProperty.GetStepTime() : dDefault;
+        }
+
+        /// <summary>Adds the members and connections of structure group csStructGroup to csGroup (see Construct).</summary>
+        protected virtual void BuildGroup(McStructGroupElement csStructGroup, McGrElement csGroup, HySTime csGroupStep, ref McStructErrorInfo csErrors)
+        {
+            Dictionary<string, McCmnElement> csMade = new Dictionary<string, McCmnElement>();
+            for (long i = 0; i < csStructGroup.GetElmCount(); i++)
+            {
+                McStructElement csStructElm = csStructGroup.GetElement(i);
+                HySID csID = (HySID)csStructElm.GetID();
+                McModelInfo csModelInfo = csStructElm.GetModelInfo();
+                bool bHasKind = csModelInfo != null && csModelInfo.GetModelKind() != null && csModelInfo.GetModelKind().ToString() != "";
+                McCmnElement csElement;
+                if (csStructElm is McStructGroupElement)
+                {
+                    McGrElementCtl csCtl = bHasKind ? m_csFactorySet.CreateCalModel(csModelInfo.GetLibraryID(), csModelInfo.GetModelKind(), csID) as McGrElementCtl : null;
+                    csElement = new McGrElement(csID);
+                    csElement.SetCalModel((csCtl == null) ? new McSubSystemCtl() : csCtl);
+                }
+                else
+                {
+                    if (!bHasKind)
+                    {
+                        csErrors.AddCheckErrorData(csID, McModelLibraryDefine.ELEMENT, "No model is set to the element");
+                        continue;
+                    }
+                    McCalModel csModel = m_csFactorySet.CreateCalModel(csModelInfo.GetLibraryID(), csModelInfo.GetModelKind(), csID);
+                    if (csModel == null)
+                    {
+                        csErrors.AddCheckErrorData(csID, McModelLibraryDefine.ELEMENT, "Model " + csModelInfo.GetModelKind() + " of library " + csModelInfo.GetLibraryID() + " cannot be made (library not loaded?)");
+                        continue;
+                    }
+                    csElement = new McCalElement(csID);
+                    csElement.SetCalModel(csModel);
+                }
+                csElement.SetElementName(csStructElm.GetElementName());
+                csElement.SetOwnerProjectID(m_csProjectID.ToString());
+                HySTime csStep = new HySTime(StepOf(csModelInfo, csGroupStep.GetTime()));
+                csElement.SetDeltaTime(csStep);
+                csGroup.AddElement(csElement);
+                m_csElementList.Add(csElement);
+                csMade[csID.ToString()] = csElement;
+                if (csModelInfo != null)
+                {
+                    csElement.SetProperty(csID, csModelInfo, ref csErrors);
+                }
+                if (csStructElm is McStructGroupElement)
+                {
+                    BuildGroup((McStructGroupElement)csStructElm, (McGrElement)csElement, csStep, ref csErrors);
+                }
+            }
+
+            for (long i = 0; i < csStructGroup.GetConnectionCount(); i++)
+            {
+                McStructConnection csStructCon = csStructGroup.GetConnection(i);
+                HySIdentifier csFromID = null, csToID = null;
+                csStructCon.GetConnectionElement(ref csFromID, ref csToID);
+                McCmnElement csUpper, csLower;
+                if (!csMade.TryGetValue(csFromID.ToString(), out csUpper) || !csMade.TryGetValue(csToID.ToString(), out csLower))
+                {
+                    // an end whose element could not be made is already recorded
+                    continue;
+                }
+                McPropertyInfoRoot csTranProperty = csStructCon.GetTranInfoPropertyInfo();
+                if (csTranProperty == null)
+                {
+                    csErrors.AddCheckErrorData(csStructCon.GetID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, "No transfer data is set to the connection");
+                    continue;
+                }
+                McTranInfo csTran = m_csFactorySet.CreateTransData(csTranProperty.GetFactoryID(), csTranProperty.GetModelKind() as HySObjectKind, csTranProperty, (HySID)csStructCon.GetID());
+                if (csTran == null)
+                {
+                    csErrors.AddCheckErrorData(csStructCon.GetID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, "Transfer data " + csTranProperty.GetModelKind() + " of library " + csTranProperty.GetFactoryID() + " cannot be made");
+                    continue;
+                }
+                csGroup.AddConnection(csStructCon.GetID(), csUpper, csLower, csTran);
+                m_csTranInfoList.Add(csTran);
+            }
+        }
+
+        /// <summary>
+        /// Makes the built network ready to run from the container's simulation time (its start time
+        /// when not set) to its goal time: times set on every element, transfer data emptied and
+        /// pooled for the run, the network checked and initialised. False (recorded in the check
+        /// data) when nothing is built, a run is alive, a time is missing or a model fails.
+        /// </summary>
+        public virtual bool Initialize()
+        {
+            m_bInitialized = false;
+            if (m_csFigureUnity == null || IsRunning())
+            {
+                return false;
+            }
+            McStructCheckData csCheck = GetCheckData();
+            McStructErrorInfo csErrors = csCheck;
+            HySTime csStart = m_csDataContainer.GetStartTime();
+            HySTime csGoal = m_csDataContainer.GetGoalTime();
+            if (csStart == null || csGoal == null || !csStart.Before(csGoal))
+            {
+                csCheck.AddSimuErrorData(m_csProjectID, McModelLibraryDefine.ELEMENT_GROUP, "The start and goal times of the simulation are not set (or the goal is not after the start)");
+                return false;
+            }
+            HySTime csSimu = (m_csDataContainer.GetSimuTime() == null) ? csStart : m_csDataContainer.GetSimuTime();
+            m_csStartTime = csStart.Clone();
+            m_csGoalTime = csGoal.Clone();
+
+            m_csFigureUnity.SetStartTime(csStart);
+            m_csFigureUnity.SetSimulationTime(csSimu);
+            m_csFigureUnity.SetSimuGoalTime(csGoal);
+            foreach (McTranInfo csTran in m_csTranInfoList)
+            {
+                csTran.ResetData();
+            }
+            foreach (McCmnElement csElement in m_csElementList)
+            {
+                csElement.Prepare(ref csErrors);
+            }
+            string sPrjID = m_csProjectID.ToString();
+            McTranInfoDataPool.SetSimInfo(sPrjID, csStart, csGoal, m_csDeltaTime);
+            foreach (McTranInfo csTran in m_csTranInfoList)
+            {
+                McTranInfoIFTimeSeriesType csSeries = csTran as McTranInfoIFTimeSeriesType;
+                if (csSeries != null)
+                {
+                    csSeries.SetUpperElmTimeStep();
+                }
+            }
+            McTranInfoDataPool.RegisterDataType(sPrjID);
+
+            m_bInitialized = m_csFigureUnity.IsAbleToCalculate(ref csErrors) && m_csFigureUnity.SimInitialize();
+            GetStatus().SetCalcStatus(McSimulationStatus.CalculationStatus.INITIAL);
+            return m_bInitialized;
+        }
+
+        /// <summary>
+        /// Starts the run in a worker thread (initialising first when that was not done); csNoticeKind
+        /// is the kind its notices go to. False when nothing is built, a run is alive or the
+        /// initialisation fails.
+        /// </summary>
+        public virtual bool Start(HySKind csNoticeKind)
+        {
+            if (m_csFigureUnity == null || IsRunning())
+            {
+                return false;
+            }
+            if (!m_bInitialized && !Initialize())
+            {
+                return false;
+            }
+            m_csNoticeKind = csNoticeKind;
+            lock (m_csLock)
+            {
+                m_bStopRequest = false;
+                m_bPauseRequest = false;
+                m_bPaused = false;
+            }
+            GetStatus().SetCalcStatus(McSimulationStatus.CalculationStatus.CALCULATING);
+            m_csThread = new Thread(Run);
+            m_csThread.Name = "McProjectSimulation " + m_csProjectID;
+            m_csThread.IsBackground = true;
+            m_csThread.Start();
+            return true;
+        }
+
+        /// <summary>Asks the run to pause after the step it is in; false when no run is alive.</summary>
+        public virtual bool Pause()
+        {
+            if (!IsRunning())
+            {
+                return false;
+            }
+            lock (m_csLock)
+            {
+                m_bPauseRequest = true;
+            }
+            return true;
+        }
+
+        /// <summary>Lets a paused run go on; false when the run is not paused.</summary>
+        public virtual bool Resume()
+        {
+            lock (m_csLock)
+            {
+                if (!m_bPaused)
+                {
+                    return false;
+                }
+                m_bPauseRequest = false;
+                Monitor.PulseAll(m_csLock);
+            }
+            GetStatus().SetCalcStatus(McSimulationStatus.CalculationStatus.CALCULATING);
+            return true;
+        }
+
+        /// <summary>Asks the run to stop after the step it is in (a paused run stops at once); false when no run is alive.</summary>
+        public virtual bool Stop()
+        {
+            if (!IsRunning())
+            {
+                return false;
+            }
+            lock (m_csLock)
+            {
+                m_bStopRequest = true;
+                Monitor.PulseAll(m_csLock);
+            }
+            return true;
+        }
+
+        /// <summary>Waits up to iMilliseconds for the worker thread to end; true when none is alive.</summary>
+        public virtual bool Join(int iMilliseconds)
+        {
+            Thread csThread = m_csThread;
+            return csThread == null || csThread.Join(iMilliseconds);
+        }
+
+        /// <summary>
+        /// Gives element csElementID (anywhere in the network) the model information csModelInfo:
+        /// as online settings while a run is alive, else as settings. False when nothing is built or
+        /// no element took it.
+        /// </summary>
+        public virtual bool SetProperty(HySID csElementID, McModelInfo csModelInfo)
+        {
+            if (m_csFigureUnity == null || csModelInfo == null)
+            {
+                return false;
+            }
+            McStructErrorInfo csErrors = GetCheckData();
+            if (IsRunning())
+            {
+                return m_csFigureUnity.SetOnlineProperty(csElementID, csModelInfo, ref csErrors);
+            }
+            return m_csFigureUnity.SetProperty(csElementID, csModelInfo, ref csErrors);
+        }
+
+        /// <summary>
+        /// The worker: readies the network, then steps it until the goal time, reporting progress
+        /// (percent of the run, when it changes), pausing and stopping between steps; completes the
+        /// network at the goal. An error return of the network suspends it and notices an abend.
+        /// </summary>
+        protected virtual void Run()
+        {
+            McGrElementCtl csCtl = m_csFigureUnity.GetGroupCtl();
+            long lProgress = -1;
+            try
+            {
+                m_csFigureUnity.ReadyCalculation();
+                while (true)
+                {
+                    lock (m_csLock)
+                    {
+                        while (m_bPauseRequest && !m_bStopRequest)
+                        {
+                            if (!m_bPaused)
+                            {
+                                m_bPaused = true;
+                                GetStatus().SetCalcStatus(McSimulationStatus.CalculationStatus.INTERRUPTED);
+                                Notice(HySEventObject.NOTICE_PAUSE_SIMULATION, lProgress);
+                            }
+                            Monitor.Wait(m_csLock);
+                        }
+                        m_bPaused = false;
+                        if (m_bStopRequest)
+                        {
+                            break;
+                        }
+                    }
+                    HySTime csNow = csCtl.GetSimulationTime().Clone();
+                    if (!csNow.Before(m_csGoalTime))
+                    {
+                        m_csFigureUnity.CompleteCalculation();
+                        m_bInitialized = false;
+                        GetStatus().SetCalcStatus(McSimulationStatus.CalculationStatus.FINISHED);
+                        Notice(HySEventObject.NOTICE_REPORT_SIMU_PROGRESS, 100);
+                        Notice(HySEventObject.NOTICE_COMPLETE_SIMULATION, 0);
+                        return;
+                    }
+                    HySTime csStep = m_csDeltaTime.Clone();
+                    m_csFigureUnity.SetNextTargetTime(ref csNow, ref csStep);
+                    long lRet = m_csFigureUnity.Calculate();
+                    if (lRet == McDefine.CALCULATION_FORCE_STOP_RETURN)
+                    {
+                        break;
+                    }
+                    if (lRet != McDefine.CALCULATION_NORMAL_RETURN)
+                    {
+                        Abend(lRet);
+                        return;
+                    }
+                    m_csFigureUnity.GainSimulationTime();
+                    double dDone = (csCtl.GetSimulationTime().GetTime() - m_csStartTime.GetTime()) / (m_csGoalTime.GetTime() - m_csStartTime.GetTime());
+                    long lNow = Math.Min(100, (long)(dDone * 100.0));
+                    if (lNow != lProgress && lNow < 100)
+                    {
+                        lProgress = lNow;
+                        Notice(HySEventObject.NOTICE_REPORT_SIMU_PROGRESS, lProgress);
+                    }
+                }
+                m_csFigureUnity.SuspendCalculation();
+                m_bInitialized = false;
+                GetStatus().SetCalcStatus(McSimulationStatus.CalculationStatus.FINISHED_STOP);
+                Notice(HySEventObject.NOTICE_STOP_SIMULATION, 0);
+            }
+            catch (Exception e)
+            {
+                HySLog.LogOut(HySLog.ONLINE, "McProjectSimulation", "Run", e.ToString());
+                GetCheckData().AddSimuErrorData(m_csProjectID, McModelLibraryDefine.ELEMENT_GROUP, e.Message);
+                Abend(McDefine.CALCULATION_ABEND_RETURN);
+            }
+        }
+
+        /// <summary>Ends a run that failed with lRet: the network is suspended and an abend noticed (sub event lRet).</summary>
+        protected virtual void Abend(long lRet)
+        {
+            try
+            {
+                m_csFigureUnity.SuspendCalculation();
+            }
+            catch (Exception e)
+            {
+                HySLog.LogOut(HySLog.ONLINE, "McProjectSimulation", "Abend", e.Message);
+            }
+            m_bInitialized = false;
+            GetStatus().SetCalcStatus(McSimulationStatus.CalculationStatus.FINISHED_STOP);
+            Notice(HySEventObject.NOTICE_SIMULATION_ABEND, lRet);
+        }
+
+        /// <summary>Sends run notice lEventNo (sub event lSubEventNo) for the project.</summary>
+        protected virtual void Notice(long lEventNo, long lSubEventNo)
+        {
+            m_csSimulator.PutNotice(m_csProjectID, lEventNo, lSubEventNo, m_csNoticeKind, m_csDataContainer, null);
+        }
+    }
+}

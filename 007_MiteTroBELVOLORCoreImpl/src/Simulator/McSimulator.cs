@@ -1,0 +1,244 @@
+using System.Collections.Generic;
+using MiteTro.BELVOLOR.CoreImpl.Data;
+using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
+using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
+using MiteTro.BELVOLOR.CoreImpl.Model;
+using MiteTro.BELVOLOR.Interface;
+using MiteTro.HYSSOP.CoreImpl.HSController;
+using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.CoreImpl.HSTools;
+using MiteTro.HYSSOP.Interface.HSController;
+using MiteTro.HYSSOP.Interface.HSData;
+using MiteTro.HYSSOP.Interface.HSSimulator;
+
+namespace MiteTro.BELVOLOR.CoreImpl.Simulator
+{
+    /// <summary>
+    /// The BELVOLOR simulator (OBJID_SIMULATOR, kind McDefine.SIMULATOR_KIND unless set): keeps one
+    /// McProjectSimulation per project (the event's supplementary ID) and answers the commands with
+    /// notices to OBJID_BUSIPROCEDURE, addressed to the kind that sent the command, with the same
+    /// supplementary ID and the project's data container as data:
+    /// CMND_NEW_SIMULATOR_CREATE (data: the container, or none for a new one; sub data is passed
+    /// back) gives NOTICE_SIMULATOR_CREATE_SUCCESS, or _FAIL when no model factory set is found;
+    /// CMND_MODEL_CONSTRUCTION gives NOTICE_OK_MODEL_CONSTRUCTION or _NG (problems in the check
+    /// data); CMND_INITIALIZE_SIMULATION gives NOTICE_INITIALIZE_SIMULATION with sub event
+    /// McDefine.HYM_OK_SUBEVENT or CALCULATION_IMPOSSIBLE_RETURN; CMND_START_SIMULATION starts (or
+    /// resumes a paused run) with NOTICE_START_SIMULATION, else NOTICE_CANNOT_START_SIMULATION, and
+    /// the run sends NOTICE_REPORT_SIMU_PROGRESS (sub event: percent), then NOTICE_COMPLETE_SIMULATION,
+    /// NOTICE_STOP_SIMULATION or NOTICE_SIMULATION_ABEND (sub event: the return code);
+    /// CMND_STOP_SIMULATION stops a run; CMND_SIMULATION_COMMON with sub event
+    /// BELVOLOR_PROJECT_CALC_PAUSE pauses it (NOTICE_PAUSE_SIMULATION) and with MODEL_PROPERTY_SET
+    /// (data: McModelInfo, sub data: element ID) sets an element's model information. A command
+    /// that carries a data container makes the project use it.
+    /// </summary>
+    public class McSimulator : HySSimulator
+    {
+        /// <summary>kind of the simulator</summary>
+        protected HySKind m_csSimKind = McDefine.SIMULATOR_KIND;
+        /// <summary>controller the notices go through</summary>
+        protected HySControllerRoot m_csController;
+        /// <summary>factory manager (holds the McFigureUnityFactory)</summary>
+        protected HySFactoryManager m_csFactoryMng;
+        /// <summary>simulations by project ID</summary>
+        protected Dictionary<string, McProjectSimulation> m_csProjectTable = new Dictionary<string, McProjectSimulation>();
+
+        /// <summary>Sets the kind of the simulator (the business procedures it serves send with it).</summary>
+        public virtual void SetSimKind(HySKind csSimKind)
+        {
+            m_csSimKind = csSimKind;
+        }
+
+        public virtual HySKind GetSimKind()
+        {
+            return m_csSimKind;
+        }
+
+        public virtual bool Initialize()
+        {
+            return true;
+        }
+
+        /// <summary>Stops every run and waits (a few seconds at most) for it to end.</summary>
+        public virtual bool Terminate()
+        {
+            foreach (McProjectSimulation csSim in m_csProjectTable.Values)
+            {
+                csSim.Stop();
+                csSim.Join(5000);
+            }
+            return true;
+        }
+
+        public virtual bool EqualSimKind(HySKind csSimKindID)
+        {
+            return m_csSimKind.Equals(csSimKindID);
+        }
+
+        public virtual void SetController(HySControllerRoot csCtl)
+        {
+            m_csController = csCtl;
+        }
+
+        public virtual void SetFactoryMng(HySFactoryMng csFactoryMng)
+        {
+            m_csFactoryMng = csFactoryMng as HySFactoryManager;
+        }
+
+        /// <summary>The model factory set of the first McFigureUnityFactory of the factory manager, or null.</summary>
+        public virtual McModelFactorySet GetModelFactorySet()
+        {
+            for (long i = 0; m_csFactoryMng != null && i < m_csFactoryMng.GetFactoryNum(); i++)
+            {
+                McFigureUnityFactory csFactory = m_csFactoryMng.GetFactory(i) as McFigureUnityFactory;
+                if (csFactory != null)
+                {
+                    return csFactory.GetModelFactorySet();
+                }
+            }
+            return null;
+        }
+
+        /// <summary>The simulation of project csProjectID, or null.</summary>
+        public virtual McProjectSimulation GetProjectSimulation(HySIdentifier csProjectID)
+        {
+            McProjectSimulation csSim = null;
+            if (csProjectID != null)
+            {
+                m_csProjectTable.TryGetValue(csProjectID.ToString(), out csSim);
+            }
+            return csSim;
+        }
+
+        /// <summary>Handles one command (see the class summary); false for an event it does not handle.</summary>
+        public virtual bool EventCallback(HySSysEvent csEvent)
+        {
+            HySEventObject csEventObj = csEvent as HySEventObject;
+            if (csEventObj == null)
+            {
+                return false;
+            }
+            long lEventNo = csEventObj.GetEventNo();
+            long lSubEventNo = csEventObj.GetSubEventNo();
+            HySID csPrjID = csEventObj.GetSuppID();
+            HySKind csReplyKind = (csEventObj.GetFromSimKind() == null) ? m_csSimKind : csEventObj.GetFromSimKind();
+            HySSimulationDataContainer csContainer = csEventObj.GetData() as HySSimulationDataContainer;
+            if (csPrjID == null && csContainer != null)
+            {
+                csPrjID = csContainer.GetID();
+            }
+            if (csPrjID == null)
+            {
+                HySLog.LogOut(HySLog.ONLINE, "McSimulator", "EventCallback", "event " + lEventNo + " names no project");
+                return false;
+            }
+
+            if (lEventNo == HySEventObject.CMND_NEW_SIMULATOR_CREATE)
+            {
+                McProjectSimulation csSim = CreateProjectSimulation(csPrjID, csContainer);
+                if (csSim == null)
+                {
+                    return PutNotice(csPrjID, HySEventObject.NOTICE_SIMULATOR_CREATE_FAIL, lSubEventNo, csReplyKind, csContainer, csEventObj.GetSubData());
+                }
+                return PutNotice(csPrjID, HySEventObject.NOTICE_SIMULATOR_CREATE_SUCCESS, lSubEventNo, csReplyKind, csSim.GetDataContainer(), csEventObj.GetSubData());
+            }
+
+            McProjectSimulation csProject = GetProjectSimulation(csPrjID);
+            if (csProject == null && csContainer != null)
+            {
+                csProject = CreateProjectSimulation(csPrjID, csContainer);
+            }
+            else if (csProject != null && csContainer != null && !ReferenceEquals(csContainer, csProject.GetDataContainer()) && !csProject.IsRunning())
+            {
+                csProject.SetDataContainer(csContainer);
+            }
+
+            if (lEventNo == HySEventObject.CMND_MODEL_CONSTRUCTION)
+            {
+                bool bOK = csProject != null && csProject.Construct();
+                return PutNotice(csPrjID, bOK ? HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION : HySEventObject.NOTICE_NG_MODEL_CONSTRUCTION,
+                    lSubEventNo, csReplyKind, (csProject == null) ? null : csProject.GetDataContainer(), null);
+            }
+            if (csProject == null)
+            {
+                HySLog.LogOut(HySLog.ONLINE, "McSimulator", "EventCallback", "event " + lEventNo + " for project " + csPrjID + " that has no simulator");
+                return false;
+            }
+            if (lEventNo == HySEventObject.CMND_INITIALIZE_SIMULATION)
+            {
+                bool bOK = csProject.Initialize();
+                return PutNotice(csPrjID, HySEventObject.NOTICE_INITIALIZE_SIMULATION, bOK ? McDefine.HYM_OK_SUBEVENT : McDefine.CALCULATION_IMPOSSIBLE_RETURN,
+                    csReplyKind, csProject.GetDataContainer(), null);
+            }
+            if (lEventNo == HySEventObject.CMND_START_SIMULATION)
+            {
+                bool bOK = csProject.IsPaused() ? csProject.Resume() : csProject.Start(csReplyKind);
+                return PutNotice(csPrjID, bOK ? HySEventObject.NOTICE_START_SIMULATION : HySEventObject.NOTICE_CANNOT_START_SIMULATION,
+                    lSubEventNo, csReplyKind, csProject.GetDataContainer(), null);
+            }
+            if (lEventNo == HySEventObject.CMND_STOP_SIMULATION)
+            {
+                return csProject.Stop();
+            }
+            if (lEventNo == HySEventObject.CMND_SIMULATION_COMMON)
+            {
+                if (lSubEventNo == McDefine.BELVOLOR_PROJECT_CALC_PAUSE)
+                {
+                    return csProject.Pause();
+                }
+                if (lSubEventNo == McDefine.MODEL_PROPERTY_SET)
+                {
+                    HySIdentifier csElementID = csEventObj.GetSubData() as HySIdentifier;
+                    McModelInfo csModelInfo = csEventObj.GetData() as McModelInfo;
+                    return csElementID != null && csProject.SetProperty(new HySID(csElementID.GetString()), csModelInfo);
+                }
+            }
+            HySLog.LogOut(HySLog.TRIAL_RUN, "McSimulator", "EventCallback", "event not handled: " + lEventNo + " sub " + lSubEventNo);
+            return false;
+        }
+
+        /// <summary>
+        /// A new simulation of project csPrjID (replacing one it had, which is stopped) with
+        /// csContainer, or a new container with the project's ID and an empty structure; null when
+        /// the factory manager has no model factory set.
+        /// </summary>
+        protected virtual McProjectSimulation CreateProjectSimulation(HySID csPrjID, HySSimulationDataContainer csContainer)
+        {
+            McModelFactorySet csFactorySet = GetModelFactorySet();
+            if (csFactorySet == null)
+            {
+                HySLog.LogOut(HySLog.ONLINE, "McSimulator", "CreateProjectSimulation", "no McFigureUnityFactory in the factory manager");
+                return null;
+            }
+            McProjectSimulation csOld = GetProjectSimulation(csPrjID);
+            if (csOld != null)
+            {
+                csOld.Stop();
+            }
+            if (csContainer == null)
+            {
+                csContainer = new HySSimulationDataContainer();
+                csContainer.SetID(csPrjID);
+            }
+            if (!(csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO) is McStructInfo))
+            {
+                csContainer.SetData(McDefine.HYM_DATA_STRUCT_INFO, new McStructInfo());
+            }
+            McProjectSimulation csSim = new McProjectSimulation(csPrjID, csContainer, csFactorySet, this);
+            m_csProjectTable[csPrjID.ToString()] = csSim;
+            return csSim;
+        }
+
+        /// <summary>Sends notice lEventNo (sub event lSubEventNo) of project csPrjID to the business procedures of kind csToKind.</summary>
+        public virtual bool PutNotice(HySID csPrjID, long lEventNo, long lSubEventNo, HySKind csToKind, HySDataRoot csData, HySDataRoot csSubData)
+        {
+            HySEventObject csNotice = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, lEventNo, lSubEventNo);
+            csNotice.SetFrom(HySSysEvent.OBJID_SIMULATOR);
+            csNotice.SetFromSimKind(m_csSimKind);
+            csNotice.SetToSimKind((csToKind == null) ? m_csSimKind : csToKind);
+            csNotice.SetSuppID(csPrjID);
+            csNotice.SetData(csData);
+            csNotice.SetSubData(csSubData);
+            return m_csController.PutEvent(csNotice);
+        }
+    }
+}
