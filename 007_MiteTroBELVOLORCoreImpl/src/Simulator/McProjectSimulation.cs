@@ -176,6 +176,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
             }
             m_csElementList.Add(csTop);
             BuildGroup(csStruct, csTop, m_csDeltaTime, ref csErrors);
+            csTop.SetSimDataContainer(m_csDataContainer);
+            csTop.SetSimulationID(m_csProjectID);
 
             foreach (McCmnElement csElement in m_csElementList)
             {
@@ -323,10 +325,14 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                 McTranInfoIFTimeSeriesType csSeries = csTran as McTranInfoIFTimeSeriesType;
                 if (csSeries != null)
                 {
+                    csSeries.SetPrjID(sPrjID);
                     csSeries.SetUpperElmTimeStep();
                 }
             }
-            McTranInfoDataPool.RegisterDataType(sPrjID);
+            // the records are pooled per project only when cell series are in common use, else
+            // under the empty project ID (as the transfer data register and take them)
+            HySString csCommonUse = HySEnvInf.GetEnvInf("BELVOLOR_CELL_SERIAL_COMMON_USE");
+            McTranInfoDataPool.RegisterDataType((csCommonUse != null && Convert.ToBoolean(csCommonUse.ToString())) ? sPrjID : "");
 
             m_bInitialized = m_csFigureUnity.IsAbleToCalculate(ref csErrors) && m_csFigureUnity.SimInitialize();
             GetStatus().SetCalcStatus(McSimulationStatus.CalculationStatus.INITIAL);

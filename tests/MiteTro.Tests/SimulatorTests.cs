@@ -1,0 +1,251 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using MiteTro.BELVOLOR.CoreImpl.BusiProc;
+using MiteTro.BELVOLOR.CoreImpl.Data;
+using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
+using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
+using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
+using MiteTro.BELVOLOR.CoreImpl.Model;
+using MiteTro.BELVOLOR.CoreImpl.Simulator;
+using MiteTro.BELVOLOR.Interface;
+using MiteTro.HYSSOP.CoreImpl.HSController;
+using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.CoreImpl.HSTools;
+using MiteTro.HYSSOP.Interface.HSData;
+using Xunit;
+
+namespace MiteTro.Tests
+{
+    [Collection("home")]
+    public class SimulatorTests
+    {
+        private static readonly HySID LIB = new HySID("Test.ModelLibrary");
+
+        /// <summary>A home whose library list names the test model library (copied to home\ModelLibrary).</summary>
+        private static TestHome LibraryHome(string sList = "# test library\nTestModelLibrary.dll\n")
+        {
+            TestHome csHome = new TestHome("HYSSYSTEMDICON\t=\tdi.xml\nDICON_FILETYPE\t=\txml\n"
+                + "BELVOLOR_MODEL_LIBRARY_FOLDER\t=\t\\ModelLibrary\nBELVOLOR_MODEL_LIBRARY_LIST\t=\tlibs.txt\n");
+            string sDll = Path.Combine(Path.GetDirectoryName(typeof(SimulatorTests).Assembly.Location), "TestModelLibrary.dll");
+            Directory.CreateDirectory(csHome.Path_("ModelLibrary"));
+            File.Copy(sDll, csHome.Path_("ModelLibrary/TestModelLibrary.dll"));
+            csHome.Write("conf/libs.txt", sList);
+            return csHome;
+        }
+
+        private static McStructElement AddModel(McStructGroupElement csGroup, string sName, string sKind, double dFactor = 0, double dSleepMs = 0)
+        {
+            McStructElement csElm = csGroup.AddElement(McDefine.SymbolDrawKind.SYMBOL_KIND_ELEMENT, new HySObjectKind());
+            csElm.SetElementName(new HySString(sName));
+            McCellModelPropertyInfo csProp = new McCellModelPropertyInfo(LIB, new HySObjectKind(sKind));
+            if (dFactor != 0)
+            {
+                csProp.SetInfo("FACTOR", dFactor);
+                csProp.SetInfo("SLEEP_MS", dSleepMs);
+            }
+            csElm.SetModelInfo(new McModelInfo((HySID)csElm.GetID(), csProp, null));
+            return csElm;
+        }
+
+        private static McStructConnection Connect(McStructGroupElement csGroup, McStructElement csFrom, McStructElement csTo)
+        {
+            McStructConnection csCon = csGroup.AddInternalConnection(new HySID(""), csFrom.GetID(), null, csTo.GetID(), null);
+            McTranInfoPattern csPattern = new McTranInfoPattern(new HySID("V"), McTranInfoDefine.SINGLE_CELL_SERIAL, "value");
+            csPattern.SetCellDataCharacteristic(csPattern.CreateCellDataCharacteristic(1));
+            McCellArrayTranInfoPropertyInfo csProp = new McCellArrayTranInfoPropertyInfo(LIB, McTranInfoDefine.SINGLE_CELL_SERIAL);
+            csProp.SetMaxRecordDataNum(10);
+            csProp.SetSendTranInfoPattern(csPattern);
+            csProp.SetReceiveTranInfoPattern(csPattern);
+            csCon.SetTranInfoPropertyInfo(csProp, null);
+            return csCon;
+        }
+
+        /// <summary>Project P: Source (value = time x dFactor) to Sink, 0 s to dGoal s, 60 s step.</summary>
+        private static HySSimulationDataContainer Project(string sID, double dGoal, double dFactor, double dSleepMs, out McStructElement csSink)
+        {
+            McStructInfo csStruct = new McStructInfo();
+            McStructElement csSource = AddModel(csStruct, "source", "Source", dFactor, dSleepMs);
+            csSink = AddModel(csStruct, "sink", "Sink");
+            Connect(csStruct, csSource, csSink);
+            HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
+            csContainer.SetID(new HySID(sID));
+            csContainer.SetData(McDefine.HYM_DATA_STRUCT_INFO, csStruct);
+            csContainer.SetStartTime(new HySTime(0));
+            csContainer.SetGoalTime(new HySTime(dGoal));
+            return csContainer;
+        }
+
+        private static List<double[]> Received(McStructElement csSink)
+        {
+            Assembly csLib = AppDomain.CurrentDomain.GetAssemblies().First(a => a.GetName().Name == "TestModelLibrary");
+            object csTable = csLib.GetType("MiteTro.Stubs.TestModelLibrary.McTestSink").GetField("Received").GetValue(null);
+            lock (csTable)
+            {
+                return new List<double[]>(((Dictionary<string, List<double[]>>)csTable)[csSink.GetID().ToString()]);
+            }
+        }
+
+        private static string Component(Type csType)
+        {
+            return "<component kind=\"K\" package=\"" + csType.Namespace + "\" class=\"" + csType.Name + "\" dll=\"" + csType.Assembly.Location + "\"/>";
+        }
+
+        /// <summary>Runs csTest with the controller made from a DI config of a test viewer, the figure unity factory, the business procedure and the simulator.</summary>
+        private static void WithProgram(Action<TestViewer, Func<long, HySEventObject>> csTest)
+        {
+            using (TestHome csHome = LibraryHome())
+            {
+                csHome.Write("conf/di.xml", "<components>" + Component(typeof(TestViewerFactory)) + Component(typeof(McFigureUnityFactory))
+                    + Component(typeof(McBusiProcedureFactory)) + Component(typeof(McSimulatorFactory)) + "</components>");
+                HySSystemController csCtl = new HySSystemController();
+                Assert.True(csCtl.Initialize());
+                csCtl.WakeUp();
+                TestViewer csViewer = TestViewerFactory.Last;
+                int iSeen = 0;
+                // waits for the next event lEventNo the viewer gets (skipping others), null after 10 s
+                Func<long, HySEventObject> csWaitFor = lEventNo =>
+                {
+                    for (int i = 0; i < 500; i++)
+                    {
+                        csViewer.EventWatch();
+                        while (iSeen < csViewer.Received.Count)
+                        {
+                            HySEventObject csEvent = (HySEventObject)csViewer.Received[iSeen++];
+                            if (csEvent.GetEventNo() == lEventNo)
+                            {
+                                return csEvent;
+                            }
+                        }
+                        Thread.Sleep(20);
+                    }
+                    return null;
+                };
+                csTest(csViewer, csWaitFor);
+                csCtl.Run();
+            }
+        }
+
+        private static void Send(TestViewer csViewer, long lEventNo, long lSubEventNo, string sPrjID, HySDataRoot csData = null)
+        {
+            HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, lEventNo, lSubEventNo);
+            csEvent.SetToSimKind(McDefine.SIMULATOR_KIND);
+            csEvent.SetSuppID(new HySID(sPrjID));
+            csEvent.SetData(csData);
+            Assert.True(csViewer.PutEvent(csEvent));
+        }
+
+        [Fact]
+        public void Program_BuildsANetworkAndRunsItToCompletion_HandingValuesOnThroughTheConnection()
+        {
+            WithProgram((csViewer, csWaitFor) =>
+            {
+                McStructElement csSink;
+                HySSimulationDataContainer csContainer = Project("P1", 300, 2, 0, out csSink);
+                Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, "P1", csContainer);
+                Assert.Same(csContainer, csWaitFor(HySEventObject.NOTICE_SIMULATOR_CREATE_SUCCESS).GetData());
+                // the business procedure adds the container it registered
+                Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "P1");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
+                Send(csViewer, HySEventObject.CMND_INITIALIZE_SIMULATION, 0, "P1");
+                Assert.Equal(McDefine.HYM_OK_SUBEVENT, csWaitFor(HySEventObject.NOTICE_INITIALIZE_SIMULATION).GetSubEventNo());
+                Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "P1");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_START_SIMULATION));
+                Assert.Equal(20, csWaitFor(HySEventObject.NOTICE_REPORT_SIMU_PROGRESS).GetSubEventNo());
+                HySEventObject csComplete = csWaitFor(HySEventObject.NOTICE_COMPLETE_SIMULATION);
+                Assert.NotNull(csComplete);
+                Assert.Equal(HySSysEvent.OBJID_BUSIPROCEDURE, csComplete.From());
+                Assert.Equal(new HySID("P1"), csComplete.GetSuppID());
+
+                // the source sends time x 2 after each step; the sink reads it at the start of the next
+                Assert.Equal(new[] { 120.0, 120.0, 240.0, 360.0, 480.0 }, Received(csSink).Select(v => v[1]));
+                McSimulationStatus csStatus = (McSimulationStatus)csContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
+                Assert.Equal(McSimulationStatus.CalculationStatus.FINISHED, csStatus.GetCalcStatus());
+            });
+        }
+
+        [Fact]
+        public void Program_PausesResumesAndStopsARun()
+        {
+            WithProgram((csViewer, csWaitFor) =>
+            {
+                McStructElement csSink;
+                Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, "P2", Project("P2", 60 * 200, 1, 20, out csSink));
+                Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "P2");
+                Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "P2");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_START_SIMULATION));
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_REPORT_SIMU_PROGRESS));
+
+                Send(csViewer, HySEventObject.CMND_SIMULATION_COMMON, McDefine.BELVOLOR_PROJECT_CALC_PAUSE, "P2");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_PAUSE_SIMULATION));
+                int iPaused = Received(csSink).Count;
+                Thread.Sleep(300);
+                Assert.Equal(iPaused, Received(csSink).Count);
+
+                Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "P2");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_START_SIMULATION));
+                Thread.Sleep(200);
+                Send(csViewer, HySEventObject.CMND_STOP_SIMULATION, 0, "P2");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_STOP_SIMULATION));
+                int iStopped = Received(csSink).Count;
+                Assert.True(iStopped > iPaused && iStopped < 200);
+                Thread.Sleep(200);
+                Assert.Equal(iStopped, Received(csSink).Count);
+            });
+        }
+
+        /// <summary>A project simulation with the factory set of the listed libraries.</summary>
+        private static McProjectSimulation Simulation(HySSimulationDataContainer csContainer)
+        {
+            return new McProjectSimulation(csContainer.GetID(), csContainer, new McInitFactoryBase().CreateModelFactorySet(), null);
+        }
+
+        [Fact]
+        public void Construction_RecordsStructureErrors()
+        {
+            using (LibraryHome())
+            {
+                new HySEnvInf(new HySString("MiteTro.cfg")).InitializeNoLog();
+                McStructElement csSink;
+                HySSimulationDataContainer csContainer = Project("P3", 300, 1, 0, out csSink);
+                McStructInfo csStruct = (McStructInfo)csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO);
+                McStructElement csSource = csStruct.GetElementByUserName(new HySString("source"));
+                McStructElement csOther = AddModel(csStruct, "other", "NoSuchKind");
+                McStructConnection csBare = csStruct.AddInternalConnection(new HySID("bare"), csSource.GetID(), null, csSink.GetID(), null);
+
+                McProjectSimulation csSim = Simulation(csContainer);
+                Assert.False(csSim.Construct());
+                McStructCheckData csCheck = (McStructCheckData)csContainer.GetData(McDefine.HYM_DATA_CHECK_INFO);
+                Assert.Equal(new[] { csOther.GetID().ToString(), "bare" },
+                    Enumerable.Range(0, (int)csCheck.GetCheckDataCount()).Select(i => csCheck.GetCheckData(i).m_csID.ToString()));
+
+                // a loop (sink back to source) is a structure error of the network
+                csStruct.RemoveElement(csOther.GetID());
+                csStruct.DeleteConnection(csBare.GetID());
+                Connect(csStruct, csSink, csSource);
+                Assert.False(csSim.Construct());
+                Assert.Equal(1, csCheck.GetCheckDataCount(McDefine.MessageLevel.Error));
+                Assert.Equal(csStruct.GetID().ToString(), csCheck.GetCheckData(0).m_csID.ToString());
+                Assert.False(csSim.Initialize());
+            }
+        }
+
+        [Fact]
+        public void LibraryLoading_AddsTheListedLibrariesFactories_AndSkipsWhatCannotBeLoaded()
+        {
+            using (LibraryHome("TestModelLibrary.dll\nNoSuchLibrary.dll\n"))
+            {
+                new HySEnvInf(new HySString("MiteTro.cfg")).InitializeNoLog();
+                McInitFactoryBase csInit = new McInitFactoryBase();
+                McModelFactorySet csSet = new McModelFactorySet();
+                Assert.Equal(1, csInit.LoadLibraries(csSet));
+                Assert.NotNull(csSet.CreateCalModel(LIB, new HySObjectKind("Sink"), new HySID("x")));
+                Assert.Null(csSet.CreateCalModel(LIB, new HySObjectKind("NoSuchKind"), new HySID("x")));
+                Assert.Null(csInit.LoadLibrary(typeof(HySID).Assembly.Location));
+            }
+        }
+    }
+}
