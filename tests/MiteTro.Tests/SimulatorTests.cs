@@ -164,6 +164,7 @@ namespace MiteTro.Tests
                 Assert.Equal(new[] { 120.0, 120.0, 240.0, 360.0, 480.0 }, Received(csSink).Select(v => v[1]));
                 McSimulationStatus csStatus = (McSimulationStatus)csContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
                 Assert.Equal(McSimulationStatus.CalculationStatus.FINISHED, csStatus.GetCalcStatus());
+                Assert.NotNull(csContainer.GetData(HySCalcLotInfo.DATA_KEY_CALC_LOT));
             });
         }
 
@@ -246,6 +247,20 @@ namespace MiteTro.Tests
                 Assert.Null(csSet.CreateCalModel(LIB, new HySObjectKind("NoSuchKind"), new HySID("x")));
                 Assert.Null(csInit.LoadLibrary(typeof(HySID).Assembly.Location));
             }
+        }
+
+        [Fact]
+        public void GeoMeshTranInfo_ResetKeepsTheLongitudeByLatitudeMesh()
+        {
+            McGeoMeshTranInfoPropertyInfo csProp = new McGeoMeshTranInfoPropertyInfo(LIB, McTranInfoDefine.D2_GIS_MESH);
+            csProp.SetDim(3, 2);
+            McGeoDim2MeshTranInfo csMesh2 = new McGeoDim2MeshTranInfo(csProp);
+            csMesh2.ResetData();
+            Assert.Equal(new[] { 3, 2 }, new[] { csMesh2.GetMeshData().GetLength(0), csMesh2.GetMeshData().GetLength(1) });
+            csProp.SetDim(3, 2, 4);
+            McGeoDim3MeshTranInfo csMesh3 = new McGeoDim3MeshTranInfo(csProp);
+            csMesh3.ResetData();
+            Assert.Equal(new[] { 3, 2, 4 }, new[] { csMesh3.GetMeshData().GetLength(0), csMesh3.GetMeshData().GetLength(1), csMesh3.GetMeshData().GetLength(2) });
         }
     }
 }

@@ -7,7 +7,6 @@ using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.Interface.Controller;
 using MiteTro.BELVOLOR.Interface.Data;
 
-using MiteTro.BELVOLOR.Interface.Data.SeriesExecute;
 
 using MiteTro.HYSSOP.Interface;
 using MiteTro.HYSSOP.Interface.HSData;
@@ -161,17 +160,17 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
                 // old one.
                 if (cChara == null)
                 {
-                    // Arguments go latitude first, then longitude; the per-cell dimension is read
-                    // from the old array before it is replaced.
+                    // Arguments go longitude first, then latitude (as the mesh is made and read);
+                    // the per-cell dimension is read from the old array before it is replaced.
                     m_csCellArray = new HySD2CellArrayData(
-                        m_lLatDim, m_lLonDim, m_csCellArray.GetDataDimentionInCell());
+                        m_lLonDim, m_lLatDim, m_csCellArray.GetDataDimentionInCell());
                     m_csCellArray.NullClearCellDataKind();
                 }
                 else
                 {
                     cChara = cChara.Clone();
                     m_csCellArray = new HySD2CellArrayData(
-                        m_lLatDim, m_lLonDim, m_csCellArray.GetDataDimentionInCell());
+                        m_lLonDim, m_lLatDim, m_csCellArray.GetDataDimentionInCell());
                     m_csCellArray.SetCellDataCharacteristic(cChara);
                 }
             }

@@ -6,7 +6,6 @@ using MiteTro.BELVOLOR.CoreImpl.Data.TranInfo;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.Interface.Controller;
 using MiteTro.BELVOLOR.Interface.Data;
-using MiteTro.BELVOLOR.Interface.Data.SeriesExecute;
 
 using MiteTro.HYSSOP.Interface;
 using MiteTro.HYSSOP.Interface.HSData;
@@ -149,10 +148,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
                     m_csCellArray.GetCellDataCharacteristic();
                 if (cChara == null)
                 {
-                    // Arguments go latitude, longitude, altitude; the old per-cell dimension is
-                    // kept.
+                    // Arguments go longitude, latitude, altitude (as the mesh is made and read); the
+                    // old per-cell dimension is kept.
                     m_csCellArray = new HySD3CellArrayData(
-                        m_lLatDim, m_lLonDim, m_lAltDim, m_csCellArray.GetDataDimentionInCell());
+                        m_lLonDim, m_lLatDim, m_lAltDim, m_csCellArray.GetDataDimentionInCell());
                     m_csCellArray.NullClearCellDataKind();
                 }
                 else
@@ -161,7 +160,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
                     // discarded one.
                     cChara = cChara.Clone();
                     m_csCellArray = new HySD3CellArrayData(
-                        m_lLatDim, m_lLonDim, m_lAltDim, m_csCellArray.GetDataDimentionInCell());
+                        m_lLonDim, m_lLatDim, m_lAltDim, m_csCellArray.GetDataDimentionInCell());
                     m_csCellArray.SetCellDataCharacteristic(cChara);
                 }
             }

@@ -340,9 +340,9 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
         }
 
         /// <summary>
-        /// Starts the run in a worker thread (initialising first when that was not done); csNoticeKind
-        /// is the kind its notices go to. False when nothing is built, a run is alive or the
-        /// initialisation fails.
+        /// Starts the run in a worker thread (initialising first when that was not done) as a new
+        /// calculation lot (HySCalcLotInfo in the container); csNoticeKind is the kind its notices go
+        /// to. False when nothing is built, a run is alive or the initialisation fails.
         /// </summary>
         public virtual bool Start(HySKind csNoticeKind)
         {
@@ -355,6 +355,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                 return false;
             }
             m_csNoticeKind = csNoticeKind;
+            // each run is a calculation lot of its own (the result output registers under it)
+            m_csDataContainer.SetData(HySCalcLotInfo.DATA_KEY_CALC_LOT, new HySCalcLotInfo(new HySID(Guid.NewGuid().ToString("N")), HySCalendar.CreateNowTime()));
             lock (m_csLock)
             {
                 m_bStopRequest = false;
