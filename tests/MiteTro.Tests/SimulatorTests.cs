@@ -51,9 +51,9 @@ namespace MiteTro.Tests
             return csElm;
         }
 
-        private static McStructConnection Connect(McStructGroupElement csGroup, McStructElement csFrom, McStructElement csTo)
+        private static McStructConnection Connect(McStructGroupElement csGroup, McStructElement csFrom, McStructElement csTo, HySIdentifier csToPort = null, HySIdentifier csFromPort = null)
         {
-            McStructConnection csCon = csGroup.AddInternalConnection(new HySID(""), csFrom.GetID(), null, csTo.GetID(), null);
+            McStructConnection csCon = csGroup.AddInternalConnection(new HySID(""), csFrom.GetID(), csFromPort, csTo.GetID(), csToPort);
             McTranInfoPattern csPattern = new McTranInfoPattern(new HySID("V"), McTranInfoDefine.SINGLE_CELL_SERIAL, "value");
             csPattern.SetCellDataCharacteristic(csPattern.CreateCellDataCharacteristic(1));
             McCellArrayTranInfoPropertyInfo csProp = new McCellArrayTranInfoPropertyInfo(LIB, McTranInfoDefine.SINGLE_CELL_SERIAL);
@@ -165,6 +165,38 @@ namespace MiteTro.Tests
                 McSimulationStatus csStatus = (McSimulationStatus)csContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
                 Assert.Equal(McSimulationStatus.CalculationStatus.FINISHED, csStatus.GetCalcStatus());
                 Assert.NotNull(csContainer.GetData(HySCalcLotInfo.DATA_KEY_CALC_LOT));
+            });
+        }
+
+        [Fact]
+        public void Program_HandsDataIntoAndOutOfAGroupThroughItsRelayPorts()
+        {
+            WithProgram((csViewer, csWaitFor) =>
+            {
+                McStructElement csSink;
+                HySSimulationDataContainer csContainer = Project("P4", 180, 1, 0, out csSink);
+                McStructInfo csStruct = (McStructInfo)csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO);
+                McStructElement csSource = csStruct.GetElementByUserName(new HySString("source"));
+                csStruct.RemoveElement(csSink.GetID());
+                // source -> [relay in -> sink1 | source2 (x3) -> relay out] -> sink2
+                McStructGroupElement csGroup = (McStructGroupElement)csStruct.AddElement(McDefine.SymbolDrawKind.GENERAL_SYMBOL_ENCLOSURE, new HySObjectKind());
+                McStructPort csIn = csGroup.AddRelayPort(McDefine.SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_IN, null);
+                McStructPort csOut = csGroup.AddRelayPort(McDefine.SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_OUT, null);
+                McStructElement csSink1 = AddModel(csGroup, "sink1", "Sink");
+                McStructElement csSource2 = AddModel(csGroup, "source2", "Source", 3);
+                Assert.NotNull(csGroup.AddExternalINConnection(new HySID(""), csIn.GetID(), csSink1.GetID(), null));
+                Assert.NotNull(csGroup.AddExternalOUTConnection(new HySID(""), csSource2.GetID(), null, csOut.GetID()));
+                McStructElement csSink2 = AddModel(csStruct, "sink2", "Sink");
+                Connect(csStruct, csSource, csGroup, csIn.GetID());
+                Connect(csStruct, csGroup, csSink2, null, csOut.GetID());
+
+                Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, "P4", csContainer);
+                Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "P4");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
+                Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "P4");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_COMPLETE_SIMULATION));
+                Assert.Equal(new[] { 60.0, 60.0, 120.0 }, Received(csSink1).Select(v => v[1]));
+                Assert.Equal(new[] { 180.0, 180.0, 360.0 }, Received(csSink2).Select(v => v[1]));
             });
         }
 

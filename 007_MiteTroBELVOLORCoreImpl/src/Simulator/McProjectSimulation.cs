@@ -133,7 +133,9 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
         /// Builds the network from the structure: a McFigureUnity with a subsystem control for the
         /// structure, a McGrElement for each group (the group's model when its library makes a group
         /// control, else a subsystem control), a McCalElement with the library's model for each other
-        /// element, and the library's transfer data for each connection; then every element is
+        /// element, and the library's transfer data for each connection (a connection relayed through
+        /// groups' relay ports is one transfer data, made from the property of its outermost part:
+        /// the group hands it on to the member inside, or the member inside sends it); then every element is
         /// prepared and the network checked (connections, calculation order, loops). The check data
         /// is cleared first. True when no error was recorded; refused (false) while a run is alive.
         /// </summary>
@@ -153,6 +155,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
             m_bInitialized = false;
             m_csElementList.Clear();
             m_csTranInfoList.Clear();
+            m_csRelayParts.Clear();
             GetStatus().SetModelConStatus(McSimulationStatus.ModelConstructionStatus.NOT_CONSTRUCTED);
             GetStatus().SetCalcStatus(McSimulationStatus.CalculationStatus.INITIAL);
 
@@ -176,6 +179,13 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
             }
             m_csElementList.Add(csTop);
             BuildGroup(csStruct, csTop, m_csDeltaTime, ref csErrors);
+            foreach (List<McRelayPart> csParts in m_csRelayParts.Values)
+            {
+                foreach (McRelayPart csPart in csParts)
+                {
+                    csErrors.AddCheckErrorData(csPart.m_csID, McModelLibraryDefine.DIVISION_TRANSINFORMATION, "The relay port of the connection is not connected outside its group");
+                }
+            }
             csTop.SetSimDataContainer(m_csDataContainer);
             csTop.SetSimulationID(m_csProjectID);
 
@@ -253,15 +263,32 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                 }
             }
 
+            string sGroupID = csStructGroup.GetID().ToString();
             for (long i = 0; i < csStructGroup.GetConnectionCount(); i++)
             {
                 McStructConnection csStructCon = csStructGroup.GetConnection(i);
-                HySIdentifier csFromID = null, csToID = null;
+                HySIdentifier csFromID = null, csToID = null, csFromPort = null, csToPort = null;
                 csStructCon.GetConnectionElement(ref csFromID, ref csToID);
-                McCmnElement csUpper, csLower;
-                if (!csMade.TryGetValue(csFromID.ToString(), out csUpper) || !csMade.TryGetValue(csToID.ToString(), out csLower))
+                csStructCon.GetConnectionPort(ref csFromPort, ref csToPort);
+                McCmnElement csUpper = null, csLower = null;
+                bool bFromGroup = csFromID.ToString() == sGroupID;
+                bool bToGroup = csToID.ToString() == sGroupID;
+                if ((!bFromGroup && !csMade.TryGetValue(csFromID.ToString(), out csUpper)) || (!bToGroup && !csMade.TryGetValue(csToID.ToString(), out csLower)))
                 {
                     // an end whose element could not be made is already recorded
+                    continue;
+                }
+                string sUpperRelay = RelayKey(csStructGroup.GetElement(csFromID), csFromPort, false);
+                string sLowerRelay = RelayKey(csStructGroup.GetElement(csToID), csToPort, true);
+                if (bFromGroup)
+                {
+                    // enters through the group's relay port: made when the outside part is made
+                    Pending(sGroupID + "/" + csFromPort).Add(new McRelayPart(csStructCon.GetID(), csLower, sLowerRelay));
+                    continue;
+                }
+                if (bToGroup)
+                {
+                    Pending(sGroupID + "/" + csToPort).Add(new McRelayPart(csStructCon.GetID(), csUpper, sUpperRelay));
                     continue;
                 }
                 McPropertyInfoRoot csTranProperty = csStructCon.GetTranInfoPropertyInfo();
@@ -278,7 +305,83 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                 }
                 csGroup.AddConnection(csStructCon.GetID(), csUpper, csLower, csTran);
                 m_csTranInfoList.Add(csTran);
+                if (sUpperRelay != null)
+                {
+                    Drain(sUpperRelay, csTran);
+                }
+                if (sLowerRelay != null)
+                {
+                    Feed((McGrElement)csLower, sLowerRelay, csTran);
+                }
             }
+        }
+
+        /// <summary>One inside part of a relayed connection: its ID, the member at its inner end and, when that end is a relay port of a member group, the key of that port.</summary>
+        protected class McRelayPart
+        {
+            public HySIdentifier m_csID;
+            public McCmnElement m_csElement;
+            public string m_sRelayKey;
+            public McRelayPart(HySIdentifier csID, McCmnElement csElement, string sRelayKey)
+            {
+                m_csID = csID;
+                m_csElement = csElement;
+                m_sRelayKey = sRelayKey;
+            }
+        }
+
+        /// <summary>inside parts of relayed connections by relay port key (group ID/port ID), until the outside part is made</summary>
+        protected Dictionary<string, List<McRelayPart>> m_csRelayParts = new Dictionary<string, List<McRelayPart>>();
+
+        /// <summary>The inside parts waiting at relay port key sKey.</summary>
+        protected List<McRelayPart> Pending(string sKey)
+        {
+            List<McRelayPart> csList;
+            if (!m_csRelayParts.TryGetValue(sKey, out csList))
+            {
+                csList = new List<McRelayPart>();
+                m_csRelayParts[sKey] = csList;
+            }
+            return csList;
+        }
+
+        /// <summary>The key of csPortID when it is a relay port (in: bIn) of group csElement, else null.</summary>
+        protected static string RelayKey(McStructElement csElement, HySIdentifier csPortID, bool bIn)
+        {
+            McStructTransPort csPort = (csElement == null) ? null : csElement.GetPort(csPortID) as McStructTransPort;
+            return (csPort != null && csPort.IsInPort() == bIn) ? csElement.GetID().ToString() + "/" + csPortID.ToString() : null;
+        }
+
+        /// <summary>Hands csTran, entering group csGroup at relay port sKey, on to the members inside (through further groups).</summary>
+        protected virtual void Feed(McGrElement csGroup, string sKey, McTranInfo csTran)
+        {
+            foreach (McRelayPart csPart in Pending(sKey))
+            {
+                csGroup.AddConnection(csPart.m_csID, csGroup, csPart.m_csElement, csTran);
+                if (csPart.m_sRelayKey != null)
+                {
+                    Feed((McGrElement)csPart.m_csElement, csPart.m_sRelayKey, csTran);
+                }
+            }
+            m_csRelayParts.Remove(sKey);
+        }
+
+        /// <summary>Makes the members inside that send out of a group through relay port sKey send csTran.</summary>
+        protected virtual void Drain(string sKey, McTranInfo csTran)
+        {
+            foreach (McRelayPart csPart in Pending(sKey))
+            {
+                if (csPart.m_sRelayKey != null)
+                {
+                    Drain(csPart.m_sRelayKey, csTran);
+                    continue;
+                }
+                McSendPort csSend = csPart.m_csElement.CreateSendPort();
+                csSend.SetID(csPart.m_csID);
+                csPart.m_csElement.AddSendPort(csSend);
+                csSend.SetTranInfo(csTran);
+            }
+            m_csRelayParts.Remove(sKey);
         }
 
         /// <summary>

@@ -53,8 +53,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
             return m_csSimKind;
         }
 
+        /// <summary>Makes the area of the projects' calculation error information (McDefine.CALCULATION_ERROR_INF) that the elements report to.</summary>
         public virtual bool Initialize()
         {
+            HySCommonInfoHash.CreateTable(McDefine.CALCULATION_ERROR_INF);
             return true;
         }
 

@@ -118,7 +118,9 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
         /// <summary>
         /// Connects member csFromElementID to member csToElementID: a send port on the upper member
         /// and a receive port on the lower one (the given port IDs when they are free, else new
-        /// ones; GetConnectionPort of the result tells which). An empty or null csID gets a new ID.
+        /// ones; GetConnectionPort of the result tells which). When an end is a member group and its
+        /// port ID names the group's relay port of that direction (OUT for the upper end, IN for the
+        /// lower end), the connection uses that relay port. An empty or null csID gets a new ID.
         /// Null when a member is missing or both ends are the same member.
         /// </summary>
         public virtual McStructConnection AddInternalConnection(HySID csID, HySIdentifier csFromElementID, HySIdentifier csFromPortID, HySIdentifier csToElementID, HySIdentifier csToPortID)
@@ -129,15 +131,124 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
             {
                 return null;
             }
+            McStructPort csSend = RelayPortOf(csFrom, csFromPortID, false);
+            if (csSend == null)
+            {
+                csSend = csFrom.AddPort(McDefine.SymbolDrawKind.HYM_SEND, csFromPortID);
+            }
+            McStructPort csReceive = RelayPortOf(csTo, csToPortID, true);
+            if (csReceive == null)
+            {
+                csReceive = csTo.AddPort(McDefine.SymbolDrawKind.HYM_RECEIVE, csToPortID);
+            }
+            return AddConnection(csID, csFrom.GetID(), csSend.GetID(), csTo.GetID(), csReceive.GetID());
+        }
+
+        /// <summary>The relay port csPortID of csElement when it is a group and the port goes in (bIn) or out, else null.</summary>
+        protected static McStructTransPort RelayPortOf(McStructElement csElement, HySIdentifier csPortID, bool bIn)
+        {
+            McStructTransPort csPort = (csElement is McStructGroupElement && csPortID != null) ? csElement.GetPort(csPortID) as McStructTransPort : null;
+            return (csPort != null && csPort.IsInPort() == bIn) ? csPort : null;
+        }
+
+        /// <summary>Adds the connection (a new ID for an empty or null csID) and returns it.</summary>
+        protected virtual McStructConnection AddConnection(HySID csID, HySIdentifier csFromElementID, HySIdentifier csFromPortID, HySIdentifier csToElementID, HySIdentifier csToPortID)
+        {
             if (csID == null || csID.GetString().ToString() == "")
             {
                 csID = CreateNewID("C");
             }
-            McStructPort csSend = csFrom.AddPort(McDefine.SymbolDrawKind.HYM_SEND, csFromPortID);
-            McStructPort csReceive = csTo.AddPort(McDefine.SymbolDrawKind.HYM_RECEIVE, csToPortID);
-            McStructConnection csConnection = new McStructConnection(csID, (HySID)csFrom.GetID(), (HySID)csSend.GetID(), (HySID)csTo.GetID(), (HySID)csReceive.GetID());
+            McStructConnection csConnection = new McStructConnection(csID, new HySID(csFromElementID.GetString()), new HySID(csFromPortID.GetString()),
+                new HySID(csToElementID.GetString()), new HySID(csToPortID.GetString()));
             m_csConnectionList.Add(csConnection);
             return csConnection;
+        }
+
+        /// <summary>
+        /// Adds a relay port of kind eKind (GENERAL_SYMBOL_RELAY_CONNECT_IN or _OUT) to this group:
+        /// csPortID unless it is null, empty or already used, else a new ID. Null for another kind.
+        /// </summary>
+        public virtual McStructTransPort AddRelayPort(McDefine.SymbolDrawKind eKind, HySIdentifier csPortID)
+        {
+            if (eKind != McDefine.SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_IN && eKind != McDefine.SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_OUT)
+            {
+                return null;
+            }
+            HySID csID = (csPortID == null || csPortID.GetString().ToString() == "" || GetPort(csPortID) != null) ? CreateNewID("R") : new HySID(csPortID.GetString());
+            McStructTransPort csPort = new McStructTransPort(csID, eKind, m_csID);
+            m_csPortList.Add(csPort);
+            return csPort;
+        }
+
+        /// <summary>
+        /// Connects this group's relay IN port csRelayPortID to member csToElementID (a receive port
+        /// on it, csToPortID when free). Null when the relay port or the member is missing.
+        /// </summary>
+        public virtual McStructConnection AddExternalINConnection(HySID csID, HySIdentifier csRelayPortID, HySIdentifier csToElementID, HySIdentifier csToPortID)
+        {
+            McStructTransPort csRelay = RelayPortOf(this, csRelayPortID, true);
+            McStructElement csTo = GetElement(csToElementID);
+            if (csRelay == null || csTo == null)
+            {
+                return null;
+            }
+            McStructPort csReceive = RelayPortOf(csTo, csToPortID, true);
+            if (csReceive == null)
+            {
+                csReceive = csTo.AddPort(McDefine.SymbolDrawKind.HYM_RECEIVE, csToPortID);
+            }
+            return AddConnection(csID, m_csID, csRelay.GetID(), csTo.GetID(), csReceive.GetID());
+        }
+
+        /// <summary>
+        /// Connects member csFromElementID (a send port on it, csFromPortID when free) to this
+        /// group's relay OUT port csRelayPortID. Null when the member or the relay port is missing.
+        /// </summary>
+        public virtual McStructConnection AddExternalOUTConnection(HySID csID, HySIdentifier csFromElementID, HySIdentifier csFromPortID, HySIdentifier csRelayPortID)
+        {
+            McStructElement csFrom = GetElement(csFromElementID);
+            McStructTransPort csRelay = RelayPortOf(this, csRelayPortID, false);
+            if (csFrom == null || csRelay == null)
+            {
+                return null;
+            }
+            McStructPort csSend = RelayPortOf(csFrom, csFromPortID, false);
+            if (csSend == null)
+            {
+                csSend = csFrom.AddPort(McDefine.SymbolDrawKind.HYM_SEND, csFromPortID);
+            }
+            return AddConnection(csID, csFrom.GetID(), csSend.GetID(), m_csID, csRelay.GetID());
+        }
+
+        /// <summary>
+        /// Removes the connections that use this group's relay port csPortID: inside this group and,
+        /// when csParent is given, in the group this one is a member of. The port itself stays
+        /// (DelPort removes it). False when the group has no such relay port.
+        /// </summary>
+        public virtual bool DeleteRelayPort(HySIdentifier csPortID, McStructGroupElement csParent)
+        {
+            if (!(GetPort(csPortID) is McStructTransPort))
+            {
+                return false;
+            }
+            foreach (McStructGroupElement csGroup in new[] { this, csParent })
+            {
+                if (csGroup == null)
+                {
+                    continue;
+                }
+                foreach (McStructConnection csConnection in csGroup.m_csConnectionList.ToArray())
+                {
+                    HySIdentifier csFrom = null, csTo = null, csFromPort = null, csToPort = null;
+                    csConnection.GetConnectionElement(ref csFrom, ref csTo);
+                    csConnection.GetConnectionPort(ref csFromPort, ref csToPort);
+                    if ((csFrom.Equals(m_csID) && csFromPort.Equals(csPortID)) || (csTo.Equals(m_csID) && csToPort.Equals(csPortID)))
+                    {
+                        csGroup.DeleteConnection(csConnection.GetID());
+                    }
+                }
+            }
+            return true;
         }
 
         /// <summary>Number of connections.</summary>
@@ -156,7 +267,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
             return m_csConnectionList[(int)lPos];
         }
 
-        /// <summary>Removes connection csID and its two ports; false when there is none.</summary>
+        /// <summary>Removes connection csID and the ports it made on the members (not relay ports); false when there is none.</summary>
         public virtual bool DeleteConnection(HySIdentifier csID)
         {
             McStructConnection csConnection = m_csConnectionList.Find(csC => csC.GetID().Equals(csID));
@@ -167,15 +278,14 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
             HySIdentifier csFrom = null, csTo = null, csFromPort = null, csToPort = null;
             csConnection.GetConnectionElement(ref csFrom, ref csTo);
             csConnection.GetConnectionPort(ref csFromPort, ref csToPort);
-            McStructElement csElement = GetElement(csFrom);
-            if (csElement != null)
+            // the ports the connection made go with it; relay ports stay
+            foreach (HySIdentifier[] csEnd in new[] { new[] { csFrom, csFromPort }, new[] { csTo, csToPort } })
             {
-                csElement.DelPort(csFromPort);
-            }
-            csElement = GetElement(csTo);
-            if (csElement != null)
-            {
-                csElement.DelPort(csToPort);
+                McStructElement csElement = GetElement(csEnd[0]);
+                if (csElement != null && !(csElement.GetPort(csEnd[1]) is McStructTransPort))
+                {
+                    csElement.DelPort(csEnd[1]);
+                }
             }
             m_csConnectionList.Remove(csConnection);
             return true;
