@@ -92,7 +92,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// <summary>
         /// Forwards events to the owning screen; returns false when the form was built without one.
         /// </summary>
-        public override bool PutEvent(HySSysEvent csEvent)
+        public virtual bool PutEvent(HySSysEvent csEvent)
         {
             if (m_csScreen != null)
             {

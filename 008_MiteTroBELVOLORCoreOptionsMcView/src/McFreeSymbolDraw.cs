@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
-using MiteTro.HYSSOP.CoreImpl.HSData.HySData_Utility;
 
 using MiteTro.HYSSOP.CoreImpl.HSData;
 

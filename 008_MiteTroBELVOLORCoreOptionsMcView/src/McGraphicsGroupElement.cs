@@ -1,21 +1,11 @@
 using System.Collections.Generic;
 using System.Drawing;
-using HyControls.TaskPaneCtrl;
 using MiteTro.BELVOLOR.CoreImpl.Data;
-using MiteTro.BELVOLOR.Interface.App;
-using MiteTro.BELVOLOR.CoreOptions.McViewer.Data;
-using MiteTro.BELVOLOR.CoreOptions.McViewer.Edit;
-using MiteTro.BELVOLOR.CoreOptions.McViewer.Form;
-using MiteTro.HYSSOP.CoreImpl.Collection;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSData;
-using MiteTro.HYSSOP.CoreOptions.HyDrawing;
-using MiteTro.HYSSOP.CoreOptions.HyForm;
 using MiteTro.BELVOLOR.Interface;
 using static MiteTro.BELVOLOR.Interface.McDefine;
-using MiteTro.BELVOLOR.Interface.Print;
 using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
-using MiteTro.BELVOLOR.CoreOptions.McViewer.Dialog;
 
 namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 {

@@ -1,24 +1,12 @@
 using System;
 using System.Drawing;
-using HyControls.Sheet;
 using MiteTro.BELVOLOR.CoreImpl.Data;
-using MiteTro.BELVOLOR.Interface.App;
 using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
-using MiteTro.BELVOLOR.CoreOptions.McViewer.Edit;
-using MiteTro.BELVOLOR.CoreOptions.McViewer.Form;
 using MiteTro.HYSSOP.Interface.HSData;
-using MiteTro.BELVOLOR.Interface.Runtime;
 using MiteTro.BELVOLOR.Interface;
 using static MiteTro.BELVOLOR.Interface.McDefine;
 using MiteTro.HYSSOP.CoreImpl.HSData;
-using MiteTro.BELVOLOR.Interface.Print;
-using MiteTro.BELVOLOR.Interface.Edit;
-using MiteTro.BELVOLOR.CoreOptions.McViewer.Data;
-using MiteTro.HYSSOP.CoreOptions.HyDrawing;
-using MiteTro.HYSSOP.CoreOptions.HyForm;
-using MiteTro.BELVOLOR.Interface.Option;
 
-using MiteTro.BELVOLOR.CoreOptions.McViewer.Dialog;
 
 namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 {

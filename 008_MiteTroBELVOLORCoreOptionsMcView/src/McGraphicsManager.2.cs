@@ -5,8 +5,7 @@ using System.Data;
 using System.Drawing;
 
 using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
-using MiteTro.BELVOLOR.Interface.McDefine;
-using MiteTro.BELVOLOR.Interface.McDefine.Structure.Viewer;
+using static MiteTro.BELVOLOR.Interface.McDefine;
 using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
 
 using MiteTro.HYSSOP.Interface.HSData;
@@ -35,8 +34,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             }
 
             McGraphicsElement csGroupElm;
-            HySIdentifier csPortParentId;
-            HySIdentifier csTargetParentId;
+            HySIdentifier csPortParentId = null;
+            HySIdentifier csTargetParentId = null;
             HySDataLinkedList csElmViewList = new HySDataLinkedList();
 
             int i, j;
@@ -101,7 +100,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             {
                 bIsHave = false;
                 bIsHave2 = false;
-                m_csLineList[i].GetPortID(out csTargetParentId, out csPortParentId);
+                m_csLineList[i].GetPortID(ref csTargetParentId, ref csPortParentId);
                 // The line's port IDs are turned into the IDs of the ports' parent elements, since
                 // membership is decided per element and not per port.
                 csTargetParentId = m_csLineList[i].GetPort(csTargetParentId).GetParentElm().GetID();
@@ -153,7 +152,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             List<McGraphicsElement> csReGroupResult = new List<McGraphicsElement>();
             // The structure group is decoded into its drawing form, and that form is then tied
             // back to the same structure object.
-            csRtnGroupElm = (McGraphicsGroupElement)DecodeGraphic(csViewGroup, out csReGroupResult);
+            csRtnGroupElm = (McGraphicsGroupElement)DecodeGraphic(csViewGroup, ref csReGroupResult);
             // G[gÌÝè
             csRtnGroupElm.SetViewerElm(csViewGroup);
             
@@ -162,8 +161,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 
             // The group is centred on the members' top-left corner plus half its own size. For
             // example, left 100, top 60 and a size of 40 by 20 put the centre at 120, 70.
-            McViewTransFormer.GroupPositionCalc(csMemberElementList, out iLeft, out iTop);
-            csRtnGroupElm.GetElementSize(out iWidth, out iHeight);
+            McViewTransFormer.GroupPositionCalc(csMemberElementList, ref iLeft, ref iTop);
+            csRtnGroupElm.GetElementSize(ref iWidth, ref iHeight);
             csRtnGroupElm.SetPosition(iLeft + (iWidth / 2), iTop + (iHeight / 2));
 
             // The group is added only after it is positioned, so the port rewiring below can find
@@ -181,13 +180,13 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             // matching top-level line. The line keeps its other end.
             for (i = 0; i < csRtnGroupElm.GetPortCount(); i++)
             {
-                csRtnGroupElm.GetPort(i).GetPortID(out csPortID1, out csPortID2);
+                csRtnGroupElm.GetPort(i).GetPortID(ref csPortID1, ref csPortID2);
 
                 if (csPortID1.ToString() != "" && csPortID2.ToString() != "")
                 {
                     for (j = 0; j < m_csLineList.Count; j++)
                     {
-                        m_csLineList[j].GetPortID(out csPortID3, out csPortID4);
+                        m_csLineList[j].GetPortID(ref csPortID3, ref csPortID4);
 
                         // A line matches when its pair of port IDs equals the group port's pair in
                         // the same order.
@@ -298,15 +297,15 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             }
 
             // }ºÌWJiêÌ³ÌGercGnþÖíiæy^fGerÉÍ{Ý¹éj
-            ReSetElementPosition(csGroupElm, out csMoveElmIDList, out csBeforePointList, out csAfterPointList);
+            ReSetElementPosition(csGroupElm, ref csMoveElmIDList, ref csBeforePointList, ref csAfterPointList);
 
             // First pass, per group port. A port with connection IDs but no trans IDs has nothing
             // inside the group to hand its line to, so that outer line is deleted.
             for (j = 0; j < csGroupElm.GetPortCount(); j++)
             {
                 csPort1Elm = csGroupElm.GetPort(j);
-                csPort1Elm.GetPortID(out csPortParentId1, out csPortParentId2);
-                ((McGraphicsTransElement)csPort1Elm).GetTransID(out csTransParentId1, out csTransParentId2);
+                csPort1Elm.GetPortID(ref csPortParentId1, ref csPortParentId2);
+                ((McGraphicsTransElement)csPort1Elm).GetTransID(ref csTransParentId1, ref csTransParentId2);
 
                 if (csPortParentId1.ToString() != "" && csPortParentId2.ToString() != "")
                 {
@@ -315,7 +314,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                         //æy^fOÉÄÔ¦ü
                         for (i = 0; i < m_csLineList.Count; i++)
                         {
-                            m_csLineList[i].GetPortID(out csTargetId, out csPortId);
+                            m_csLineList[i].GetPortID(ref csTargetId, ref csPortId);
                             // When the far end is not a port or outer port, it is removed from its
                             // parent and that parent's ports are re-laid out.
                             if (csPort1Elm.GetID().Equals(csTargetId) || csPort1Elm.GetID().Equals(csPortId))
@@ -354,7 +353,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     {
                         for (i = 0; i < csGroupElm.GetLineElmCount(); i++)
                         {
-                            csGroupElm.GetLineElement(i).GetPortID(out csTargetId, out csPortId);
+                            csGroupElm.GetLineElement(i).GetPortID(ref csTargetId, ref csPortId);
                             if (csPort1Elm.GetID().Equals(csTargetId) || csPort1Elm.GetID().Equals(csPortId))
                             {
                                 csTargetElm = csGroupElm.GetLineElement(i).GetPort(csTargetId);
@@ -396,7 +395,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             for (j = 0; j < csGroupElm.GetPortCount(); j++)
             {
                 csPort1Elm = csGroupElm.GetPort(j);
-                csPort1Elm.GetPortID(out csPortParentId1, out csPortParentId2);
+                csPort1Elm.GetPortID(ref csPortParentId1, ref csPortParentId2);
 
                 if (csPortParentId1.ToString() != "" && csPortParentId2.ToString() != "")
                 {
@@ -408,12 +407,12 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 
                         if (csPort1Elm.GetID().Equals(csPort2Elm.GetID()) || csPort1Elm.GetID().Equals(csLineElm.GetID()))
                         {
-                            ((McGraphicsTransElement)csPort1Elm).GetTransID(out csPortParentId1, out csPortParentId2);
+                            ((McGraphicsTransElement)csPort1Elm).GetTransID(ref csPortParentId1, ref csPortParentId2);
                             if (csPortParentId1.ToString() == "" || csPortParentId2.ToString() == "")
                             {
                                 break;
                             }
-                            m_csLineList[i].GetPortID(out csTransParentId1, out csTransParentId2);
+                            m_csLineList[i].GetPortID(ref csTransParentId1, ref csTransParentId2);
                             // For a port of kind PORT the group port is the line's second end. The
                             // member port is looked up by the second trans ID, and the line's
                             // first end is kept. Otherwise the first end is replaced, using the
@@ -459,7 +458,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             for (j = 0; j < csGroupElm.GetLineElmCount(); j++)
             {
                 csLineElm = csGroupElm.GetLineElement(j);
-                csLineElm.GetPortID(out csPortParentId1, out csPortParentId2);
+                csLineElm.GetPortID(ref csPortParentId1, ref csPortParentId2);
                 if (!csLineElm.GetPort(csPortParentId1).GetParentElm().GetID().Equals(csGroupElm.GetID()) &&
                     !csLineElm.GetPort(csPortParentId2).GetParentElm().GetID().Equals(csGroupElm.GetID()))
                 {

@@ -1,11 +1,7 @@
 using System.Collections.Generic;
-using MiteTro.BELVOLOR.CoreImpl.Data.Lang;
 using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
 using MiteTro.BELVOLOR.Interface;
-using MiteTro.HYSSOP.CoreImpl.Db;
 using MiteTro.HYSSOP.CoreImpl.HSData;
-using MiteTro.HYSSOP.CoreImpl.Idx;
-using MiteTro.HYSSOP.Interface.Db;
 using MiteTro.HYSSOP.Interface.HSData;
 using SymbolDrawKind = MiteTro.BELVOLOR.Interface.McDefine.SymbolDrawKind;
 

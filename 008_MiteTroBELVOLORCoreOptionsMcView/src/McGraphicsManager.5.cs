@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
 
-using MiteTro.HYSSOP.Define.HSData.HySCollection;
 using MiteTro.HYSSOP.Interface.HSData;
 
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
-using MiteTro.BELVOLOR.CoreOptions.McViewer.Event;
-using MiteTro.BELVOLOR.CoreOptions.McViewer.Base;
-using MiteTro.BELVOLOR.Subsys.Viewer;
 using SymbolDrawKind = MiteTro.BELVOLOR.Interface.McDefine.SymbolDrawKind;
 
 namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
@@ -36,15 +32,15 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             for (int i = 0; i < csOrgGroupElm.GetPortCount(); i++)
             {
                 csOrgPort = csOrgGroupElm.GetPort(i);
-                csOrgPort.GetPortID(out csFromPortID, out csToPortID);
+                csOrgPort.GetPortID(ref csFromPortID, ref csToPortID);
                 for (int j = 0; j < csNewGroupElm.GetPortCount(); j++)
                 {
                     csNewPort = csNewGroupElm.GetPort(j);
-                    csNewPort.GetPortID(out csPortFromPortID, out csPortToPortID);
+                    csNewPort.GetPortID(ref csPortFromPortID, ref csPortToPortID);
                     // A port counts as the same if either end ID matches. The non-empty check
                     // below stops two half-linked ports from being paired through a shared empty
                     // end.
-                    if (csFromPortID.Equals<HySIdentifier>(csPortFromPortID) || csToPortID.Equals<HySIdentifier>(csPortToPortID))
+                    if (csFromPortID.Equals(csPortFromPortID) || csToPortID.Equals(csPortToPortID))
                     {
                         // Only fully linked ports get the original ID here. Ports with an unset
                         // end are handled in the later pass, which re-adds the original port
@@ -59,13 +55,13 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             }
             for (int i = 0; i < csOrgGroupElm.GetLineElmCount(); i++)
             {
-                csOrgGroupElm.GetLineElement(i).GetPortID(out csFromPortID, out csToPortID);
+                csOrgGroupElm.GetLineElement(i).GetPortID(ref csFromPortID, ref csToPortID);
                 for (int j = 0; j < csNewGroupElm.GetLineElmCount(); j++)
                 {
-                    csNewGroupElm.GetLineElement(j).GetPortID(out csPortFromPortID, out csPortToPortID);
+                    csNewGroupElm.GetLineElement(j).GetPortID(ref csPortFromPortID, ref csPortToPortID);
                     // Inner lines must match on both ends, which is stricter than the port pairing
                     // above, because two lines can share one endpoint.
-                    if (csFromPortID.Equals<HySIdentifier>(csPortFromPortID) && csToPortID.Equals<HySIdentifier>(csPortToPortID))
+                    if (csFromPortID.Equals(csPortFromPortID) && csToPortID.Equals(csPortToPortID))
                     {
                         csNewGroupElm.GetLineElement(j).SetID(csOrgGroupElm.GetLineElement(i).GetID());
                         break;
@@ -80,16 +76,16 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             // object, so they no longer hold the port of the discarded group.
             for (int i = 0; i < csNewGroupElm.GetPortCount(); i++)
             {
-                csNewGroupElm.GetPort(i).GetPortID(out csPortFromPortID, out csPortToPortID);
+                csNewGroupElm.GetPort(i).GetPortID(ref csPortFromPortID, ref csPortToPortID);
 
                 for (int j = 0; j < csLineList.Count; j++)
                 {
-                    csLineList[j].GetPortID(out csFromPortID, out csToPortID);
-                    if (csPortFromPortID.Equals<HySIdentifier>(csFromPortID) && csPortToPortID.Equals<HySIdentifier>(csToPortID))
+                    csLineList[j].GetPortID(ref csFromPortID, ref csToPortID);
+                    if (csPortFromPortID.Equals(csFromPortID) && csPortToPortID.Equals(csToPortID))
                     {
                         // A line keeps its From port at index 0 and its To port at index 1. This
                         // checks which end the group port is, so it goes back into the right slot.
-                        if (csNewGroupElm.GetPort(i).GetID().Equals<HySIdentifier>(csFromPortID))
+                        if (csNewGroupElm.GetPort(i).GetID().Equals(csFromPortID))
                         {
                             csHiPort = csLineList[j].GetPort(csToPortID);
                             // Index 1 is removed before index 0 so that removing the first does
@@ -116,8 +112,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             for (int i = 0; i < csOrgGroupElm.GetPortCount(); i++)
             {
                 csOrgPort = csOrgGroupElm.GetPort(i);
-                csOrgPort.GetPortID(out csFromPortID, out csToPortID);
-                ((McGraphicsTransElement)csOrgPort).GetTransID(out csFromTransID, out csToTransID) ;
+                csOrgPort.GetPortID(ref csFromPortID, ref csToPortID);
+                ((McGraphicsTransElement)csOrgPort).GetTransID(ref csFromTransID, ref csToTransID) ;
 
                 // The outer link is unset but the inner link is set, so the port connected only
                 // inward. The original port and its inner line are moved into the new group.
@@ -128,14 +124,14 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                         for (int j = 0; j < csOrgGroupElm.GetLineElmCount(); j++)
                         {
                             csOrgLine = csOrgGroupElm.GetLineElement(j);
-                            csOrgLine.GetPortID(out csPortFromPortID, out csPortToPortID);
-                            if (csFromTransID.Equals<HySIdentifier>(csPortFromPortID) && csToTransID.Equals<HySIdentifier>(csPortToPortID))
+                            csOrgLine.GetPortID(ref csPortFromPortID, ref csPortToPortID);
+                            if (csFromTransID.Equals(csPortFromPortID) && csToTransID.Equals(csPortToPortID))
                             {
                                 csNewGroupElm.AddPort(csOrgPort);
                                 csNewGroupElm.GetViewerElm().AddPortUsedByUndoRedoOnly(csOrgPort.GetViewerPort());
 
                                 //if Socket
-                                if (csOrgPort.GetID().Equals<HySIdentifier>(csFromTransID))
+                                if (csOrgPort.GetID().Equals(csFromTransID))
                                 {
                                     // The group port is the From end here. The far end of the
                                     // inner line is therefore the To port, which belongs to an
@@ -143,7 +139,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                                     csWrk = csOrgLine.GetPort(csToTransID);
                                     for (int k = 0; k < csNewGroupElm.GetElmCount(); k++)
                                     {
-                                        if (csNewGroupElm.GetElement(k).GetID().Equals<HySIdentifier>(csWrk.GetParentElm().GetID()))
+                                        if (csNewGroupElm.GetElement(k).GetID().Equals(csWrk.GetParentElm().GetID()))
                                         {
                                             // If that element already has the port, its IDs are
                                             // refreshed and it is reused. If not, the line's own
@@ -180,7 +176,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                                     csWrk = csOrgLine.GetPort(csFromTransID);
                                     for (int k = 0; k < csNewGroupElm.GetElmCount(); k++)
                                     {
-                                        if (csNewGroupElm.GetElement(k).GetID().Equals<HySIdentifier>(csWrk.GetParentElm().GetID()))
+                                        if (csNewGroupElm.GetElement(k).GetID().Equals(csWrk.GetParentElm().GetID()))
                                         {
                                             csPort = csNewGroupElm.GetElement(k).GetPort(csFromTransID);
                                             if (csPort != null)
@@ -226,19 +222,19 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                         for (int j = 0; j < csDelOuterLineList.Count; j++)
                         {
                             csWrk = csDelOuterLineList[j];
-                            csWrk.GetPortID(out csPortFromPortID, out csPortToPortID);
+                            csWrk.GetPortID(ref csPortFromPortID, ref csPortToPortID);
 
-                            if (csFromPortID.Equals<HySIdentifier>(csPortFromPortID) && csToPortID.Equals<HySIdentifier>(csPortToPortID))
+                            if (csFromPortID.Equals(csPortFromPortID) && csToPortID.Equals(csPortToPortID))
                             {
                                 //if Port
-                                if (csOrgPort.GetID().Equals<HySIdentifier>(csFromPortID))
+                                if (csOrgPort.GetID().Equals(csFromPortID))
                                 {
                                     // The group port is the From end, so the port at the other
                                     // element is the To end.
                                     csDelPort = csWrk.GetPort(csToPortID);
                                     for (int k = 0; k < csElmList.Count; k++)
                                     {
-                                        if (csElmList[k].GetID().Equals<HySIdentifier>(csDelPort.GetParentElm().GetID()))
+                                        if (csElmList[k].GetID().Equals(csDelPort.GetParentElm().GetID()))
                                         {
                                             // The far element's own port is looked up by ID. If it
                                             // is found, that port is reused. If not, the deleted
@@ -282,7 +278,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                                     csDelPort = csWrk.GetPort(csFromPortID);
                                     for (int k = 0; k < csElmList.Count; k++)
                                     {
-                                        if (csElmList[k].GetID().Equals<HySIdentifier>(csDelPort.GetParentElm().GetID()))
+                                        if (csElmList[k].GetID().Equals(csDelPort.GetParentElm().GetID()))
                                         {
                                             csPort = csElmList[k].GetPort(csFromPortID);
 
@@ -391,7 +387,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             }
             // The centre is computed once from the turning elements only. Every rotation below
             // uses this same fixed point, so the order of elements does not change the result.
-            McViewTransFormer.ProjectCenterPositionCalc(csAllElmList, out iCenterX, out iCenterY);
+            McViewTransFormer.ProjectCenterPositionCalc(csAllElmList, ref iCenterX, ref iCenterY);
             long iElmPositionX, iElmPositionY;
             iElmPositionX = 0;
             iElmPositionY = 0;
@@ -400,7 +396,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 if (csAllElmList[i].GetSymbolDrawKind() == SymbolDrawKind.MultiInMultiOut || csAllElmList[i].GetSymbolDrawKind() == SymbolDrawKind.SingleIn
                            || csAllElmList[i].GetSymbolDrawKind() == SymbolDrawKind.SingleInOut)
                 {
-                    csAllElmList[i].GetPosition(out iElmPositionX, out iElmPositionY);
+                    csAllElmList[i].GetPosition(ref iElmPositionX, ref iElmPositionY);
 
                     if (dRotate == McDefine.HYM_DRAW_ANGLE_M90)
                     {
@@ -423,7 +419,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     // them at the same offset from the element after it has moved.
                     for (int j = 0; j < csAllElmList[i].GetPortCount(); j++)
                     {
-                        csAllElmList[i].GetPort(j).GetPosition(out iElmPositionX, out iElmPositionY);
+                        csAllElmList[i].GetPort(j).GetPosition(ref iElmPositionX, ref iElmPositionY);
 
                         if (dRotate == McDefine.HYM_DRAW_ANGLE_M90)
                         {
@@ -444,7 +440,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             {
                 if (csContainingList[i].GetSymbolDrawKind() == SymbolDrawKind.DepositoryData || csContainingList[i].GetSymbolDrawKind() == SymbolDrawKind.External)
                 {
-                    ((McGraphicsTransElement)csContainingList[i]).GetInnerPosition(out iElmPositionX, out iElmPositionY);
+                    ((McGraphicsTransElement)csContainingList[i]).GetInnerPosition(ref iElmPositionX, ref iElmPositionY);
 
                     if (dRotate == McDefine.HYM_DRAW_ANGLE_M90)
                     {

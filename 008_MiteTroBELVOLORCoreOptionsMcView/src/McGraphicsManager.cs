@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
-using MiteTro.BELVOLOR.Interface.McDefine;
+using static MiteTro.BELVOLOR.Interface.McDefine;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSData;
 
@@ -9,7 +9,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 	/// <summary>
 	/// 図形情報を管理するクラス
 	/// </summary>
-	[System.Serializable]public class McGraphicsManager : McGraphicsRoot
+	[System.Serializable]public partial class McGraphicsManager : McGraphicsRoot
 	{
 		#region メンバ変数
 		private int[] m_iElementCounter = new int[6];				// 要素の数
@@ -144,7 +144,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 				{
 					csElm = AddPort(eKind, csElement);
 					csElm.SetViewerPort(csPort);
-					csElm.SetRotate(SymbolDrawAngle.HYM_DRAW_ANGLE_0);
+					csElm.SetRotate(HYM_DRAW_ANGLE_0);
 					((McGraphicsTransElement)csElm).SetInnerPosition( 50, 50 );
 				}
 				else
@@ -190,7 +190,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 						{
 							csElm = AddPort(eKind, m_csPossessionElm );
 							csElm.SetViewerPort(csPort);
-							csElm.SetRotate(SymbolDrawAngle.HYM_DRAW_ANGLE_0);
+							csElm.SetRotate(HYM_DRAW_ANGLE_0);
 							// The group is re-laid out with the new port so the port gets a
 							// position inside the group frame before the line is drawn.
 							ReSetGroupMemberPosition( (McGraphicsGroupElement)m_csPossessionElm, csElm );
@@ -699,7 +699,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 				if( lX == 0 || lY == 0 )
 				{
 					//Port1を90度回転した状態で無い場合は
-					if( csFromPortParentElement.GetRotate() != SymbolDrawAngle.HYM_DRAW_ANGLE_M90 )
+					if( csFromPortParentElement.GetRotate() != HYM_DRAW_ANGLE_M90 )
 					{
 						//Port1基準のPort2の座標をセットする(Port2は未設定の場合が多い)
 						ReSetPortPosition( csFromPortElement, csFromPortParentElement );
@@ -717,7 +717,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 				if( lX == 0 || lY == 0 )
 				{
 					//Port2を90度回転した状態で無い場合は
-					if( csToPortParentElement.GetRotate() != SymbolDrawAngle.HYM_DRAW_ANGLE_M90 )
+					if( csToPortParentElement.GetRotate() != HYM_DRAW_ANGLE_M90 )
 					{
 						//Port1基準のPort2の座標をセットする(Port2は未設定の場合が多い)
 						ReSetPortPosition( csToPortElement, csToPortParentElement );
@@ -780,7 +780,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 					csFromPortParentElement.GetPosition(ref lX, ref lY);
 					if( lX == 0 || lY == 0 )
 					{
-						if( csFromPortParentElement.GetRotate() != SymbolDrawAngle.HYM_DRAW_ANGLE_M90 )
+						if( csFromPortParentElement.GetRotate() != HYM_DRAW_ANGLE_M90 )
 						{
 							ReSetPortPosition( csFromPortElement, csFromPortParentElement );
 						}
@@ -807,7 +807,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 					csToPortParentElement.GetPosition(ref lX, ref lY);
 					if( lX == 0 || lY == 0 )
 					{
-						if( csToPortParentElement.GetRotate() != SymbolDrawAngle.HYM_DRAW_ANGLE_M90 )
+						if( csToPortParentElement.GetRotate() != HYM_DRAW_ANGLE_M90 )
 						{
 							ReSetPortPosition( csToPortElement, csToPortParentElement );
 						}

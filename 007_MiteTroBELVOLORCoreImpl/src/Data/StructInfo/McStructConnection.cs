@@ -102,5 +102,19 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
         {
             return m_csTranInfoInitialInfo;
         }
+
+        /// <summary>Puts csNewID for element csOldID at either end.</summary>
+        public virtual void ReplaceElementID(HySIdentifier csOldID, HySID csNewID)
+        {
+            if (m_csFromElementID.Equals(csOldID)) m_csFromElementID = csNewID;
+            if (m_csToElementID.Equals(csOldID)) m_csToElementID = csNewID;
+        }
+
+        /// <summary>Puts port csAfterID for port csBeforeID of element csElementID at either end.</summary>
+        public virtual void ReplacePortID(HySIdentifier csElementID, HySIdentifier csBeforeID, HySIdentifier csAfterID)
+        {
+            if (m_csFromElementID.Equals(csElementID) && m_csFromPortID.Equals(csBeforeID)) m_csFromPortID = new HySID(csAfterID.GetString());
+            if (m_csToElementID.Equals(csElementID) && m_csToPortID.Equals(csBeforeID)) m_csToPortID = new HySID(csAfterID.GetString());
+        }
     }
 }

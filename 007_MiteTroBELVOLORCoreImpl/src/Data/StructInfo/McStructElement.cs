@@ -128,5 +128,64 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
         {
             return m_csPortList.RemoveAll(csP => csP.Equal(csPortID)) > 0;
         }
+
+        /// <summary>centre position on the canvas (model coordinates)</summary>
+        protected long m_lPosX, m_lPosY;
+        /// <summary>rotation on the canvas in degrees</summary>
+        protected double m_dRotate;
+
+        /// <summary>Sets the centre position on the canvas.</summary>
+        public virtual void SetPosition(long lX, long lY)
+        {
+            m_lPosX = lX;
+            m_lPosY = lY;
+        }
+
+        /// <summary>Centre position on the canvas (0, 0 until set).</summary>
+        public virtual void GetPosition(ref long lX, ref long lY)
+        {
+            lX = m_lPosX;
+            lY = m_lPosY;
+        }
+
+        /// <summary>Sets the rotation on the canvas (degrees).</summary>
+        public virtual void SetRotate(double dRotate)
+        {
+            m_dRotate = dRotate;
+        }
+
+        /// <summary>Rotation on the canvas (degrees).</summary>
+        public virtual double GetRotate()
+        {
+            return m_dRotate;
+        }
+
+        /// <summary>size on the canvas</summary>
+        protected long m_lWidth, m_lHeight;
+
+        /// <summary>Sets the size on the canvas.</summary>
+        public virtual void SetElementSize(long lWidth, long lHeight)
+        {
+            m_lWidth = lWidth;
+            m_lHeight = lHeight;
+        }
+
+        /// <summary>Size on the canvas (0, 0 until set).</summary>
+        public virtual void GetElementSize(ref long lWidth, ref long lHeight)
+        {
+            lWidth = m_lWidth;
+            lHeight = m_lHeight;
+        }
+
+        /// <summary>Adds port csPort as it is (undo/redo puts a removed port back with its ID); false when the element has a port of that ID.</summary>
+        public virtual bool AddPortUsedByUndoRedoOnly(McStructPort csPort)
+        {
+            if (csPort == null || GetPort(csPort.GetID()) != null)
+            {
+                return false;
+            }
+            m_csPortList.Add(csPort);
+            return true;
+        }
     }
 }

@@ -290,5 +290,193 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
             m_csConnectionList.Remove(csConnection);
             return true;
         }
+
+        /// <summary>
+        /// Makes a group csID (a new ID when empty) of kind eKind from the members listed in
+        /// csElmList (McStructElement) and returns it, or null when none of them is a member. The
+        /// connections between them move into the group; a connection crossing its border is cut
+        /// at a relay port of the group that takes the ID of the member's port and keeps the pair
+        /// of port IDs of the connection (SetRelayPortPair): outside the connection (same ID) ends
+        /// or starts at the relay port, inside an external IN or OUT connection joins it to the
+        /// member.
+        /// </summary>
+        public virtual McStructGroupElement MakeGroup(HySID csID, HySDataLinkedList csElmList, McDefine.SymbolDrawKind eKind, HySObjectKind csDrawSubKind)
+        {
+            List<McStructElement> csMembers = new List<McStructElement>();
+            csElmList.SetCursorFirst();
+            for (long i = 0; i < csElmList.GetCount(); i++)
+            {
+                McStructElement csElement = csElmList.GetCursorData() as McStructElement;
+                csElmList.MoveCursorNext();
+                if (csElement != null && m_csElementList.Contains(csElement) && !csMembers.Contains(csElement))
+                {
+                    csMembers.Add(csElement);
+                }
+            }
+            if (csMembers.Count == 0)
+            {
+                return null;
+            }
+            if (csID == null || csID.GetString().ToString() == "")
+            {
+                csID = CreateNewID("G");
+            }
+            McStructGroupElement csGroup = new McStructGroupElement(csID, eKind, csDrawSubKind);
+            foreach (McStructElement csElement in csMembers)
+            {
+                m_csElementList.Remove(csElement);
+                csGroup.m_csElementList.Add(csElement);
+            }
+            m_csElementList.Add(csGroup);
+            foreach (McStructConnection csConnection in m_csConnectionList.ToArray())
+            {
+                HySIdentifier csFrom = null, csTo = null, csFromPort = null, csToPort = null;
+                csConnection.GetConnectionElement(ref csFrom, ref csTo);
+                csConnection.GetConnectionPort(ref csFromPort, ref csToPort);
+                bool bFromIn = csGroup.GetElement(csFrom) != null;
+                bool bToIn = csGroup.GetElement(csTo) != null;
+                if (bFromIn && bToIn)
+                {
+                    m_csConnectionList.Remove(csConnection);
+                    csGroup.m_csConnectionList.Add(csConnection);
+                }
+                else if (bFromIn || bToIn)
+                {
+                    m_csConnectionList.Remove(csConnection);
+                    McDefine.SymbolDrawKind eRelay = bToIn ? McDefine.SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_IN : McDefine.SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_OUT;
+                    McStructTransPort csRelay = csGroup.AddRelayPort(eRelay, bToIn ? csToPort : csFromPort);
+                    csRelay.SetRelayPortPair(csFromPort, csToPort);
+                    McStructConnection csOuter = bToIn
+                        ? new McStructConnection(new HySID(csConnection.GetID().GetString()), new HySID(csFrom.GetString()), new HySID(csFromPort.GetString()), csGroup.m_csID, new HySID(csRelay.GetID().GetString()))
+                        : new McStructConnection(new HySID(csConnection.GetID().GetString()), csGroup.m_csID, new HySID(csRelay.GetID().GetString()), new HySID(csTo.GetString()), new HySID(csToPort.GetString()));
+                    CopyConnectionInfo(csConnection, csOuter);
+                    m_csConnectionList.Add(csOuter);
+                    McStructConnection csInner = bToIn
+                        ? csGroup.AddExternalINConnection(new HySID(""), csRelay.GetID(), csTo, csToPort)
+                        : csGroup.AddExternalOUTConnection(new HySID(""), csFrom, csFromPort, csRelay.GetID());
+                    CopyConnectionInfo(csConnection, csInner);
+                }
+            }
+            return csGroup;
+        }
+
+        /// <summary>Gives csTo the name, transfer data property and initial information of csFrom.</summary>
+        protected static void CopyConnectionInfo(McStructConnection csFrom, McStructConnection csTo)
+        {
+            if (csTo == null)
+            {
+                return;
+            }
+            csTo.SetConnectionName(csFrom.GetConnectionName());
+            csTo.SetTranInfoPropertyInfo(csFrom.GetTranInfoPropertyInfo(), null);
+            csTo.SetTranInfoInitialInfo(csFrom.GetTranInfoInitialInfo());
+        }
+
+        /// <summary>
+        /// Disbands member group csGroupID: its members and their connections move into this
+        /// group, and each connection through one of its relay ports becomes one connection from
+        /// the outer send port to the inner receive port (keeping the outer connection's ID and
+        /// information). False when csGroupID is no member group.
+        /// </summary>
+        public virtual bool Disband(HySIdentifier csGroupID)
+        {
+            McStructGroupElement csGroup = GetElement(csGroupID) as McStructGroupElement;
+            if (csGroup == null)
+            {
+                return false;
+            }
+            m_csElementList.Remove(csGroup);
+            m_csElementList.AddRange(csGroup.m_csElementList);
+            List<McStructConnection> csOuterList = new List<McStructConnection>();
+            foreach (McStructConnection csConnection in m_csConnectionList.ToArray())
+            {
+                HySIdentifier csFrom = null, csTo = null;
+                csConnection.GetConnectionElement(ref csFrom, ref csTo);
+                if (csFrom.Equals(csGroupID) || csTo.Equals(csGroupID))
+                {
+                    m_csConnectionList.Remove(csConnection);
+                    csOuterList.Add(csConnection);
+                }
+            }
+            foreach (McStructConnection csInner in csGroup.m_csConnectionList)
+            {
+                HySIdentifier csFrom = null, csTo = null, csFromPort = null, csToPort = null;
+                csInner.GetConnectionElement(ref csFrom, ref csTo);
+                csInner.GetConnectionPort(ref csFromPort, ref csToPort);
+                if (!csFrom.Equals(csGroupID) && !csTo.Equals(csGroupID))
+                {
+                    m_csConnectionList.Add(csInner);
+                    continue;
+                }
+                // joined with each outer connection at the same relay port
+                foreach (McStructConnection csOuter in csOuterList)
+                {
+                    HySIdentifier csOFrom = null, csOTo = null, csOFromPort = null, csOToPort = null;
+                    csOuter.GetConnectionElement(ref csOFrom, ref csOTo);
+                    csOuter.GetConnectionPort(ref csOFromPort, ref csOToPort);
+                    McStructConnection csJoined = null;
+                    if (csFrom.Equals(csGroupID) && csOTo.Equals(csGroupID) && csOToPort.Equals(csFromPort))
+                    {
+                        csJoined = new McStructConnection(new HySID(csOuter.GetID().GetString()), new HySID(csOFrom.GetString()), new HySID(csOFromPort.GetString()), new HySID(csTo.GetString()), new HySID(csToPort.GetString()));
+                    }
+                    else if (csTo.Equals(csGroupID) && csOFrom.Equals(csGroupID) && csOFromPort.Equals(csToPort))
+                    {
+                        csJoined = new McStructConnection(new HySID(csOuter.GetID().GetString()), new HySID(csFrom.GetString()), new HySID(csFromPort.GetString()), new HySID(csOTo.GetString()), new HySID(csOToPort.GetString()));
+                    }
+                    if (csJoined != null)
+                    {
+                        CopyConnectionInfo(csOuter, csJoined);
+                        m_csConnectionList.Add(csJoined);
+                    }
+                }
+            }
+            return true;
+        }
+
+        /// <summary>Adds connection csConnection as it is (undo/redo puts a removed connection back).</summary>
+        public virtual void AddConnectionUsedByUndoRedoOnly(McStructConnection csConnection)
+        {
+            if (csConnection != null && !m_csConnectionList.Contains(csConnection))
+            {
+                m_csConnectionList.Add(csConnection);
+            }
+        }
+
+        /// <summary>Gives the group ID csID (undo/redo gives a remade group its old ID); its ports and model follow.</summary>
+        public virtual void SetIDUsedByUndoRedoOnly(HySIdentifier csID)
+        {
+            HySID csOldID = m_csID;
+            m_csID = new HySID(csID.GetString());
+            List<McStructPort> csPorts = new List<McStructPort>(m_csPortList);
+            m_csPortList.Clear();
+            foreach (McStructPort csPort in csPorts)
+            {
+                McStructPort csNew = (csPort is McStructTransPort) ? new McStructTransPort((HySID)csPort.GetID(), csPort.GetSymbolDrawKind(), m_csID) : new McStructPort((HySID)csPort.GetID(), csPort.GetSymbolDrawKind(), m_csID);
+                m_csPortList.Add(csPort.GetElementID().Equals(csOldID) ? csNew : csPort);
+            }
+            if (m_csModelInfo != null)
+            {
+                m_csModelInfo.SetElementID(m_csID);
+            }
+            foreach (McStructConnection csConnection in m_csConnectionList)
+            {
+                csConnection.ReplaceElementID(csOldID, m_csID);
+            }
+        }
+
+        /// <summary>Renames this group's port csBeforeID to csAfterID, in the connections inside the group too.</summary>
+        public virtual void SetPortIDUsedByUndoRedoOnly(HySIdentifier csBeforeID, HySIdentifier csAfterID)
+        {
+            McStructPort csPort = GetPort(csBeforeID);
+            if (csPort == null)
+            {
+                return;
+            }
+            csPort.SetPortID(csAfterID);
+            foreach (McStructConnection csConnection in m_csConnectionList)
+            {
+                csConnection.ReplacePortID(m_csID, csBeforeID, csAfterID);
+            }
+        }
     }
 }

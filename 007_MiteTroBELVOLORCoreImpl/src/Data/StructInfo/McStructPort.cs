@@ -56,5 +56,36 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
         {
             return m_csElementID;
         }
+
+        /// <summary>centre position on the canvas (model coordinates)</summary>
+        protected long m_lPosX, m_lPosY;
+        /// <summary>rotation on the canvas in degrees</summary>
+        protected double m_dRotate;
+
+        /// <summary>Sets the centre position on the canvas.</summary>
+        public virtual void SetPosition(long lX, long lY)
+        {
+            m_lPosX = lX;
+            m_lPosY = lY;
+        }
+
+        /// <summary>Centre position on the canvas (0, 0 until set).</summary>
+        public virtual void GetPosition(ref long lX, ref long lY)
+        {
+            lX = m_lPosX;
+            lY = m_lPosY;
+        }
+
+        /// <summary>Sets the rotation on the canvas (degrees).</summary>
+        public virtual void SetRotate(double dRotate)
+        {
+            m_dRotate = dRotate;
+        }
+
+        /// <summary>Rotation on the canvas (degrees).</summary>
+        public virtual double GetRotate()
+        {
+            return m_dRotate;
+        }
     }
 }

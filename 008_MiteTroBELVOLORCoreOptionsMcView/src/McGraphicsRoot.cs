@@ -1,0 +1,1 @@
+namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer { [System.Serializable] public class McGraphicsRoot {} }
