@@ -47,22 +47,14 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             switch (eKind)
             {
                 case SymbolDrawKind.HYM_LINE:
-                case SymbolDrawKind.GENERAL_SYMBOL_CONNECTION:
-                case SymbolDrawKind.SYMBOL_KIND_LINE:
                     return bLibrary ? m_iLibLineColor : m_iLineColor;
                 case SymbolDrawKind.GENERAL_SYMBOL_NAMATIVE:
                 case SymbolDrawKind.GENERAL_SYMBOL_ENCLOSURE:
-                case SymbolDrawKind.SYMBOL_KIND_GROUPELEMENT:
-                case SymbolDrawKind.SYMBOL_KIND_TRANSGROUPELEMENT:
-                case SymbolDrawKind.HYM_PARTS_GROUP:
-                case SymbolDrawKind.HYM_STRE_GROUP:
                     return m_iGroupColor;
                 case SymbolDrawKind.HYM_SEND:
                 case SymbolDrawKind.HYM_RECEIVE:
                 case SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_IN:
                 case SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_OUT:
-                case SymbolDrawKind.SYMBOL_KIND_PORT:
-                case SymbolDrawKind.SYMBOL_KIND_OUTERPORT:
                     return m_iPortColor;
             }
             if (bPort) return m_iPortColor;

@@ -71,14 +71,12 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             }
         }
 
-        /// <summary>The symbol drawer of a drawing kind: ports send/receive, relay ports trans, data merge junction, output, input basin, else free.</summary>
+        /// <summary>The symbol drawer of a drawing kind: ports send/receive, relay ports trans, output element output, input element basin, data merge junction, else free.</summary>
         protected static McSymbolDraw CreateSymbolDraw(SymbolDrawKind eKind, HySObjectKind csDrawSubKind)
         {
             switch (eKind)
             {
                 case SymbolDrawKind.HYM_LINE:
-                case SymbolDrawKind.GENERAL_SYMBOL_CONNECTION:
-                case SymbolDrawKind.SYMBOL_KIND_LINE:
                     return new McLineSymbolDraw();
                 case SymbolDrawKind.HYM_SEND:
                     return new McSendSymbolDraw();
@@ -86,15 +84,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     return new McReceiveSymbolDraw();
                 case SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_IN:
                 case SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_OUT:
-                case SymbolDrawKind.SYMBOL_KIND_PORT:
-                case SymbolDrawKind.SYMBOL_KIND_OUTERPORT:
-                case SymbolDrawKind.HYM_LIB_KIND_ELM_TRANS:
-                case SymbolDrawKind.HYM_LIB_KIND_ELM_HTRANS:
                     return new McTransSymbolDraw();
-                case SymbolDrawKind.Output:
                 case SymbolDrawKind.OUT_ELEMENT:
                     return new McOutputSymbolDraw();
-                case SymbolDrawKind.Input:
                 case SymbolDrawKind.IN_ELEMENT:
                     return new McBasinSymbolDraw();
             }
@@ -187,7 +179,15 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             if (m_csViewerElm != null) return m_csViewerElm.GetModelInfo();
             if (m_csViewerConnect != null)
             {
-                return new McModelInfo(new HySID(m_csID.GetString()), m_csViewerConnect.GetTranInfoPropertyInfo(), m_csViewerConnect.GetTranInfoInitialInfo());
+                if (m_csViewerConnect.GetTranInfoPropertyInfo() != null)
+                {
+                    return new McModelInfo(new HySID(m_csID.GetString()), m_csViewerConnect.GetTranInfoPropertyInfo(), m_csViewerConnect.GetTranInfoInitialInfo());
+                }
+                // no transfer data chosen yet: no library
+                McModelInfo csInfo = new McModelInfo(new HySID(""), new HySObjectKind(), new HySObjectKind(), new HySString(""));
+                csInfo.SetElementID(new HySID(m_csID.GetString()));
+                csInfo.SetInitialInfo(m_csViewerConnect.GetTranInfoInitialInfo());
+                return csInfo;
             }
             return null;
         }
@@ -398,8 +398,21 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             {
                 long lW = 0, lH = 0;
                 GetElementSize(ref lW, ref lH);
-                GetSymbolDraw().DrawObject(csGraphics, csRect.X + csRect.Width / 2, csRect.Y + csRect.Height / 2,
-                    (int)(lW * lDispScale / 100), (int)(lH * lDispScale / 100), GetRotate(), csBrush, new HySString(""));
+                string sIcon = (GetModelInfo() == null) ? null : GetModelInfo().GetIconName();
+                McSymbolDraw csDraw = GetSymbolDraw();
+                if (csDraw is McFreeSymbolDraw && (string.IsNullOrEmpty(sIcon) || !System.IO.File.Exists(sIcon)))
+                {
+                    // a user element without an icon, or a group: a framed box
+                    csGraphics.FillRectangle(csBrush, csRect);
+                    csGraphics.DrawRectangle(Pens.Black, csRect);
+                    if (this is McGraphicsGroupElement)
+                    {
+                        csGraphics.DrawRectangle(Pens.Black, Rectangle.Inflate(csRect, -3, -3));
+                    }
+                    return;
+                }
+                csDraw.DrawObject(csGraphics, csRect.X + csRect.Width / 2, csRect.Y + csRect.Height / 2,
+                    (int)(lW * lDispScale / 100), (int)(lH * lDispScale / 100), GetRotate(), csBrush, new HySString(sIcon ?? ""));
             }
         }
 

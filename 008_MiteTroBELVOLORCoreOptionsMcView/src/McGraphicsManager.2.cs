@@ -421,7 +421,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                             {
                                 for (int k = 0; k < csGroupElm.GetElmCount(); k++)
                                 {
-                                    csFoundElm = csGroupElm.GetElement(k).GetPort(csTransParentId2);
+                                    csFoundElm = csGroupElm.GetElement(k).GetPort(csPortParentId2);
                                     if (csFoundElm != null)
                                     {
                                         m_csLineList[i].DelPort(1);
@@ -437,7 +437,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                             }
                             for (int k = 0; k < csGroupElm.GetElmCount(); k++)
                             {
-                                csFoundElm = csGroupElm.GetElement(k).GetPort(csTransParentId1);
+                                csFoundElm = csGroupElm.GetElement(k).GetPort(csPortParentId1);
                                 if (csFoundElm != null)
                                 {
                                     m_csLineList[i].DelPort(1);

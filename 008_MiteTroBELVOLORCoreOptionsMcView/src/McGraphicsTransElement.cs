@@ -17,7 +17,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
     {
         /// <summary>inner position (used while no structure port is set)</summary>
         protected long m_lInnerX, m_lInnerY;
-        /// <summary>pair of relay port IDs (empty when the port joins no relay part)</summary>
+        /// <summary>pair of port IDs of the line inside the group (see GetTransID)</summary>
         protected HySIdentifier m_csTransID1 = new HySID(""), m_csTransID2 = new HySID("");
 
         /// <summary>Relay port of kind eKind.</summary>
@@ -36,6 +36,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 long lX = 0, lY = 0;
                 csTrans.GetInnerPosition(ref lX, ref lY);
                 if (lX == 0 && lY == 0) csTrans.SetInnerPosition(m_lInnerX, m_lInnerY);
+                HySIdentifier csFromPortID = null, csToPortID = null;
+                csTrans.GetRelayPortPair(ref csFromPortID, ref csToPortID);
+                SetPortID(csFromPortID, csToPortID);
             }
         }
 
@@ -61,17 +64,41 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             m_csTransID1 = csID1; m_csTransID2 = csID2;
         }
 
-        /// <summary>The pair of relay port IDs.</summary>
+        /// <summary>
+        /// The send and receive port IDs of the line inside the group at this relay port (the
+        /// group's external IN or OUT connection); the pair set by SetTransID when the group has
+        /// no such connection.
+        /// </summary>
         public virtual void GetTransID(ref HySIdentifier csID1, ref HySIdentifier csID2)
         {
             csID1 = m_csTransID1; csID2 = m_csTransID2;
+            McStructGroupElement csGroup = (m_csParentElm == null) ? null : m_csParentElm.GetViewerElm() as McStructGroupElement;
+            if (csGroup == null) return;
+            for (long i = 0; i < csGroup.GetConnectionCount(); i++)
+            {
+                HySIdentifier csFrom = null, csTo = null, csFromPort = null, csToPort = null;
+                csGroup.GetConnection(i).GetConnectionElement(ref csFrom, ref csTo);
+                csGroup.GetConnection(i).GetConnectionPort(ref csFromPort, ref csToPort);
+                if ((csFrom.Equals(csGroup.GetID()) && csFromPort.Equals(m_csID)) || (csTo.Equals(csGroup.GetID()) && csToPort.Equals(m_csID)))
+                {
+                    csID1 = csFromPort; csID2 = csToPort;
+                    return;
+                }
+            }
+        }
+
+        /// <summary>Sets the pair of port IDs of the line outside the group at this relay port (kept by the structure port too).</summary>
+        public override void SetPortID(HySIdentifier csPortID1, HySIdentifier csPortID2)
+        {
+            base.SetPortID(csPortID1, csPortID2);
+            McStructTransPort csTrans = m_csViewerPort as McStructTransPort;
+            if (csTrans != null) csTrans.SetRelayPortPair(csPortID1, csPortID2);
         }
 
         /// <summary>True for a port where connections enter the group.</summary>
         protected bool IsInPort()
         {
-            return m_eSymbolDrawKind == SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_IN || m_eSymbolDrawKind == SymbolDrawKind.SYMBOL_KIND_PORT
-                || m_eSymbolDrawKind == SymbolDrawKind.HYM_LIB_KIND_ELM_TRANS;
+            return m_eSymbolDrawKind == SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_IN;
         }
 
         /// <summary>View rectangle at the inner (bInner) or outer position.</summary>

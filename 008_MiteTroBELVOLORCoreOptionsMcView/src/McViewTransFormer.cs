@@ -45,6 +45,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 			if(SymbolDrawKind != McDefine.SymbolDrawKind.JOB_NAME && SymbolDrawKind != McDefine.SymbolDrawKind.PROCESS_NAME &&
 										SymbolDrawKind != McDefine.SymbolDrawKind.PROJECT_NAME && SymbolDrawKind != McDefine.SymbolDrawKind.INPUT_OUTPUT_NAME)
 			{
+				ViewTrans(lDispScale, lBaseX, lBaseY, ref lDispX, ref lDispY);
 				return;
 			}
 			// Worked example: height 20 at scale 200 gives 20*200/100/2 + 2*200/100 - 20/2 - 2 =

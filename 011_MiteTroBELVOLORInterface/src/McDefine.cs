@@ -100,22 +100,12 @@ namespace MiteTro.BELVOLOR.Interface
         public enum SymbolDrawKind
         {
             SYMBOL_KIND_ELEMENT,
-            SYMBOL_KIND_GROUPELEMENT,
-            SYMBOL_KIND_TRANSGROUPELEMENT,
-            SYMBOL_KIND_PORT,
-            SYMBOL_KIND_OUTERPORT,
-            SYMBOL_KIND_LINE,
             SYMBOL_KIND_POINTTRACK,
             SYMBOL_KIND_AREATRACK,
             HYM_SEND,
             HYM_RECEIVE,
             HYM_LINE,
-            HYM_PARTS_GROUP,
-            HYM_STRE_GROUP,
-            HYM_LIB_KIND_ELM_TRANS,
-            HYM_LIB_KIND_ELM_HTRANS,
             GENERAL_SYMBOL_NAMATIVE,
-            GENERAL_SYMBOL_CONNECTION,
             GENERAL_SYMBOL_ENCLOSURE,
             GENERAL_SYMBOL_EXTERNAL_IN,
             GENERAL_SYMBOL_EXTERNAL_OUT,
@@ -126,16 +116,11 @@ namespace MiteTro.BELVOLOR.Interface
             IN_ELEMENT,
             OUT_ELEMENT,
             INTERNAL,
-            Input,
-            Output,
             External,
             SingleIn,
             SingleInOut,
             MultiInMultiOut,
-            Connector,
             DepositoryData,
-            Label,
-            Char,
             GROUP,
             GROUP_SYMBOL,
             CAPSULEGR,
@@ -148,7 +133,15 @@ namespace MiteTro.BELVOLOR.Interface
             J3_CAPABILITY_INFO,
             MORPHING_IMAGE,
             /// <summary>number of kinds (not a kind)</summary>
-            KIND_MAX
+            KIND_MAX,
+            // The editor's pieces name the same kinds differently; these names share a value:
+            // groups (plain / enclosing), relay ports (in / out, drawn inside an opened group)
+            // and the connection line.
+            SYMBOL_KIND_GROUPELEMENT = GENERAL_SYMBOL_NAMATIVE, HYM_PARTS_GROUP = GENERAL_SYMBOL_NAMATIVE,
+            SYMBOL_KIND_TRANSGROUPELEMENT = GENERAL_SYMBOL_ENCLOSURE, HYM_STRE_GROUP = GENERAL_SYMBOL_ENCLOSURE,
+            SYMBOL_KIND_PORT = GENERAL_SYMBOL_RELAY_CONNECT_IN, HYM_LIB_KIND_ELM_TRANS = GENERAL_SYMBOL_RELAY_CONNECT_IN, Input = GENERAL_SYMBOL_RELAY_CONNECT_IN, Label = GENERAL_SYMBOL_RELAY_CONNECT_IN,
+            SYMBOL_KIND_OUTERPORT = GENERAL_SYMBOL_RELAY_CONNECT_OUT, HYM_LIB_KIND_ELM_HTRANS = GENERAL_SYMBOL_RELAY_CONNECT_OUT, Output = GENERAL_SYMBOL_RELAY_CONNECT_OUT, Char = GENERAL_SYMBOL_RELAY_CONNECT_OUT,
+            SYMBOL_KIND_LINE = HYM_LINE, GENERAL_SYMBOL_CONNECTION = HYM_LINE, Connector = HYM_LINE
         }
 
         // ---------------- kinds and IDs ----------------

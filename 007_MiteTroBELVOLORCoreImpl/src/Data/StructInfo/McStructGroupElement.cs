@@ -295,10 +295,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
         /// Makes a group csID (a new ID when empty) of kind eKind from the members listed in
         /// csElmList (McStructElement) and returns it, or null when none of them is a member. The
         /// connections between them move into the group; a connection crossing its border is cut
-        /// at a relay port of the group that takes the ID of the member's port and keeps the pair
-        /// of port IDs of the connection (SetRelayPortPair): outside the connection (same ID) ends
-        /// or starts at the relay port, inside an external IN or OUT connection joins it to the
-        /// member.
+        /// at a relay port of the group that takes the ID of the member's port (the member gets a
+        /// new port) and keeps the pair of port IDs of the connection (SetRelayPortPair): outside
+        /// the connection (same ID and port IDs) ends or starts at the relay port, inside an
+        /// external IN or OUT connection joins it to the member.
         /// </summary>
         public virtual McStructGroupElement MakeGroup(HySID csID, HySDataLinkedList csElmList, McDefine.SymbolDrawKind eKind, HySObjectKind csDrawSubKind)
         {
@@ -344,7 +344,22 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
                 {
                     m_csConnectionList.Remove(csConnection);
                     McDefine.SymbolDrawKind eRelay = bToIn ? McDefine.SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_IN : McDefine.SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_OUT;
-                    McStructTransPort csRelay = csGroup.AddRelayPort(eRelay, bToIn ? csToPort : csFromPort);
+                    // the member's port gives its ID to the relay port (a plain port is made anew
+                    // by the inner connection; a relay port of a member group stays, and the new
+                    // relay port gets a new ID)
+                    McStructElement csMember = csGroup.GetElement(bToIn ? csTo : csFrom);
+                    HySIdentifier csMemberPort = bToIn ? csToPort : csFromPort;
+                    McStructTransPort csRelay;
+                    if (csMember.GetPort(csMemberPort) is McStructTransPort)
+                    {
+                        csRelay = csGroup.AddRelayPort(eRelay, null);
+                    }
+                    else
+                    {
+                        csMember.DelPort(csMemberPort);
+                        csRelay = csGroup.AddRelayPort(eRelay, csMemberPort);
+                        csMemberPort = null;
+                    }
                     csRelay.SetRelayPortPair(csFromPort, csToPort);
                     McStructConnection csOuter = bToIn
                         ? new McStructConnection(new HySID(csConnection.GetID().GetString()), new HySID(csFrom.GetString()), new HySID(csFromPort.GetString()), csGroup.m_csID, new HySID(csRelay.GetID().GetString()))
@@ -352,8 +367,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
                     CopyConnectionInfo(csConnection, csOuter);
                     m_csConnectionList.Add(csOuter);
                     McStructConnection csInner = bToIn
-                        ? csGroup.AddExternalINConnection(new HySID(""), csRelay.GetID(), csTo, csToPort)
-                        : csGroup.AddExternalOUTConnection(new HySID(""), csFrom, csFromPort, csRelay.GetID());
+                        ? csGroup.AddExternalINConnection(new HySID(""), csRelay.GetID(), csTo, csMemberPort)
+                        : csGroup.AddExternalOUTConnection(new HySID(""), csFrom, csMemberPort, csRelay.GetID());
                     CopyConnectionInfo(csConnection, csInner);
                 }
             }
