@@ -201,6 +201,32 @@ namespace MiteTro.Tests
         }
 
         [Fact]
+        public void Program_SavesAProjectAndRestoresIt()
+        {
+            WithProgram((csViewer, csWaitFor) =>
+            {
+                McStructElement csSink;
+                Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, "P5", Project("P5", 180, 1, 0, out csSink));
+                Send(csViewer, HySEventObject.CMND_SIMULATOR_SAVE, McDefine.BELVOLOR_FILE_SAVE, "P5");
+                Assert.Same(McDefine.ERR_SAVE_NO_FILE_PATH, csWaitFor(HySEventObject.NOTICE_SIMULATION_NG).GetData());
+                HySString csPath = new HySString(HySEnvInf.GetHomeDirectory().ToString() + "\\temp\\P5.cmprj");
+                Send(csViewer, HySEventObject.CMND_SIMULATOR_SAVE, McDefine.BELVOLOR_FILE_SAVE_NEW, "P5", csPath);
+                Assert.Equal(McDefine.BELVOLOR_FILE_SAVE_NEW, csWaitFor(HySEventObject.NOTICE_END_SIMULATOR_SAVE).GetSubEventNo());
+
+                HySEventObject csRestore = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_SIMULATOR_RESTORE, McDefine.BELVOLOR_FILE_OPEN);
+                csRestore.SetToSimKind(McDefine.SIMULATOR_KIND);
+                csRestore.SetData(csPath);
+                csViewer.PutEvent(csRestore);
+                HySEventObject csRestored = csWaitFor(HySEventObject.NOTICE_SIMULATOR_CREATE_SUCCESS);
+                HySSimulationDataContainer csContainer = (HySSimulationDataContainer)csRestored.GetData();
+                Assert.Equal(new HySID("P5"), csContainer.GetID());
+                Assert.NotNull(((McStructInfo)csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO)).GetElementByUserName(new HySString("sink")));
+                Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "P5");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
+            });
+        }
+
+        [Fact]
         public void Program_PausesResumesAndStopsARun()
         {
             WithProgram((csViewer, csWaitFor) =>

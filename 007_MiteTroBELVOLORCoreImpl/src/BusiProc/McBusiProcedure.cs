@@ -11,7 +11,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
     /// viewer's simulation commands (CMND_NEW_SIMULATOR_CREATE, CMND_MODEL_CONSTRUCTION,
     /// CMND_INITIALIZE_SIMULATION, CMND_START_SIMULATION, CMND_STOP_SIMULATION,
     /// CMND_SIMULATION_COMMON, CMND_SIMULATOR_SAVE, CMND_SIMULATOR_RESTORE) on to the simulator,
-    /// adding the project's data container when the command carries no data, and passes the
+    /// adding the project's data container to a model construction, initialisation or start
+    /// command that carries no data, and passes the
     /// simulator's notices on to the viewer. A NOTICE_SIMULATOR_CREATE_SUCCESS registers the
     /// container it carries (and its sub data, a file path, when there is one). Containers are
     /// kept under the kind string followed by the project ID.
@@ -87,7 +88,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
             }
             if (IsSimulatorCommand(lEventNo))
             {
-                if (csMainData == null)
+                if (csMainData == null && (lEventNo == HySEventObject.CMND_MODEL_CONSTRUCTION
+                    || lEventNo == HySEventObject.CMND_INITIALIZE_SIMULATION || lEventNo == HySEventObject.CMND_START_SIMULATION))
                 {
                     csMainData = GetDataContainer(csID);
                 }

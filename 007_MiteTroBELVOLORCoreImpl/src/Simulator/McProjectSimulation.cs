@@ -96,6 +96,20 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
             return m_csDataContainer;
         }
 
+        /// <summary>project file the project was restored from or last saved to (null when none)</summary>
+        protected HySString m_csFilePath;
+
+        public virtual void SetFilePath(HySString csFilePath)
+        {
+            m_csFilePath = csFilePath;
+        }
+
+        /// <summary>Project file the project was restored from or last saved to (null when none).</summary>
+        public virtual HySString GetFilePath()
+        {
+            return m_csFilePath;
+        }
+
         /// <summary>Check data of the project (structure and run problems).</summary>
         public virtual McStructCheckData GetCheckData()
         {

@@ -1,11 +1,13 @@
 using System.Collections.Generic;
 using MiteTro.BELVOLOR.CoreImpl.Data;
+using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
 using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
 using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
 using MiteTro.BELVOLOR.CoreImpl.Model;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.HYSSOP.CoreImpl.HSController;
 using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.CoreImpl.HSSimulator;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.Interface.HSController;
 using MiteTro.HYSSOP.Interface.HSData;
@@ -28,8 +30,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
     /// NOTICE_STOP_SIMULATION or NOTICE_SIMULATION_ABEND (sub event: the return code);
     /// CMND_STOP_SIMULATION stops a run; CMND_SIMULATION_COMMON with sub event
     /// BELVOLOR_PROJECT_CALC_PAUSE pauses it (NOTICE_PAUSE_SIMULATION) and with MODEL_PROPERTY_SET
-    /// (data: McModelInfo, sub data: element ID) sets an element's model information. A command
-    /// that carries a data container makes the project use it.
+    /// (data: McModelInfo, sub data: element ID) sets an element's model information;
+    /// CMND_SIMULATOR_SAVE (data: file path or null) and CMND_SIMULATOR_RESTORE (data: file path)
+    /// write and read the project's data container (see Save and Restore). A command that carries
+    /// a data container makes the project use it.
     /// </summary>
     public class McSimulator : HySSimulator
     {
@@ -124,6 +128,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
             HySID csPrjID = csEventObj.GetSuppID();
             HySKind csReplyKind = (csEventObj.GetFromSimKind() == null) ? m_csSimKind : csEventObj.GetFromSimKind();
             HySSimulationDataContainer csContainer = csEventObj.GetData() as HySSimulationDataContainer;
+            if (lEventNo == HySEventObject.CMND_SIMULATOR_RESTORE)
+            {
+                return Restore(csEventObj.GetData() as HySString, lSubEventNo, csReplyKind);
+            }
             if (csPrjID == null && csContainer != null)
             {
                 csPrjID = csContainer.GetID();
@@ -177,6 +185,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                 return PutNotice(csPrjID, bOK ? HySEventObject.NOTICE_START_SIMULATION : HySEventObject.NOTICE_CANNOT_START_SIMULATION,
                     lSubEventNo, csReplyKind, csProject.GetDataContainer(), null);
             }
+            if (lEventNo == HySEventObject.CMND_SIMULATOR_SAVE)
+            {
+                return Save(csProject, csEventObj.GetData() as HySString, lSubEventNo, csReplyKind, csEventObj.GetSubData());
+            }
             if (lEventNo == HySEventObject.CMND_STOP_SIMULATION)
             {
                 return csProject.Stop();
@@ -196,6 +208,92 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
             }
             HySLog.LogOut(HySLog.TRIAL_RUN, "McSimulator", "EventCallback", "event not handled: " + lEventNo + " sub " + lSubEventNo);
             return false;
+        }
+
+        /// <summary>
+        /// Writes the project's data container (HySFileOutData) to csFilePath, or to the file it was
+        /// restored from or last saved to when csFilePath is null; answers NOTICE_END_SIMULATOR_SAVE
+        /// (the project is marked saved), NOTICE_END_SIMULATOR_SAVE_NG when the run is alive or the
+        /// file cannot be written, or NOTICE_SIMULATION_NG with data McDefine.ERR_SAVE_NO_FILE_PATH
+        /// when there is no file. Each answer has sub event lSubEventNo and sub data csNextEvent.
+        /// </summary>
+        protected virtual bool Save(McProjectSimulation csProject, HySString csFilePath, long lSubEventNo, HySKind csReplyKind, HySDataRoot csNextEvent)
+        {
+            HySID csPrjID = csProject.GetDataContainer().GetID();
+            if (csFilePath == null)
+            {
+                csFilePath = csProject.GetFilePath();
+            }
+            if (csFilePath == null)
+            {
+                return PutNotice(csPrjID, HySEventObject.NOTICE_SIMULATION_NG, lSubEventNo, csReplyKind, McDefine.ERR_SAVE_NO_FILE_PATH, csNextEvent);
+            }
+            bool bOK = false;
+            if (!csProject.IsRunning())
+            {
+                HySFile csFile = new HySFile(csFilePath);
+                try
+                {
+                    if (csFile.Open(HySFile.OPEN_MODE.CREATE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.MK_DIR) == 0)
+                    {
+                        bOK = csFile.DataWrite(new HySFileOutData(csProject.GetDataContainer()));
+                    }
+                }
+                catch (System.Exception e)
+                {
+                    HySLog.LogOut(HySLog.ONLINE, "McSimulator", "Save", csFilePath.ToString() + " ==> " + e.Message);
+                    bOK = false;
+                }
+                finally
+                {
+                    csFile.Close();
+                }
+            }
+            if (!bOK)
+            {
+                return PutNotice(csPrjID, HySEventObject.NOTICE_END_SIMULATOR_SAVE_NG, lSubEventNo, csReplyKind, csProject.GetDataContainer(), csNextEvent);
+            }
+            csProject.SetFilePath(csFilePath);
+            csProject.GetStatus().SetModelSaveStatus(McSimulationStatus.ModelSaveStatus.SAVED);
+            return PutNotice(csPrjID, HySEventObject.NOTICE_END_SIMULATOR_SAVE, lSubEventNo, csReplyKind, csProject.GetDataContainer(), csNextEvent);
+        }
+
+        /// <summary>
+        /// Reads a data container written by Save from csFilePath and makes the simulation of its
+        /// project with it (replacing one the project had); answers NOTICE_SIMULATOR_CREATE_SUCCESS
+        /// (data: the container, sub data: the file path), or NOTICE_END_SIMULATOR_RESTORE_NG (sub
+        /// data: the file path) when the file cannot be read or holds no container.
+        /// </summary>
+        protected virtual bool Restore(HySString csFilePath, long lSubEventNo, HySKind csReplyKind)
+        {
+            HySSimulationDataContainer csContainer = null;
+            if (csFilePath != null)
+            {
+                HySFile csFile = new HySFile(csFilePath);
+                try
+                {
+                    if (csFile.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == 0)
+                    {
+                        HySFileOutData csData = csFile.DataRead() as HySFileOutData;
+                        csContainer = (csData == null) ? null : csData.GetContainer() as HySSimulationDataContainer;
+                    }
+                }
+                catch (System.Exception e)
+                {
+                    HySLog.LogOut(HySLog.ONLINE, "McSimulator", "Restore", csFilePath.ToString() + " ==> " + e.Message);
+                }
+                finally
+                {
+                    csFile.Close();
+                }
+            }
+            McProjectSimulation csSim = (csContainer == null || csContainer.GetID() == null) ? null : CreateProjectSimulation(csContainer.GetID(), csContainer);
+            if (csSim == null)
+            {
+                return PutNotice(null, HySEventObject.NOTICE_END_SIMULATOR_RESTORE_NG, lSubEventNo, csReplyKind, null, csFilePath);
+            }
+            csSim.SetFilePath(csFilePath);
+            return PutNotice(csContainer.GetID(), HySEventObject.NOTICE_SIMULATOR_CREATE_SUCCESS, lSubEventNo, csReplyKind, csContainer, csFilePath);
         }
 
         /// <summary>
