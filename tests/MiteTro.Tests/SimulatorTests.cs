@@ -106,7 +106,7 @@ namespace MiteTro.Tests
                 csCtl.WakeUp();
                 TestViewer csViewer = TestViewerFactory.Last;
                 int iSeen = 0;
-                // waits for the next event lEventNo the viewer gets (skipping others), null after 10 s
+                // waits for the next event lEventNo the viewer gets (skipping others), fails after 10 s
                 Func<long, HySEventObject> csWaitFor = lEventNo =>
                 {
                     for (int i = 0; i < 500; i++)
@@ -122,7 +122,7 @@ namespace MiteTro.Tests
                         }
                         Thread.Sleep(20);
                     }
-                    return null;
+                    throw new Xunit.Sdk.XunitException("no event " + lEventNo.ToString("x") + ", got " + string.Join(",", csViewer.Received.Select(e => e.GetEventNo().ToString("x") + "/" + ((HySEventObject)e).GetSubEventNo())));
                 };
                 csTest(csViewer, csWaitFor);
                 csCtl.Run();

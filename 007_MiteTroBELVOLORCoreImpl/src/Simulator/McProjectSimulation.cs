@@ -458,8 +458,9 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
 
         /// <summary>
         /// Starts the run in a worker thread (initialising first when that was not done) as a new
-        /// calculation lot (HySCalcLotInfo in the container); csNoticeKind is the kind its notices go
-        /// to. False when nothing is built, a run is alive or the initialisation fails.
+        /// calculation lot (HySCalcLotInfo in the container), noticed by NOTICE_START_SIMULATION;
+        /// csNoticeKind is the kind its notices go to. False when nothing is built, a run is alive or
+        /// the initialisation fails.
         /// </summary>
         public virtual bool Start(HySKind csNoticeKind)
         {
@@ -481,6 +482,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                 m_bPaused = false;
             }
             GetStatus().SetCalcStatus(McSimulationStatus.CalculationStatus.CALCULATING);
+            // noticed before the worker can send its own notices
+            Notice(HySEventObject.NOTICE_START_SIMULATION, 0);
             m_csThread = new Thread(Run);
             m_csThread.Name = "McProjectSimulation " + m_csProjectID;
             m_csThread.IsBackground = true;
@@ -502,7 +505,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
             return true;
         }
 
-        /// <summary>Lets a paused run go on; false when the run is not paused.</summary>
+        /// <summary>Lets a paused run go on (noticed as a start); false when the run is not paused.</summary>
         public virtual bool Resume()
         {
             lock (m_csLock)
@@ -511,10 +514,11 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                 {
                     return false;
                 }
+                GetStatus().SetCalcStatus(McSimulationStatus.CalculationStatus.CALCULATING);
+                Notice(HySEventObject.NOTICE_START_SIMULATION, 0);
                 m_bPauseRequest = false;
                 Monitor.PulseAll(m_csLock);
             }
-            GetStatus().SetCalcStatus(McSimulationStatus.CalculationStatus.CALCULATING);
             return true;
         }
 

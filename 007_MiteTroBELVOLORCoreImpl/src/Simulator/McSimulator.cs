@@ -181,9 +181,12 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
             }
             if (lEventNo == HySEventObject.CMND_START_SIMULATION)
             {
-                bool bOK = csProject.IsPaused() ? csProject.Resume() : csProject.Start(csReplyKind);
-                return PutNotice(csPrjID, bOK ? HySEventObject.NOTICE_START_SIMULATION : HySEventObject.NOTICE_CANNOT_START_SIMULATION,
-                    lSubEventNo, csReplyKind, csProject.GetDataContainer(), null);
+                // the project notices the start itself, before its run can notice anything
+                if (csProject.IsPaused() ? csProject.Resume() : csProject.Start(csReplyKind))
+                {
+                    return true;
+                }
+                return PutNotice(csPrjID, HySEventObject.NOTICE_CANNOT_START_SIMULATION, lSubEventNo, csReplyKind, csProject.GetDataContainer(), null);
             }
             if (lEventNo == HySEventObject.CMND_SIMULATOR_SAVE)
             {
