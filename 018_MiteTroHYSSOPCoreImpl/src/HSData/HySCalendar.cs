@@ -10,9 +10,20 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
         {
             /// <summary>"yyyy/MM/dd HH:mm:ss"</summary>
             lSW_YEAR,
+            /// <summary>"yyyyMMdd HH:mm:ss" (no '/', so a file name can hold it once ':' is replaced)</summary>
+            lSW_DAY,
+            /// <summary>"yyyy/MM/dd HH:mm:ss"</summary>
+            NORMAL_TIME,
+            /// <summary>"yyyy/MM/dd"</summary>
+            YMD,
+            /// <summary>"yyyy/MM/dd HH:mm:ss"</summary>
+            YMD_HMS_8,
+            /// <summary>"yyyy/MM/dd"</summary>
+            YYYYMMDD,
+            /// <summary>"yyyy/MM/dd HH:mm"</summary>
+            DATE,
         }
 
-        /// <summary>The calendar text of csTime in eFormat.</summary>
         /// <summary>origin of calendar times: seconds since 1970-01-01 00:00:00 local time</summary>
         protected static readonly DateTime EPOCH = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Local);
 
@@ -22,10 +33,34 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
             return new HySTime((DateTime.Now - EPOCH).TotalMilliseconds / 1000.0);
         }
 
+        /// <summary>The calendar text of csTime in eFormat.</summary>
         public static string ToString(HySTime csTime, FORMAT eFormat)
         {
             DateTime csDate = EPOCH.AddSeconds(csTime.GetTime());
-            return csDate.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            string sPattern;
+            switch (eFormat)
+            {
+                case FORMAT.lSW_DAY:
+                    sPattern = "yyyyMMdd HH:mm:ss";
+                    break;
+                case FORMAT.YMD:
+                case FORMAT.YYYYMMDD:
+                    sPattern = "yyyy/MM/dd";
+                    break;
+                case FORMAT.DATE:
+                    sPattern = "yyyy/MM/dd HH:mm";
+                    break;
+                default:
+                    sPattern = "yyyy/MM/dd HH:mm:ss";
+                    break;
+            }
+            return csDate.ToString(sPattern, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>The calendar text of csTime in eFormat, as a HySString.</summary>
+        public static HySString GetString(HySTime csTime, FORMAT eFormat)
+        {
+            return new HySString(ToString(csTime, eFormat));
         }
     }
 }
