@@ -201,6 +201,37 @@ namespace MiteTro.Tests
         }
 
         [Fact]
+        public void Structure_MakeGroupCutsCrossingConnectionsAtRelayPorts_AndDisbandJoinsThem()
+        {
+            WithProgram((csViewer, csWaitFor) =>
+            {
+                McStructElement csSink;
+                HySSimulationDataContainer csContainer = Project("P6", 180, 1, 0, out csSink);
+                McStructInfo csStruct = (McStructInfo)csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO);
+                McStructConnection csCon = csStruct.GetConnection(0);
+                HySDataLinkedList csList = new HySDataLinkedList();
+                csList.AddLast(csSink);
+                McStructGroupElement csGroup = csStruct.MakeGroup(new HySID(""), csList, McDefine.SymbolDrawKind.GENERAL_SYMBOL_ENCLOSURE, new HySObjectKind());
+                Assert.Equal(new[] { 1L, 1L, 1L }, new[] { csGroup.GetElmCount(), csGroup.GetConnectionCount(), csGroup.GetPortCount() });
+
+                Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, "P6", csContainer);
+                Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "P6");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
+                Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "P6");
+                csWaitFor(HySEventObject.NOTICE_COMPLETE_SIMULATION);
+                Assert.Equal(new[] { 60.0, 60.0, 120.0 }, Received(csSink).Select(v => v[1]));
+
+                Assert.True(csStruct.Disband(csGroup.GetID()));
+                HySIdentifier csFrom = null, csTo = null;
+                csCon.GetConnectionElement(ref csFrom, ref csTo);
+                Assert.Equal(new[] { 2L, 1L }, new[] { csStruct.GetElmCount(), csStruct.GetConnectionCount() });
+                Assert.Same(csCon, csStruct.GetConnection(0));
+                Assert.Equal(csSink.GetID(), csTo);
+                Assert.Equal(1, csSink.GetPortCount());
+            });
+        }
+
+        [Fact]
         public void Program_SavesAProjectAndRestoresIt()
         {
             WithProgram((csViewer, csWaitFor) =>

@@ -60,6 +60,20 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
             csToElementID = m_csToElementID;
         }
 
+        /// <summary>Moves the upper end to port csPortID of element csElementID.</summary>
+        public virtual void SetFromEnd(HySIdentifier csElementID, HySIdentifier csPortID)
+        {
+            m_csFromElementID = new HySID(csElementID.GetString());
+            m_csFromPortID = new HySID(csPortID.GetString());
+        }
+
+        /// <summary>Moves the lower end to port csPortID of element csElementID.</summary>
+        public virtual void SetToEnd(HySIdentifier csElementID, HySIdentifier csPortID)
+        {
+            m_csToElementID = new HySID(csElementID.GetString());
+            m_csToPortID = new HySID(csPortID.GetString());
+        }
+
         /// <summary>Sets the connection name.</summary>
         public virtual void SetConnectionName(HySString csName)
         {

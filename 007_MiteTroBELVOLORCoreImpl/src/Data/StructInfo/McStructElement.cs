@@ -9,7 +9,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
     /// <summary>
     /// An element of a model network structure (what the model editor draws and the simulator
     /// builds an element from): its ID, drawing kind and sub kind, the name the user gave it, the
-    /// model information (library, model kind, property and initial information) and its ports.
+    /// model information (library, model kind, property and initial information), its ports and
+    /// where it is drawn (position, size, rotation).
     /// </summary>
     [Serializable]
     public class McStructElement : HySDataRoot
@@ -121,6 +122,59 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
         public virtual McStructPort GetPort(HySIdentifier csPortID)
         {
             return m_csPortList.Find(csP => csP.Equal(csPortID));
+        }
+
+        /// <summary>Adds csPort as it is (undo and redo of the editor put back ports they took away).</summary>
+        public virtual void AddPortUsedByUndoRedoOnly(McStructPort csPort)
+        {
+            m_csPortList.Add(csPort);
+        }
+
+        /// <summary>drawing position (centre; 0, 0 until set)</summary>
+        protected long m_lX, m_lY;
+        /// <summary>drawing size (0, 0 until set)</summary>
+        protected long m_lWidth, m_lHeight;
+        /// <summary>drawing rotation in degrees</summary>
+        protected double m_dRotate = McDefine.HYM_DRAW_ANGLE_0;
+
+        /// <summary>Sets the drawing position (centre).</summary>
+        public virtual void SetPosition(long lX, long lY)
+        {
+            m_lX = lX;
+            m_lY = lY;
+        }
+
+        /// <summary>The drawing position (centre; 0, 0 until set).</summary>
+        public virtual void GetPosition(ref long lX, ref long lY)
+        {
+            lX = m_lX;
+            lY = m_lY;
+        }
+
+        /// <summary>Sets the drawing size.</summary>
+        public virtual void SetElementSize(long lWidth, long lHeight)
+        {
+            m_lWidth = lWidth;
+            m_lHeight = lHeight;
+        }
+
+        /// <summary>The drawing size (0, 0 until set).</summary>
+        public virtual void GetElementSize(ref long lWidth, ref long lHeight)
+        {
+            lWidth = m_lWidth;
+            lHeight = m_lHeight;
+        }
+
+        /// <summary>Sets the drawing rotation in degrees.</summary>
+        public virtual void SetRotate(double dRotate)
+        {
+            m_dRotate = dRotate;
+        }
+
+        /// <summary>The drawing rotation in degrees.</summary>
+        public virtual double GetRotate()
+        {
+            return m_dRotate;
         }
 
         /// <summary>Removes port csPortID; false when there is none.</summary>

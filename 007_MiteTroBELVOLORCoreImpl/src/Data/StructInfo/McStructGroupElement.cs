@@ -290,5 +290,228 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
             m_csConnectionList.Remove(csConnection);
             return true;
         }
+
+        /// <summary>Adds csConnection as it is (undo and redo of the editor put back connections they took away).</summary>
+        public virtual void AddConnectionUsedByUndoRedoOnly(McStructConnection csConnection)
+        {
+            m_csConnectionList.Add(csConnection);
+        }
+
+        /// <summary>Gives the group the ID csID again (undo and redo): its model information, ports and inner connections follow.</summary>
+        public virtual void SetIDUsedByUndoRedoOnly(HySIdentifier csID)
+        {
+            HySID csOld = m_csID;
+            m_csID = new HySID(csID.GetString());
+            if (m_csModelInfo != null)
+            {
+                m_csModelInfo.SetElementID(m_csID);
+            }
+            foreach (McStructPort csPort in m_csPortList)
+            {
+                csPort.SetElementID(m_csID);
+            }
+            foreach (McStructConnection csConnection in m_csConnectionList)
+            {
+                HySIdentifier csFrom = null, csTo = null, csFromPort = null, csToPort = null;
+                csConnection.GetConnectionElement(ref csFrom, ref csTo);
+                csConnection.GetConnectionPort(ref csFromPort, ref csToPort);
+                if (csFrom.Equals(csOld))
+                {
+                    csConnection.SetFromEnd(m_csID, csFromPort);
+                }
+                if (csTo.Equals(csOld))
+                {
+                    csConnection.SetToEnd(m_csID, csToPort);
+                }
+            }
+        }
+
+        /// <summary>Renames the group's port csBeforeID to csAfterID (undo and redo), in the inner connections too.</summary>
+        public virtual void SetPortIDUsedByUndoRedoOnly(HySIdentifier csBeforeID, HySIdentifier csAfterID)
+        {
+            McStructPort csPort = GetPort(csBeforeID);
+            if (csPort == null)
+            {
+                return;
+            }
+            csPort.SetPortID(csAfterID);
+            foreach (McStructConnection csConnection in m_csConnectionList)
+            {
+                HySIdentifier csFrom = null, csTo = null, csFromPort = null, csToPort = null;
+                csConnection.GetConnectionElement(ref csFrom, ref csTo);
+                csConnection.GetConnectionPort(ref csFromPort, ref csToPort);
+                if (csFrom.Equals(m_csID) && csFromPort.Equals(csBeforeID))
+                {
+                    csConnection.SetFromEnd(m_csID, csAfterID);
+                }
+                if (csTo.Equals(m_csID) && csToPort.Equals(csBeforeID))
+                {
+                    csConnection.SetToEnd(m_csID, csAfterID);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Makes a new member group (ID csID, a new one when empty or null; drawing kind eKind and
+        /// sub kind csDrawSubKind) of the members in csElementList (McStructElement items; others
+        /// and non-members are skipped). Connections between them move into the group; a connection
+        /// between one of them and another member is cut at a new relay port of the group: the
+        /// outside part (the connection itself, with its ID and transfer data property) ends or
+        /// starts at the relay port, a new external IN or OUT connection inside goes on to the
+        /// member's port. Null when no member is listed.
+        /// </summary>
+        public virtual McStructGroupElement MakeGroup(HySID csID, HySDataLinkedList csElementList, McDefine.SymbolDrawKind eKind, HySObjectKind csDrawSubKind)
+        {
+            List<McStructElement> csMoved = new List<McStructElement>();
+            for (long i = 0; csElementList != null && i < csElementList.GetCount(); i++)
+            {
+                McStructElement csElement = csElementList.GetData(i) as McStructElement;
+                if (csElement != null && m_csElementList.Contains(csElement) && !csMoved.Contains(csElement))
+                {
+                    csMoved.Add(csElement);
+                }
+            }
+            if (csMoved.Count == 0)
+            {
+                return null;
+            }
+            McStructGroupElement csGroup = new McStructGroupElement((csID == null || csID.GetString().ToString() == "") ? CreateNewID("G") : csID, eKind, csDrawSubKind);
+            foreach (McStructElement csElement in csMoved)
+            {
+                m_csElementList.Remove(csElement);
+                csGroup.m_csElementList.Add(csElement);
+            }
+            foreach (McStructConnection csConnection in m_csConnectionList.ToArray())
+            {
+                HySIdentifier csFrom = null, csTo = null, csFromPort = null, csToPort = null;
+                csConnection.GetConnectionElement(ref csFrom, ref csTo);
+                csConnection.GetConnectionPort(ref csFromPort, ref csToPort);
+                bool bFromIn = csGroup.GetElement(csFrom) != null;
+                bool bToIn = csGroup.GetElement(csTo) != null;
+                McStructConnection csInner = null;
+                if (bFromIn && bToIn)
+                {
+                    m_csConnectionList.Remove(csConnection);
+                    csGroup.m_csConnectionList.Add(csConnection);
+                }
+                else if (bToIn)
+                {
+                    McStructTransPort csRelay = csGroup.AddRelayPort(McDefine.SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_IN, null);
+                    csInner = csGroup.AddConnection(null, csGroup.m_csID, csRelay.GetID(), csTo, csToPort);
+                    csConnection.SetToEnd(csGroup.m_csID, csRelay.GetID());
+                }
+                else if (bFromIn)
+                {
+                    McStructTransPort csRelay = csGroup.AddRelayPort(McDefine.SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_OUT, null);
+                    csInner = csGroup.AddConnection(null, csFrom, csFromPort, csGroup.m_csID, csRelay.GetID());
+                    csConnection.SetFromEnd(csGroup.m_csID, csRelay.GetID());
+                }
+                if (csInner != null)
+                {
+                    csInner.SetConnectionName(csConnection.GetConnectionName());
+                }
+            }
+            m_csElementList.Add(csGroup);
+            return csGroup;
+        }
+
+        /// <summary>
+        /// Undoes member group csGroupID: its members and inner connections come back to this
+        /// group, and each connection relayed through one of its relay ports is joined again (the
+        /// outside part is kept and goes on to the member's port; one more copy of it for each
+        /// further inner part of the same relay port). Outside parts with no inner part, and inner
+        /// parts with no outside part, are removed with the ports they made. False when there is no
+        /// such member group.
+        /// </summary>
+        public virtual bool Disband(HySIdentifier csGroupID)
+        {
+            McStructGroupElement csGroup = GetElement(csGroupID) as McStructGroupElement;
+            if (csGroup == null)
+            {
+                return false;
+            }
+            m_csElementList.Remove(csGroup);
+            m_csElementList.AddRange(csGroup.m_csElementList);
+            // outside parts by relay port, with their ends as they were
+            List<McStructConnection> csOuter = m_csConnectionList.FindAll(csC => Touches(csC, csGroup.m_csID));
+            Dictionary<McStructConnection, HySIdentifier[]> csEnds = new Dictionary<McStructConnection, HySIdentifier[]>();
+            foreach (McStructConnection csPart in csOuter)
+            {
+                HySIdentifier[] csEnd = new HySIdentifier[4];
+                csPart.GetConnectionElement(ref csEnd[0], ref csEnd[1]);
+                csPart.GetConnectionPort(ref csEnd[2], ref csEnd[3]);
+                csEnds[csPart] = csEnd;
+            }
+            List<McStructConnection> csJoined = new List<McStructConnection>();
+            foreach (McStructConnection csInner in csGroup.m_csConnectionList)
+            {
+                HySIdentifier csFrom = null, csTo = null, csFromPort = null, csToPort = null;
+                csInner.GetConnectionElement(ref csFrom, ref csTo);
+                csInner.GetConnectionPort(ref csFromPort, ref csToPort);
+                bool bIn = csFrom.Equals(csGroup.m_csID);
+                bool bOut = csTo.Equals(csGroup.m_csID);
+                if (!bIn && !bOut)
+                {
+                    m_csConnectionList.Add(csInner);
+                    continue;
+                }
+                HySIdentifier csRelay = bIn ? csFromPort : csToPort;
+                bool bUsed = false;
+                foreach (McStructConnection csPart in csOuter)
+                {
+                    HySIdentifier[] csEnd = csEnds[csPart];
+                    bool bMatch = bIn ? (csEnd[1].Equals(csGroup.m_csID) && csEnd[3].Equals(csRelay)) : (csEnd[0].Equals(csGroup.m_csID) && csEnd[2].Equals(csRelay));
+                    if (!bMatch)
+                    {
+                        continue;
+                    }
+                    if (csJoined.Contains(csPart))
+                    {
+                        // a further inner part of the same relay port gets a copy of the outside part
+                        McStructConnection csCopy = bIn ? AddConnection(null, csEnd[0], csEnd[2], csTo, csToPort) : AddConnection(null, csFrom, csFromPort, csEnd[1], csEnd[3]);
+                        csCopy.SetTranInfoPropertyInfo(csPart.GetTranInfoPropertyInfo(), null);
+                        csCopy.SetTranInfoInitialInfo(csPart.GetTranInfoInitialInfo());
+                        csCopy.SetConnectionName(csPart.GetConnectionName());
+                    }
+                    else if (bIn)
+                    {
+                        csPart.SetToEnd(csTo, csToPort);
+                        csJoined.Add(csPart);
+                    }
+                    else
+                    {
+                        csPart.SetFromEnd(csFrom, csFromPort);
+                        csJoined.Add(csPart);
+                    }
+                    bUsed = true;
+                }
+                if (!bUsed)
+                {
+                    // an inner part that leads nowhere goes with the port it made
+                    McStructElement csMember = GetElement(bIn ? csTo : csFrom);
+                    HySIdentifier csPortID = bIn ? csToPort : csFromPort;
+                    if (csMember != null && !(csMember.GetPort(csPortID) is McStructTransPort))
+                    {
+                        csMember.DelPort(csPortID);
+                    }
+                }
+            }
+            foreach (McStructConnection csPart in csOuter)
+            {
+                if (!csJoined.Contains(csPart))
+                {
+                    DeleteConnection(csPart.GetID());
+                }
+            }
+            return true;
+        }
+
+        /// <summary>True when an end of csConnection is element csElementID.</summary>
+        protected static bool Touches(McStructConnection csConnection, HySIdentifier csElementID)
+        {
+            HySIdentifier csFrom = null, csTo = null;
+            csConnection.GetConnectionElement(ref csFrom, ref csTo);
+            return csFrom.Equals(csElementID) || csTo.Equals(csElementID);
+        }
     }
 }

@@ -56,5 +56,42 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
         {
             return m_csElementID;
         }
+
+        /// <summary>Sets the ID of the element the port belongs to.</summary>
+        public virtual void SetElementID(HySIdentifier csElementID)
+        {
+            m_csElementID = new HySID(csElementID.GetString());
+        }
+
+        /// <summary>drawing position (centre; 0, 0 until set)</summary>
+        protected long m_lX, m_lY;
+        /// <summary>drawing rotation in degrees</summary>
+        protected double m_dRotate = McDefine.HYM_DRAW_ANGLE_0;
+
+        /// <summary>Sets the drawing position (centre).</summary>
+        public virtual void SetPosition(long lX, long lY)
+        {
+            m_lX = lX;
+            m_lY = lY;
+        }
+
+        /// <summary>The drawing position (centre; 0, 0 until set).</summary>
+        public virtual void GetPosition(ref long lX, ref long lY)
+        {
+            lX = m_lX;
+            lY = m_lY;
+        }
+
+        /// <summary>Sets the drawing rotation in degrees.</summary>
+        public virtual void SetRotate(double dRotate)
+        {
+            m_dRotate = dRotate;
+        }
+
+        /// <summary>The drawing rotation in degrees.</summary>
+        public virtual double GetRotate()
+        {
+            return m_dRotate;
+        }
     }
 }
