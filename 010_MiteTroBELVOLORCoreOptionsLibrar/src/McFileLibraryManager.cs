@@ -163,9 +163,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.LibraryMng.FileBaseLibraryManager
             // A nonzero return from Open means failure; nothing has been written yet, so there is
             // nothing to delete.
             if (0 != csExportFile.Open(
-                HySFile.OPEN_MODE.WRITE_ONLY_CREATE,
-                HySFile.READ_WRITE_MODE.SEQUENCE,
-                HySFile.DIRECTORY_MODE.BOTH))
+                HySFile.OPEN_MODE.CREATE,
+                HySFile.READ_WRITE_MODE.WRITE,
+                HySFile.DIRECTORY_MODE.MK_DIR))
             {
                 HySLog.LogOut(HySLog.ONLINE,
                     sModuleName,
@@ -252,9 +252,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.LibraryMng.FileBaseLibraryManager
 
                 // 入力ファイル設定
                 if (0 != csExportFile.Open(
-                    HySFile.OPEN_MODE.READ_ONLY_NOCREATE,
-                    HySFile.READ_WRITE_MODE.RANDOM,
-                    HySFile.DIRECTORY_MODE.BOTH))
+                    HySFile.OPEN_MODE.OPEN,
+                    HySFile.READ_WRITE_MODE.READ,
+                    HySFile.DIRECTORY_MODE.NOT_MK_DIR))
                 {
                     // READ_ONLY_NOCREATE means a missing file fails here instead of creating an
                     // empty one.
