@@ -22,6 +22,20 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
         protected HySTime m_csSimuTime;
         /// <summary>goal time of the run (null until set)</summary>
         protected HySTime m_csGoalTime;
+        /// <summary>simulation kind of the simulator it belongs to (null until set)</summary>
+        protected HySObjectKind m_csSimKind;
+
+        /// <summary>Sets the simulation kind.</summary>
+        public virtual void SetSimKind(HySObjectKind csSimKind)
+        {
+            m_csSimKind = csSimKind;
+        }
+
+        /// <summary>Simulation kind (null until set).</summary>
+        public virtual HySObjectKind GetSimKind()
+        {
+            return m_csSimKind;
+        }
 
         /// <summary>Keeps csData under csKey, replacing what the key had.</summary>
         public virtual void SetData(HySString csKey, HySDataRoot csData)
