@@ -131,15 +131,15 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                     for (int j = 0; j < m_csMutualConnectionPatternList[i].m_RcvSndPairList.Count; j++)
                     {
                         var item = m_csMutualConnectionPatternList[i].m_RcvSndPairList[j];
-                        if (item.Type == McSndRcvTypeKbn.RuleType)
+                        if (item.m_Kbn == McSndRcvTypeKbn.Rcv)
                         {
-                            rcvlist.Add(item.Rcv);
-                            sndlist.Add(item.Snd);
+                            rcvlist.Add(item.m_csRcv);
+                            sndlist.Add(item.m_csSnd);
                         }
-                        else if (item.Type == McSndRcvTypeKbn.RuleOtherType)
+                        else if (item.m_Kbn == McSndRcvTypeKbn.Snd)
                         {
-                            rcvottlist.Add(item.Rcv);
-                            sndottlist.Add(item.Snd);
+                            rcvottlist.Add(item.m_csRcv);
+                            sndottlist.Add(item.m_csSnd);
                         }
                     }
 
@@ -200,9 +200,9 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                         var item = m_csSendOnlyConnectionPatternList[i].m_RcvSndPairList[j];
                         // Only DummyRcv entries are kept, because a send-only link has no
                         // receiving side. This is also why m_csRcvInfArry stays null.
-                        if (item.Type == McSndRcvTypeKbn.DummyRcv)
+                        if (item.m_Kbn == McSndRcvTypeKbn.OnlySnd)
                         {
-                            sndlist.Add(item.Snd);
+                            sndlist.Add(item.m_csSnd);
                         }
                     }
 
@@ -247,9 +247,9 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                         var item = m_csRcvOnlyConnectionPatternList[i].m_RcvSndPairList[j];
                         // Only DummySnd entries are kept, and m_csSndInfArry stays null for the
                         // same reason.
-                        if (item.Type == McSndRcvTypeKbn.DummySnd)
+                        if (item.m_Kbn == McSndRcvTypeKbn.OnlyRcv)
                         {
-                            rcvlist.Add(item.Rcv);
+                            rcvlist.Add(item.m_csRcv);
                         }
                     }
 

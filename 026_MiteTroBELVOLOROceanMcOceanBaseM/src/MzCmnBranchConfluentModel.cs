@@ -5,17 +5,7 @@ using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
 using MiteTro.HYSSOP.CoreImpl.HSData;
-using MiteTro.HYSSOP.Interface.HSModel;
 using MiteTro.BELVOLOR.Interface.Model;
-using MiteTro.HYSSOP.CoreImpl.HSID;
-using MiteTro.HYSSOP.CoreImpl.HSEnum;
-using MiteTro.HYSSOP.CoreImpl.CoreUtility;
-using MiteTro.BELVOLOR.CoreOptionl.Data;
-using MiteTro.BELVOLOR.CoreOptionl.Enum;
-using MiteTro.BELVOLOR.CoreOptionl.Impl;
-using MiteTro.BELVOLOR.CoreOptionl.CoreUtility;
-using MiteTro.BELVOLOR.Context;
-using MiteTro.BELVOLOR.Interface.File;
 
 namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 {

@@ -90,7 +90,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 
                 // Linear interpolation is used when values are read between the sender's time
                 // steps. Every pattern in this factory uses the same setting.
-                csInfoPrpty_Pre_Do.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Pre_Do.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //## アップ受入パラメータ
                 McTranInfoPattern csInfoPrpty_Prd = csModelStructs.GetUpPattern();
@@ -106,7 +106,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 //--
                 csInfoPrpty_Prd.SetCellDataCharacteristic(dtProperty_Prd);
 
-                csInfoPrpty_Prd.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Prd.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 // Each mutual branch returns the container built by CreateMutualTranInfo, not its
                 // down or up part. The consumer needs both directions.
@@ -134,7 +134,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 //--
                 csInfoPrpty_Do.SetCellDataCharacteristic(dtProperty_Do);
 
-                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //## アップ受入パラメータ
                 McTranInfoPattern csInfoPrpty_Up = csModelStructs.GetUpPattern();
@@ -172,7 +172,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 
                 // Interpolation is set on the up pattern separately, because each direction keeps
                 // its own setting.
-                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 // Hand back the mutual container that holds both directions.
                 csMutualTranObj = csModelStructs;
@@ -215,7 +215,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_PhDown.SetCellDataCharacteristic(dtProperty_PhDown);
 
                 // Linear interpolation for the consumed-nutrient values.
-                csInfoPrpty_PhDown.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_PhDown.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //## アップ受入パラメータ
                 McTranInfoPattern csInfoPrpty_PhUp = csModelStructs.GetUpPattern();
@@ -246,7 +246,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_PhUp.SetCellDataCharacteristic(dtProperty_PhUp);
 
                 // Linear interpolation for the requested-nutrient values.
-                csInfoPrpty_PhUp.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_PhUp.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 // Return both nutrient directions together.
                 csMutualTranObj = csModelStructs;
@@ -274,7 +274,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Do.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for absorbed CO2.
-                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //## アップ受入パラメータ
                 McTranInfoPattern csInfoPrpty_Up = csModelStructs.GetUpPattern();
@@ -298,7 +298,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Up.SetCellDataCharacteristic(dtProperty_Up);
 
                 // Linear interpolation for the up values.
-                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 // Return both gas-exchange directions together.
                 csMutualTranObj = csModelStructs;
@@ -339,7 +339,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Do.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for the incoming fluxes.
-                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //## アップ受入パラメータ
                 McTranInfoPattern csInfoPrpty_Up = csModelStructs.GetUpPattern();
@@ -382,7 +382,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Up.SetCellDataCharacteristic(dtProperty_Up);
 
                 // Linear interpolation for the up values.
-                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 // Return both exchange directions together.
                 csMutualTranObj = csModelStructs;
@@ -439,7 +439,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csMutualTranObj.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for fertiliser input.
-                csMutualTranObj.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csMutualTranObj.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
                 //人為施肥(ｔ)
             } else if (objID == MzOceanBaseDefine.EC_HUMAN_FERTILIZER) {
                 //マルチオブジェクト・インスタンスの生成
@@ -491,7 +491,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csMutualTranObj.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for the tonne-based input.
-                csMutualTranObj.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csMutualTranObj.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
             }
             else if(objID == MzOceanBaseDefine.BCT_FERTILIZER)
             {
@@ -532,7 +532,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csMutualTranObj.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for the released nutrients.
-                csMutualTranObj.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csMutualTranObj.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
             }
             
             else if( objID== MzOceanBaseDefine.EXCRETION_DEATH)
@@ -598,7 +598,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csMutualTranObj.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for excretion and corpse values.
-                csMutualTranObj.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csMutualTranObj.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //=========================分解・腐敗=========================//
             }
@@ -624,7 +624,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Do.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for the decomposed amount.
-                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //## アップ受入パラメータ
                 McTranInfoPattern csInfoPrpty_Up = csModelStructs.GetUpPattern();
@@ -640,7 +640,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Up.SetCellDataCharacteristic(dtProperty_Up);
 
                 // Linear interpolation for the needed amount.
-                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 // Return both decomposition directions together.
                 csMutualTranObj = csModelStructs;
@@ -675,7 +675,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 
                 // Linear interpolation is applied to the day count as well, so a time step that
                 // falls between two readings can see fractional days.
-                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //## アップ受入パラメータ
                 McTranInfoPattern csInfoPrpty_Up = csModelStructs.GetUpPattern();
@@ -705,7 +705,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Up.SetCellDataCharacteristic(dtProperty_Up);
 
                 // Linear interpolation for the host values.
-                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 // Return both infection directions together.
                 csMutualTranObj = csModelStructs;
@@ -912,7 +912,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csMutualTranObj.SetCellDataCharacteristic(dtProperty_Up);
 
                 // Linear interpolation for particle amounts.
-                csMutualTranObj.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csMutualTranObj.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //＝＝＝＝＝＝＝＝＝＝＝＝CO2排出＝＝＝＝＝＝＝＝＝＝＝＝//
             }
@@ -945,7 +945,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Do.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for the down values.
-                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //## アップ受入パラメータ
                 McTranInfoPattern csInfoPrpty_Up = csModelStructs.GetUpPattern();
@@ -961,7 +961,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Up.SetCellDataCharacteristic(dtProperty_Up);
 
                 // Linear interpolation for the up value.
-                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
 
                 // Return both emission directions together.
@@ -1004,7 +1004,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csMutualTranObj.SetCellDataCharacteristic(dtProperty);
 
                 // Linear interpolation for the daily rates.
-                csMutualTranObj.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csMutualTranObj.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //＝＝＝＝＝＝＝＝＝＝＝＝キャッシュフロー＝＝＝＝＝＝＝＝＝＝＝＝//
             }
@@ -1036,7 +1036,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Do.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for the payment values.
-                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //## アップ受入パラメータ
                 McTranInfoPattern csInfoPrpty_Up = csModelStructs.GetUpPattern();
@@ -1084,7 +1084,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Up.SetCellDataCharacteristic(dtProperty_Up);
 
                 // Linear interpolation for the up values.
-                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 // Return both cash-flow directions together.
                 csMutualTranObj = csModelStructs;
@@ -1125,7 +1125,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Do.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for the trade values.
-                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //## アップ受入パラメータ
                 McTranInfoPattern csInfoPrpty_Up = csModelStructs.GetUpPattern();
@@ -1148,7 +1148,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Up.SetCellDataCharacteristic(dtProperty_Up);
 
                 // Linear interpolation for the up values.
-                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 // Return both trade directions together.
                 csMutualTranObj = csModelStructs;
@@ -1202,7 +1202,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Do.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for production values.
-                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //## アップ受入パラメータ
                 McTranInfoPattern csInfoPrpty_Up = csModelStructs.GetUpPattern();
@@ -1224,7 +1224,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Up.SetCellDataCharacteristic(dtProperty_Up);
 
                 // Linear interpolation for the up values.
-                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 // Return both production directions together.
                 csMutualTranObj = csModelStructs;
@@ -1278,7 +1278,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Do.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for fishery values.
-                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //## アップ受入パラメータ
                 McTranInfoPattern csInfoPrpty_Up = csModelStructs.GetUpPattern();
@@ -1300,7 +1300,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Up.SetCellDataCharacteristic(dtProperty_Up);
 
                 // Linear interpolation for the up values.
-                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 // Return both fishery directions together.
                 csMutualTranObj = csModelStructs;
@@ -1340,7 +1340,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Do.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for bio-fuel values.
-                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //## アップ受入パラメータ
                 McTranInfoPattern csInfoPrpty_Up = csModelStructs.GetUpPattern();
@@ -1362,7 +1362,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Up.SetCellDataCharacteristic(dtProperty_Up);
 
                 // Linear interpolation for the up values.
-                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 // Return both bio-fuel directions together.
                 csMutualTranObj = csModelStructs;
@@ -1401,7 +1401,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Do.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for food values.
-                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //## アップ受入パラメータ
                 McTranInfoPattern csInfoPrpty_Up = csModelStructs.GetUpPattern();
@@ -1423,7 +1423,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Up.SetCellDataCharacteristic(dtProperty_Up);
 
                 // Linear interpolation for the up values.
-                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 // Return both food directions together.
                 csMutualTranObj = csModelStructs;
@@ -1465,7 +1465,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Do.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for credit values.
-                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //## アップ受入パラメータ
                 McTranInfoPattern csInfoPrpty_Up = csModelStructs.GetUpPattern();
@@ -1487,7 +1487,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Up.SetCellDataCharacteristic(dtProperty_Up);
 
                 // Linear interpolation for the up values.
-                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 // Return both credit directions together.
                 csMutualTranObj = csModelStructs;
@@ -1533,7 +1533,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Do.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for employment values.
-                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //## アップ受入パラメータ
                 McTranInfoPattern csInfoPrpty_Up = csModelStructs.GetUpPattern();
@@ -1550,7 +1550,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Up.SetCellDataCharacteristic(dtProperty_Up);
 
                 // Linear interpolation for the applicant value.
-                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 // Return both employment directions together.
                 csMutualTranObj = csModelStructs;
@@ -1590,7 +1590,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Do.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for tax values.
-                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //## アップ受入パラメータ
                 McTranInfoPattern csInfoPrpty_Up = csModelStructs.GetUpPattern();
@@ -1612,7 +1612,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Up.SetCellDataCharacteristic(dtProperty_Up);
 
                 // Linear interpolation for the up values.
-                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 // Return both tax directions together.
                 csMutualTranObj = csModelStructs;
@@ -1682,7 +1682,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Do.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for the down slots.
-                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Do.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 //## アップ受入パラメータ
                 McTranInfoPattern csInfoPrpty_Up = csModelStructs.GetUpPattern();
@@ -1740,7 +1740,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInfoPrpty_Up.SetCellDataCharacteristic(dtProperty_Up);
 
                 // Linear interpolation for the up slots.
-                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csInfoPrpty_Up.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
                 // Return both shared-data directions together.
                 csMutualTranObj = csModelStructs;
@@ -1766,7 +1766,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csMutualTranObj.SetCellDataCharacteristic(dtProperty_Do);
 
                 // Linear interpolation for the debug value.
-                csMutualTranObj.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                csMutualTranObj.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
 
             }
 

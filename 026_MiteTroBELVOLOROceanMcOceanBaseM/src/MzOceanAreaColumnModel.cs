@@ -5,7 +5,6 @@ using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel;
 using MiteTro.BELVOLOR.CoreImpl.Data;
-using MiteTro.HYSSOP.CoreImpl.HSInterface;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 

@@ -1,9 +1,6 @@
 using MiteTro.HYSSOP.CoreImpl.HSData;
-using MiteTro.HYSSOP.CoreOptionl.CellDifinition;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Interface.Model;
-using MiteTro.BELVOLOR.CoreImpl.HMData;
-using MiteTro.BELVOLOR.CoreOptionl.BelvolorBaseModel;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.Ocean.McOceanBaseModel;

@@ -122,12 +122,12 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 					for (int j = 0; j < m_csMutualConnectionPatternList[i].m_RcvSndPairList.Count; j++)
 					{
 						var tmp = m_csMutualConnectionPatternList[i].m_RcvSndPairList[j];
-						if (tmp.Item4 == McSndRcvTypeKbn.SND_RCV)
+						if (tmp.Item4 == McSndRcvTypeKbn.Rcv)
 						{
 							rcvDatList.Add(tmp.Item1);
 							rcvDatList2.Add(tmp.Item2);
 						}
-						else if (tmp.Item4 == McSndRcvTypeKbn.RCV_SND)
+						else if (tmp.Item4 == McSndRcvTypeKbn.Snd)
 						{
 							sndDatList.Add(tmp.Item1);
 							sndDatList2.Add(tmp.Item2);
@@ -200,7 +200,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 					for (int j = 0; j < m_csSendOnlyConnectionPatternList[i].m_RcvSndPairList.Count; j++)
 					{
 						var tmp = m_csSendOnlyConnectionPatternList[i].m_RcvSndPairList[j];
-						if (tmp.Item4 == McSndRcvTypeKbn.SND)
+						if (tmp.Item4 == McSndRcvTypeKbn.OnlySnd)
 						{
 							sndDatList2.Add(tmp.Item2);
 						}
@@ -248,7 +248,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 					for (int j = 0; j < m_csRcvOnlyConnectionPatternList[i].m_RcvSndPairList.Count; j++)
 					{
 						var tmp = m_csRcvOnlyConnectionPatternList[i].m_RcvSndPairList[j];
-						if (tmp.Item4 == McSndRcvTypeKbn.RCV)
+						if (tmp.Item4 == McSndRcvTypeKbn.OnlyRcv)
 						{
 							rcvDatList.Add(tmp.Item1);
 						}

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.CoreImpl.Model;
-using MiteTro.BELVOLOR.CoreOptionl.BelvolorBase;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel;
 using MiteTro.BELVOLOR.Interface;
@@ -193,7 +192,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
             {
                 if (m_csOutFile.Open(HySFile.OPEN_MODE.CREATE_NEW,
                                         HySFile.READ_WRITE_MODE.WRITE,
-                                        HySFile.DIRECTORY_MODE.CREATE) == 0)
+                                        HySFile.DIRECTORY_MODE.MK_DIR) == 0)
                 {
                     if (m_csOutFileInfo.m_lDimNum == 1)
                     {
@@ -301,7 +300,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                     // on disk if the run is suspended or stops.
                     if (m_csOutFile.Open(HySFile.OPEN_MODE.APPEND,
                                         HySFile.READ_WRITE_MODE.WRITE,
-                                        HySFile.DIRECTORY_MODE.NOTHING) == 0)
+                                        HySFile.DIRECTORY_MODE.NOT_MK_DIR) == 0)
                     {
                         if (m_csOutFileInfo.m_lDimNum == 1)
                         {

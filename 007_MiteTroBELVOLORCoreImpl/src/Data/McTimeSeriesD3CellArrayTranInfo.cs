@@ -1,6 +1,6 @@
 using System;
 
-using MiteTro.HYSSOP.CoreImpl.HySDefine;
+using static MiteTro.HYSSOP.CoreImpl.HSData.HySDefine;
 using MiteTro.HYSSOP.CoreImpl;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.CoreImpl.HSData;
