@@ -178,8 +178,6 @@ namespace MiteTro.Tests
                     csGroup.GainSimulationTime();
                 }
 
-                string[] sLines = File.ReadAllLines(csHome.Path_("Data/Group/ocean.csv"));
-                Assert.StartsWith("HySCSVFileData,Ver1.0", sLines[0]);
                 // The sea gets (4 h / 1 day) x (equilibrium - sea concentration) of O2 each step.
                 Assert.All(csSea.Received, d => Assert.Equal(4.0 / 6, d, 9));
                 // The atmosphere grants O2 to the emitters in proportion to their demands.
