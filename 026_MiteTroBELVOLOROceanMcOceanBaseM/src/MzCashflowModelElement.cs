@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
 using MiteTro.BELVOLOR.Interface.Data;

@@ -2,7 +2,6 @@ using System;
 
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
-using MiteTro.BELVOLOR.CoreImpl.Data;
 
 namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 {

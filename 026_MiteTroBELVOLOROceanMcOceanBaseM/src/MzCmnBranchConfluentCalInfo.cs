@@ -1,6 +1,5 @@
 using System;
 using MiteTro.BELVOLOR.Interface.Data;
-using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 

@@ -1,11 +1,7 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
 using MiteTro.BELVOLOR.Interface.Data;
-using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
 using MiteTro.HYSSOP.CoreImpl.HSData;
-using MiteTro.BELVOLOR.Interface.Model;
 
 namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 {

@@ -1,6 +1,5 @@
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
-using MiteTro.HYSSOP.CoreImpl;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.BELVOLOR.Interface;
 

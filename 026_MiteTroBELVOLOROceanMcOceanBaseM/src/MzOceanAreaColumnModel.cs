@@ -2,10 +2,8 @@ using System;
 
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
 using MiteTro.BELVOLOR.Interface.Data;
-using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel;
 using MiteTro.BELVOLOR.CoreImpl.Data;
-using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 
 namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel

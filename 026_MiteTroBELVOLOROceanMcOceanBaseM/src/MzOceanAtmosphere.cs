@@ -1,9 +1,7 @@
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.BELVOLOR.Interface.Data;
-using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
 using MiteTro.BELVOLOR.CoreImpl.Data;
-using MiteTro.BELVOLOR.Ocean.McOceanBaseModel;
 
 
 namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel

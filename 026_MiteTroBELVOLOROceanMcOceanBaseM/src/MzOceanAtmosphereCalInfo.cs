@@ -1,8 +1,6 @@
 using System;
 
-using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.BELVOLOR.Interface.Data;
-using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 
 namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel

@@ -1,7 +1,6 @@
 using System;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
 using MiteTro.BELVOLOR.Interface.Data;
-using MiteTro.HYSSOP.Interface.HSData;
 
 namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 {

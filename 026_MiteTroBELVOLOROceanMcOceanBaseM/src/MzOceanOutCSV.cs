@@ -1,12 +1,9 @@
 using System;
-using System.Text;
 using MiteTro.BELVOLOR.CoreImpl.Data;
-using MiteTro.BELVOLOR.CoreImpl.Model;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.Interface.Data;
-using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 
