@@ -71,11 +71,11 @@ namespace MiteTro.Tests
             return csElm;
         }
 
-        /// <summary>A two-way transfer data on the pattern, one cell each way.</summary>
-        private static McTimeSeriesMutualCellTranInfor Mutual(McMutualTranInfoPattern csPattern)
+        /// <summary>A two-way transfer data on the pattern, lDim cells each way.</summary>
+        private static McTimeSeriesMutualCellTranInfor Mutual(McMutualTranInfoPattern csPattern, long lDim = 1)
         {
             McMutualTranInfoProperty csProp = new McMutualTranInfoProperty(LIB, McTranInfoDefine.MUTUAL_D1_TRAN_SERIAL);
-            csProp.SetDim(1);
+            csProp.SetDim(lDim);
             csProp.SetMaxRecordDataNum(20);
             csProp.SetSendTranInfoPattern(csPattern);
             csProp.SetReceiveTranInfoPattern(csPattern);
@@ -90,7 +90,7 @@ namespace MiteTro.Tests
         }
 
         [Fact]
-        public void BaseKinds_RunInFourHourStepsAndTheCsvOutWritesTheAtmosphere()
+        public void BaseKinds_RunInFourHourStepsExchangingByTheirRulesAndTheCsvOutWritesTheAtmosphere()
         {
             using (TestHome csHome = new TestHome())
             {
@@ -128,6 +128,15 @@ namespace MiteTro.Tests
                 csE2.SetCalModel(csEm2);
                 csS.SetCalModel(csSea);
                 McTimeSeriesMutualCellTranInfor csGas = Mutual((McMutualTranInfoPattern)csAirProp.GetSendPattern(MzOceanBaseDefine.GASS_DISSOLVE));
+                // The branch passes 8 from its upstream partner to its two downstream partners, which
+                // ask with weights 3 and 1, and the asks (4) back up; 7 layer cells on each link.
+                McCalElement csP = new McCalElement(new HySID("P")), csD1 = new McCalElement(new HySID("D1")), csD2 = new McCalElement(new HySID("D2"));
+                Partner csUp = new Partner(8), csDown1 = new Partner(3), csDown2 = new Partner(1);
+                csP.SetCalModel(csUp);
+                csD1.SetCalModel(csDown1);
+                csD2.SetCalModel(csDown2);
+                McMutualTranInfoPattern csCommon = (McMutualTranInfoPattern)csBrProp.GetReceivePattern(MzOceanBaseDefine.COMMON_DATA);
+                McTimeSeriesMutualCellTranInfor csPB = Mutual(csCommon, 7), csBD1 = Mutual(csCommon, 7), csBD2 = Mutual(csCommon, 7);
                 McTimeSeriesMutualCellTranInfor csCo1 = Mutual((McMutualTranInfoPattern)csAirProp.GetReceivePattern(MzOceanBaseDefine.CO2_EMISSION));
                 McTimeSeriesMutualCellTranInfor csCo2 = Mutual((McMutualTranInfoPattern)csAirProp.GetReceivePattern(MzOceanBaseDefine.CO2_EMISSION));
 
@@ -137,12 +146,15 @@ namespace MiteTro.Tests
                 McGroupPropertyInfo csGrProp = new McGroupPropertyInfo(LIB, McModelLibraryDefine.HYM_MODEL_SUBSYSTEM);
                 csGrProp.SetDataFusionTiming(McDefine.DataFusionTiming.PARALLEL);
                 csCtl.SetProperty(csGrProp);
-                McCmnElement[] csMembers = { csE1, csE2, csS, csCol, csBr, csAir, csOut };
+                McCmnElement[] csMembers = { csE1, csE2, csS, csP, csD1, csD2, csCol, csBr, csAir, csOut };
                 foreach (McCmnElement csElm in csMembers) { csGroup.AddElement(csElm); }
                 csGroup.AddConnection(new HySID("AO"), csAir, csOut, csDbg);
                 csGroup.AddConnection(new HySID("E1A"), csE1, csAir, csCo1);
                 csGroup.AddConnection(new HySID("E2A"), csE2, csAir, csCo2);
                 csGroup.AddConnection(new HySID("AS"), csAir, csS, csGas);
+                csGroup.AddConnection(new HySID("PB"), csP, csBr, csPB);
+                csGroup.AddConnection(new HySID("BD1"), csBr, csD1, csBD1);
+                csGroup.AddConnection(new HySID("BD2"), csBr, csD2, csBD2);
 
                 HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
                 csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, new ProjectInfo());
@@ -166,6 +178,11 @@ namespace MiteTro.Tests
                 {
                     csTran.SetUpperElmTimeStep();
                 }
+                foreach (McTimeSeriesMutualCellTranInfor csMutual in new[] { csPB, csBD1, csBD2 })
+                {
+                    ((McTimeSeriesD1CellArrayTranInfo)csMutual.GetDownstream()).SetUpperElmTimeStep();
+                    ((McTimeSeriesD1CellArrayTranInfo)csMutual.GetUpstream()).SetUpperElmTimeStep();
+                }
                 McTranInfoDataPool.RegisterDataType("");
                 Assert.True(csGroup.IsAbleToCalculate(ref csErrors));
                 Assert.True(csGroup.SimInitialize());
@@ -183,6 +200,12 @@ namespace MiteTro.Tests
                 // The atmosphere grants O2 to the emitters in proportion to their demands.
                 Assert.Equal(2.0, csEm1.Received[5], 9);
                 Assert.Equal(6.0, csEm2.Received[5], 9);
+
+                // The branch shares what comes down in proportion to the downstream weights (8 x 3/4,
+                // 8 x 1/4) and sends the sum of what comes back (4) up.
+                Assert.Equal(6.0, csDown1.Received[5], 6);
+                Assert.Equal(2.0, csDown2.Received[5], 6);
+                Assert.Equal(4.0, csUp.Received[5], 6);
 
                 // Header (4 lines) and a row a step; the daily mean O2 emission (-4 dissolved into
                 // the sea) appears once a day has passed, in each of the 7 layer cells.
