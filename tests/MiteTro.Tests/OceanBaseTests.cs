@@ -58,6 +58,16 @@ namespace MiteTro.Tests
             protected override long Calculate(long lOnlyReceveDataNum, ref McReceiveOnlyTranInfo[] csOnlyReceiveCellData, long lOnlySendDataNum, ref McSendOnlyTranInfo[] csOnlySelDataCellData, long lRcvSndDataNum, ref McRdvSndTranInfoPair[] csRcvSndCelDataCellData) { return 0; }
         }
 
+        /// <summary>An ocean element that has 8 to give in every layer each step (the base's predation rules).</summary>
+        private class Prey : MzOceanModelElement
+        {
+            protected override long Calculate(long lOnlyReceveDataNum, ref McReceiveOnlyTranInfo[] csOnlyReceiveCellData, long lOnlySendDataNum, ref McSendOnlyTranInfo[] csOnlySelDataCellData, long lRcvSndDataNum, ref McRdvSndTranInfoPair[] csRcvSndCelDataCellData)
+            {
+                for (int i = 0; i < m_csOcnBacedlInf.m_lLayerNumber; i++) { m_csOcnBacedlInf.m_dCapturedMass[i] = 8; }
+                return 0;
+            }
+        }
+
         /// <summary>An element of the library's kind, made through the factory as the program makes it.</summary>
         private static McCalElement Element(McModelFactory csFactory, string sID, HySObjectKind csKind, out McCellModelPropertyInfo csProp)
         {
@@ -137,6 +147,20 @@ namespace MiteTro.Tests
                 csD2.SetCalModel(csDown2);
                 McMutualTranInfoPattern csCommon = (McMutualTranInfoPattern)csBrProp.GetReceivePattern(MzOceanBaseDefine.COMMON_DATA);
                 McTimeSeriesMutualCellTranInfor csPB = Mutual(csCommon, 7), csBD1 = Mutual(csCommon, 7), csBD2 = Mutual(csCommon, 7);
+                // An ocean element gives its 8 to two predators asking 3 and 1 (it has the column's
+                // layers and flows).
+                McCalElement csF = new McCalElement(new HySID("F")), csQ1 = new McCalElement(new HySID("Q1")), csQ2 = new McCalElement(new HySID("Q2"));
+                Prey csPrey = new Prey();
+                csPrey.SetCalInfo(new MzOceanModelElementCalInfo());
+                McCellModelPropertyInfo csPreyProp = (McCellModelPropertyInfo)((McBasicModelFactoryBase)csFactory).CreateModelProperty(LIB, MzOceanBaseDefine.OCEAN_COLUMN_KIND);
+                csF.SetCalModel(csPrey);
+                Assert.True(csPrey.SetProperty(csPreyProp));
+                csF.PresetInitializeData(((McBasicModelFactoryBase)csFactory).CreateModelInitialInfo(LIB, MzOceanBaseDefine.OCEAN_COLUMN_KIND));
+                Partner csPred1 = new Partner(3), csPred2 = new Partner(1);
+                csQ1.SetCalModel(csPred1);
+                csQ2.SetCalModel(csPred2);
+                McMutualTranInfoPattern csPredation = (McMutualTranInfoPattern)csPreyProp.GetSendPattern(MzOceanBaseDefine.PREDATION);
+                McTimeSeriesMutualCellTranInfor csFQ1 = Mutual(csPredation, 7), csFQ2 = Mutual(csPredation, 7);
                 McTimeSeriesMutualCellTranInfor csCo1 = Mutual((McMutualTranInfoPattern)csAirProp.GetReceivePattern(MzOceanBaseDefine.CO2_EMISSION));
                 McTimeSeriesMutualCellTranInfor csCo2 = Mutual((McMutualTranInfoPattern)csAirProp.GetReceivePattern(MzOceanBaseDefine.CO2_EMISSION));
 
@@ -146,7 +170,7 @@ namespace MiteTro.Tests
                 McGroupPropertyInfo csGrProp = new McGroupPropertyInfo(LIB, McModelLibraryDefine.HYM_MODEL_SUBSYSTEM);
                 csGrProp.SetDataFusionTiming(McDefine.DataFusionTiming.PARALLEL);
                 csCtl.SetProperty(csGrProp);
-                McCmnElement[] csMembers = { csE1, csE2, csS, csP, csD1, csD2, csCol, csBr, csAir, csOut };
+                McCmnElement[] csMembers = { csE1, csE2, csS, csP, csD1, csD2, csF, csQ1, csQ2, csCol, csBr, csAir, csOut };
                 foreach (McCmnElement csElm in csMembers) { csGroup.AddElement(csElm); }
                 csGroup.AddConnection(new HySID("AO"), csAir, csOut, csDbg);
                 csGroup.AddConnection(new HySID("E1A"), csE1, csAir, csCo1);
@@ -155,6 +179,8 @@ namespace MiteTro.Tests
                 csGroup.AddConnection(new HySID("PB"), csP, csBr, csPB);
                 csGroup.AddConnection(new HySID("BD1"), csBr, csD1, csBD1);
                 csGroup.AddConnection(new HySID("BD2"), csBr, csD2, csBD2);
+                csGroup.AddConnection(new HySID("FQ1"), csF, csQ1, csFQ1);
+                csGroup.AddConnection(new HySID("FQ2"), csF, csQ2, csFQ2);
 
                 HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
                 csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, new ProjectInfo());
@@ -178,7 +204,7 @@ namespace MiteTro.Tests
                 {
                     csTran.SetUpperElmTimeStep();
                 }
-                foreach (McTimeSeriesMutualCellTranInfor csMutual in new[] { csPB, csBD1, csBD2 })
+                foreach (McTimeSeriesMutualCellTranInfor csMutual in new[] { csPB, csBD1, csBD2, csFQ1, csFQ2 })
                 {
                     ((McTimeSeriesD1CellArrayTranInfo)csMutual.GetDownstream()).SetUpperElmTimeStep();
                     ((McTimeSeriesD1CellArrayTranInfo)csMutual.GetUpstream()).SetUpperElmTimeStep();
@@ -201,6 +227,9 @@ namespace MiteTro.Tests
                 Assert.Equal(2.0, csEm1.Received[5], 9);
                 Assert.Equal(6.0, csEm2.Received[5], 9);
 
+                // The ocean element splits its 8 between the predators in proportion to their asks.
+                Assert.Equal(6.0, csPred1.Received[5], 6);
+                Assert.Equal(2.0, csPred2.Received[5], 6);
                 // The branch shares what comes down in proportion to the downstream weights (8 x 3/4,
                 // 8 x 1/4) and sends the sum of what comes back (4) up.
                 Assert.Equal(6.0, csDown1.Received[5], 6);
