@@ -5,10 +5,10 @@ using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.CoreImpl.HSBusiProc;
 using MiteTro.HYSSOP.Interface.HSData;
+using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using MiteTro.BELVOLOR.CoreImpl.BusiProc;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
-using MiteTro.BELVOLOR.Interface.Data.StructInfo;
 using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
 using MiteTro.BELVOLOR.CoreImpl.Model;
 using MiteTro.BELVOLOR.Interface;
@@ -382,11 +382,11 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemBase
                 try
                 {
                     // ファイルをOpenしてwriteする
-                    HySFile.OPEN_MODE enOM = HySFile.OPEN_MODE.NEW;
+                    HySFile.OPEN_MODE enOM = HySFile.OPEN_MODE.CREATE;
                     HySFile.READ_WRITE_MODE enROM = HySFile.READ_WRITE_MODE.WRITE;
-                    HySFile.DIRECTORY_MODE enDirM = HySFile.DIRECTORY_MODE.RELATIVE;
+                    HySFile.DIRECTORY_MODE enDirM = HySFile.DIRECTORY_MODE.NOT_MK_DIR;
 
-                    if (csFile.Open(enOM, enROM, enDirM) == HySFile.OP_NORMAL)
+                    if (csFile.Open(enOM, enROM, enDirM) == 0)
                     {
                         bool writeOk = csFile.DataWrite(m_csSTGMngData);
                         // The file is closed before the result is checked, so a failed write does
@@ -455,11 +455,11 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemBase
                 HySFile csFile = new HySFile(csData);
                 try
                 {
-                    HySFile.OPEN_MODE enOM = HySFile.OPEN_MODE.OLD;
+                    HySFile.OPEN_MODE enOM = HySFile.OPEN_MODE.OPEN;
                     HySFile.READ_WRITE_MODE enROM = HySFile.READ_WRITE_MODE.READ;
-                    HySFile.DIRECTORY_MODE enDirM = HySFile.DIRECTORY_MODE.RELATIVE;
+                    HySFile.DIRECTORY_MODE enDirM = HySFile.DIRECTORY_MODE.NOT_MK_DIR;
 
-                    if (csFile.Open(enOM, enROM, enDirM) == HySFile.OP_NORMAL)
+                    if (csFile.Open(enOM, enROM, enDirM) == 0)
                     {
                         // A file holding something other than management data throws
                         // InvalidCastException, which the catch below logs.
@@ -745,11 +745,11 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemBase
 
                 if (csEventObj.GetEventNo() == HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION)
                 {
-                    csSimuInfo.SetModelConStatus(McSimulationStatus.ModelConstructionStatus.CONSTRUCTION_OK);
+                    csSimuInfo.SetModelConStatus(McSimulationStatus.ModelConstructionStatus.CONSTRUCTED);
                 }
                 else if (csEventObj.GetEventNo() == HySEventObject.NOTICE_NG_MODEL_CONSTRUCTION)
                 {
-                    csSimuInfo.SetModelConStatus(McSimulationStatus.ModelConstructionStatus.CONSTRUCTION_NG);
+                    csSimuInfo.SetModelConStatus(McSimulationStatus.ModelConstructionStatus.NOT_CONSTRUCTED);
                 }
 
                 // Passes the construction result on to the derived class; the base event handling

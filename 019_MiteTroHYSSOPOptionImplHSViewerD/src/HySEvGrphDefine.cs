@@ -21,5 +21,9 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         public static readonly long HYSDOTNETLINEGRAPH_DISP_SCREEN = 603101;
         /// <summary>menu callback: the job's spare action (does nothing in this job)</summary>
         public static readonly long HYSDOTNETLINEGRAPH_DO_SOMETHING = 603102;
+        /// <summary>sub event of ARBITRARY_EVENT: save the graph settings next to the file given as sub data (the STG system's save; the job does not act on it yet)</summary>
+        public static readonly long CMND_DISPINFO_SAVE = 603103;
+        /// <summary>sub event of ARBITRARY_EVENT: restore the graph settings from temp\._GraphSaveInfo.obj (the STG system's load; the job does not act on it yet)</summary>
+        public static readonly long CMND_DISPINFO_RESTORE = 603104;
     }
 }

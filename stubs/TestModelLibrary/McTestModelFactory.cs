@@ -13,7 +13,8 @@ namespace MiteTro.Stubs.TestModelLibrary
     /// Model factory of the test library (ID Test.ModelLibrary): kind Source sends, on each output,
     /// its simulation time at the end of each step times its property FACTOR (1 until set), after
     /// waiting SLEEP_MS milliseconds (0 until set); kind Sink records, at the start of each step, its
-    /// simulation time and the value of its first input. Transfer data: single-cell time series.
+    /// simulation time and the value of its first input. Transfer data: single-cell time series and
+    /// 1-D cell array series (D1_CELL_SERIAL, for the standard library's CSV output).
     /// </summary>
     public class McTestModelFactory : McBasicModelFactoryBase
     {
@@ -64,6 +65,12 @@ namespace MiteTro.Stubs.TestModelLibrary
 
         public override McTranInfo CreateTransData(HySID csLibraryID, HySObjectKind csTransDataKind, McPropertyInfoRoot csPropertyInfo, HySID csTransDataID)
         {
+            if (McTranInfoDefine.D1_CELL_SERIAL.Equals(csTransDataKind))
+            {
+                McTimeSeriesD1CellArrayTranInfo csD1Tran = new McTimeSeriesD1CellArrayTranInfo(csPropertyInfo);
+                csD1Tran.SetProperty(csPropertyInfo);
+                return csD1Tran;
+            }
             if (!McTranInfoDefine.SINGLE_CELL_SERIAL.Equals(csTransDataKind))
             {
                 return null;

@@ -1,3 +1,5 @@
+using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
+using MiteTro.BELVOLOR.CoreImpl.Model;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.HYSSOP.CoreImpl.HSBusiProc;
 using MiteTro.HYSSOP.CoreImpl.HSData;
@@ -95,6 +97,30 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
             }
             HySLog.LogOut(HySLog.TRIAL_RUN, "McBusiProcedure", "EventReceived", "event not handled: " + lEventNo + " sub " + lSubEventNo);
             return false;
+        }
+
+        /// <summary>
+        /// Answers the viewer's start-up notice (NOTICE_MAINVIWER_RUN_COMPLETE) by querying the
+        /// library list: the model list of the model factory set (of the factory manager's
+        /// McFigureUnityFactory) goes back to this business procedure's kind as NOTICE_DB_OK with sub
+        /// event McDefine.QUERY_LIBRARY_LIST and the list as sub data; NOTICE_DB_NG without a
+        /// factory set.
+        /// </summary>
+        protected virtual bool NoticeQueryLibraryReqest(HySEventObject csEvent)
+        {
+            McModelFactorySet csFactorySet = null;
+            for (long i = 0; m_csFactoryMng != null && i < m_csFactoryMng.GetFactoryNum() && csFactorySet == null; i++)
+            {
+                McFigureUnityFactory csFactory = m_csFactoryMng.GetFactory(i) as McFigureUnityFactory;
+                if (csFactory != null)
+                {
+                    csFactorySet = csFactory.GetModelFactorySet();
+                }
+            }
+            HySEventObject csAnswer = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE,
+                (csFactorySet == null) ? HySEventObject.NOTICE_DB_NG : HySEventObject.NOTICE_DB_OK, McDefine.QUERY_LIBRARY_LIST);
+            csAnswer.SetSubData((csFactorySet == null) ? null : csFactorySet.GetCalModelInfoList());
+            return PutEvent(csAnswer);
         }
     }
 }

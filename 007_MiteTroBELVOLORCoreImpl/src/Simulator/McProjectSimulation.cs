@@ -245,6 +245,12 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                     }
                     csElement = new McCalElement(csID);
                     csElement.SetCalModel(csModel);
+                    // the model's calculation state comes from its library (a model without one keeps its own)
+                    McCalInfo csCalInfo = m_csFactorySet.CreateCalInfo(csModelInfo.GetLibraryID(), csModelInfo.GetModelKind(), csID);
+                    if (csCalInfo != null)
+                    {
+                        csElement.SetCalInfo(csCalInfo);
+                    }
                 }
                 csElement.SetElementName(csStructElm.GetElementName());
                 csElement.SetOwnerProjectID(m_csProjectID.ToString());

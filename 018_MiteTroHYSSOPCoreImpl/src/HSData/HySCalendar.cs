@@ -33,6 +33,17 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
             return new HySTime((DateTime.Now - EPOCH).TotalMilliseconds / 1000.0);
         }
 
+        /// <summary>Sets csTime (in place; a new time when null) to the present moment.</summary>
+        public static void SetNow(ref HySTime csTime)
+        {
+            if (csTime == null)
+            {
+                csTime = CreateNowTime();
+                return;
+            }
+            csTime.SetTime(CreateNowTime());
+        }
+
         /// <summary>The calendar text of csTime in eFormat.</summary>
         public static string ToString(HySTime csTime, FORMAT eFormat)
         {
