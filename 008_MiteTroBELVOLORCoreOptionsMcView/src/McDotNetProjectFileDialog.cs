@@ -10,13 +10,9 @@ using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 
 using MiteTro.BELVOLOR.Interface;
-using MiteTro.BELVOLOR.Interface.Exp;
 using MiteTro.BELVOLOR.CoreImpl.Tool.Msg;
 
 using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer.Properties;
-using MiteTro.BELVOLOR.CoreImpl.Data.SpatialCtl;
-using MiteTro.BELVOLOR.CoreImpl.Data.ChronCtl;
-using MiteTro.BELVOLOR.CoreImpl.Data.SimulateCtl;
 using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
 using MiteTro.BELVOLOR.CoreImpl.Tool;
 
