@@ -8,7 +8,6 @@ using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
 using MiteTro.BELVOLOR.Interface.Viewer;
-using MiteTro.HYSSOP.Interface.Viewer;
 using MiteTro.BELVOLOR.Interface.Data;
 
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;

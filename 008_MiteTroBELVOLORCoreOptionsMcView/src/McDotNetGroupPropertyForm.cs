@@ -8,7 +8,6 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer {
     using MiteTro.BELVOLOR.CoreImpl.Data;
     using MiteTro.BELVOLOR.Interface;
     using MiteTro.BELVOLOR.Interface.Data;
-    using MiteTro.BELVOLOR.Interface.Doc;
     using MiteTro.BELVOLOR.Interface.Viewer;
 
     public partial class McDotNetGroupPropertyForm : HySDotNetForm, McModelPropertyFormIF

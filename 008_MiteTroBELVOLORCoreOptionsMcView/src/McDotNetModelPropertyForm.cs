@@ -8,15 +8,12 @@ using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Interface.Viewer;
 using static MiteTro.BELVOLOR.Interface.McDefine;
 using MiteTro.HYSSOP.CoreImpl;
-using MiteTro.HYSSOP.CoreImpl.HSCore;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.CoreImpl.Properties;
-using MiteTro.HYSSOP.Interface.HSCore;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.Interface.HSTools;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
-using MiteTro.HYSSOP.OptionIF.HSViewer.Interface;
 
 namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 {

@@ -2,15 +2,12 @@ using System;
 
 using System.Windows.Forms;
 
-using MiteTro.BELVOLOR.Type;
 
 using MiteTro.HYSSOP.Interface;
 using MiteTro.HYSSOP.Interface.HSData;
-using MiteTro.HYSSOP.Information.Mintail;
 using MiteTro.HYSSOP.Interface.HSViewer;
 
 using MiteTro.BELVOLOR.CoreOptions.McViewer;
-using MiteTro.BELVOLOR.Include;
 
 
 namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer

@@ -1,18 +1,13 @@
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using MiteTro.BELVOLOR.Interface.Viewer;
-using MiteTro.BELVOLOR.CoreImpl.Viewer;
 using MiteTro.HYSSOP.CoreImpl.HSData;
-using MiteTro.HYSSOP.CoreImpl.Viewer;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.CoreImpl.Data;
-using MiteTro.HYSSOP.Interface.Tool.Msg;
-using MiteTro.BELVOLOR.Interface.McDefine;
 using System.Collections.Generic;
 using System;
 using System.Windows.Forms;
 using MiteTro.BELVOLOR.CoreImpl.Tool.Msg;
-using MiteTro.BELVOLOR.CoreImpl.XmlIO;
 using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer.Properties;
 namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 {

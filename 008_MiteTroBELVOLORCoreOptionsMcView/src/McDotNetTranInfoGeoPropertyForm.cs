@@ -12,9 +12,7 @@ using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Interface.Viewer;
-using MiteTro.BELVOLOR.Interface.Symbol.DrawElement;
 using MiteTro.BELVOLOR.CoreImpl.Data;
-using MiteTro.BELVOLOR.CoreOptions.McSymbol;
 using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
 
 

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 
-using MiteTro.BELVOLOR.Interface.Control;
 using MiteTro.BELVOLOR.Interface.Data;
-using MiteTro.BELVOLOR.CoreImpl.Control;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 
 using MiteTro.HYSSOP.Interface.HSData ;

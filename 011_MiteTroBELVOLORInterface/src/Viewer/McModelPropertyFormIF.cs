@@ -1,4 +1,3 @@
-using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 
 namespace MiteTro.BELVOLOR.Interface.Viewer
@@ -9,8 +8,6 @@ namespace MiteTro.BELVOLOR.Interface.Viewer
     /// </summary>
     public interface McModelPropertyFormIF
     {
-        /// <summary>Gives the property the form shows and edits.</summary>
-        void SetModelPropertyInfo(McPropertyInfoRoot csInfo);
         /// <summary>Gives the name of the element.</summary>
         void SetElementName(HySString csElementName);
         /// <summary>Shows the property in the form's controls.</summary>
