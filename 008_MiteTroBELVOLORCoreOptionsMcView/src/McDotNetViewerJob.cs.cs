@@ -34,7 +34,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
     /// プロジェクトの新規作成，入力済みのプロジェクトの編集開始を任せる．
     /// 種モデルに依存しない処理はこちらに記載する．
     /// </summary>
-    public class McDotNetViewerJob : HySDotNetViewerJob
+    public partial class McDotNetViewerJob : HySDotNetViewerJob
     {
         // ジョブが動作中か否かを示すフラグ
         protected bool m_bWorkFlg;
