@@ -305,11 +305,17 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         }
 
         /// <summary>
-        /// The two port IDs: for a line, the IDs of its start and end ports (empty when missing);
-        /// for a port, the pair set by SetPortID.
+        /// The two port IDs: for a line, the send and receive port IDs of its connection (those of
+        /// its start and end ports while it has no connection; empty when missing); for a port,
+        /// the pair set by SetPortID.
         /// </summary>
         public virtual void GetPortID(ref HySIdentifier csPortID1, ref HySIdentifier csPortID2)
         {
+            if (m_eSymbolDrawKind == SymbolDrawKind.HYM_LINE && m_csViewerConnect != null)
+            {
+                m_csViewerConnect.GetConnectionPort(ref csPortID1, ref csPortID2);
+                return;
+            }
             if (m_eSymbolDrawKind == SymbolDrawKind.HYM_LINE)
             {
                 csPortID1 = (m_csPortList.Count > 0) ? m_csPortList[0].GetID() : new HySID("");

@@ -91,10 +91,14 @@ namespace MiteTro.Tests
         {
             McGraphicsElement a, b, c;
             McGraphicsManager csMng = Network(out a, out b, out c);
+            c.SetElementName(new HySString("Outlet"));
+            // group a and b: b -> c leaves the group through a relay OUT port
+            csMng.AddSelectionList(a);
             csMng.AddSelectionList(b);
-            csMng.AddSelectionList(c);
             McGraphicsElement csGroup = csMng.GroupObject(SymbolDrawKind.GENERAL_SYMBOL_NAMATIVE);
-            a.SetElementName(new HySString("Basin"));
+            HySIdentifier csFrom = null, csTo = null;
+            csMng.GetLineList()[0].GetPortID(ref csFrom, ref csTo);
+            Assert.Same(csGroup, csMng.GetLineList()[0].GetPort(csFrom).GetParentElm());
 
             // what a saved project reads back (a copy of the structure) is drawn the same way
             McStructInfo csCopy = (McStructInfo)HySDataDuplicate.DupliCateData(csMng.GetStructInfo());
@@ -102,19 +106,18 @@ namespace MiteTro.Tests
             csRead.SetStructInfo(csCopy);
             Assert.Equal(2, csRead.GetElementList().Count);
             Assert.Single(csRead.GetLineList());
-            McGraphicsElement csA = csRead.GetElementList().Find(e => e.Equal(a.GetID()));
+            McGraphicsElement csC = csRead.GetElementList().Find(e => e.Equal(c.GetID()));
             long lX = 0, lY = 0;
-            csA.GetPosition(ref lX, ref lY);
-            Assert.Equal(100, lX);
-            Assert.Equal("Basin", csA.GetElementName().ToString());
+            csC.GetPosition(ref lX, ref lY);
+            Assert.Equal(400, lX);
+            Assert.Equal("Outlet", csC.GetElementName().ToString());
             McGraphicsGroupElement csReadGroup = (McGraphicsGroupElement)csRead.GetElementList().Find(e => e.Equal(csGroup.GetID()));
             Assert.Equal(2, csReadGroup.GetElmCount());
-            Assert.Equal(2, csReadGroup.GetLineElmCount());
+            Assert.Equal(2, csReadGroup.GetLineElmCount()); // a -> b and b -> relay OUT
             Assert.IsType<McGraphicsTransElement>(csReadGroup.GetPort(0));
-            HySIdentifier csFrom = null, csTo = null;
             csRead.GetLineList()[0].GetPortID(ref csFrom, ref csTo);
-            Assert.True(csA.GetPort(csFrom) != null);
-            Assert.Same(csReadGroup.GetPort(0), csRead.GetLineList()[0].GetPort(csTo));
+            Assert.Same(csReadGroup.GetPort(0), csRead.GetLineList()[0].GetPort(csFrom));
+            Assert.Same(csC, csRead.GetLineList()[0].GetPort(csTo).GetParentElm());
 
             // the drawing of the network (what the canvas paints)
             csRead.SetCustomInfo(new McCustomInfo());
@@ -127,7 +130,7 @@ namespace MiteTro.Tests
                 csRead.DrawObjectElement(csG, 0, 0, 0, 0, 500, 200);
                 csRead.DrawObjectPort(csG, 0, 0, 0, 0, 500, 200);
                 csRead.DrawObjectName(csG, 0, 0, 0, 0, 500, 200);
-                Assert.NotEqual(Color.White.ToArgb(), csBmp.GetPixel(100, 100).ToArgb());
+                Assert.NotEqual(Color.White.ToArgb(), csBmp.GetPixel(400, 100).ToArgb());
                 csBmp.Save(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "McGraphicsManagerTests.png"));
             }
         }

@@ -106,7 +106,7 @@ namespace MiteTro.Tests
                 csCtl.WakeUp();
                 TestViewer csViewer = TestViewerFactory.Last;
                 int iSeen = 0;
-                // waits for the next event lEventNo the viewer gets (skipping others), null after 10 s
+                // waits for the next event lEventNo the viewer gets (skipping others), fails after 10 s
                 Func<long, HySEventObject> csWaitFor = lEventNo =>
                 {
                     for (int i = 0; i < 500; i++)
@@ -122,7 +122,7 @@ namespace MiteTro.Tests
                         }
                         Thread.Sleep(20);
                     }
-                    return null;
+                    throw new Xunit.Sdk.XunitException("no event " + lEventNo.ToString("x") + ", got " + string.Join(",", csViewer.Received.Select(e => e.GetEventNo().ToString("x") + "/" + ((HySEventObject)e).GetSubEventNo())));
                 };
                 csTest(csViewer, csWaitFor);
                 csCtl.Run();
@@ -197,6 +197,63 @@ namespace MiteTro.Tests
                 Assert.NotNull(csWaitFor(HySEventObject.NOTICE_COMPLETE_SIMULATION));
                 Assert.Equal(new[] { 60.0, 60.0, 120.0 }, Received(csSink1).Select(v => v[1]));
                 Assert.Equal(new[] { 180.0, 180.0, 360.0 }, Received(csSink2).Select(v => v[1]));
+            });
+        }
+
+        [Fact]
+        public void Structure_MakeGroupCutsCrossingConnectionsAtRelayPorts_AndDisbandJoinsThem()
+        {
+            WithProgram((csViewer, csWaitFor) =>
+            {
+                McStructElement csSink;
+                HySSimulationDataContainer csContainer = Project("P6", 180, 1, 0, out csSink);
+                McStructInfo csStruct = (McStructInfo)csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO);
+                McStructConnection csCon = csStruct.GetConnection(0);
+                HySDataLinkedList csList = new HySDataLinkedList();
+                csList.AddLast(csSink);
+                McStructGroupElement csGroup = csStruct.MakeGroup(new HySID(""), csList, McDefine.SymbolDrawKind.GENERAL_SYMBOL_ENCLOSURE, new HySObjectKind());
+                Assert.Equal(new[] { 1L, 1L, 1L }, new[] { csGroup.GetElmCount(), csGroup.GetConnectionCount(), csGroup.GetPortCount() });
+
+                Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, "P6", csContainer);
+                Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "P6");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
+                Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "P6");
+                csWaitFor(HySEventObject.NOTICE_COMPLETE_SIMULATION);
+                Assert.Equal(new[] { 60.0, 60.0, 120.0 }, Received(csSink).Select(v => v[1]));
+
+                Assert.True(csStruct.Disband(csGroup.GetID()));
+                HySIdentifier csFrom = null, csTo = null;
+                csCon.GetConnectionElement(ref csFrom, ref csTo);
+                Assert.Equal(new[] { 2L, 1L }, new[] { csStruct.GetElmCount(), csStruct.GetConnectionCount() });
+                Assert.Same(csCon, csStruct.GetConnection(0));
+                Assert.Equal(csSink.GetID(), csTo);
+                Assert.Equal(1, csSink.GetPortCount());
+            });
+        }
+
+        [Fact]
+        public void Program_SavesAProjectAndRestoresIt()
+        {
+            WithProgram((csViewer, csWaitFor) =>
+            {
+                McStructElement csSink;
+                Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, "P5", Project("P5", 180, 1, 0, out csSink));
+                Send(csViewer, HySEventObject.CMND_SIMULATOR_SAVE, McDefine.BELVOLOR_FILE_SAVE, "P5");
+                Assert.Same(McDefine.ERR_SAVE_NO_FILE_PATH, csWaitFor(HySEventObject.NOTICE_SIMULATION_NG).GetData());
+                HySString csPath = new HySString(HySEnvInf.GetHomeDirectory().ToString() + "\\temp\\P5.cmprj");
+                Send(csViewer, HySEventObject.CMND_SIMULATOR_SAVE, McDefine.BELVOLOR_FILE_SAVE_NEW, "P5", csPath);
+                Assert.Equal(McDefine.BELVOLOR_FILE_SAVE_NEW, csWaitFor(HySEventObject.NOTICE_END_SIMULATOR_SAVE).GetSubEventNo());
+
+                HySEventObject csRestore = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_SIMULATOR_RESTORE, McDefine.BELVOLOR_FILE_OPEN);
+                csRestore.SetToSimKind(McDefine.SIMULATOR_KIND);
+                csRestore.SetData(csPath);
+                csViewer.PutEvent(csRestore);
+                HySEventObject csRestored = csWaitFor(HySEventObject.NOTICE_SIMULATOR_CREATE_SUCCESS);
+                HySSimulationDataContainer csContainer = (HySSimulationDataContainer)csRestored.GetData();
+                Assert.Equal(new HySID("P5"), csContainer.GetID());
+                Assert.NotNull(((McStructInfo)csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO)).GetElementByUserName(new HySString("sink")));
+                Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "P5");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
             });
         }
 

@@ -1,3 +1,5 @@
+using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
+using MiteTro.BELVOLOR.CoreImpl.Model;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.HYSSOP.CoreImpl.HSBusiProc;
 using MiteTro.HYSSOP.CoreImpl.HSData;
@@ -11,7 +13,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
     /// viewer's simulation commands (CMND_NEW_SIMULATOR_CREATE, CMND_MODEL_CONSTRUCTION,
     /// CMND_INITIALIZE_SIMULATION, CMND_START_SIMULATION, CMND_STOP_SIMULATION,
     /// CMND_SIMULATION_COMMON, CMND_SIMULATOR_SAVE, CMND_SIMULATOR_RESTORE) on to the simulator,
-    /// adding the project's data container when the command carries no data, and passes the
+    /// adding the project's data container to a model construction, initialisation or start
+    /// command that carries no data, and passes the
     /// simulator's notices on to the viewer. A NOTICE_SIMULATOR_CREATE_SUCCESS registers the
     /// container it carries (and its sub data, a file path, when there is one). Containers are
     /// kept under the kind string followed by the project ID.
@@ -87,7 +90,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
             }
             if (IsSimulatorCommand(lEventNo))
             {
-                if (csMainData == null)
+                if (csMainData == null && (lEventNo == HySEventObject.CMND_MODEL_CONSTRUCTION
+                    || lEventNo == HySEventObject.CMND_INITIALIZE_SIMULATION || lEventNo == HySEventObject.CMND_START_SIMULATION))
                 {
                     csMainData = GetDataContainer(csID);
                 }
@@ -95,6 +99,30 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
             }
             HySLog.LogOut(HySLog.TRIAL_RUN, "McBusiProcedure", "EventReceived", "event not handled: " + lEventNo + " sub " + lSubEventNo);
             return false;
+        }
+
+        /// <summary>
+        /// Answers the viewer's start-up notice (NOTICE_MAINVIWER_RUN_COMPLETE) by querying the
+        /// library list: the model list of the model factory set (of the factory manager's
+        /// McFigureUnityFactory) goes back to this business procedure's kind as NOTICE_DB_OK with sub
+        /// event McDefine.QUERY_LIBRARY_LIST and the list as sub data; NOTICE_DB_NG without a
+        /// factory set.
+        /// </summary>
+        protected virtual bool NoticeQueryLibraryReqest(HySEventObject csEvent)
+        {
+            McModelFactorySet csFactorySet = null;
+            for (long i = 0; m_csFactoryMng != null && i < m_csFactoryMng.GetFactoryNum() && csFactorySet == null; i++)
+            {
+                McFigureUnityFactory csFactory = m_csFactoryMng.GetFactory(i) as McFigureUnityFactory;
+                if (csFactory != null)
+                {
+                    csFactorySet = csFactory.GetModelFactorySet();
+                }
+            }
+            HySEventObject csAnswer = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE,
+                (csFactorySet == null) ? HySEventObject.NOTICE_DB_NG : HySEventObject.NOTICE_DB_OK, McDefine.QUERY_LIBRARY_LIST);
+            csAnswer.SetSubData((csFactorySet == null) ? null : csFactorySet.GetCalModelInfoList());
+            return PutEvent(csAnswer);
         }
     }
 }

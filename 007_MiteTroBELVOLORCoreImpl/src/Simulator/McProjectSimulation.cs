@@ -96,6 +96,20 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
             return m_csDataContainer;
         }
 
+        /// <summary>project file the project was restored from or last saved to (null when none)</summary>
+        protected HySString m_csFilePath;
+
+        public virtual void SetFilePath(HySString csFilePath)
+        {
+            m_csFilePath = csFilePath;
+        }
+
+        /// <summary>Project file the project was restored from or last saved to (null when none).</summary>
+        public virtual HySString GetFilePath()
+        {
+            return m_csFilePath;
+        }
+
         /// <summary>Check data of the project (structure and run problems).</summary>
         public virtual McStructCheckData GetCheckData()
         {
@@ -245,6 +259,12 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                     }
                     csElement = new McCalElement(csID);
                     csElement.SetCalModel(csModel);
+                    // the model's calculation state comes from its library (a model without one keeps its own)
+                    McCalInfo csCalInfo = m_csFactorySet.CreateCalInfo(csModelInfo.GetLibraryID(), csModelInfo.GetModelKind(), csID);
+                    if (csCalInfo != null)
+                    {
+                        csElement.SetCalInfo(csCalInfo);
+                    }
                 }
                 csElement.SetElementName(csStructElm.GetElementName());
                 csElement.SetOwnerProjectID(m_csProjectID.ToString());
@@ -444,8 +464,9 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
 
         /// <summary>
         /// Starts the run in a worker thread (initialising first when that was not done) as a new
-        /// calculation lot (HySCalcLotInfo in the container); csNoticeKind is the kind its notices go
-        /// to. False when nothing is built, a run is alive or the initialisation fails.
+        /// calculation lot (HySCalcLotInfo in the container), noticed by NOTICE_START_SIMULATION;
+        /// csNoticeKind is the kind its notices go to. False when nothing is built, a run is alive or
+        /// the initialisation fails.
         /// </summary>
         public virtual bool Start(HySKind csNoticeKind)
         {
@@ -467,6 +488,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                 m_bPaused = false;
             }
             GetStatus().SetCalcStatus(McSimulationStatus.CalculationStatus.CALCULATING);
+            // noticed before the worker can send its own notices
+            Notice(HySEventObject.NOTICE_START_SIMULATION, 0);
             m_csThread = new Thread(Run);
             m_csThread.Name = "McProjectSimulation " + m_csProjectID;
             m_csThread.IsBackground = true;
@@ -488,7 +511,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
             return true;
         }
 
-        /// <summary>Lets a paused run go on; false when the run is not paused.</summary>
+        /// <summary>Lets a paused run go on (noticed as a start); false when the run is not paused.</summary>
         public virtual bool Resume()
         {
             lock (m_csLock)
@@ -497,10 +520,11 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                 {
                     return false;
                 }
+                GetStatus().SetCalcStatus(McSimulationStatus.CalculationStatus.CALCULATING);
+                Notice(HySEventObject.NOTICE_START_SIMULATION, 0);
                 m_bPauseRequest = false;
                 Monitor.PulseAll(m_csLock);
             }
-            GetStatus().SetCalcStatus(McSimulationStatus.CalculationStatus.CALCULATING);
             return true;
         }
 

@@ -60,6 +60,20 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
             csToElementID = m_csToElementID;
         }
 
+        /// <summary>Moves the upper end to port csPortID of element csElementID.</summary>
+        public virtual void SetFromEnd(HySIdentifier csElementID, HySIdentifier csPortID)
+        {
+            m_csFromElementID = new HySID(csElementID.GetString());
+            m_csFromPortID = new HySID(csPortID.GetString());
+        }
+
+        /// <summary>Moves the lower end to port csPortID of element csElementID.</summary>
+        public virtual void SetToEnd(HySIdentifier csElementID, HySIdentifier csPortID)
+        {
+            m_csToElementID = new HySID(csElementID.GetString());
+            m_csToPortID = new HySID(csPortID.GetString());
+        }
+
         /// <summary>Sets the connection name.</summary>
         public virtual void SetConnectionName(HySString csName)
         {
@@ -101,20 +115,6 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
         public virtual McPropertyInfoRoot GetTranInfoInitialInfo()
         {
             return m_csTranInfoInitialInfo;
-        }
-
-        /// <summary>Puts csNewID for element csOldID at either end.</summary>
-        public virtual void ReplaceElementID(HySIdentifier csOldID, HySID csNewID)
-        {
-            if (m_csFromElementID.Equals(csOldID)) m_csFromElementID = csNewID;
-            if (m_csToElementID.Equals(csOldID)) m_csToElementID = csNewID;
-        }
-
-        /// <summary>Puts port csAfterID for port csBeforeID of element csElementID at either end.</summary>
-        public virtual void ReplacePortID(HySIdentifier csElementID, HySIdentifier csBeforeID, HySIdentifier csAfterID)
-        {
-            if (m_csFromElementID.Equals(csElementID) && m_csFromPortID.Equals(csBeforeID)) m_csFromPortID = new HySID(csAfterID.GetString());
-            if (m_csToElementID.Equals(csElementID) && m_csToPortID.Equals(csBeforeID)) m_csToPortID = new HySID(csAfterID.GetString());
         }
     }
 }

@@ -9,7 +9,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
     /// <summary>
     /// An element of a model network structure (what the model editor draws and the simulator
     /// builds an element from): its ID, drawing kind and sub kind, the name the user gave it, the
-    /// model information (library, model kind, property and initial information) and its ports.
+    /// model information (library, model kind, property and initial information), its ports and
+    /// where it is drawn (position, size, rotation).
     /// </summary>
     [Serializable]
     public class McStructElement : HySDataRoot
@@ -123,69 +124,63 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
             return m_csPortList.Find(csP => csP.Equal(csPortID));
         }
 
-        /// <summary>Removes port csPortID; false when there is none.</summary>
-        public virtual bool DelPort(HySIdentifier csPortID)
+        /// <summary>Adds csPort as it is (undo and redo of the editor put back ports they took away).</summary>
+        public virtual void AddPortUsedByUndoRedoOnly(McStructPort csPort)
         {
-            return m_csPortList.RemoveAll(csP => csP.Equal(csPortID)) > 0;
+            m_csPortList.Add(csPort);
         }
 
-        /// <summary>centre position on the canvas (model coordinates)</summary>
-        protected long m_lPosX, m_lPosY;
-        /// <summary>rotation on the canvas in degrees</summary>
-        protected double m_dRotate;
+        /// <summary>drawing position (centre; 0, 0 until set)</summary>
+        protected long m_lX, m_lY;
+        /// <summary>drawing size (0, 0 until set)</summary>
+        protected long m_lWidth, m_lHeight;
+        /// <summary>drawing rotation in degrees</summary>
+        protected double m_dRotate = McDefine.HYM_DRAW_ANGLE_0;
 
-        /// <summary>Sets the centre position on the canvas.</summary>
+        /// <summary>Sets the drawing position (centre).</summary>
         public virtual void SetPosition(long lX, long lY)
         {
-            m_lPosX = lX;
-            m_lPosY = lY;
+            m_lX = lX;
+            m_lY = lY;
         }
 
-        /// <summary>Centre position on the canvas (0, 0 until set).</summary>
+        /// <summary>The drawing position (centre; 0, 0 until set).</summary>
         public virtual void GetPosition(ref long lX, ref long lY)
         {
-            lX = m_lPosX;
-            lY = m_lPosY;
+            lX = m_lX;
+            lY = m_lY;
         }
 
-        /// <summary>Sets the rotation on the canvas (degrees).</summary>
-        public virtual void SetRotate(double dRotate)
-        {
-            m_dRotate = dRotate;
-        }
-
-        /// <summary>Rotation on the canvas (degrees).</summary>
-        public virtual double GetRotate()
-        {
-            return m_dRotate;
-        }
-
-        /// <summary>size on the canvas</summary>
-        protected long m_lWidth, m_lHeight;
-
-        /// <summary>Sets the size on the canvas.</summary>
+        /// <summary>Sets the drawing size.</summary>
         public virtual void SetElementSize(long lWidth, long lHeight)
         {
             m_lWidth = lWidth;
             m_lHeight = lHeight;
         }
 
-        /// <summary>Size on the canvas (0, 0 until set).</summary>
+        /// <summary>The drawing size (0, 0 until set).</summary>
         public virtual void GetElementSize(ref long lWidth, ref long lHeight)
         {
             lWidth = m_lWidth;
             lHeight = m_lHeight;
         }
 
-        /// <summary>Adds port csPort as it is (undo/redo puts a removed port back with its ID); false when the element has a port of that ID.</summary>
-        public virtual bool AddPortUsedByUndoRedoOnly(McStructPort csPort)
+        /// <summary>Sets the drawing rotation in degrees.</summary>
+        public virtual void SetRotate(double dRotate)
         {
-            if (csPort == null || GetPort(csPort.GetID()) != null)
-            {
-                return false;
-            }
-            m_csPortList.Add(csPort);
-            return true;
+            m_dRotate = dRotate;
+        }
+
+        /// <summary>The drawing rotation in degrees.</summary>
+        public virtual double GetRotate()
+        {
+            return m_dRotate;
+        }
+
+        /// <summary>Removes port csPortID; false when there is none.</summary>
+        public virtual bool DelPort(HySIdentifier csPortID)
+        {
+            return m_csPortList.RemoveAll(csP => csP.Equal(csPortID)) > 0;
         }
     }
 }

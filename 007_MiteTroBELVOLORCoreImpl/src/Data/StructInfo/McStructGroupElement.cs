@@ -291,195 +291,42 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
             return true;
         }
 
-        /// <summary>
-        /// Makes a group csID (a new ID when empty) of kind eKind from the members listed in
-        /// csElmList (McStructElement) and returns it, or null when none of them is a member. The
-        /// connections between them move into the group; a connection crossing its border is cut
-        /// at a relay port of the group that takes the ID of the member's port (the member gets a
-        /// new port) and keeps the pair of port IDs of the connection (SetRelayPortPair): outside
-        /// the connection (same ID and port IDs) ends or starts at the relay port, inside an
-        /// external IN or OUT connection joins it to the member.
-        /// </summary>
-        public virtual McStructGroupElement MakeGroup(HySID csID, HySDataLinkedList csElmList, McDefine.SymbolDrawKind eKind, HySObjectKind csDrawSubKind)
-        {
-            List<McStructElement> csMembers = new List<McStructElement>();
-            csElmList.SetCursorFirst();
-            for (long i = 0; i < csElmList.GetCount(); i++)
-            {
-                McStructElement csElement = csElmList.GetCursorData() as McStructElement;
-                csElmList.MoveCursorNext();
-                if (csElement != null && m_csElementList.Contains(csElement) && !csMembers.Contains(csElement))
-                {
-                    csMembers.Add(csElement);
-                }
-            }
-            if (csMembers.Count == 0)
-            {
-                return null;
-            }
-            if (csID == null || csID.GetString().ToString() == "")
-            {
-                csID = CreateNewID("G");
-            }
-            McStructGroupElement csGroup = new McStructGroupElement(csID, eKind, csDrawSubKind);
-            foreach (McStructElement csElement in csMembers)
-            {
-                m_csElementList.Remove(csElement);
-                csGroup.m_csElementList.Add(csElement);
-            }
-            m_csElementList.Add(csGroup);
-            foreach (McStructConnection csConnection in m_csConnectionList.ToArray())
-            {
-                HySIdentifier csFrom = null, csTo = null, csFromPort = null, csToPort = null;
-                csConnection.GetConnectionElement(ref csFrom, ref csTo);
-                csConnection.GetConnectionPort(ref csFromPort, ref csToPort);
-                bool bFromIn = csGroup.GetElement(csFrom) != null;
-                bool bToIn = csGroup.GetElement(csTo) != null;
-                if (bFromIn && bToIn)
-                {
-                    m_csConnectionList.Remove(csConnection);
-                    csGroup.m_csConnectionList.Add(csConnection);
-                }
-                else if (bFromIn || bToIn)
-                {
-                    m_csConnectionList.Remove(csConnection);
-                    McDefine.SymbolDrawKind eRelay = bToIn ? McDefine.SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_IN : McDefine.SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_OUT;
-                    // the member's port gives its ID to the relay port (a plain port is made anew
-                    // by the inner connection; a relay port of a member group stays, and the new
-                    // relay port gets a new ID)
-                    McStructElement csMember = csGroup.GetElement(bToIn ? csTo : csFrom);
-                    HySIdentifier csMemberPort = bToIn ? csToPort : csFromPort;
-                    McStructTransPort csRelay;
-                    if (csMember.GetPort(csMemberPort) is McStructTransPort)
-                    {
-                        csRelay = csGroup.AddRelayPort(eRelay, null);
-                    }
-                    else
-                    {
-                        csMember.DelPort(csMemberPort);
-                        csRelay = csGroup.AddRelayPort(eRelay, csMemberPort);
-                        csMemberPort = null;
-                    }
-                    csRelay.SetRelayPortPair(csFromPort, csToPort);
-                    McStructConnection csOuter = bToIn
-                        ? new McStructConnection(new HySID(csConnection.GetID().GetString()), new HySID(csFrom.GetString()), new HySID(csFromPort.GetString()), csGroup.m_csID, new HySID(csRelay.GetID().GetString()))
-                        : new McStructConnection(new HySID(csConnection.GetID().GetString()), csGroup.m_csID, new HySID(csRelay.GetID().GetString()), new HySID(csTo.GetString()), new HySID(csToPort.GetString()));
-                    CopyConnectionInfo(csConnection, csOuter);
-                    m_csConnectionList.Add(csOuter);
-                    McStructConnection csInner = bToIn
-                        ? csGroup.AddExternalINConnection(new HySID(""), csRelay.GetID(), csTo, csMemberPort)
-                        : csGroup.AddExternalOUTConnection(new HySID(""), csFrom, csMemberPort, csRelay.GetID());
-                    CopyConnectionInfo(csConnection, csInner);
-                }
-            }
-            return csGroup;
-        }
-
-        /// <summary>Gives csTo the name, transfer data property and initial information of csFrom.</summary>
-        protected static void CopyConnectionInfo(McStructConnection csFrom, McStructConnection csTo)
-        {
-            if (csTo == null)
-            {
-                return;
-            }
-            csTo.SetConnectionName(csFrom.GetConnectionName());
-            csTo.SetTranInfoPropertyInfo(csFrom.GetTranInfoPropertyInfo(), null);
-            csTo.SetTranInfoInitialInfo(csFrom.GetTranInfoInitialInfo());
-        }
-
-        /// <summary>
-        /// Disbands member group csGroupID: its members and their connections move into this
-        /// group, and each connection through one of its relay ports becomes one connection from
-        /// the outer send port to the inner receive port (keeping the outer connection's ID and
-        /// information). False when csGroupID is no member group.
-        /// </summary>
-        public virtual bool Disband(HySIdentifier csGroupID)
-        {
-            McStructGroupElement csGroup = GetElement(csGroupID) as McStructGroupElement;
-            if (csGroup == null)
-            {
-                return false;
-            }
-            m_csElementList.Remove(csGroup);
-            m_csElementList.AddRange(csGroup.m_csElementList);
-            List<McStructConnection> csOuterList = new List<McStructConnection>();
-            foreach (McStructConnection csConnection in m_csConnectionList.ToArray())
-            {
-                HySIdentifier csFrom = null, csTo = null;
-                csConnection.GetConnectionElement(ref csFrom, ref csTo);
-                if (csFrom.Equals(csGroupID) || csTo.Equals(csGroupID))
-                {
-                    m_csConnectionList.Remove(csConnection);
-                    csOuterList.Add(csConnection);
-                }
-            }
-            foreach (McStructConnection csInner in csGroup.m_csConnectionList)
-            {
-                HySIdentifier csFrom = null, csTo = null, csFromPort = null, csToPort = null;
-                csInner.GetConnectionElement(ref csFrom, ref csTo);
-                csInner.GetConnectionPort(ref csFromPort, ref csToPort);
-                if (!csFrom.Equals(csGroupID) && !csTo.Equals(csGroupID))
-                {
-                    m_csConnectionList.Add(csInner);
-                    continue;
-                }
-                // joined with each outer connection at the same relay port
-                foreach (McStructConnection csOuter in csOuterList)
-                {
-                    HySIdentifier csOFrom = null, csOTo = null, csOFromPort = null, csOToPort = null;
-                    csOuter.GetConnectionElement(ref csOFrom, ref csOTo);
-                    csOuter.GetConnectionPort(ref csOFromPort, ref csOToPort);
-                    McStructConnection csJoined = null;
-                    if (csFrom.Equals(csGroupID) && csOTo.Equals(csGroupID) && csOToPort.Equals(csFromPort))
-                    {
-                        csJoined = new McStructConnection(new HySID(csOuter.GetID().GetString()), new HySID(csOFrom.GetString()), new HySID(csOFromPort.GetString()), new HySID(csTo.GetString()), new HySID(csToPort.GetString()));
-                    }
-                    else if (csTo.Equals(csGroupID) && csOFrom.Equals(csGroupID) && csOFromPort.Equals(csToPort))
-                    {
-                        csJoined = new McStructConnection(new HySID(csOuter.GetID().GetString()), new HySID(csFrom.GetString()), new HySID(csFromPort.GetString()), new HySID(csOTo.GetString()), new HySID(csOToPort.GetString()));
-                    }
-                    if (csJoined != null)
-                    {
-                        CopyConnectionInfo(csOuter, csJoined);
-                        m_csConnectionList.Add(csJoined);
-                    }
-                }
-            }
-            return true;
-        }
-
-        /// <summary>Adds connection csConnection as it is (undo/redo puts a removed connection back).</summary>
+        /// <summary>Adds csConnection as it is (undo and redo of the editor put back connections they took away).</summary>
         public virtual void AddConnectionUsedByUndoRedoOnly(McStructConnection csConnection)
         {
-            if (csConnection != null && !m_csConnectionList.Contains(csConnection))
-            {
-                m_csConnectionList.Add(csConnection);
-            }
+            m_csConnectionList.Add(csConnection);
         }
 
-        /// <summary>Gives the group ID csID (undo/redo gives a remade group its old ID); its ports and model follow.</summary>
+        /// <summary>Gives the group the ID csID again (undo and redo): its model information, ports and inner connections follow.</summary>
         public virtual void SetIDUsedByUndoRedoOnly(HySIdentifier csID)
         {
-            HySID csOldID = m_csID;
+            HySID csOld = m_csID;
             m_csID = new HySID(csID.GetString());
-            List<McStructPort> csPorts = new List<McStructPort>(m_csPortList);
-            m_csPortList.Clear();
-            foreach (McStructPort csPort in csPorts)
-            {
-                McStructPort csNew = (csPort is McStructTransPort) ? new McStructTransPort((HySID)csPort.GetID(), csPort.GetSymbolDrawKind(), m_csID) : new McStructPort((HySID)csPort.GetID(), csPort.GetSymbolDrawKind(), m_csID);
-                m_csPortList.Add(csPort.GetElementID().Equals(csOldID) ? csNew : csPort);
-            }
             if (m_csModelInfo != null)
             {
                 m_csModelInfo.SetElementID(m_csID);
             }
+            foreach (McStructPort csPort in m_csPortList)
+            {
+                csPort.SetElementID(m_csID);
+            }
             foreach (McStructConnection csConnection in m_csConnectionList)
             {
-                csConnection.ReplaceElementID(csOldID, m_csID);
+                HySIdentifier csFrom = null, csTo = null, csFromPort = null, csToPort = null;
+                csConnection.GetConnectionElement(ref csFrom, ref csTo);
+                csConnection.GetConnectionPort(ref csFromPort, ref csToPort);
+                if (csFrom.Equals(csOld))
+                {
+                    csConnection.SetFromEnd(m_csID, csFromPort);
+                }
+                if (csTo.Equals(csOld))
+                {
+                    csConnection.SetToEnd(m_csID, csToPort);
+                }
             }
         }
 
-        /// <summary>Renames this group's port csBeforeID to csAfterID, in the connections inside the group too.</summary>
+        /// <summary>Renames the group's port csBeforeID to csAfterID (undo and redo), in the inner connections too.</summary>
         public virtual void SetPortIDUsedByUndoRedoOnly(HySIdentifier csBeforeID, HySIdentifier csAfterID)
         {
             McStructPort csPort = GetPort(csBeforeID);
@@ -490,8 +337,183 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
             csPort.SetPortID(csAfterID);
             foreach (McStructConnection csConnection in m_csConnectionList)
             {
-                csConnection.ReplacePortID(m_csID, csBeforeID, csAfterID);
+                HySIdentifier csFrom = null, csTo = null, csFromPort = null, csToPort = null;
+                csConnection.GetConnectionElement(ref csFrom, ref csTo);
+                csConnection.GetConnectionPort(ref csFromPort, ref csToPort);
+                if (csFrom.Equals(m_csID) && csFromPort.Equals(csBeforeID))
+                {
+                    csConnection.SetFromEnd(m_csID, csAfterID);
+                }
+                if (csTo.Equals(m_csID) && csToPort.Equals(csBeforeID))
+                {
+                    csConnection.SetToEnd(m_csID, csAfterID);
+                }
             }
+        }
+
+        /// <summary>
+        /// Makes a new member group (ID csID, a new one when empty or null; drawing kind eKind and
+        /// sub kind csDrawSubKind) of the members in csElementList (McStructElement items; others
+        /// and non-members are skipped). Connections between them move into the group; a connection
+        /// between one of them and another member is cut at a new relay port of the group: the
+        /// outside part (the connection itself, with its ID and transfer data property) ends or
+        /// starts at the relay port, a new external IN or OUT connection inside goes on to the
+        /// member's port. Null when no member is listed.
+        /// </summary>
+        public virtual McStructGroupElement MakeGroup(HySID csID, HySDataLinkedList csElementList, McDefine.SymbolDrawKind eKind, HySObjectKind csDrawSubKind)
+        {
+            List<McStructElement> csMoved = new List<McStructElement>();
+            for (long i = 0; csElementList != null && i < csElementList.GetCount(); i++)
+            {
+                McStructElement csElement = csElementList.GetData(i) as McStructElement;
+                if (csElement != null && m_csElementList.Contains(csElement) && !csMoved.Contains(csElement))
+                {
+                    csMoved.Add(csElement);
+                }
+            }
+            if (csMoved.Count == 0)
+            {
+                return null;
+            }
+            McStructGroupElement csGroup = new McStructGroupElement((csID == null || csID.GetString().ToString() == "") ? CreateNewID("G") : csID, eKind, csDrawSubKind);
+            foreach (McStructElement csElement in csMoved)
+            {
+                m_csElementList.Remove(csElement);
+                csGroup.m_csElementList.Add(csElement);
+            }
+            foreach (McStructConnection csConnection in m_csConnectionList.ToArray())
+            {
+                HySIdentifier csFrom = null, csTo = null, csFromPort = null, csToPort = null;
+                csConnection.GetConnectionElement(ref csFrom, ref csTo);
+                csConnection.GetConnectionPort(ref csFromPort, ref csToPort);
+                bool bFromIn = csGroup.GetElement(csFrom) != null;
+                bool bToIn = csGroup.GetElement(csTo) != null;
+                McStructConnection csInner = null;
+                if (bFromIn && bToIn)
+                {
+                    m_csConnectionList.Remove(csConnection);
+                    csGroup.m_csConnectionList.Add(csConnection);
+                }
+                else if (bToIn)
+                {
+                    McStructTransPort csRelay = csGroup.AddRelayPort(McDefine.SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_IN, null);
+                    csInner = csGroup.AddConnection(null, csGroup.m_csID, csRelay.GetID(), csTo, csToPort);
+                    csConnection.SetToEnd(csGroup.m_csID, csRelay.GetID());
+                    csRelay.SetRelayPortPair(csFromPort, csRelay.GetID());
+                }
+                else if (bFromIn)
+                {
+                    McStructTransPort csRelay = csGroup.AddRelayPort(McDefine.SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_OUT, null);
+                    csInner = csGroup.AddConnection(null, csFrom, csFromPort, csGroup.m_csID, csRelay.GetID());
+                    csConnection.SetFromEnd(csGroup.m_csID, csRelay.GetID());
+                    csRelay.SetRelayPortPair(csRelay.GetID(), csToPort);
+                }
+                if (csInner != null)
+                {
+                    csInner.SetConnectionName(csConnection.GetConnectionName());
+                }
+            }
+            m_csElementList.Add(csGroup);
+            return csGroup;
+        }
+
+        /// <summary>
+        /// Undoes member group csGroupID: its members and inner connections come back to this
+        /// group, and each connection relayed through one of its relay ports is joined again (the
+        /// outside part is kept and goes on to the member's port; one more copy of it for each
+        /// further inner part of the same relay port). Outside parts with no inner part, and inner
+        /// parts with no outside part, are removed with the ports they made. False when there is no
+        /// such member group.
+        /// </summary>
+        public virtual bool Disband(HySIdentifier csGroupID)
+        {
+            McStructGroupElement csGroup = GetElement(csGroupID) as McStructGroupElement;
+            if (csGroup == null)
+            {
+                return false;
+            }
+            m_csElementList.Remove(csGroup);
+            m_csElementList.AddRange(csGroup.m_csElementList);
+            // outside parts by relay port, with their ends as they were
+            List<McStructConnection> csOuter = m_csConnectionList.FindAll(csC => Touches(csC, csGroup.m_csID));
+            Dictionary<McStructConnection, HySIdentifier[]> csEnds = new Dictionary<McStructConnection, HySIdentifier[]>();
+            foreach (McStructConnection csPart in csOuter)
+            {
+                HySIdentifier[] csEnd = new HySIdentifier[4];
+                csPart.GetConnectionElement(ref csEnd[0], ref csEnd[1]);
+                csPart.GetConnectionPort(ref csEnd[2], ref csEnd[3]);
+                csEnds[csPart] = csEnd;
+            }
+            List<McStructConnection> csJoined = new List<McStructConnection>();
+            foreach (McStructConnection csInner in csGroup.m_csConnectionList)
+            {
+                HySIdentifier csFrom = null, csTo = null, csFromPort = null, csToPort = null;
+                csInner.GetConnectionElement(ref csFrom, ref csTo);
+                csInner.GetConnectionPort(ref csFromPort, ref csToPort);
+                bool bIn = csFrom.Equals(csGroup.m_csID);
+                bool bOut = csTo.Equals(csGroup.m_csID);
+                if (!bIn && !bOut)
+                {
+                    m_csConnectionList.Add(csInner);
+                    continue;
+                }
+                HySIdentifier csRelay = bIn ? csFromPort : csToPort;
+                bool bUsed = false;
+                foreach (McStructConnection csPart in csOuter)
+                {
+                    HySIdentifier[] csEnd = csEnds[csPart];
+                    bool bMatch = bIn ? (csEnd[1].Equals(csGroup.m_csID) && csEnd[3].Equals(csRelay)) : (csEnd[0].Equals(csGroup.m_csID) && csEnd[2].Equals(csRelay));
+                    if (!bMatch)
+                    {
+                        continue;
+                    }
+                    if (csJoined.Contains(csPart))
+                    {
+                        // a further inner part of the same relay port gets a copy of the outside part
+                        McStructConnection csCopy = bIn ? AddConnection(null, csEnd[0], csEnd[2], csTo, csToPort) : AddConnection(null, csFrom, csFromPort, csEnd[1], csEnd[3]);
+                        csCopy.SetTranInfoPropertyInfo(csPart.GetTranInfoPropertyInfo(), null);
+                        csCopy.SetTranInfoInitialInfo(csPart.GetTranInfoInitialInfo());
+                        csCopy.SetConnectionName(csPart.GetConnectionName());
+                    }
+                    else if (bIn)
+                    {
+                        csPart.SetToEnd(csTo, csToPort);
+                        csJoined.Add(csPart);
+                    }
+                    else
+                    {
+                        csPart.SetFromEnd(csFrom, csFromPort);
+                        csJoined.Add(csPart);
+                    }
+                    bUsed = true;
+                }
+                if (!bUsed)
+                {
+                    // an inner part that leads nowhere goes with the port it made
+                    McStructElement csMember = GetElement(bIn ? csTo : csFrom);
+                    HySIdentifier csPortID = bIn ? csToPort : csFromPort;
+                    if (csMember != null && !(csMember.GetPort(csPortID) is McStructTransPort))
+                    {
+                        csMember.DelPort(csPortID);
+                    }
+                }
+            }
+            foreach (McStructConnection csPart in csOuter)
+            {
+                if (!csJoined.Contains(csPart))
+                {
+                    DeleteConnection(csPart.GetID());
+                }
+            }
+            return true;
+        }
+
+        /// <summary>True when an end of csConnection is element csElementID.</summary>
+        protected static bool Touches(McStructConnection csConnection, HySIdentifier csElementID)
+        {
+            HySIdentifier csFrom = null, csTo = null;
+            csConnection.GetConnectionElement(ref csFrom, ref csTo);
+            return csFrom.Equals(csElementID) || csTo.Equals(csElementID);
         }
     }
 }

@@ -57,32 +57,38 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
             return m_csElementID;
         }
 
-        /// <summary>centre position on the canvas (model coordinates)</summary>
-        protected long m_lPosX, m_lPosY;
-        /// <summary>rotation on the canvas in degrees</summary>
-        protected double m_dRotate;
+        /// <summary>Sets the ID of the element the port belongs to.</summary>
+        public virtual void SetElementID(HySIdentifier csElementID)
+        {
+            m_csElementID = new HySID(csElementID.GetString());
+        }
 
-        /// <summary>Sets the centre position on the canvas.</summary>
+        /// <summary>drawing position (centre; 0, 0 until set)</summary>
+        protected long m_lX, m_lY;
+        /// <summary>drawing rotation in degrees</summary>
+        protected double m_dRotate = McDefine.HYM_DRAW_ANGLE_0;
+
+        /// <summary>Sets the drawing position (centre).</summary>
         public virtual void SetPosition(long lX, long lY)
         {
-            m_lPosX = lX;
-            m_lPosY = lY;
+            m_lX = lX;
+            m_lY = lY;
         }
 
-        /// <summary>Centre position on the canvas (0, 0 until set).</summary>
+        /// <summary>The drawing position (centre; 0, 0 until set).</summary>
         public virtual void GetPosition(ref long lX, ref long lY)
         {
-            lX = m_lPosX;
-            lY = m_lPosY;
+            lX = m_lX;
+            lY = m_lY;
         }
 
-        /// <summary>Sets the rotation on the canvas (degrees).</summary>
+        /// <summary>Sets the drawing rotation in degrees.</summary>
         public virtual void SetRotate(double dRotate)
         {
             m_dRotate = dRotate;
         }
 
-        /// <summary>Rotation on the canvas (degrees).</summary>
+        /// <summary>The drawing rotation in degrees.</summary>
         public virtual double GetRotate()
         {
             return m_dRotate;

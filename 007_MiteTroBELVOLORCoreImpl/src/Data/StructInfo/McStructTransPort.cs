@@ -44,7 +44,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
             lY = m_lInnerY;
         }
 
-        /// <summary>send and receive port IDs of the connection the relay port was made from (MakeGroup)</summary>
+        /// <summary>send and receive port IDs of the connection outside the group at the relay port (set by MakeGroup and the editor)</summary>
         protected HySIdentifier m_csRelayFromPortID = new HySID(""), m_csRelayToPortID = new HySID("");
 
         /// <summary>Sets the send and receive port IDs of the connection the relay port stands for.</summary>
