@@ -96,7 +96,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         {
             if (m_csScreen != null)
             {
-                return m_csScreen.PutEvent(csEvent);
+                return ((HySDotNetScreen)m_csScreen).PutEvent(csEvent);
             }
 
             return false;
@@ -257,7 +257,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             // HySDotNetViewer; the help window is parented to that viewer's main form's parent.
             HySShowHelpNavigator.ShowHelpNavigator(
                             HySShowHelpNavigator.NAV_MSG_MODEL_0009,
-                            ((HySDotNetViewer)((McDotNetModelCtlScreen)m_csScreen).GetViewer()).GetMainForm().Parent);
+                            ((HySDotNetViewer)((HySDotNetScreen)m_csScreen).GetViewer()).GetMainForm().Parent);
         }
 
         #endregion

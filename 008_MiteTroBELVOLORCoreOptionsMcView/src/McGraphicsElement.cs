@@ -71,7 +71,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             }
         }
 
-        /// <summary>The symbol drawer of a drawing kind: ports send/receive, relay ports trans, output element output, input element basin, data merge junction, else free.</summary>
+        /// <summary>The symbol drawer of a drawing kind: ports send/receive, relay ports trans, data merge junction, else free (the model's icon, or a box).</summary>
         protected static McSymbolDraw CreateSymbolDraw(SymbolDrawKind eKind, HySObjectKind csDrawSubKind)
         {
             switch (eKind)
@@ -85,10 +85,6 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 case SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_IN:
                 case SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_OUT:
                     return new McTransSymbolDraw();
-                case SymbolDrawKind.OUT_ELEMENT:
-                    return new McOutputSymbolDraw();
-                case SymbolDrawKind.IN_ELEMENT:
-                    return new McBasinSymbolDraw();
             }
             if (csDrawSubKind != null && csDrawSubKind.Equals(HYM_DRAW_SUB_KIND_DATA_MERGE))
             {
@@ -173,10 +169,14 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// <summary>Structure connection shown (null for elements and ports).</summary>
         public virtual McStructConnection GetViewerConnect() { return m_csViewerConnect; }
 
-        /// <summary>Model of the element; for a line, a model info holding the transfer data property and initial information of its connection.</summary>
+        /// <summary>
+        /// Model of the element; for a line, a model info holding the transfer data property and
+        /// initial information of its connection; for an item with no model (yet), a model info
+        /// with an empty library ID.
+        /// </summary>
         public virtual McModelInfo GetModelInfo()
         {
-            if (m_csViewerElm != null) return m_csViewerElm.GetModelInfo();
+            if (m_csViewerElm != null && m_csViewerElm.GetModelInfo() != null) return m_csViewerElm.GetModelInfo();
             if (m_csViewerConnect != null)
             {
                 if (m_csViewerConnect.GetTranInfoPropertyInfo() != null)
@@ -189,7 +189,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 csInfo.SetInitialInfo(m_csViewerConnect.GetTranInfoInitialInfo());
                 return csInfo;
             }
-            return null;
+            McModelInfo csNone = new McModelInfo(new HySID(""), new HySObjectKind(), new HySObjectKind(), new HySString(""));
+            csNone.SetElementID(new HySID(m_csID.GetString()));
+            return csNone;
         }
 
         /// <summary>Sets the name (of the structure element or connection too).</summary>

@@ -115,6 +115,12 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             return csRect;
         }
 
+        /// <summary>True when view point iX, iY lies on the port drawn at its inner position.</summary>
+        public virtual bool InnerPositionCheck(int iX, int iY, long lDispScale)
+        {
+            return GetViewRect(lDispScale, true).Contains(iX, iY);
+        }
+
         /// <summary>True when the port at the inner (bInner) or outer position meets the area.</summary>
         public virtual bool DrawCheck(int iX, int iY, int iWidth, int iHeight, bool bInner)
         {

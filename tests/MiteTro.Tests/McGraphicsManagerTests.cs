@@ -1,5 +1,10 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Windows.Forms;
+using MiteTro.BELVOLOR.CoreImpl.Data;
+using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
+using MiteTro.BELVOLOR.CoreImpl.Model;
+using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
 using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
 using MiteTro.HYSSOP.CoreImpl.HSData;
@@ -132,6 +137,83 @@ namespace MiteTro.Tests
                 csRead.DrawObjectName(csG, 0, 0, 0, 0, 500, 200);
                 Assert.NotEqual(Color.White.ToArgb(), csBmp.GetPixel(400, 100).ToArgb());
                 csBmp.Save(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "McGraphicsManagerTests.png"));
+            }
+        }
+
+        /// <summary>The canvas form: elements of a loaded library's kinds, lines, group, delete, undo/redo, overview map and tree; a screen shot under Xvfb.</summary>
+        [Fact]
+        public void CanvasFormEditsANetworkWithUndoAndRedo()
+        {
+            McModelFactorySet csSet = new McModelFactorySet();
+            csSet.AddModelFactory(TestLibrary.CreateFactory("MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper"));
+            McTreeData csTree = new McTreeData(new HySString("Libraries"), csSet);
+            McTreeData csLibrary = csTree.GetChild(0);
+            Assert.True(csLibrary.GetChildCount() >= 3);
+            using (McDotNetModelCtlForm csForm = new McDotNetModelCtlForm(null))
+            {
+                csForm.SetCloseScreenFlg();
+                csForm.Show();
+                csForm.PopupMenuMakeLibraryTree(csTree);
+                Assert.Equal((int)csLibrary.GetChildCount(), ((ToolStripMenuItem)csForm.GetLibraryMenu().Items[0]).DropDownItems.Count);
+                McGraphicsElement a = csForm.AddModelElement(csLibrary.GetChild(0).GetModelInfo(), new Point(80, 120));
+                McGraphicsElement b = csForm.AddModelElement(csLibrary.GetChild(1).GetModelInfo(), new Point(280, 120));
+                McGraphicsElement c = csForm.AddModelElement(csLibrary.GetChild(2).GetModelInfo(), new Point(480, 120));
+                Assert.Equal(csLibrary.GetChild(1).GetModelInfo().GetModelKind().ToString(), b.GetViewerElm().GetModelInfo().GetModelKind().ToString());
+                Assert.NotNull(csForm.Connect(a.GetID(), b.GetID()));
+                Assert.NotNull(csForm.Connect(b.GetID(), c.GetID()));
+                McStructInfo csStruct = csForm.GetStructInfo();
+                Assert.Equal(2, csStruct.GetConnectionCount());
+
+                // delete c, undo, redo
+                csForm.SearchSelectElement(c.GetID());
+                Assert.True(csForm.MenuCallBack(McDefine.BELVOLOR_EDIT_DELETE));
+                Assert.Equal(2, csForm.GetStructInfo().GetElmCount());
+                Assert.Equal(1, csForm.GetStructInfo().GetConnectionCount());
+                Assert.True(csForm.MenuCallBack(McDefine.BELVOLOR_EDIT_UNDO));
+                Assert.Equal(3, csForm.GetStructInfo().GetElmCount());
+                Assert.Equal(2, csForm.GetGraphicsManager().GetLineList().Count);
+                Assert.True(csForm.MenuCallBack(McDefine.BELVOLOR_EDIT_REDO));
+                Assert.Equal(2, csForm.GetStructInfo().GetElmCount());
+                Assert.True(csForm.MenuCallBack(McDefine.BELVOLOR_EDIT_UNDO));
+
+                // group b and c, undo
+                McGraphicsManager csMng = csForm.GetGraphicsManager();
+                csMng.ClearSelectionList();
+                csMng.AddSelectionList(csMng.GetElementList().Find(e => e.Equal(b.GetID())));
+                csMng.AddSelectionList(csMng.GetElementList().Find(e => e.Equal(c.GetID())));
+                Assert.True(csForm.MenuCallBack(McDefine.BELVOLOR_EDIT_PART_GROUP));
+                Assert.Equal(2, csForm.GetStructInfo().GetElmCount());
+                Assert.True(csForm.MenuCallBack(McDefine.BELVOLOR_EDIT_UNDO));
+                Assert.Equal(3, csForm.GetStructInfo().GetElmCount());
+                Assert.False(csForm.MenuCallBack(McDefine.BELVOLOR_EDIT_REDO) && csForm.MenuCallBack(McDefine.BELVOLOR_EDIT_REDO));
+
+                // a calculation locks the drawing
+                csForm.SetMask(McSimulationStatus.CalculationStatus.CALCULATING, false);
+                Assert.False(csForm.MenuCallBack(McDefine.BELVOLOR_EDIT_UNDO));
+                Assert.Null(csForm.AddModelElement(csLibrary.GetChild(0).GetModelInfo(), new Point(80, 300)));
+                csForm.SetMask(McSimulationStatus.CalculationStatus.INITIAL, false);
+
+                // overview map and element tree show the network
+                Assert.True(csForm.MenuCallBack(McDefine.BELVOLOR_MODEL_GUIDMAP));
+                Assert.True(csForm.GetSimpleMapForm().Visible);
+                McDotNetModelTreeForm csTreeForm = csForm.ShowTreeForm();
+                TreeView csView = (TreeView)csTreeForm.Controls.Find("TreeView1", true)[0];
+                Assert.Equal(csForm.GetStructInfo().GetElmCount(), csView.Nodes[0].Nodes.Count);
+
+                csForm.Location = new Point(0, 0);
+                csForm.Size = new Size(640, 360);
+                csForm.GetSimpleMapForm().Location = new Point(660, 0);
+                for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                using (Bitmap csShot = new Bitmap(1000, 400))
+                {
+                    using (Graphics csG = Graphics.FromImage(csShot))
+                    {
+                        csG.CopyFromScreen(0, 0, 0, 0, csShot.Size);
+                    }
+                    csShot.Save(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "McDotNetModelCtlForm.png"));
+                }
+                csTreeForm.Close();
+                csForm.Close();
             }
         }
     }

@@ -50,6 +50,17 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
             return csElement;
         }
 
+        /// <summary>Adds csElement as it is (an element of another structure brought into this one); false when a member has its ID.</summary>
+        public virtual bool AddElement(McStructElement csElement)
+        {
+            if (csElement == null || GetElement(csElement.GetID()) != null)
+            {
+                return false;
+            }
+            m_csElementList.Add(csElement);
+            return true;
+        }
+
         /// <summary>Number of members.</summary>
         public virtual long GetElmCount()
         {
