@@ -185,7 +185,9 @@ namespace MiteTro.Tests
                 Assert.Equal(2, csForm.GetStructInfo().GetElmCount());
                 Assert.True(csForm.MenuCallBack(McDefine.BELVOLOR_EDIT_UNDO));
                 Assert.Equal(3, csForm.GetStructInfo().GetElmCount());
-                Assert.False(csForm.MenuCallBack(McDefine.BELVOLOR_EDIT_REDO) && csForm.MenuCallBack(McDefine.BELVOLOR_EDIT_REDO));
+                Assert.True(csForm.MenuCallBack(McDefine.BELVOLOR_EDIT_REDO));
+                Assert.Equal(2, csForm.GetStructInfo().GetElmCount());
+                Assert.False(csForm.MenuCallBack(McDefine.BELVOLOR_EDIT_REDO));
 
                 // a calculation locks the drawing
                 csForm.SetMask(McSimulationStatus.CalculationStatus.CALCULATING, false);
@@ -203,8 +205,9 @@ namespace MiteTro.Tests
                 csForm.Location = new Point(0, 0);
                 csForm.Size = new Size(640, 360);
                 csForm.GetSimpleMapForm().Location = new Point(660, 0);
+                csTreeForm.Location = new Point(660, 400);
                 for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-                using (Bitmap csShot = new Bitmap(1000, 400))
+                using (Bitmap csShot = new Bitmap(1040, 760))
                 {
                     using (Graphics csG = Graphics.FromImage(csShot))
                     {
