@@ -189,6 +189,16 @@ namespace MiteTro.Tests
                 Assert.Equal(2, csForm.GetStructInfo().GetElmCount());
                 Assert.False(csForm.MenuCallBack(McDefine.BELVOLOR_EDIT_REDO));
 
+                // inside the opened group: a relay OUT port from c, then a's line into the group's relay IN port
+                McGraphicsGroupElement csGroup = (McGraphicsGroupElement)csMng.GetElementList().Find(e => e is McGraphicsGroupElement);
+                csForm.OpenGroup(csGroup);
+                csMng.AddSelectionList(csMng.GetElementList().Find(e => e.Equal(c.GetID())));
+                McGraphicsElement csRelayOut = csForm.AddRelayPort(SymbolDrawKind.GENERAL_SYMBOL_RELAY_CONNECT_OUT);
+                Assert.NotNull(csRelayOut);
+                Assert.Equal(2, csGroup.GetPortCount());
+                Assert.Equal(3, ((McStructGroupElement)csGroup.GetViewerElm()).GetConnectionCount());
+                Assert.True(csForm.CloseGroup());
+
                 // a calculation locks the drawing
                 csForm.SetMask(McSimulationStatus.CalculationStatus.CALCULATING, false);
                 Assert.False(csForm.MenuCallBack(McDefine.BELVOLOR_EDIT_UNDO));
