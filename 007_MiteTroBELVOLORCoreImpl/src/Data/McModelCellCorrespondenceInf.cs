@@ -1,5 +1,7 @@
 using System;
 using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.CoreImpl.HSTools;
+using MiteTro.BELVOLOR.Interface;
 
 namespace MiteTro.BELVOLOR.CoreImpl.Data
 {
@@ -9,7 +11,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
     /// with GetCellIdxInf; with no entry it uses its own default cell.
     /// </summary>
     [Serializable]
-    public class McModelCellCorrespondenceInf : HySCellIDManageData
+    public class McModelCellCorrespondenceInf : HySCellIDManageData, McCellIDMngIF
     {
         /// <summary>One correspondence: a cell of the upper model and the cell of the lower model it feeds.</summary>
         [Serializable]
@@ -29,6 +31,74 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         {
             lIndexDim = m_csCellIdxInf.Length;
             return m_csCellIdxInf;
+        }
+
+        /// <summary>Model kind of this table in the XML file (the ModelKind attribute).</summary>
+        public static readonly HySObjectKind MODEL_KIND = new HySObjectKind("McModelCellCorrespondenceInf");
+        /// <summary>XML tag of one correspondence in the table.</summary>
+        public static readonly string xml_CELL = "Cell";
+        /// <summary>XML attribute: cell index of the upper model.</summary>
+        public static readonly string xml_UPPER_CELL = "UpperCellIndex";
+        /// <summary>XML attribute: cell index of the lower model.</summary>
+        public static readonly string xml_LOWER_CELL = "LowerCellIndex";
+
+        /// <summary>Folder of the XML file.</summary>
+        [NonSerialized]
+        protected HySString m_csXmlFileBasePath = new HySString("");
+
+        /// <summary>The model kind this class reads.</summary>
+        public virtual HySObjectKind GetModelKind()
+        {
+            return MODEL_KIND;
+        }
+
+        /// <summary>Sets the XML file name.</summary>
+        public virtual void SetXmlFileName(HySString csXmlFileName)
+        {
+            m_csXmlFileName = csXmlFileName;
+        }
+
+        /// <summary>Sets the folder of the XML file.</summary>
+        public virtual void SetXmlFileBasePath(HySString csXmlFileBasePath)
+        {
+            m_csXmlFileBasePath = csXmlFileBasePath;
+        }
+
+        /// <summary>
+        /// Reads the correspondences from the first TranCellManageTable of the file:
+        /// &lt;Cell UpperCellIndex="i" LowerCellIndex="j"/&gt; lines. False when the file or table is missing
+        /// or an index is not a number (the correspondences are then left as they were).
+        /// </summary>
+        public virtual bool XmlFileRead()
+        {
+            if (m_csXmlFileName == null)
+            {
+                return false;
+            }
+            HySString csPath = (m_csXmlFileBasePath == null ? new HySString("") : m_csXmlFileBasePath) + m_csXmlFileName;
+            try
+            {
+                HySXmlNode csTable = new HySXmlReader(csPath).GetRootNode()
+                    .GetChildNodeListByTagName(McDefine.xml_TRAN_CELL_MANAGE_TABLE).GetNode(0);
+                if (csTable == null)
+                {
+                    return false;
+                }
+                HySXmlNodeList csCells = csTable.GetChildNodeListByTagName(xml_CELL);
+                McCellIdxInf[] csIdxInf = new McCellIdxInf[csCells.GetCount()];
+                for (long lLp = 0; lLp < csCells.GetCount(); lLp++)
+                {
+                    csIdxInf[lLp] = new McCellIdxInf();
+                    csIdxInf[lLp].m_lUpperModelCellIndexDim1 = long.Parse(csCells.GetNode(lLp).GetAttribute(xml_UPPER_CELL));
+                    csIdxInf[lLp].m_lLowerModelCellIndexDim1 = long.Parse(csCells.GetNode(lLp).GetAttribute(xml_LOWER_CELL));
+                }
+                m_csCellIdxInf = csIdxInf;
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
     }
 }
