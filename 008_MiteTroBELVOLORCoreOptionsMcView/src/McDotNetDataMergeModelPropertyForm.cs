@@ -2008,11 +2008,11 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
           string strValue = "";
 
           // ﾌｧｲﾙﾓｰﾄﾞ情報
-          HySFile.DIRECTORY_MODE DirectoryMode = HySFile.DIRECTORY_MODE.FILE;
+          HySFile.DIRECTORY_MODE DirectoryMode = HySFile.DIRECTORY_MODE.NOT_MK_DIR;
           // ﾌｧｲﾙオープン
           if (file.Open(
-            HySFile.OPEN_MODE.READ,
-            HySFile.READ_WRITE_MODE.CLOSE_AFTER_READ_WRITE,
+            HySFile.OPEN_MODE.OPEN,
+            HySFile.READ_WRITE_MODE.READ,
             DirectoryMode) == 0)
           {
             // 終わるまで無限ループ

@@ -546,8 +546,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                             int l_intPropertyCount = 0;
                             int l_intInitialCount = 0;
 
-                            if (FileExist.Open(HySFile.OPEN_MODE.READ,
-                                HySFile.READ_WRITE_MODE.TEXT, HySFile.DIRECTORY_MODE.ACCESS_CURDIR) == 0)
+                            if (FileExist.Open(HySFile.OPEN_MODE.OPEN,
+                                HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == 0)
                             {
                                 //データグリッド初期化
                                 l_intPropertyCount = ModelPropertyDataGridView.Rows.Count;

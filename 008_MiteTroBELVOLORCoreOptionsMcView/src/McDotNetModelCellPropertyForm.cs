@@ -591,9 +591,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer {
           sMessage = McDotNetViewerResources.STATEMENT_EXCEPTION_CATCH
                      + "(" + m_csScreen.ToString() + ") :: "
                      + exception.Message;
-          McLog.DebugOut(new HySString(McLog.SYSTEM),
-                           new HySString("PropertyDetailForm"),
-                           new HySString(sMessage));
+          McLog.DebugOut(McLog.SYSTEM,
+                           "PropertyDetailForm",
+                           sMessage);
 
           //エラーメッセージ表示
           System.Windows.Forms.MessageBox.Show("Abnormal End in PropertyDetailScreen("
@@ -649,9 +649,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer {
           message = McDotNetViewerResources.STATEMENT_EXCEPTION_CATCH
                     + "(" + m_csPropertyDetailForm.ToString() + ") :: "
                     + exception.Message;
-          McLog.DebugOut(new HySString(McLog.SYSTEM),
-                           new HySString("PropertyDetailForm"),
-                           new HySString(message));
+          McLog.DebugOut(McLog.SYSTEM,
+                           "PropertyDetailForm",
+                           message);
 
           //エラーメッセージ表示
           System.Windows.Forms.MessageBox.Show("Abnormal End in PropertyDetailScreen("
@@ -695,9 +695,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer {
         sMessage = McDotNetViewerResources.STATEMENT_EXCEPTION_CATCH
                    + "(" + m_csPropertyDetailForm.ToString() + ") :: "
                    + exception.Message;
-        McLog.DebugOut(new HySString(McLog.SYSTEM),
-                         new HySString("PropertyDetailForm"),
-                         new HySString(sMessage));
+        McLog.DebugOut(McLog.SYSTEM,
+                         "PropertyDetailForm",
+                         sMessage);
 
         //エラーメッセージ表示
         System.Windows.Forms.MessageBox.Show("Abnormal End in PropertyDetailScreen("
@@ -764,9 +764,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer {
 
       // An empty name is passed when the entry has no cell ID data or no file name.
       HySString sFileName = new HySString();
-      if ((cModelInfo.GetPropertyInfo().GetCellIDMngData() != null)
-          && (cModelInfo.GetPropertyInfo().GetCellIDMngData().GetXmlFileName() != null)) {
-        sFileName = cModelInfo.GetPropertyInfo().GetCellIDMngData().GetXmlFileName();
+      if ((((McCellArrayTranInfoPropertyInfo)cModelInfo.GetPropertyInfo()).GetCellIDMngData() != null)
+          && (((McCellArrayTranInfoPropertyInfo)cModelInfo.GetPropertyInfo()).GetCellIDMngData().GetXmlFileName() != null)) {
+        sFileName = ((McCellArrayTranInfoPropertyInfo)cModelInfo.GetPropertyInfo()).GetCellIDMngData().GetXmlFileName();
       }
 
       cPropertyPortDetailForm.SetXmlFileName(sFileName);
@@ -793,7 +793,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer {
         cCellMangeTableNode.SetXmlFileName(sFileName);
         cCellMangeTableNode.SetXmlFileBasePath(sXmlFileBasePath);
         cCellMangeTableNode.XmlFileRead();
-        cModelInfo.GetPropertyInfo().SetCellIDMngData(cCellMangeTableNode);
+        ((McCellArrayTranInfoPropertyInfo)cModelInfo.GetPropertyInfo()).SetCellIDMngData(cCellMangeTableNode as HySCellIDManageData);
 
         //再設定
         m_bPortDetailModifyIDList.Remove(cModelInfo.GetElementID());
@@ -1058,7 +1058,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer {
                 oTempInfo = (McModelInfo)m_csTempPropertyInfo.GetOutputConnectionInfoList().GetData(iCount2);
                 // Moves the cell ID table that PortProperty_Click loaded into the working copy
                 // onto the original entry. This happens only when bSetFlg is true.
-                oNewInfo.GetPropertyInfo().SetCellIDMngData(oTempInfo.GetPropertyInfo().GetCellIDMngData());
+                ((McCellArrayTranInfoPropertyInfo)oNewInfo.GetPropertyInfo()).SetCellIDMngData(((McCellArrayTranInfoPropertyInfo)oTempInfo.GetPropertyInfo()).GetCellIDMngData());
                 break;
               }
             }

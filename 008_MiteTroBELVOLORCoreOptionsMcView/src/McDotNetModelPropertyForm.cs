@@ -745,7 +745,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     HySString csReadTextLine = new HySString();
 
                     // ファイルを開く
-                    if (csFile.Open(HySFile.OPEN_MODE.READ_BINARY, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.CURRENT) != 0L)
+                    if (csFile.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) != 0L)
                     {
                         // If the file cannot be opened, the grids have not been cleared yet and
                         // keep their contents.

@@ -4,6 +4,7 @@ using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.CoreImpl.Data;
+using MiteTro.BELVOLOR.Interface;
 using System.Collections.Generic;
 using System;
 using System.Windows.Forms;
@@ -434,7 +435,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 			{
 				stLabel = "";
 				stKind = "";
-				csChara.GetDataKind(lLp, out stLabel, out stKind);
+				stKind = Convert.ToString(csChara.GetDataKind(lLp, ref stLabel, ref stKind));
 				if (stLabel != "")
 				{
 					sReturnString += "◎:" + stLabel + " [" + stKind + "]" + Environment.NewLine;
@@ -586,9 +587,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 			bool flag = false;
 
 			McGraphicsElement csElement = (McGraphicsElement)(((McDotNetModelPropertyScreenBase)m_csScreen).GetPropertyDispElement());
-			csElement.GetPortID(out csUPPortID, out csDOWPortID);
+			csElement.GetPortID(ref csUPPortID, ref csDOWPortID);
 			// A terminal port has no element to move to, so the button does nothing there.
-			if (csElement.GetPort(csUPPortID).GetSymbolDrawKind() == SymbolDrawKind.UPPER_TERMINALPORT)
+			if (csElement.GetPort(csUPPortID).GetSymbolDrawKind() == McDefine.SymbolDrawKind.UPPER_TERMINALPORT)
 			{
 				return;
 			}
@@ -633,9 +634,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 			bool flag = false;
 
 			McGraphicsElement csElement = (McGraphicsElement)(((McDotNetModelPropertyScreenBase)m_csScreen).GetPropertyDispElement());
-			csElement.GetPortID(out csUPPortID, out csDOWPortID);
+			csElement.GetPortID(ref csUPPortID, ref csDOWPortID);
 			// A terminal port has no element to move to, so the button does nothing there.
-			if (csElement.GetPort(csDOWPortID).GetSymbolDrawKind() == SymbolDrawKind.LOWER_TERMINALPORT)
+			if (csElement.GetPort(csDOWPortID).GetSymbolDrawKind() == McDefine.SymbolDrawKind.LOWER_TERMINALPORT)
 			{
 				return;
 			}
@@ -700,7 +701,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 						if (currPttn.GetTranDataKind().Equals(m_csPropertyInfo.GetModelKind())
 							&& UpperModelPattern.SelectedItem.ToString() == currPttn.GetName().ToString())
 						{
-							currPttn.GetDimension(out lDim1, out lDim2, out lDim3, out lCellSum);
+							currPttn.GetDimension(ref lDim1, ref lDim2, ref lDim3, ref lCellSum);
 							stCellArrayPattern = currPttn.GetName().ToString() + "\r\n" +
 								 currPttn.GetTranDataKind().ToString() + "\r\nセル配列\r\n"+ "(１次元：" + lDim1.ToString() + ")";
 							if (lDim2 != 0)
@@ -767,7 +768,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 						if (currPttn.GetTranDataKind().Equals(m_csPropertyInfo.GetModelKind())
 							&& LowerModelPattern.SelectedItem.ToString() == currPttn.GetName().ToString())
 						{
-							currPttn.GetDimension(out lDim1, out lDim2, out lDim3, out lCellSum);
+							currPttn.GetDimension(ref lDim1, ref lDim2, ref lDim3, ref lCellSum);
 							stCellArrayPattern = currPttn.GetName().ToString() + "\r\n" +
 								 currPttn.GetTranDataKind().ToString() + "\r\nセル配列\r\n" +"(１次元：" + lDim1.ToString() + ")";
 								

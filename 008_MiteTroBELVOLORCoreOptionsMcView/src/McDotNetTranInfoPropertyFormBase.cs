@@ -839,7 +839,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                             int i = 0;
 
                             // ファイルオープン
-                            if (csFile.Open(HySFile.OPEN_MODE.TEXT, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.CURRENT) == 0)
+                            if (csFile.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == 0)
                             {
                                 // 現在のグリッドの行数を取得
                                 r = ModelPropertyDataGridView.Rows.Count;

@@ -28,7 +28,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         /// <summary>which received value is the lower model's value n (null: the same index)</summary>
         protected HySCellDataGetter m_csCellDataGetter;
         /// <summary>cell ID management data (null when none)</summary>
-        protected HySDataRoot m_csCellIDMngData;
+        protected HySCellIDManageData m_csCellIDMngData;
         /// <summary>model at the sending end</summary>
         protected McModelInfo m_csUpperModelInfo;
         /// <summary>model at the receiving end</summary>
@@ -68,6 +68,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             m_csUpperModelInfo = csOrg.m_csUpperModelInfo;
             m_csLowerModelInfo = csOrg.m_csLowerModelInfo;
             m_csConnectionName = csOrg.m_csConnectionName;
+            m_csUpperConnectionPatternID = csOrg.m_csUpperConnectionPatternID;
+            m_csLowerConnectionPatternID = csOrg.m_csLowerConnectionPatternID;
         }
 
         /// <summary>One-dimensional: lDim1 cells.</summary>
@@ -153,12 +155,12 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             return m_csCellDataGetter;
         }
 
-        public virtual void SetCellIDMngData(HySDataRoot csCellIDMngData)
+        public virtual void SetCellIDMngData(HySCellIDManageData csCellIDMngData)
         {
             m_csCellIDMngData = csCellIDMngData;
         }
 
-        public virtual HySDataRoot GetCellIDMngData()
+        public virtual HySCellIDManageData GetCellIDMngData()
         {
             return m_csCellIDMngData;
         }
@@ -192,5 +194,46 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         {
             return m_csConnectionName;
         }
-    }
+    
+        /// <summary>ID of the send pattern of the upper model the connection uses (empty: none chosen).</summary>
+        protected HySID m_csUpperConnectionPatternID = new HySID("");
+        /// <summary>ID of the receive pattern of the lower model the connection uses (empty: none chosen).</summary>
+        protected HySID m_csLowerConnectionPatternID = new HySID("");
+
+        /// <summary>Sets the ID of the upper model's send pattern the connection uses (empty: none).</summary>
+        public virtual void SetUpperConnectionPatternID(HySID csPatternID)
+        {
+            m_csUpperConnectionPatternID = (csPatternID == null) ? new HySID("") : csPatternID;
+        }
+
+        /// <summary>ID of the upper model's send pattern the connection uses (empty: none).</summary>
+        public virtual HySID GetUpperConnectionPatternID()
+        {
+            return m_csUpperConnectionPatternID;
+        }
+
+        /// <summary>Sets the ID of the lower model's receive pattern the connection uses (empty: none).</summary>
+        public virtual void SetLowerConnectionPatternID(HySID csPatternID)
+        {
+            m_csLowerConnectionPatternID = (csPatternID == null) ? new HySID("") : csPatternID;
+        }
+
+        /// <summary>ID of the lower model's receive pattern the connection uses (empty: none).</summary>
+        public virtual HySID GetLowerConnectionPatternID()
+        {
+            return m_csLowerConnectionPatternID;
+        }
+
+        /// <summary>Property of the upper (sending) model, null when its model information is not set.</summary>
+        public virtual McPropertyInfoRoot GetUpperModelProperty()
+        {
+            return (m_csUpperModelInfo == null) ? null : m_csUpperModelInfo.GetPropertyInfo();
+        }
+
+        /// <summary>Property of the lower (receiving) model, null when its model information is not set.</summary>
+        public virtual McPropertyInfoRoot GetLowerModelProperty()
+        {
+            return (m_csLowerModelInfo == null) ? null : m_csLowerModelInfo.GetPropertyInfo();
+        }
+}
 }

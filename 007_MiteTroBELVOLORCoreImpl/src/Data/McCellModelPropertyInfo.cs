@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.Interface.HSData;
 
 namespace MiteTro.BELVOLOR.CoreImpl.Data
 {
@@ -150,5 +151,40 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         {
             return m_csOutputList;
         }
-    }
+    
+        /// <summary>Number of connections into the element.</summary>
+        public virtual long GetInputConnectionNumber()
+        {
+            return m_lInputNum;
+        }
+
+        /// <summary>Number of connections out of the element.</summary>
+        public virtual long GetOutputConnectionNumber()
+        {
+            return m_lOutputNum;
+        }
+
+        /// <summary>The receive patterns in the order they were added.</summary>
+        public virtual HySDataLinkedList GetReceivePatternList()
+        {
+            return ToLinkedList(m_csReceivePatternList);
+        }
+
+        /// <summary>The send patterns in the order they were added.</summary>
+        public virtual HySDataLinkedList GetSendPatternList()
+        {
+            return ToLinkedList(m_csSendPatternList);
+        }
+
+        /// <summary>A linked list of the patterns (the patterns themselves, not copies).</summary>
+        protected static HySDataLinkedList ToLinkedList(List<McTranInfoPatternPropertyIF> csPatternList)
+        {
+            HySDataLinkedList csRet = new HySDataLinkedList();
+            foreach (McTranInfoPatternPropertyIF csPattern in csPatternList)
+            {
+                csRet.AddLast((HySDataRoot)csPattern);
+            }
+            return csRet;
+        }
+}
 }

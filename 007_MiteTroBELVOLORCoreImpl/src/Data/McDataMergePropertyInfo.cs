@@ -188,6 +188,12 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data {
 			//バージョン情報のセット
 			SetNowVersion();
 		}
+
+		/// <summary>Property of model kind csModelKind (as read from another property) made by library csLibraryID.</summary>
+		public McDataMergePropertyInfo(HySID csLibraryID, HySKind csModelKind)
+			: this(csLibraryID, new HySObjectKind(csModelKind.GetString()))
+		{
+		}
 		
 		/// <summary>
 		/// 要素情報のクローン。

@@ -38,6 +38,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             {
                 m_eDataFusionTiming = csOrg.m_eDataFusionTiming;
                 m_bLoopPermission = csOrg.m_bLoopPermission;
+                m_bDisband = csOrg.m_bDisband;
             }
         }
 
@@ -60,5 +61,20 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         {
             return m_bLoopPermission;
         }
-    }
+    
+        /// <summary>Whether the user may disband the group.</summary>
+        protected bool m_bDisband = true;
+
+        /// <summary>Allows (true) or forbids (false) disbanding the group.</summary>
+        public virtual void SetDisband(bool bDisband)
+        {
+            m_bDisband = bDisband;
+        }
+
+        /// <summary>True when the group may be disbanded.</summary>
+        public virtual bool CanDisband()
+        {
+            return m_bDisband;
+        }
+}
 }

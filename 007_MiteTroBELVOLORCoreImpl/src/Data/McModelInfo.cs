@@ -96,5 +96,14 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         public virtual McPropertyInfoRoot GetPropertyInfo() { return m_csPropertyInfo; }
         public virtual void SetInitialInfo(McPropertyInfoRoot csInfo) { m_csInitialInfo = csInfo; }
         public virtual McPropertyInfoRoot GetInitialInfo() { return m_csInitialInfo; }
-    }
+    
+        /// <summary>Name the user gave the element or connection (null when none).</summary>
+        protected HySString m_csUserName;
+
+        /// <summary>Sets the name the user gave the element or connection.</summary>
+        public virtual void SetUserName(HySString csUserName) { m_csUserName = csUserName; }
+
+        /// <summary>Name the user gave the element or connection (null when none).</summary>
+        public virtual HySString GetUserName() { return m_csUserName; }
+}
 }

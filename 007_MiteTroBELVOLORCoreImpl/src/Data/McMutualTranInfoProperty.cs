@@ -31,11 +31,103 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         /// </summary>
         public virtual (McCellArrayTranInfoPropertyInfo csDownProperty, McCellArrayTranInfoPropertyInfo csUpProperty) GetTranInfoProperty()
         {
+            return (GetDownstreamTranInfoProperty(), GetUpstreamTranInfoProperty());
+        }
+
+        /// <summary>The two halves made from the patterns (see GetTranInfoProperty).</summary>
+        protected virtual (McCellArrayTranInfoPropertyInfo csDownProperty, McCellArrayTranInfoPropertyInfo csUpProperty) MakeTranInfoProperty()
+        {
             McMutualTranInfoPattern csSend = m_csSendPattern as McMutualTranInfoPattern;
             McMutualTranInfoPattern csRecv = m_csReceivePattern as McMutualTranInfoPattern;
             McCellArrayTranInfoPropertyInfo csDown = Half(csSend?.GetDwnPattern(), csRecv?.GetDwnPattern(), m_csUpperModelInfo, m_csLowerModelInfo);
             McCellArrayTranInfoPropertyInfo csUp = Half(csSend?.GetUpPattern(), csRecv?.GetUpPattern(), m_csLowerModelInfo, m_csUpperModelInfo);
             return (csDown, csUp);
+        }
+
+        /// <summary>Downstream half as edited (cell getter set by the user), null until made.</summary>
+        protected McCellArrayTranInfoPropertyInfo m_csDownstreamPrpty;
+        /// <summary>Upstream half as edited, null until made.</summary>
+        protected McCellArrayTranInfoPropertyInfo m_csUpstreamPrpty;
+
+        /// <summary>
+        /// The downstream half (upper to lower model): the one set or edited, else made from the
+        /// patterns (null when they have no down sub-pattern).
+        /// </summary>
+        public virtual McCellArrayTranInfoPropertyInfo GetDownstreamTranInfoProperty()
+        {
+            if (m_csDownstreamPrpty == null)
+            {
+                m_csDownstreamPrpty = MakeTranInfoProperty().csDownProperty;
+            }
+            return m_csDownstreamPrpty;
+        }
+
+        /// <summary>
+        /// The upstream half (lower to upper model): the one set or edited, else made from the
+        /// patterns (null when they have no up sub-pattern).
+        /// </summary>
+        public virtual McCellArrayTranInfoPropertyInfo GetUpstreamTranInfoProperty()
+        {
+            if (m_csUpstreamPrpty == null)
+            {
+                m_csUpstreamPrpty = MakeTranInfoProperty().csUpProperty;
+            }
+            return m_csUpstreamPrpty;
+        }
+
+        /// <summary>Sets the downstream half.</summary>
+        public virtual void SetDownstreamTranInfoProperty(McCellArrayTranInfoPropertyInfo csProperty)
+        {
+            m_csDownstreamPrpty = csProperty;
+        }
+
+        /// <summary>Sets the upstream half.</summary>
+        public virtual void SetUpstreamTranInfoProperty(McCellArrayTranInfoPropertyInfo csProperty)
+        {
+            m_csUpstreamPrpty = csProperty;
+        }
+
+        /// <summary>
+        /// The upper model's pattern the connection uses (its send pattern): the pattern ID is kept and
+        /// both halves are made again from the patterns.
+        /// </summary>
+        public virtual void SetUpperConnectionPattern(McMutualTranInfoPattern csPattern)
+        {
+            SetSendTranInfoPattern(csPattern);
+            SetUpperConnectionPatternID((csPattern == null) ? null : csPattern.GetPatternID());
+            m_csDownstreamPrpty = null;
+            m_csUpstreamPrpty = null;
+        }
+
+        /// <summary>
+        /// The lower model's pattern the connection uses (its receive pattern): the pattern ID is kept and
+        /// both halves are made again from the patterns.
+        /// </summary>
+        public virtual void SetLowerConnectionPattern(McMutualTranInfoPattern csPattern)
+        {
+            SetReceiveTranInfoPattern(csPattern);
+            SetLowerConnectionPatternID((csPattern == null) ? null : csPattern.GetPatternID());
+            m_csDownstreamPrpty = null;
+            m_csUpstreamPrpty = null;
+        }
+
+        /// <summary>Takes every setting of csOrg (an edited copy) into this property.</summary>
+        public virtual void CopyData(McMutualTranInfoProperty csOrg)
+        {
+            CopyInf(csOrg);
+        }
+
+        /// <summary>Copies the base settings and copies of the two halves.</summary>
+        protected override void CopyInf(McPropertyInfoRoot csOrgObj)
+        {
+            base.CopyInf(csOrgObj);
+            McMutualTranInfoProperty csOrg = csOrgObj as McMutualTranInfoProperty;
+            if (csOrg == null)
+            {
+                return;
+            }
+            m_csDownstreamPrpty = (csOrg.m_csDownstreamPrpty == null) ? null : (McCellArrayTranInfoPropertyInfo)csOrg.m_csDownstreamPrpty.Clone();
+            m_csUpstreamPrpty = (csOrg.m_csUpstreamPrpty == null) ? null : (McCellArrayTranInfoPropertyInfo)csOrg.m_csUpstreamPrpty.Clone();
         }
 
         /// <summary>The property of one half, or null without a sub-pattern.</summary>

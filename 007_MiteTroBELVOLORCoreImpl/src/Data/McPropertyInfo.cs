@@ -204,6 +204,90 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             return true;
         }
 
+        /// <summary>Declares entry csKey with label csLabel and kind eKind.</summary>
+        public virtual void AddInfoType(HySString csKey, HySString csLabel, McDefine.ValKind eKind)
+        {
+            AddInfoType(csKey.ToString(), (csLabel == null) ? null : csLabel.ToString(), eKind);
+        }
+
+        /// <summary>Number of entries; they are numbered 1 to this number in declaration order.</summary>
+        public virtual long GetInfoTypeNum()
+        {
+            return m_csInfoList.Count;
+        }
+
+        /// <summary>Key, label and kind of entry number lNo (1-based); false when there is no such entry.</summary>
+        public virtual bool GetInfoType(long lNo, ref HySString csKey, ref HySString csLabel, ref McDefine.ValKind eKind)
+        {
+            if (lNo < 1 || lNo > m_csInfoList.Count)
+            {
+                return false;
+            }
+            McInfoEntry csEntry = m_csInfoList[(int)(lNo - 1)];
+            csKey = new HySString(csEntry.m_sKey);
+            csLabel = new HySString(csEntry.m_sLabel ?? "");
+            eKind = csEntry.m_eKind;
+            return true;
+        }
+
+        /// <summary>Label and kind of entry csKey; false when there is none.</summary>
+        public virtual bool GetInfoType(HySString csKey, ref HySString csLabel, ref McDefine.ValKind eKind)
+        {
+            McInfoEntry csEntry = (csKey == null) ? null : FindEntry(csKey.ToString());
+            if (csEntry == null)
+            {
+                return false;
+            }
+            csLabel = new HySString(csEntry.m_sLabel ?? "");
+            eKind = csEntry.m_eKind;
+            return true;
+        }
+
+        public virtual void SetInfo(HySString csKey, double dValue)
+        {
+            SetInfo(csKey.ToString(), dValue);
+        }
+
+        public virtual void SetInfo(HySString csKey, long lValue)
+        {
+            SetInfo(csKey.ToString(), lValue);
+        }
+
+        public virtual void SetInfo(HySString csKey, bool bValue)
+        {
+            SetInfo(csKey.ToString(), bValue);
+        }
+
+        public virtual void SetInfo(HySString csKey, string sValue)
+        {
+            SetInfo(csKey.ToString(), sValue);
+        }
+
+        public virtual void SetInfo(HySString csKey, HySString csValue)
+        {
+            SetInfo(csKey.ToString(), (csValue == null) ? null : csValue.ToString());
+        }
+
+        public virtual bool GetInfo(HySString csKey, ref double dValue)
+        {
+            return GetInfo(csKey.ToString(), ref dValue);
+        }
+
+        public virtual bool GetInfo(HySString csKey, ref long lValue)
+        {
+            return GetInfo(csKey.ToString(), ref lValue);
+        }
+
+        public virtual bool GetInfo(HySString csKey, ref bool bValue)
+        {
+            return GetInfo(csKey.ToString(), ref bValue);
+        }
+
+        public virtual bool GetInfo(HySString csKey, ref string sValue)
+        {
+            return GetInfo(csKey.ToString(), ref sValue);
+        }
+
         /// <summary>Writes the base node with one xml_INFO child per entry.</summary>
         public override HySXmlNode XmlOUT(ref HySXmlWriter csXmlWriter)
         {

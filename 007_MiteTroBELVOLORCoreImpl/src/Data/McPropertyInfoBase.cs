@@ -131,5 +131,20 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
                 SetNowVersion();
             }
         }
-    }
+    
+        /// <summary>How the structure is written to XML (McDefine.BELVOLOR_MODEL_STRUCTINFO_WRITE_*).</summary>
+        protected static long m_lXmlOutFlg = McDefine.BELVOLOR_MODEL_STRUCTINFO_WRITE_ALL;
+
+        /// <summary>Sets how the structure is written to XML (McDefine.BELVOLOR_MODEL_STRUCTINFO_WRITE_*).</summary>
+        public static void SetXmlOutFlg(long lXmlOutFlg)
+        {
+            m_lXmlOutFlg = lXmlOutFlg;
+        }
+
+        /// <summary>How the structure is written to XML (McDefine.BELVOLOR_MODEL_STRUCTINFO_WRITE_*).</summary>
+        public static long GetXmlOutFlg()
+        {
+            return m_lXmlOutFlg;
+        }
+}
 }

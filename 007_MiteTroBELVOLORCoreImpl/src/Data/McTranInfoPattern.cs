@@ -123,5 +123,17 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
                 SetNowVersion();
             }
         }
-    }
+    
+        /// <summary>Name of the pattern shown to the user.</summary>
+        public virtual HySString GetName()
+        {
+            return new HySString(m_sPatternName ?? "");
+        }
+
+        /// <summary>Kind of the transfer data the pattern sends or receives.</summary>
+        public virtual HySObjectKind GetTranDataKind()
+        {
+            return m_csTranInfoKind;
+        }
+}
 }
