@@ -31,7 +31,17 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         /// </summary>
         public virtual (McCellArrayTranInfoPropertyInfo csDownProperty, McCellArrayTranInfoPropertyInfo csUpProperty) GetTranInfoProperty()
         {
-            return (GetDownstreamTranInfoProperty(), GetUpstreamTranInfoProperty());
+            (McCellArrayTranInfoPropertyInfo csDown, McCellArrayTranInfoPropertyInfo csUp) = MakeTranInfoProperty();
+            // the cell connections the user set on the halves go with the halves made from the patterns
+            if (csDown != null && m_csDownstreamPrpty != null)
+            {
+                csDown.SetCellDataGetter(m_csDownstreamPrpty.GetCellDataGetter());
+            }
+            if (csUp != null && m_csUpstreamPrpty != null)
+            {
+                csUp.SetCellDataGetter(m_csUpstreamPrpty.GetCellDataGetter());
+            }
+            return (csDown, csUp);
         }
 
         /// <summary>The two halves made from the patterns (see GetTranInfoProperty).</summary>
