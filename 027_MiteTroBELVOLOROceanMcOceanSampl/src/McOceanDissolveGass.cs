@@ -1,16 +1,10 @@
 using System;
 using MiteTro.BELVOLOR.CoreImpl.Data;
-using MiteTro.BELVOLOR.CoreManager;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
-using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel.ChemicalComposition;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Interface.Model;
-using MiteTro.BELVOLOR.Interface.Unit;
 using MiteTro.BELVOLOR.Ocean.McOceanBaseModel;
-using MiteTro.HYSSOP.BaseModule;
-using MiteTro.HYSSOP.CoreImpl.HSCalculation;
 using MiteTro.HYSSOP.CoreImpl.HSData;
-using MiteTro.HYSSOP.CoreManager;
 
 
 namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels

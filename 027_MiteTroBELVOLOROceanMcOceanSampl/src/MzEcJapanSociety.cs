@@ -5,7 +5,6 @@ using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Ocean.McOceanBaseModel;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSData;
-using MiteTro.HYSSOP.Interface.HSFactory;
 using System;
 using System.ComponentModel.Design.Serialization;
 using static MiteTro.BELVOLOR.Ocean.McOceanBaseModel.MzCashflowModelElement;

@@ -5,7 +5,6 @@ using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Ocean.McOceanBaseModel;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSData;
-using MiteTro.HYSSOP.Interface.HSFactory;
 
 namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 {

@@ -1,11 +1,9 @@
 using MiteTro.BELVOLOR.CoreImpl.Data;
-using MiteTro.BELVOLOR.CoreInterface.Interface;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.BELVOLOR.Ocean.McOceanBaseModel;
 using MiteTro.HYSSOP.CoreImpl.HSData;
-using MiteTro.HYSSOP.Interface.Task;
 
 namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 {

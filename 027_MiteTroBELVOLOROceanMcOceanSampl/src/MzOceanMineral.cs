@@ -4,16 +4,12 @@ using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.Ocean.McOceanBaseModel;
 
-using MiteTro.BELVOLOR.CoreOptionl.BasicModel;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
 
 using MiteTro.BELVOLOR.CoreImpl.Tool;
-using MiteTro.BELVOLOR.Interface.Tool;
 
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSData;
-using MiteTro.HYSSOP.Interface.HSTool;
-using MiteTro.HYSSOP.CoreImpl.HSTool;
 
 
 

@@ -1,16 +1,12 @@
 using System;
 
-using MiteTro.BELVOLOR.Interface.Tool;
-using MiteTro.BELVOLOR.Interface.Define;
 
 
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.Ocean.McOceanBaseModel;
 
-using MiteTro.BELVOLOR.CoreImpl.Define;
 using MiteTro.BELVOLOR.CoreImpl.Tool;
-using MiteTro.BELVOLOR.CoreOptionl.BasicModel;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
 
 namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels

@@ -167,7 +167,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 // Linear interpolation lets the receiver read debug values at times between this
                 // cell's 4-hour steps.
-                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
                 pReturn.AddSendPattern(pSend_Debug_1);
             }
             else if (csModelKind == MzOceanBaseDefine.COPEPODS_KIND) // コペポーダ ｶｲｱｼｺﾌﾞﾈ
@@ -212,7 +212,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 pSend_Debug_1.SetCellDataCharacteristic(pSend_Debug_1_1);
 
-                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
                 pReturn.AddSendPattern(pSend_Debug_1);
 
                 // ◇ ＩＯ準備：終了
@@ -258,7 +258,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 pSend_Debug_1.SetCellDataCharacteristic(pSend_Debug_1_1);
 
-                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
                 pReturn.AddSendPattern(pSend_Debug_1);
             }
             else if (csModelKind == MzOceanBaseDefine.PHYTOPLANKTONS_KIND) // 植物プランクトン
@@ -445,7 +445,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 pSend_Debug_1.SetCellDataCharacteristic(pSend_Debug_1_1);
 
-                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
                 pReturn.AddSendPattern(pSend_Debug_1);
 
                 // ◇ ＩＯ準備：終了
@@ -526,7 +526,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 pSend_Debug_1.SetCellDataCharacteristic(pSend_Debug_1_1);
 
-                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
                 pReturn.AddSendPattern(pSend_Debug_1);
             }
             else if (csModelKind == MzOceanBaseDefine.VIRUS_KIND) // ウィルス
@@ -599,7 +599,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 pSend_Debug_1.SetCellDataCharacteristic(pSend_Debug_1_1);
 
-                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
                 pReturn.AddSendPattern(pSend_Debug_1);
 
                 // ◇ ＩＯ準備：終了
@@ -676,7 +676,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 pSend_Debug_1.SetCellDataCharacteristic(pSend_Debug_1_1);
 
-                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
                 pReturn.AddSendPattern(pSend_Debug_1);
 
                 // ◇ ＩＯ準備：終了
@@ -752,7 +752,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 pSend_Debug_1.SetCellDataCharacteristic(pSend_Debug_1_1);
 
-                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
                 pReturn.AddSendPattern(pSend_Debug_1);
             }
             else if (csModelKind == MzOceanBaseDefine.POM_KIND)
@@ -888,7 +888,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 pSend_Debug_1.SetCellDataCharacteristic(pSend_Debug_1_1);
 
-                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
                 pReturn.AddSendPattern(pSend_Debug_1);
                 // ◇ ＩＯ準備：終了
             }
@@ -938,7 +938,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 pSend_Debug_1.SetCellDataCharacteristic(pSend_Debug_1_1);
 
-                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
                 pReturn.AddSendPattern(pSend_Debug_1);
                 // ◇ ＩＯ準備：終了
             }
@@ -1004,7 +1004,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 pSend_Debug_1.SetCellDataCharacteristic(pSend_Debug_1_1);
 
-                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
                 pReturn.AddSendPattern(pSend_Debug_1);
                 // ◇ ＩＯ準備：終了
             }
@@ -1068,7 +1068,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 pSend_Debug_1.SetCellDataCharacteristic(pSend_Debug_1_1);
 
-                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
                 pReturn.AddSendPattern(pSend_Debug_1);
 
                 // ◇ ＩＯ準備：終了
@@ -1110,7 +1110,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 pSend_Debug_1.SetCellDataCharacteristic(pSend_Debug_1_1);
 
-                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
                 pReturn.AddSendPattern(pSend_Debug_1);
                 // ◇ ＩＯ準備：終了
             }
@@ -1158,7 +1158,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 pSend_Debug_1.SetCellDataCharacteristic(pSend_Debug_1_1);
 
-                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
                 pReturn.AddSendPattern(pSend_Debug_1);
                 // ◇ ＩＯ準備：終了
             }
@@ -1220,7 +1220,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 pSend_Debug_1.SetCellDataCharacteristic(pSend_Debug_1_1);
 
-                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
                 pReturn.AddSendPattern(pSend_Debug_1);
                 // ◇ ＩＯ準備：終了
             }
@@ -1292,7 +1292,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 pSend_Debug_1.SetCellDataCharacteristic(pSend_Debug_1_1);
 
-                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LINEAR);
+                pSend_Debug_1.SetInterpolateType(HySDefine.InterpolateType.LinearInterpolate);
                 pReturn.AddSendPattern(pSend_Debug_1);
                 // ◇ ＩＯ準備：終了
             }
@@ -1347,7 +1347,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
                     new McCellModelPropertyInfo(csLibraryID, csModelKind);
 
                 // TimeStep削除
-                pReturn.RemoveInfoType(McCellModelPropertyInfo.TIME_STEP);
+                pReturn.RemoveStepTime();
                 // 出力時間間隔
                 pReturn.AddInfoType("OUTTIME_LAG", "出力時間間隔(秒)", MiteTro.BELVOLOR.Interface.McDefine.ValKind.VAL_D);
                 // The output interval is 3600.0 s, one hour, which is shorter than the 4-hour step

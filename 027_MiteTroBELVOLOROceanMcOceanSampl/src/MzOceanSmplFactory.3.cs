@@ -1,9 +1,8 @@
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.BELVOLOR.CoreImpl.Data;
-using MiteTro.BELVOLOR.Interface.McDefine;
+using static MiteTro.BELVOLOR.Interface.McDefine;
 using MiteTro.BELVOLOR.Interface.Model;
-using MiteTro.BELVOLOR.CoreImpl.Event;
 using MiteTro.BELVOLOR.Ocean.McOceanBaseModel;
 using MiteTro.BELVOLOR.Ocean.McOceanSampleModels;
 

@@ -3,7 +3,6 @@ using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.BELVOLOR.Ocean.McOceanBaseModel;
 using MiteTro.HYSSOP.CoreImpl.HSData;
-using MiteTro.HYSSOP.CoreImpl.HSException;
 
 
 namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels

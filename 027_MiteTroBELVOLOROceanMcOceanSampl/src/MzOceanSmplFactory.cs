@@ -9,7 +9,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
     /// <summary>
     /// OceanBaseモデル参照Sampleモデル用個別Factory
     /// </summary>
-    public class MzOceanSmplFactory : McBasicModelFactoryBase
+    public partial class MzOceanSmplFactory : McBasicModelFactoryBase
     {
         /// <summary>
         /// コンストラクタ

@@ -2,10 +2,8 @@ using System;
 using MiteTro.BELVOLOR.CoreImpl;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
-using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel.Data;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Interface.Model;
-using MiteTro.BELVOLOR.Interface.Time;
 using MiteTro.BELVOLOR.Ocean.McOceanBaseModel;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels

@@ -9,7 +9,6 @@ using BelvolorOptionl = MiteTro.BELVOLOR.CoreOptionl;
 
 using HyssopBase = MiteTro.HYSSOP.CoreImpl;
 using HyssopData = MiteTro.HYSSOP.CoreImpl.HSData;
-using HyssopModelIF = MiteTro.HYSSOP.Interface.HSModel;
 
 using BelvolorExpModel = MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
 

@@ -3,9 +3,6 @@ using System;
 using BelvolorBase = MiteTro.BELVOLOR.CoreImpl;
 
 using McCalInfo = MiteTro.BELVOLOR.Interface.Data.McCalInfo;
-using McIODesc = MiteTro.BELVOLOR.Interface.Data.McIODesc;
-using McInitialInfo = MiteTro.BELVOLOR.Interface.Data.McInitialInfo;
-using McCellModelPropertyInfo = MiteTro.BELVOLOR.Interface.Data.McCellModelPropertyInfo;
 using McCellModelPropertyIF = MiteTro.BELVOLOR.Interface.Data.McCellModelPropertyIF;
 using MzOceanModelElementCalInfo = MiteTro.BELVOLOR.Ocean.McOceanBaseModel.MzOceanModelElementCalInfo;
 using MzOceanBaseDefine = MiteTro.BELVOLOR.Ocean.McOceanBaseModel.MzOceanBaseDefine;

@@ -2,11 +2,11 @@ using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.BELVOLOR.CoreImpl.Data;
-using MiteTro.BELVOLOR.Interface.McDefine;
+using static MiteTro.BELVOLOR.Interface.McDefine;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface;
 
-using MiteTro.HYSSOP.CoreImpl.HySDefine;
+using static MiteTro.HYSSOP.CoreImpl.HSData.HySDefine;
 using MiteTro.BELVOLOR.Ocean.McOceanBaseModel;
 
 namespace MiteTro.BELVOLOR.Ocean.McOceanSampleTest
@@ -195,7 +195,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleTest
                 csFlow.SetCellDataCharacteristic(csCh);
                 // Interpolation and the cell characteristic are set on the pattern before it is
                 // added, so the registered send pattern already carries them.
-                csFlow.SetInterpolateType(InterpolateType.WEIGHTED_MEAN_INTERPOLATA);
+                csFlow.SetInterpolateType(InterpolateType.LinearInterpolate);
 
                 csPrptyDt.AddSendPattern(csFlow);
 
@@ -268,7 +268,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleTest
                 csCh.SetDataKind(2, "O2平均放出量", HySDataCharacteristicInCell.DATA_KIND.HY_DOUBLE, "g/Day");
                 csCh.SetDataKind(3, "CO2平均放出量", HySDataCharacteristicInCell.DATA_KIND.HY_DOUBLE, "g/Day");
                 csFlow.SetCellDataCharacteristic(csCh);
-                csFlow.SetInterpolateType(InterpolateType.WEIGHTED_MEAN_INTERPOLATA);
+                csFlow.SetInterpolateType(InterpolateType.LinearInterpolate);
 
                 csPrptyDt.AddSendPattern(csFlow);
 
@@ -312,7 +312,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleTest
                 csCh.SetDataKind(2, "O2", HySDataCharacteristicInCell.DATA_KIND.HY_DOUBLE, "g/m3");
                 csCh.SetDataKind(3, "m_C", HySDataCharacteristicInCell.DATA_KIND.HY_DOUBLE, "g/m3");
                 csFlow.SetCellDataCharacteristic(csCh);
-                csFlow.SetInterpolateType(InterpolateType.WEIGHTED_MEAN_INTERPOLATA);
+                csFlow.SetInterpolateType(InterpolateType.LinearInterpolate);
 
                 csPrptyDt.AddSendPattern(csFlow);
             }
@@ -354,7 +354,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleTest
                 csCh.SetDataKind(2, "CO2", HySDataCharacteristicInCell.DATA_KIND.HY_DOUBLE, "g/m3");
  
                 csFlow.SetCellDataCharacteristic(csCh);
-                csFlow.SetInterpolateType(InterpolateType.WEIGHTED_MEAN_INTERPOLATA);
+                csFlow.SetInterpolateType(InterpolateType.LinearInterpolate);
 
                 csPrptyDt.AddSendPattern(csFlow);
  

@@ -1,3 +1,4 @@
+using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.BELVOLOR.Ocean.McOceanSampleModels;
 
 namespace MiteTro.BELVOLOR._SYSTEM_
