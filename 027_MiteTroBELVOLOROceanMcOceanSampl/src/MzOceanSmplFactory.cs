@@ -36,7 +36,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
             // The atmosphere model is prepared the same way as the column model: cal info, then
             // property, then initial info, then publication as the shared static instance.
             MzOceanAtmosphere ocean_atmosphere_model = new MzOceanAtmosphere();
-            work_cal_info = CreateCalInfo(MzOceanBaseDefine.ATMOSPHERE_KIND);
+            work_cal_info = new MzOceanAtmosphereCalInfo();
             ocean_atmosphere_model.SetCalInfo(work_cal_info);
             work_cell_model_property = CreateModelProperty(MzOceanSmplDefine.OCEANBASE_SAMPLE_MODEL_LIB, MzOceanBaseDefine.ATMOSPHERE_KIND);
             ocean_atmosphere_model.SetProperty(work_cell_model_property, ref work_check_data);

@@ -1,0 +1,222 @@
+using System;
+using System.IO;
+using System.Linq;
+using MiteTro.BELVOLOR.CoreImpl.Controller;
+using MiteTro.BELVOLOR.CoreImpl.Data;
+using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
+using MiteTro.BELVOLOR.CoreImpl.Data.TranInfo;
+using MiteTro.BELVOLOR.CoreImpl.Model;
+using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel;
+using MiteTro.BELVOLOR.Interface;
+using MiteTro.BELVOLOR.Interface.Data;
+using MiteTro.BELVOLOR.Interface.Model;
+using MiteTro.BELVOLOR.Ocean.McOceanBaseModel;
+using MiteTro.BELVOLOR.Ocean.McOceanSampleModels;
+using MiteTro.BELVOLOR.Ocean.McOceanSampleTest;
+using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.CoreImpl.HSTools;
+using MiteTro.HYSSOP.Interface.HSData;
+using Xunit;
+
+namespace MiteTro.Tests
+{
+    /// <summary>The ocean sample (027) and test (028) libraries: their kinds run joined in a group.</summary>
+    [Collection("home")]
+    public class OceanSampleTests
+    {
+        /// <summary>2020/01/01 00:00:00 as a HySTime second count</summary>
+        private static readonly double T0 = (new DateTime(2020, 1, 1) - new DateTime(1970, 1, 1)).TotalSeconds;
+
+        private class ProjectInfo : HySDataRoot, McProjectInfDataIF
+        {
+            public HySString GetProjectGroupName() { return new HySString("Group"); }
+        }
+
+        /// <summary>A network of one library's kinds in a PARALLEL group, stepped 4 hours at a time.</summary>
+        private sealed class Net
+        {
+            public readonly HySID Lib;
+            public readonly McModelFactory Factory;
+            public readonly McGrElement Group = new McGrElement(new HySID("G"));
+            private readonly System.Collections.Generic.List<McCmnElement> m_csMembers = new System.Collections.Generic.List<McCmnElement>();
+            private readonly System.Collections.Generic.List<McTimeSeriesD1CellArrayTranInfo> m_csTrans = new System.Collections.Generic.List<McTimeSeriesD1CellArrayTranInfo>();
+            private int m_iConn;
+
+            public Net(string sAssembly)
+            {
+                Factory = TestLibrary.CreateFactory(sAssembly);
+                Lib = (HySID)Factory.CreateFactoryID();
+                McSubSystemCtl csCtl = new McSubSystemCtl();
+                Group.SetCalModel(csCtl);
+                McGroupPropertyInfo csGrProp = new McGroupPropertyInfo(Lib, McModelLibraryDefine.HYM_MODEL_SUBSYSTEM);
+                csGrProp.SetDataFusionTiming(McDefine.DataFusionTiming.PARALLEL);
+                csGrProp.SetLoopPermission(true);
+                csCtl.SetProperty(csGrProp);
+            }
+
+            /// <summary>An element of the kind made through the factory as the program makes it.</summary>
+            public McCalElement Add(string sID, HySObjectKind csKind, out McCellModelPropertyInfo csProp, McModelFactory csFactory = null, Action<McCellModelPropertyInfo> csEdit = null)
+            {
+                csFactory = csFactory ?? Factory;
+                HySID csLib = (HySID)csFactory.CreateFactoryID();
+                McCalElement csElm = new McCalElement(new HySID(sID));
+                McCalModel csModel = csFactory.CreateCalModel(csLib, csKind, new HySID(sID));
+                csModel.SetCalInfo(csFactory.CreateCalInfo(csLib, csKind, new HySID(sID)));
+                csProp = (McCellModelPropertyInfo)((McBasicModelFactoryBase)csFactory).CreateModelProperty(csLib, csKind);
+                csEdit?.Invoke(csProp);
+                csElm.SetCalModel(csModel);
+                Assert.True(csModel.SetProperty(csProp));
+                csElm.PresetInitializeData(((McBasicModelFactoryBase)csFactory).CreateModelInitialInfo(csLib, csKind));
+                Group.AddElement(csElm);
+                m_csMembers.Add(csElm);
+                return csElm;
+            }
+
+            /// <summary>A one-way 7-layer link on the sender's and the receiver's patterns.</summary>
+            public void Link(McCalElement csFrom, McTranInfoPatternPropertyIF csSend, McCalElement csTo, McTranInfoPatternPropertyIF csRcv)
+            {
+                McCellArrayTranInfoPropertyInfo csProp = new McCellArrayTranInfoPropertyInfo(Lib, McTranInfoDefine.D1_CELL_SERIAL);
+                csProp.SetDim(7);
+                csProp.SetMaxRecordDataNum(20);
+                csProp.SetSendTranInfoPattern(csSend);
+                csProp.SetReceiveTranInfoPattern(csRcv);
+                McTimeSeriesD1CellArrayTranInfo csTran = new McTimeSeriesD1CellArrayTranInfo(csProp);
+                csTran.SetProperty(csProp);
+                m_csTrans.Add(csTran);
+                Group.AddConnection(new HySID("L" + (m_iConn++)), csFrom, csTo, csTran);
+            }
+
+            /// <summary>A two-way 7-layer link on the upstream element's pattern.</summary>
+            public void Mutual(McCalElement csUp, McMutualTranInfoPattern csPattern, McCalElement csDown)
+            {
+                McMutualTranInfoProperty csProp = new McMutualTranInfoProperty(Lib, McTranInfoDefine.MUTUAL_D1_TRAN_SERIAL);
+                csProp.SetDim(7);
+                csProp.SetMaxRecordDataNum(20);
+                csProp.SetSendTranInfoPattern(csPattern);
+                csProp.SetReceiveTranInfoPattern(csPattern);
+                var (csDownProp, csUpProp) = csProp.GetTranInfoProperty();
+                McTimeSeriesD1CellArrayTranInfo csD = new McTimeSeriesD1CellArrayTranInfo(csDownProp), csU = new McTimeSeriesD1CellArrayTranInfo(csUpProp);
+                csD.SetProperty(csDownProp);
+                csU.SetProperty(csUpProp);
+                McTimeSeriesMutualCellTranInfor csMutual = new McTimeSeriesMutualCellTranInfor(csProp);
+                csMutual.SetTranInfo(csD, csU);
+                m_csTrans.Add(csD);
+                m_csTrans.Add(csU);
+                Group.AddConnection(new HySID("M" + (m_iConn++)), csUp, csDown, csMutual);
+            }
+
+            /// <summary>Prepares and initialises the group; each step calls csAfterStep after it.</summary>
+            public void Run(int iSteps, Action csAfterStep)
+            {
+                HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
+                csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, new ProjectInfo());
+                csContainer.SetData(HySCalcLotInfo.DATA_KEY_CALC_LOT, new HySCalcLotInfo(new HySID("LOT1"), new HySTime(0)));
+                HySTime csStep = new HySTime(4 * 3600), csStart = new HySTime(T0), csGoal = new HySTime(T0 + iSteps * 4 * 3600);
+                Group.SetDeltaTime(csStep);
+                foreach (McCmnElement csElm in m_csMembers) { csElm.SetDeltaTime(csStep); }
+                Group.SetStartTime(csStart);
+                Group.SetSimulationTime(csStart);
+                Group.SetSimuGoalTime(csGoal);
+                Group.SetSimDataContainer(csContainer);
+                McStructErrorInfo csErrors = new McStructCheckData();
+                Assert.True(Group.Prepare(ref csErrors), "group prepare");
+                foreach (McCmnElement csElm in m_csMembers) { Assert.True(csElm.Prepare(ref csErrors), "prepare " + csElm.GetID()); }
+                McTranInfoDataPool.SetSimInfo("", csStart, csGoal, csStep);
+                foreach (McTimeSeriesD1CellArrayTranInfo csTran in m_csTrans) { csTran.SetUpperElmTimeStep(); }
+                McTranInfoDataPool.RegisterDataType("");
+                bool bAble = Group.IsAbleToCalculate(ref csErrors);
+                McStructCheckData csChk = (McStructCheckData)csErrors;
+                Assert.True(bAble, string.Join("; ", Enumerable.Range(0, (int)csChk.GetCheckDataCount()).Select(i => csChk.GetCheckData(i).m_csID + ":" + csChk.GetCheckData(i).m_sMessage)));
+                Assert.True(Group.SimInitialize(), "init");
+                Assert.True(Group.ReadyCalculation(), "ready");
+                for (int i = 0; i < iSteps; i++)
+                {
+                    HySTime csNow = Group.GetCalModel().GetSimulationTime().Clone();
+                    Group.SetNextTargetTime(ref csNow, ref csStep);
+                    Assert.Equal(McDefine.CALCULATION_NORMAL_RETURN, Group.Calculate());
+                    Group.GainSimulationTime();
+                    csAfterStep();
+                }
+            }
+        }
+
+        private static double Sum(double[] dLayers) { return dLayers.Sum(); }
+
+        /// <summary>
+        /// Zooplankton eat the detritus and send their excretion and deaths back to it; the detritus
+        /// (sinking between layers) and the CSV output are joined as a program joins them. Each step the
+        /// detritus total changes by what it received less what it gave to the predators, and what it
+        /// gave is what the zooplankton ate.
+        /// </summary>
+        private static void RunDetritusLoop(string sAssembly, string sColumnAssembly)
+        {
+            using (TestHome csHome = new TestHome())
+            {
+                csHome.Write("conf/MiteTroData.ini", "DATAHOME=Data\n");
+                new HySEnvInf(new HySString("MiteTro.cfg")).InitializeNoLog();
+                Net csNet = new Net(sAssembly);
+                McCellModelPropertyInfo csZProp, csDProp, csOProp, csCProp;
+                csNet.Add("C", MzOceanBaseDefine.OCEAN_COLUMN_KIND, out csCProp, TestLibrary.CreateFactory(sColumnAssembly));
+                McCalElement csZ = csNet.Add("Z", MzOceanBaseDefine.ZOOPLANKTONS_KIND, out csZProp);
+                McCalElement csD = csNet.Add("D", MzOceanBaseDefine.DETRITUS_KIND, out csDProp);
+                McCalElement csO = csNet.Add("O", MzOceanBaseDefine.DEBUG_CSV_OUT_KIND, out csOProp, TestLibrary.CreateFactory("MiteTro.BELVOLOR.Ocean.McOceanBaseModel"),
+                    p => { p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_OR_OTHER_SWITCH, 1L); p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, "ocean.csv"); });
+                csNet.Mutual(csD, (McMutualTranInfoPattern)csDProp.GetSendPattern(MzOceanBaseDefine.PREDATION), csZ);
+                csNet.Link(csZ, csZProp.GetSendPattern(MzOceanBaseDefine.EXCRETION_DEATH), csD, csDProp.GetReceivePattern(MzOceanBaseDefine.EXCRETION_DEATH));
+                csNet.Link(csD, csDProp.GetSendPattern(MzOceanBaseDefine.DEBUG_OUT), csO, csOProp.GetReceivePattern(0));
+
+                MzOceanDetritusCalInfo csDInf = (MzOceanDetritusCalInfo)csD.GetCalModel().GetCalInfo();
+                MzOceanModelElementCalInfo csZInf = (MzOceanModelElementCalInfo)csZ.GetCalModel().GetCalInfo();
+                // The detritus starts with the layer masses of the library's initial info.
+                McInitialInfo csDInit = (McInitialInfo)((McBasicModelFactoryBase)csNet.Factory).CreateModelInitialInfo(csNet.Lib, MzOceanBaseDefine.DETRITUS_KIND);
+                double dPrev = Enumerable.Range(0, 7).Sum(i => { double d = 0; csDInit.GetInfo("TotalMass_L" + i, ref d); return d; });
+                double dSent = 0, dEaten = 0;
+                var csBottom = new System.Collections.Generic.List<double>();
+                csNet.Run(6, () =>
+                {
+                    double dNow = Sum(csDInf.m_TotalSelfMass);
+                    // The detritus total moves by what came in less what the predators took (sinking
+                    // between layers keeps it) ...
+                    Assert.Equal(dNow - dPrev, csDInf.d_TotalIN - csDInf.d_TotalOUT, 9);
+                    // ... what came in is the zooplankton's excretion and deaths of the step before ...
+                    Assert.Equal(dSent, csDInf.d_TotalIN, 9);
+                    // ... and what it gave is what the zooplankton ate: the share of a request is taken over
+                    // the requests' sum plus 1E-8, so at most 1E-8 a layer stays unsent.
+                    double dLost = csDInf.d_TotalOUT - Sum(csZInf.m_EatenMass);
+                    Assert.InRange(dLost, -1e-12, 7e-8);
+                    dSent = Sum(csZInf.m_ExcretionMass) + Sum(csZInf.m_Death);
+                    dEaten += csDInf.d_TotalOUT;
+                    dPrev = dNow;
+                    csBottom.Add(csDInf.m_TotalSelfMass[6]);
+                });
+                Assert.True(dEaten > 0);
+                // Detritus sinks to the seabed layer.
+                Assert.True(csBottom[5] > csBottom[1] && csBottom[1] > csBottom[0]);
+
+                // Header (4 lines) and a row a step (stamped at the step's start) with the 7 layers' detritus mass.
+                string[] sLines = File.ReadAllLines(csHome.Path_("Data/Group/ocean.csv"));
+                Assert.StartsWith("HySCSVFileData,Ver1.0", sLines[0]);
+                Assert.Equal(4 + 6, sLines.Length);
+                Assert.StartsWith("2020/01/01 20:00:00,", sLines[9]);
+                for (int i = 0; i < 6; i++)
+                {
+                    string[] sRow = sLines[4 + i].Split(',');
+                    Assert.Equal(8, sRow.Length);
+                    Assert.Equal(csBottom[i], double.Parse(sRow[7], System.Globalization.CultureInfo.InvariantCulture), 9);
+                }
+            }
+        }
+
+        [Fact]
+        public void SampleLibrary_ZooplanktonAndDetritusExchangeMassConsistentlyAndTheCsvOutWritesIt()
+        {
+            RunDetritusLoop("MiteTro.BELVOLOR.Ocean.McOceanSampleModels", "MiteTro.BELVOLOR.Ocean.McOceanSampleModels");
+        }
+
+        [Fact]
+        public void TestLibrary_ZooplanktonAndDetritusExchangeMassConsistentlyAndTheCsvOutWritesIt()
+        {
+            RunDetritusLoop("MiteTro.BELVOLOR.Ocean.McOceanSampleTest", "MiteTro.BELVOLOR.Ocean.McOceanBaseModel");
+        }
+    }
+}
