@@ -148,7 +148,7 @@ namespace MiteTro.Tests
         /// detritus total changes by what it received less what it gave to the predators, and what it
         /// gave is what the zooplankton ate.
         /// </summary>
-        private static void RunDetritusLoop(string sAssembly, string sColumnAssembly)
+        private static void RunDetritusLoop(string sAssembly, string sColumnAssembly, bool bPhyto)
         {
             using (TestHome csHome = new TestHome())
             {
@@ -164,32 +164,65 @@ namespace MiteTro.Tests
                 csNet.Mutual(csD, (McMutualTranInfoPattern)csDProp.GetSendPattern(MzOceanBaseDefine.PREDATION), csZ);
                 csNet.Link(csZ, csZProp.GetSendPattern(MzOceanBaseDefine.EXCRETION_DEATH), csD, csDProp.GetReceivePattern(MzOceanBaseDefine.EXCRETION_DEATH));
                 csNet.Link(csD, csDProp.GetSendPattern(MzOceanBaseDefine.DEBUG_OUT), csO, csOProp.GetReceivePattern(0));
+                // The dissolved gas gives the zooplankton their O2.
+                McCellModelPropertyInfo csGProp;
+                McCalElement csG = csNet.Add("G", MzOceanBaseDefine.DISSOLVE_GAS_KIND, out csGProp);
+                csNet.Mutual(csG, (McMutualTranInfoPattern)csGProp.GetSendPattern(MzOceanBaseDefine.BREATHING), csZ);
+                MzOceanModelElementCalInfo csPInf = null;
+                if (bPhyto)
+                {
+                    // Phytoplankton take nutrients and CO2, are eaten by the zooplankton and die into the detritus.
+                    McCellModelPropertyInfo csNProp, csPProp;
+                    McCalElement csN = csNet.Add("N", MzOceanBaseDefine.FERTILIZER_KIND, out csNProp);
+                    McCalElement csP = csNet.Add("P", MzOceanBaseDefine.PHYTOPLANKTONS_KIND, out csPProp);
+                    csNet.Mutual(csN, (McMutualTranInfoPattern)csNProp.GetSendPattern(MzOceanBaseDefine.PHOTOSYNTHESIS), csP);
+                    csNet.Mutual(csG, (McMutualTranInfoPattern)csGProp.GetSendPattern(MzOceanBaseDefine.CO2_ABSORPTION), csP);
+                    csNet.Mutual(csP, (McMutualTranInfoPattern)csPProp.GetSendPattern(MzOceanBaseDefine.PREDATION), csZ);
+                    csNet.Link(csP, csPProp.GetSendPattern(MzOceanBaseDefine.EXCRETION_DEATH), csD, csDProp.GetReceivePattern(MzOceanBaseDefine.EXCRETION_DEATH));
+                    csPInf = (MzOceanModelElementCalInfo)csP.GetCalModel().GetCalInfo();
+                }
 
                 MzOceanDetritusCalInfo csDInf = (MzOceanDetritusCalInfo)csD.GetCalModel().GetCalInfo();
                 MzOceanModelElementCalInfo csZInf = (MzOceanModelElementCalInfo)csZ.GetCalModel().GetCalInfo();
                 // The detritus starts with the layer masses of the library's initial info.
                 McInitialInfo csDInit = (McInitialInfo)((McBasicModelFactoryBase)csNet.Factory).CreateModelInitialInfo(csNet.Lib, MzOceanBaseDefine.DETRITUS_KIND);
                 double dPrev = Enumerable.Range(0, 7).Sum(i => { double d = 0; csDInit.GetInfo("TotalMass_L" + i, ref d); return d; });
-                double dSent = 0, dEaten = 0;
                 var csBottom = new System.Collections.Generic.List<double>();
+                var csIn = new System.Collections.Generic.List<double>();
+                var csOut = new System.Collections.Generic.List<double>();
+                var csZSent = new System.Collections.Generic.List<double>();
+                var csPSent = new System.Collections.Generic.List<double>();
+                var csEaten = new System.Collections.Generic.List<double>();
                 csNet.Run(6, () =>
                 {
                     double dNow = Sum(csDInf.m_TotalSelfMass);
                     // The detritus total moves by what came in less what the predators took (sinking
-                    // between layers keeps it) ...
+                    // between layers keeps it).
                     Assert.Equal(dNow - dPrev, csDInf.d_TotalIN - csDInf.d_TotalOUT, 9);
-                    // ... what came in is the zooplankton's excretion and deaths of the step before ...
-                    Assert.Equal(dSent, csDInf.d_TotalIN, 9);
-                    // ... and what it gave is what the zooplankton ate: the share of a request is taken over
-                    // the requests' sum plus 1E-8, so at most 1E-8 a layer stays unsent.
-                    double dLost = csDInf.d_TotalOUT - Sum(csZInf.m_EatenMass);
-                    Assert.InRange(dLost, -1e-12, 7e-8);
-                    dSent = Sum(csZInf.m_ExcretionMass) + Sum(csZInf.m_Death);
-                    dEaten += csDInf.d_TotalOUT;
                     dPrev = dNow;
+                    csIn.Add(csDInf.d_TotalIN);
+                    csOut.Add(csDInf.d_TotalOUT);
+                    csZSent.Add(Sum(csZInf.m_ExcretionMass) + Sum(csZInf.m_Death));
+                    csPSent.Add(csPInf == null ? 0 : Sum(csPInf.m_ExcretionMass) + Sum(csPInf.m_Death));
+                    csEaten.Add(Sum(csZInf.m_EatenMass));
                     csBottom.Add(csDInf.m_TotalSelfMass[6]);
                 });
-                Assert.True(dEaten > 0);
+                // What came in is the excretion and deaths the living kinds sent: in the same step from a
+                // kind that calculates before the detritus, else in the next.
+                Func<System.Collections.Generic.List<double>, int, int, double> At = (l, k, iLag) => k - iLag < 0 ? 0 : l[k - iLag];
+                int[] iOrders = new[] { 0, 1, 2, 3 }.Where(c => Enumerable.Range(0, 6).All(k =>
+                    Math.Abs(At(csZSent, k, c & 1) + At(csPSent, k, c >> 1) - csIn[k]) < 1e-9)).ToArray();
+                Assert.NotEmpty(iOrders);
+                // What the detritus gave reached the zooplankton (in the next step when they calculate
+                // before the detritus): the share of a request is taken over the requests' sum plus 1E-8,
+                // so at most 1E-8 a layer stays unsent; with phytoplankton the zooplankton eat more.
+                int iEatLag = 1 - (iOrders[0] & 1);
+                for (int k = iEatLag; k < 6; k++)
+                {
+                    double dLost = csOut[k - iEatLag] - csEaten[k];
+                    if (csPInf == null) { Assert.InRange(dLost, -1e-12, 7e-8); } else { Assert.True(dLost < 7e-8); }
+                }
+                Assert.True(csOut.Sum() > 0);
                 // Detritus sinks to the seabed layer.
                 Assert.True(csBottom[5] > csBottom[1] && csBottom[1] > csBottom[0]);
 
@@ -210,13 +243,13 @@ namespace MiteTro.Tests
         [Fact]
         public void SampleLibrary_ZooplanktonAndDetritusExchangeMassConsistentlyAndTheCsvOutWritesIt()
         {
-            RunDetritusLoop("MiteTro.BELVOLOR.Ocean.McOceanSampleModels", "MiteTro.BELVOLOR.Ocean.McOceanSampleModels");
+            RunDetritusLoop("MiteTro.BELVOLOR.Ocean.McOceanSampleModels", "MiteTro.BELVOLOR.Ocean.McOceanSampleModels", true);
         }
 
         [Fact]
         public void TestLibrary_ZooplanktonAndDetritusExchangeMassConsistentlyAndTheCsvOutWritesIt()
         {
-            RunDetritusLoop("MiteTro.BELVOLOR.Ocean.McOceanSampleTest", "MiteTro.BELVOLOR.Ocean.McOceanBaseModel");
+            RunDetritusLoop("MiteTro.BELVOLOR.Ocean.McOceanSampleTest", "MiteTro.BELVOLOR.Ocean.McOceanBaseModel", false);
         }
     }
 }
