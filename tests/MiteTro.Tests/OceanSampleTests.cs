@@ -181,6 +181,13 @@ namespace MiteTro.Tests
                     csNet.Link(csP, csPProp.GetSendPattern(MzOceanBaseDefine.EXCRETION_DEATH), csD, csDProp.GetReceivePattern(MzOceanBaseDefine.EXCRETION_DEATH));
                     csPInf = (MzOceanModelElementCalInfo)csP.GetCalModel().GetCalInfo();
                 }
+                else
+                {
+                    // The test library's nutrient and its model template run beside them.
+                    McCellModelPropertyInfo csNProp, csXProp;
+                    csNet.Add("N", MzOceanBaseDefine.FERTILIZER_KIND, out csNProp);
+                    csNet.Add("X", MzTestOceanDefine.T_XXX_MODEL_KIND, out csXProp);
+                }
 
                 MzOceanDetritusCalInfo csDInf = (MzOceanDetritusCalInfo)csD.GetCalModel().GetCalInfo();
                 MzOceanModelElementCalInfo csZInf = (MzOceanModelElementCalInfo)csZ.GetCalModel().GetCalInfo();
