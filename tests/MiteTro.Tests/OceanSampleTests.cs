@@ -72,6 +72,13 @@ namespace MiteTro.Tests
                 return csElm;
             }
 
+            /// <summary>A member element made outside the factory.</summary>
+            public void AddOther(McCalElement csElm)
+            {
+                Group.AddElement(csElm);
+                m_csMembers.Add(csElm);
+            }
+
             /// <summary>A one-way 7-layer link on the sender's and the receiver's patterns.</summary>
             public void Link(McCalElement csFrom, McTranInfoPatternPropertyIF csSend, McCalElement csTo, McTranInfoPatternPropertyIF csRcv)
             {
@@ -141,6 +148,58 @@ namespace MiteTro.Tests
         }
 
         private static double Sum(double[] dLayers) { return dLayers.Sum(); }
+
+        /// <summary>A partner on a two-way 7-layer flow: sends its values in every layer, records layer 0's first value it gets.</summary>
+        private class Partner : MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel.McInterCnnctModel
+        {
+            private readonly double[] m_dSend;
+            public readonly System.Collections.Generic.List<double> Received = new System.Collections.Generic.List<double>();
+            public Partner(params double[] dSend) { m_dSend = dSend; SetCalInfo(new MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel.McInterCnnctModelCalInfo()); }
+            protected override bool Initialize(ref McPropertyInfoRoot csInitialData, long lInputDataNum, ref McReceiveCellDataIF[] csInputCellData) { return true; }
+            protected override bool SendInitData(long lOnlySendDataNum, ref MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel.McSendOnlyTranInfo[] csOnlySelDataCellData, long lRcvSndDataNum, ref MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel.McRdvSndTranInfoPair[] csRcvSndCelDataCellData) { SendData(); return true; }
+            protected override void ReceiveData()
+            {
+                foreach (var csPair in m_csSndRcvCellData) { Received.Add(csPair.m_csRcvInf.GetInterpolatedCellD1()[0].m_dData[0]); }
+            }
+            protected override void SendData()
+            {
+                foreach (var csPair in m_csSndRcvCellData)
+                {
+                    HySCellData[] csCells = csPair.m_csSndInf.PrepareSendCellD1();
+                    foreach (HySCellData csCell in csCells) { for (int i = 0; i < m_dSend.Length; i++) { csCell.m_dData[i] = m_dSend[i]; } }
+                }
+            }
+            protected override long Calculate(long lOnlyReceveDataNum, ref MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel.McReceiveOnlyTranInfo[] csOnlyReceiveCellData, long lOnlySendDataNum, ref MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel.McSendOnlyTranInfo[] csOnlySelDataCellData, long lRcvSndDataNum, ref MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel.McRdvSndTranInfoPair[] csRcvSndCelDataCellData) { return 0; }
+        }
+
+        [Fact]
+        public void SampleNutrient_SharesWhatItHasInProportionToTheRequests()
+        {
+            using (TestHome csHome = new TestHome())
+            {
+                new HySEnvInf(new HySString("MiteTro.cfg")).InitializeNoLog();
+                Net csNet = new Net("MiteTro.BELVOLOR.Ocean.McOceanSampleModels");
+                McCellModelPropertyInfo csNProp, csCProp;
+                csNet.Add("C", MzOceanBaseDefine.OCEAN_COLUMN_KIND, out csCProp);
+                McCalElement csN = csNet.Add("N", MzOceanBaseDefine.FERTILIZER_KIND, out csNProp);
+                // Two plankton ask for 3 and 1 of each nutrient in every layer, more than the layers hold.
+                Partner csP1 = new Partner(3, 3, 3, 3), csP2 = new Partner(1, 1, 1, 1);
+                McCalElement csE1 = new McCalElement(new HySID("P1")), csE2 = new McCalElement(new HySID("P2"));
+                csE1.SetCalModel(csP1);
+                csE2.SetCalModel(csP2);
+                csNet.AddOther(csE1);
+                csNet.AddOther(csE2);
+                McMutualTranInfoPattern csPhoto = (McMutualTranInfoPattern)csNProp.GetSendPattern(MzOceanBaseDefine.PHOTOSYNTHESIS);
+                csNet.Mutual(csN, csPhoto, csE1);
+                csNet.Mutual(csN, csPhoto, csE2);
+                csNet.Run(4, () => { });
+
+                // Each gets its share of what the surface layer held (3/4 and 1/4), and all of it is handed out.
+                Assert.True(csP1.Received.Sum() > 0);
+                for (int i = 0; i < csP1.Received.Count; i++) { Assert.Equal(3 * csP2.Received[i], csP1.Received[i], 15); }
+                Assert.Equal(4.82E-05, csP1.Received.Sum() + csP2.Received.Sum(), 12);
+            }
+        }
 
         /// <summary>
         /// Zooplankton eat the detritus and send their excretion and deaths back to it; the detritus
