@@ -894,10 +894,10 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInitInfoGetter.GetInfo("m_DepreciationRate", ref m_csOcCashInf.m_DepreciationRate);
                 csInitInfoGetter.GetInfo("m_CapitalStock", ref m_csOcCashInf.m_CapitalStock);
                 csInitInfoGetter.GetInfo("m_Chash", ref m_csOcCashInf.m_Chash);
-                csInitInfoGetter.GetInfo("m_Debt", ref m_csOcCashInf.m_CapitalStock);
-                csInitInfoGetter.GetInfo("m_DebtInterestRate", ref m_csOcCashInf.m_Chash);
-                csInitInfoGetter.GetInfo("m_Credit", ref m_csOcCashInf.m_CapitalStock);
-                csInitInfoGetter.GetInfo("m_CreditInterestRate", ref m_csOcCashInf.m_Chash);
+                csInitInfoGetter.GetInfo("m_Debt", ref m_csOcCashInf.m_Debt);
+                csInitInfoGetter.GetInfo("m_DebtInterestRate", ref m_csOcCashInf.m_DebtInterestRate);
+                csInitInfoGetter.GetInfo("m_Credit", ref m_csOcCashInf.m_Credit);
+                csInitInfoGetter.GetInfo("m_CreditInterestRate", ref m_csOcCashInf.m_CreditInterestRate);
 
                 csInitInfoGetter.GetInfo("m_dNextDealingChash", ref m_csOcCashInf.m_dNextDealingChash);
                 csInitInfoGetter.GetInfo("m_dNowUnitCost", ref m_csOcCashInf.m_dPrductUnitCost);
