@@ -771,7 +771,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             HistoryFileUpdate();
         }
 
-        /// <summary>Empties the property list edit state: iRow is the row edited, bEdit whether it is being edited (nothing is edited on the canvas, so the canvas only draws again).</summary>
+        /// <summary>A property was edited (row iRow, bEdit while editing goes on): the canvas has no property list of its own and draws again, so a changed name shows.</summary>
         public void PropertyListEdit(int iRow, bool bEdit)
         {
             m_csCanvas.Invalidate();
