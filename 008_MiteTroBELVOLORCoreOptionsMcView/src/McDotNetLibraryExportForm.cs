@@ -242,7 +242,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 				// property-project browse uses a separate file so the two choices do not overwrite
 				// each other.
 				HySFile fileInfo = new HySFile(HySEnvInf.GetHomeDirectory().ToString() + HySFileUtility.SEPARATOR + @"temp" + HySFileUtility.SEPARATOR + "SavePath.txt");
-				fileInfo.Open(HySFile.OPEN_MODE.WRITE, HySFile.READ_WRITE_MODE.BINARY, HySFile.DIRECTORY_MODE.NORMAL);
+				fileInfo.Open(HySFile.OPEN_MODE.CREATE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.MK_DIR);
 				fileInfo.WriteText(selectPath);
 				fileInfo.Close();
 
@@ -290,7 +290,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 				//フォルダ参照で選択したパスの情報をテキストに出力し次回参照時に保持する。
 				string selectPath = dialog.SelectedPath;
 				HySFile fileInfo = new HySFile(HySEnvInf.GetHomeDirectory().ToString() + HySFileUtility.SEPARATOR + @"temp" + HySFileUtility.SEPARATOR + "SavePath_Property.txt");
-				fileInfo.Open(HySFile.OPEN_MODE.WRITE, HySFile.READ_WRITE_MODE.BINARY, HySFile.DIRECTORY_MODE.NORMAL);
+				fileInfo.Open(HySFile.OPEN_MODE.CREATE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.MK_DIR);
 				fileInfo.WriteText(selectPath);
 				fileInfo.Close();
 
@@ -538,7 +538,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 			if (fileInfo.Exist() == true)
 			{
 				//保存していたパスファイルを読み込む
-				fileInfo.Open(HySFile.OPEN_MODE.READ, HySFile.READ_WRITE_MODE.TEXT, HySFile.DIRECTORY_MODE.NORMAL);
+				fileInfo.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
 				string selectPath = null;
 				fileInfo.ReadText(ref selectPath);
 				fileInfo.Close();

@@ -1,4 +1,3 @@
-using MiteTro.HYSSOP.CoreImpl.HSControl;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.Interface.HSData;
@@ -288,7 +287,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             try
             {
                 // プロジェクトファイルを読み込み
-                if (0 != csFile.Open(HySFile.OPEN_MODE.READ_ACCSESS, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.READ))
+                if (0 != csFile.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR))
                 {
                     HySLog.LogOut(HySLog.ONLINE, CLASS_NAME, "WriteProjectFile", McDotNetViewerResources.STATEMENT_PROJ_FOPEN_NG + csFileName.ToString());
                     return lRet;
@@ -306,7 +305,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     csSimDataContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, csProLib);
 
                     // プロジェクトファイルを上書保存する
-                    if (0 == csFile.Open(HySFile.OPEN_MODE.READ_UPDATE, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.READ))
+                    if (0 == csFile.Open(HySFile.OPEN_MODE.CREATE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.NOT_MK_DIR))
                     {
                         csFile.DataWrite(csSimDataContainer);
                         csFile.Close();
