@@ -1,0 +1,225 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MiteTro.BELVOLOR.CoreImpl.Data.LibraryCtl;
+using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
+using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
+using MiteTro.BELVOLOR.Interface;
+using MiteTro.BELVOLOR.Tools.BelvolorLibDelete;
+using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.CoreImpl.HSTools;
+using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
+using Xunit;
+
+namespace MiteTro.Tests
+{
+    /// <summary>The model editor's library and data exchange side (part 008): portable data, library marks, data folder.</summary>
+    public class LibraryScreenTests
+    {
+        private const string SETTINGS = "LOG_LEVEL\t=\tTRIAL_RUN\nFILE_LOG_OUT\t=\tTRUE\nMENU_INI_FILENAME\t=\tmenu.xml\n"
+            + "BELVOLOR_MODEL_LIBRARY_FOLDER\t=\t\\ModelLibrary\nBELVOLOR_MODEL_LIBRARY_LIST\t=\tlibs.txt\n";
+
+        /// <summary>A viewer with a main window only (portable import puts its cursor there).</summary>
+        private class FormViewer : HySDotNetViewer
+        {
+            public FormViewer() { m_csMainForm = new HySDotNetMainForm(this); }
+        }
+
+        private static T Field<T>(object csObj, string sName)
+        {
+            return (T)csObj.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(csObj);
+        }
+
+        private static object Call(object csObj, string sName, object[] csArgs)
+        {
+            return csObj.GetType().GetMethod(sName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(csObj, csArgs);
+        }
+
+        private static void WriteProject(string sFile, string sGroup, string sName)
+        {
+            McProjectInfData csInf = new McProjectInfData(new HySID(sName + "ID"), McDefine.SIMULATOR_KIND);
+            csInf.SetProjectGroupName(new HySString(sGroup));
+            csInf.SetProjectName(new HySString(sName));
+            HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
+            csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, csInf);
+            HySFile csFile = new HySFile(sFile);
+            Assert.Equal(0, csFile.Open(HySFile.OPEN_MODE.CREATE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.MK_DIR));
+            Assert.True(csFile.DataWrite(csContainer));
+            csFile.Close();
+        }
+
+        private static McProjectInfData ReadProject(string sFile)
+        {
+            HySFile csFile = new HySFile(sFile);
+            csFile.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
+            HySSimulationDataContainer csContainer = (HySSimulationDataContainer)csFile.DataRead();
+            csFile.Close();
+            return (McProjectInfData)csContainer.GetData(McDefine.HYM_DATA_PROJECT_INFO);
+        }
+
+        /// <summary>
+        /// A project group zipped as portable data goes into another data home where its name is
+        /// taken: the user names it G1_2 (a taken name is refused first), its files land there and
+        /// its project files get the new group name; the group already there is left alone.
+        /// </summary>
+        [Fact]
+        public void PortableData_MakeThenImport_RenamesTheCollidingGroup()
+        {
+            using (TestHome csHome = new TestHome(SETTINGS))
+            {
+                csHome.Write("conf/menu.xml", "<menulist><mainmenu></mainmenu></menulist>");
+                new HySEnvInf(new HySString("MiteTro.cfg")).Initialize();
+                try
+                {
+                    HySEnvInf.SetDataHomeDirectory(new HySString(csHome.Path_("dataA")));
+                    WriteProject(csHome.Path_("dataA") + "\\G1\\P1.cmprj", "G1", "P1");
+                    csHome.Write("dataA/G1/in/rain.csv", "1,2\n");
+                    string sZip = csHome.Path_("portable.zip");
+                    McDotNetPortableDataMakeForm csMake = new McDotNetPortableDataMakeForm();
+                    CheckedListBox csGroups = Field<CheckedListBox>(csMake, "ProjectGroup_List");
+                    Assert.Equal(new[] { "G1" }, csGroups.Items.Cast<object>().Select(o => o.ToString()));
+                    csGroups.SetItemChecked(0, true);
+                    Assert.Equal(0L, Call(csMake, "MakePortableData", new object[] { new HySString(sZip) }));
+
+                    HySEnvInf.SetDataHomeDirectory(new HySString(csHome.Path_("dataB")));
+                    string sOther = csHome.Write("dataB/G1/other.txt", "mine");
+                    Directory.CreateDirectory(csHome.Path_("dataB/Taken"));
+                    McPortableDataImport csImport = new McPortableDataImport(new FormViewer());
+                    List<string> csBoxes = new List<string>();
+                    Timer csTimer = new Timer { Interval = 100 };
+                    string[] sNames = { "Taken", "G1_2" };
+                    int iTry = 0;
+                    string sProposed = null;
+                    csTimer.Tick += (s, e) =>
+                    {
+                        foreach (Form csForm in Application.OpenForms)
+                        {
+                            FieldInfo csText = csForm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                            if (csText != null)
+                            {
+                                csBoxes.Add((string)csText.GetValue(csForm));
+                                csForm.Close();
+                                return;
+                            }
+                        }
+                        McDotNetPortableGroupNameChangeForm csNames = Application.OpenForms.OfType<McDotNetPortableGroupNameChangeForm>().FirstOrDefault();
+                        if (csNames != null && csNames.Visible && iTry < sNames.Length && iTry == csBoxes.Count)
+                        {
+                            TextBox csBox = Field<List<TextBox>>(csNames, "m_csNewNameBoxList")[0];
+                            sProposed = sProposed ?? csBox.Text;
+                            csBox.Text = sNames[iTry++];
+                            Field<Button>(csNames, "OK_Button").PerformClick();
+                        }
+                    };
+                    csTimer.Start();
+                    object[] csArgs = { sZip, new HySDataHashTable() };
+                    try
+                    {
+                        Assert.Equal(1L, Call(csImport, "ExpandPortableData", csArgs));
+                        Assert.Equal(1L, Call(csImport, "EditProjectFile", new object[] { csArgs[1] }));
+                    }
+                    finally
+                    {
+                        csTimer.Dispose();
+                    }
+
+                    Assert.Equal("", sProposed);
+                    Assert.Equal(new[] { "A project group of that name already exists. (G1)" }, csBoxes);
+                    Assert.Equal("1,2\n", File.ReadAllText(csHome.Path_("dataB/G1_2/in/rain.csv")));
+                    McProjectInfData csInf = ReadProject(csHome.Path_("dataB/G1_2/P1.cmprj"));
+                    Assert.Equal("G1_2", csInf.GetProjectGroupName().ToString());
+                    Assert.Equal("G1_2_P1", csInf.GetDispProjectName().ToString());
+                    Assert.Equal(new[] { sOther }, Directory.GetFileSystemEntries(csHome.Path_("dataB/G1")));
+                }
+                finally
+                {
+                    HySEnvInf.Terminate();
+                }
+            }
+        }
+
+        /// <summary>
+        /// A library marked for deletion leaves the library list, and BelvolorLibDelete removes its
+        /// DLL and its source folder after exit; an import reservation adds the zip's command line
+        /// and the DLL names not listed yet.
+        /// </summary>
+        [Fact]
+        public void LibraryMarks_DeleteAtExit_ImportAtNextStart()
+        {
+            using (TestHome csHome = new TestHome(SETTINGS))
+            {
+                string sDll = csHome.Write("ModelLibrary/RiverLib.dll", "x");
+                string sKept = csHome.Write("ModelLibrary/OceanLib.dll", "x");
+                string sSource = Path.GetDirectoryName(csHome.Write("ModelLibrary/Source/RiverLib/a.cs", "x"));
+                string sOtherSource = Path.GetDirectoryName(csHome.Write("ModelLibrary/Source/OceanLib/a.cs", "x"));
+                string sList = csHome.Write("conf/libs.txt", "# libraries\nRiverLib.dll\nOceanLib.dll\n");
+                new HySEnvInf(new HySString("MiteTro.cfg")).Initialize();
+                try
+                {
+                    Assert.True(McMdlLibInfoMng.MarkLibraryDelete("RiverLib.dll"));
+                    Assert.Equal(new[] { "OceanLib.dll" }, McMdlLibInfoMng.ReadLibraryList());
+                    Assert.True(McMdlLibInfoMng.ReserveLibraryImport("/z/new lib.zip", new List<string> { "OceanLib.dll", "NewLib.dll" }));
+                    Assert.Equal(new[] { "OceanLib.dll", "NewLib.dll" }, McMdlLibInfoMng.ReadLibraryList());
+                    Assert.Equal("-i \"/z/new lib.zip\"", File.ReadAllText(csHome.Path_("temp/LibraryImportInfo")).Trim());
+                }
+                finally
+                {
+                    HySEnvInf.Terminate();
+                }
+
+                var csBoxes = TestHome.CloseMessageBoxes(() => new BelvolorLibDeleteProgram().DeleteLibrary());
+
+                Assert.Equal(new[] { "The library was deleted." }, csBoxes);
+                Assert.False(File.Exists(sDll));
+                Assert.False(Directory.Exists(sSource));
+                Assert.True(File.Exists(sKept));
+                Assert.True(Directory.Exists(sOtherSource));
+                Assert.False(File.Exists(csHome.Path_("temp/LibraryDeleteInfo.txt")));
+            }
+        }
+
+        /// <summary>
+        /// The data folder form offers the current data home, refuses a relative path, and on OK
+        /// makes the folder the data home, keeps it in conf\MiteTroData.ini (DATAHOME, history
+        /// DATAHOME01 first) and makes it.
+        /// </summary>
+        [Fact]
+        public void DataFolder_SetKeepsTheFolderAndItsHistory()
+        {
+            using (TestHome csHome = new TestHome(SETTINGS))
+            {
+                string sOld = csHome.Path_("dataA");
+                string sNew = csHome.Path_("dataB");
+                csHome.Write("conf/MiteTroData.ini", "DATAHOME=" + sOld + "\nDATAHOME01=" + sOld + "\n");
+                new HySEnvInf(new HySString("MiteTro.cfg")).Initialize();
+                try
+                {
+                    McDotNetDataFolderSetForm csForm = new McDotNetDataFolderSetForm();
+                    csForm.Show();
+                    ComboBox csFolder = Field<ComboBox>(csForm, "DataFolder_ComboBox");
+                    Assert.Equal(sOld, csFolder.Text);
+                    Button csOK = Field<Button>(csForm, "OK_Button");
+
+                    csFolder.Text = "relative";
+                    Assert.Equal(new[] { "The project folder path is wrong." }, TestHome.CloseMessageBoxes(() => csOK.PerformClick()));
+                    Assert.Equal(sOld, HySEnvInf.GetDataHomeDirectory().ToString());
+
+                    csFolder.Text = sNew;
+                    Assert.Equal(new[] { "The data folder was changed." }, TestHome.CloseMessageBoxes(() => csOK.PerformClick()));
+                    Assert.Equal(sNew, HySEnvInf.GetDataHomeDirectory().ToString());
+                    Assert.True(Directory.Exists(sNew));
+                    HySIniFile csIni = new HySIniFile(new HySString(csHome.Path_("conf/MiteTroData.ini")));
+                    Assert.Equal(sNew, csIni.GetValue(new HySString("DATAHOME")).ToString());
+                    Assert.Equal(sNew, csIni.GetValue(new HySString("DATAHOME01")).ToString());
+                }
+                finally
+                {
+                    HySEnvInf.Terminate();
+                }
+            }
+        }
+    }
+}
