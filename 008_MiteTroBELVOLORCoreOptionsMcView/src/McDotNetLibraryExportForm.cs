@@ -431,9 +431,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 			System.Text.StringBuilder commandLine = new System.Text.StringBuilder();
 			commandLine.Append("-a");
 			commandLine.Append(" ");
-			commandLine.Append(HySFileUtility.FormatPath(ProjectFolderFullPath_TextBox.Text));
+			commandLine.Append("\"" + HySFileUtility.FormatPath(ProjectFolderFullPath_TextBox.Text) + "\"");
 			commandLine.Append(" ");
-			commandLine.Append(HySFileUtility.FormatPath(archiveFileFullPath));
+			commandLine.Append("\"" + HySFileUtility.FormatPath(archiveFileFullPath) + "\"");
 
 			//プロパティ用モデルプロジェクトを含む場合、そのオプションとプロジェクトフォルダの指定をCUIに行う
 			if (IncludePropertyPrjCheckBox.Checked == true)
@@ -441,7 +441,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 				commandLine.Append(" ");
 				commandLine.Append("--property-project");
 				commandLine.Append(" ");
-				commandLine.Append(HySFileUtility.FormatPath(PropertyProjectFolderFullpath_TextBox.Text));
+				commandLine.Append("\"" + HySFileUtility.FormatPath(PropertyProjectFolderFullpath_TextBox.Text) + "\"");
 			}
 
 			// -os is appended only when the development-source checkbox is checked.

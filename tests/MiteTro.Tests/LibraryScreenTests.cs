@@ -111,7 +111,8 @@ namespace MiteTro.Tests
                             TextBox csBox = Field<List<TextBox>>(csNames, "m_csNewNameBoxList")[0];
                             sProposed = sProposed ?? csBox.Text;
                             csBox.Text = sNames[iTry++];
-                            Field<Button>(csNames, "OK_Button").PerformClick();
+                            Button csOK = Field<Button>(csNames, "OK_Button");
+                            csNames.BeginInvoke(new Action(() => csOK.PerformClick()));
                         }
                     };
                     csTimer.Start();
@@ -178,6 +179,32 @@ namespace MiteTro.Tests
                 Assert.True(File.Exists(sKept));
                 Assert.True(Directory.Exists(sOtherSource));
                 Assert.False(File.Exists(csHome.Path_("temp/LibraryDeleteInfo.txt")));
+            }
+        }
+
+        /// <summary>
+        /// The library export form runs the tool of CUI_EXECUTE (belvolor.exe -a "project" "zip")
+        /// and tells its completion; the zip holds the project's library DLL.
+        /// </summary>
+        [Fact]
+        public void LibraryExportForm_RunsTheToolIntoAZip()
+        {
+            string sLibDll = typeof(MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel.BelvolorStandardModelFactory).Assembly.Location;
+            string sTool = Path.GetFullPath(Path.GetDirectoryName(sLibDll) + "/../../bin/belvolor.exe");
+            using (TestHome csHome = new TestHome("CUI_EXECUTE\t=\t" + sTool + "\n"))
+            {
+                new HySEnvInf(new HySString("MiteTro.cfg")).Initialize();
+                string sProject = csHome.Path_("Work/BelvolorStandardModel");
+                Directory.CreateDirectory(sProject + "/bin/Release");
+                File.Copy(sLibDll, sProject + "/bin/Release/" + Path.GetFileName(sLibDll));
+                McDotNetLibraryExportForm csForm = new McDotNetLibraryExportForm();
+                Field<TextBox>(csForm, "ProjectFolderFullPath_TextBox").Text = sProject;
+                string sZip = csHome.Path_("out.zip");
+                MethodInfo csArchive = csForm.GetType().GetMethod("Archive", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string) }, null);
+
+                Assert.Equal(new[] { "The archive is complete." }, TestHome.CloseMessageBoxes(() => csArchive.Invoke(csForm, new object[] { sZip })));
+                Assert.Contains("bin\\" + Path.GetFileName(sLibDll), new HySDotNetZipExpander(new HySString(sZip)).GetAllEntryName().Select(s => s.ToString()));
+                HySEnvInf.Terminate();
             }
         }
 
