@@ -28,6 +28,19 @@ namespace MiteTro.Tests
             public FormViewer() { m_csMainForm = new HySDotNetMainForm(this); }
         }
 
+        /// <summary>A viewer with a main window that keeps the events put to it.</summary>
+        private class RecordingViewer : FormViewer
+        {
+            public List<HySEventObject> Events = new List<HySEventObject>();
+            public override bool PutEvent(MiteTro.HYSSOP.Interface.HSData.HySSysEvent csEvent) { Events.Add((HySEventObject)csEvent); return true; }
+        }
+
+        /// <summary>A screen standing in for the model screen.</summary>
+        private class ModelScreen : HySDotNetScreen
+        {
+            public override bool EventCallback(MiteTro.HYSSOP.Interface.HSData.HySSysEvent csEvent) { return true; }
+        }
+
         private static T Field<T>(object csObj, string sName)
         {
             return (T)csObj.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(csObj);
@@ -179,6 +192,64 @@ namespace MiteTro.Tests
                 Assert.True(File.Exists(sKept));
                 Assert.True(Directory.Exists(sOtherSource));
                 Assert.False(File.Exists(csHome.Path_("temp/LibraryDeleteInfo.txt")));
+            }
+        }
+
+        /// <summary>
+        /// The library screen lists the listed libraries and their models; set sends the chosen
+        /// model to the model screen last active (HYM_ELEMENT_MODEL_SET with the model), release
+        /// sends HYM_LIBRARY_DATA_CANCEL; the model screen's tab change shows that tab.
+        /// </summary>
+        [Fact]
+        public void LibraryScreen_SetsAndReleasesTheChosenModelOnTheModelScreen()
+        {
+            using (TestHome csHome = new TestHome(SETTINGS))
+            {
+                csHome.Write("conf/menu.xml", "<menulist><mainmenu></mainmenu></menulist>");
+                csHome.Write("conf/libs.txt", "TestModelLibrary.dll\n");
+                Directory.CreateDirectory(csHome.Path_("ModelLibrary"));
+                File.Copy(Path.Combine(Path.GetDirectoryName(typeof(LibraryScreenTests).Assembly.Location), "TestModelLibrary.dll"), csHome.Path_("ModelLibrary/TestModelLibrary.dll"));
+                new HySEnvInf(new HySString("MiteTro.cfg")).Initialize();
+                RecordingViewer csViewer = new RecordingViewer();
+                try
+                {
+                    new MiteTro.BELVOLOR.CoreImpl.FigureUnity.McInitFactoryBase().CreateModelFactorySet();
+                    csViewer.GetMainForm().Show();
+                    ModelScreen csModelScreen = new ModelScreen();
+                    csModelScreen.SetID(new HySID("P1"));
+                    HySDotNetForm csModelForm = new HySDotNetForm { MdiParent = csViewer.GetMainForm() };
+                    csModelForm.SetScreen(csModelScreen);
+                    McDotNetLibraryCtlScreen csScreen = new McDotNetLibraryCtlScreen();
+                    csScreen.SetViewer(csViewer);
+                    csScreen.SetSimKind(McDefine.SIMULATOR_KIND);
+                    csScreen.SetID(new HySID(McDefine.LIBRARYSCREEN_ID));
+                    csScreen.Initialize();
+                    csModelForm.Show();
+                    csScreen.ShowScreen();
+                    Application.DoEvents();
+
+                    McDotNetLibraryCtlForm csForm = Field<McDotNetLibraryCtlForm>(csScreen, "m_csForm");
+                    Assert.Equal(new[] { "TestModelLibrary.dll" }, Field<ListBox>(csForm, "Library_ListBox").Items.Cast<object>().Select(o => o.ToString()));
+                    ListView csModels = Field<ListView[]>(csForm, "m_csModelListViews")[0];
+                    Assert.Equal(new[] { "Source", "Sink" }, csModels.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    Assert.Equal("TestModelLibrary.dll", csModels.Items[0].SubItems[2].Text);
+                    csModels.Items[1].Selected = true;
+                    csViewer.Events.Clear();
+
+                    csScreen.MenuCallBack(McDefine.BELVOLOR_LIBRARY_SET);
+                    csScreen.MenuCallBack(McDefine.BELVOLOR_LIBRARY_RELEASE);
+                    Assert.Equal(new[] { McDefine.HYM_ELEMENT_MODEL_SET, McDefine.HYM_LIBRARY_DATA_CANCEL }, csViewer.Events.Select(e => e.GetSubEventNo()));
+                    Assert.True(csViewer.Events.All(e => e.GetEventNo() == HySEventObject.CMND_DISPLY_COMMON && e.GetSuppID().ToString() == "P1"));
+                    Assert.Equal("Sink", ((MiteTro.BELVOLOR.CoreImpl.Data.McModelInfo)csViewer.Events[0].GetData()).GetModelName().ToString());
+
+                    csScreen.EventCallback(new HySEventObject(HySEventObject.OBJID_VIEWER, HySEventObject.CMND_DISPLY_COMMON, McDefine.HYM_MODEL_LIBRARY_TAB3_CHANGE));
+                    Assert.Equal(2, csForm.GetSelectedTab());
+                }
+                finally
+                {
+                    csViewer.GetMainForm().Dispose();
+                    HySEnvInf.Terminate();
+                }
             }
         }
 
