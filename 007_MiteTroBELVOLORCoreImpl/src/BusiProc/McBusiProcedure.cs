@@ -1,10 +1,13 @@
+using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
 using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
 using MiteTro.BELVOLOR.CoreImpl.Model;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.HYSSOP.CoreImpl.HSBusiProc;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
+using MiteTro.HYSSOP.CoreImpl.HSSimulator;
 using MiteTro.HYSSOP.Interface.HSData;
+using MiteTro.HYSSOP.Interface.HSLibraryMng;
 
 namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
 {
@@ -18,6 +21,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
     /// simulator's notices on to the viewer. A NOTICE_SIMULATOR_CREATE_SUCCESS registers the
     /// container it carries (and its sub data, a file path, when there is one). Containers are
     /// kept under the kind string followed by the project ID.
+    /// It also speaks the model editor's protocol (see EditorEventReceived): the project screen,
+    /// new projects with their group folders, the project file (data home\group\project.cmprj),
+    /// closing, opening a saved project, and the DB jobs of CMND_DB_COMMON (handed to a library
+    /// manager).
     /// </summary>
     public class McBusiProcedure : HySBusiProcedureBase
     {
@@ -72,6 +79,11 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
         /// <summary>Passes the event on (see the class summary); false (logged) for any other event.</summary>
         protected override bool EventReceived(long lFromObjNo, long lEventNo, long lSubEventNo, HySID csID, HySDataRoot csMainData, HySDataRoot csSuppData)
         {
+            bool bRtn = false;
+            if (EditorEventReceived(lFromObjNo, lEventNo, lSubEventNo, csID, csMainData, csSuppData, ref bRtn))
+            {
+                return bRtn;
+            }
             if (lFromObjNo == HySSysEvent.OBJID_SIMULATOR)
             {
                 if (lEventNo == HySEventObject.NOTICE_SIMULATOR_CREATE_SUCCESS)
@@ -99,6 +111,336 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
             }
             HySLog.LogOut(HySLog.TRIAL_RUN, "McBusiProcedure", "EventReceived", "event not handled: " + lEventNo + " sub " + lSubEventNo);
             return false;
+        }
+
+        /// <summary>
+        /// The model editor's events; true when the event was one of them (bRtn: the result):
+        /// from the viewer, CMND_DISPLY_COMMON with BELVOLOR_FILE_NEW / BELVOLOR_PROJECT_NEW opens the
+        /// project screen (CMND_DISP_SCREEN, ID and kind McDefine.PROJECTSCREEN_ID, same sub event),
+        /// with BELVOLOR_FILE_CLOSE forgets the project and closes its screen (CMND_DISPLY_COMMON,
+        /// HYM_MODEL_SCREEN_CLOSE), any other sub event goes on to the viewer's screens unchanged;
+        /// CMND_NEW_SIMULATOR_CREATE with BELVOLOR_PROJECT_NEW (sub data the McProjectInfData) asks the
+        /// simulator for the project; CMND_PROJECT_SAVE_ACT with BELVOLOR_PROJECT_SAVE writes the
+        /// project file and answers CMND_PROJECT_SAVE (data the container; NOTICE_DB_NG when it cannot
+        /// be written), with another sub event it goes back to the viewer; CMND_SIMULATOR_RESTORE
+        /// with BELVOLOR_PROJECT_OPEN (data the project file) reads the project file and asks the
+        /// simulator for the project (CMND_DISPLY_MESSAGE with BELVOLOR_FILE_OPEN when it cannot be
+        /// read, with HYM_PROJECT_OPEN_NG when a project of its group and name is open); CMND_DB_COMMON goes to a library manager (HandDBJob);
+        /// ARBITRARY_EVENT, CMND_BROADCAST_SCREEN, CMND_DISP_SCREEN and CMND_CLOSE_SCREEN go on to
+        /// the viewer. From the simulator, NOTICE_SIMULATOR_CREATE_SUCCESS of BELVOLOR_PROJECT_NEW,
+        /// BELVOLOR_PROJECT_OPEN or BELVOLOR_FILE_OPEN opens the project (OpenProject) before the
+        /// notice goes on to the viewer, and
+        /// NOTICE_END_SIMULATOR_RESTORE_NG becomes CMND_DISPLY_MESSAGE with BELVOLOR_FILE_OPEN.
+        /// </summary>
+        protected virtual bool EditorEventReceived(long lFromObjNo, long lEventNo, long lSubEventNo, HySID csID, HySDataRoot csMainData, HySDataRoot csSuppData, ref bool bRtn)
+        {
+            if (lFromObjNo == HySSysEvent.OBJID_SIMULATOR)
+            {
+                if (lEventNo == HySEventObject.NOTICE_SIMULATOR_CREATE_SUCCESS
+                    && (lSubEventNo == McDefine.BELVOLOR_PROJECT_NEW || lSubEventNo == McDefine.BELVOLOR_PROJECT_OPEN || lSubEventNo == McDefine.BELVOLOR_FILE_OPEN))
+                {
+                    bRtn = OpenProject(lSubEventNo, csMainData as HySSimulationDataContainer, csSuppData)
+                        & SendEvent(HySSysEvent.OBJID_VIEWER, lEventNo, lSubEventNo, csID, csMainData, csSuppData);
+                    return true;
+                }
+                if (lEventNo == HySEventObject.NOTICE_END_SIMULATOR_RESTORE_NG)
+                {
+                    bRtn = SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISPLY_MESSAGE, McDefine.BELVOLOR_FILE_OPEN, null, null, csSuppData);
+                    return true;
+                }
+                return false;
+            }
+            if (lEventNo == HySEventObject.CMND_DISPLY_COMMON)
+            {
+                if (lSubEventNo == McDefine.BELVOLOR_FILE_NEW || lSubEventNo == McDefine.BELVOLOR_PROJECT_NEW)
+                {
+                    bRtn = SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISP_SCREEN, lSubEventNo,
+                        new HySID(McDefine.PROJECTSCREEN_ID), new HySObjectKind(McDefine.PROJECTSCREEN_ID), null);
+                }
+                else if (lSubEventNo == McDefine.BELVOLOR_FILE_CLOSE)
+                {
+                    bRtn = CloseProject(csID);
+                }
+                else
+                {
+                    bRtn = SendEvent(HySSysEvent.OBJID_VIEWER, lEventNo, lSubEventNo, csID, csMainData, csSuppData);
+                }
+                return true;
+            }
+            if (lEventNo == HySEventObject.CMND_NEW_SIMULATOR_CREATE && lSubEventNo == McDefine.BELVOLOR_PROJECT_NEW)
+            {
+                McProjectInfData csPrjInf = csSuppData as McProjectInfData;
+                if (csID == null && csPrjInf != null)
+                {
+                    csID = csPrjInf.GetProjectID();
+                }
+                bRtn = SendEvent(HySSysEvent.OBJID_SIMULATOR, lEventNo, lSubEventNo, csID, csMainData, csSuppData);
+                return true;
+            }
+            if (lEventNo == HySEventObject.CMND_PROJECT_SAVE_ACT)
+            {
+                if (lSubEventNo != McDefine.BELVOLOR_PROJECT_SAVE)
+                {
+                    bRtn = SendEvent(HySSysEvent.OBJID_VIEWER, lEventNo, lSubEventNo, csID, csMainData, csSuppData);
+                    return true;
+                }
+                HySSimulationDataContainer csContainer = GetDataContainer(csID);
+                if (csContainer == null || !SaveProjectFile(csContainer))
+                {
+                    bRtn = SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.NOTICE_DB_NG, lSubEventNo, csID, csContainer, null);
+                    return true;
+                }
+                bRtn = SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_PROJECT_SAVE, lSubEventNo, csID, csContainer, null);
+                return true;
+            }
+            if (lEventNo == HySEventObject.CMND_SIMULATOR_RESTORE && lSubEventNo == McDefine.BELVOLOR_PROJECT_OPEN)
+            {
+                HySSimulationDataContainer csContainer = ReadProjectFile(csMainData as HySString);
+                if (csContainer == null)
+                {
+                    bRtn = SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISPLY_MESSAGE, McDefine.BELVOLOR_FILE_OPEN, null, null, csMainData);
+                    return true;
+                }
+                if (IsProjectOpen(csContainer))
+                {
+                    bRtn = SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISPLY_MESSAGE, McDefine.HYM_PROJECT_OPEN_NG, csContainer.GetID(), csContainer, null);
+                    return true;
+                }
+                bRtn = SendEvent(HySSysEvent.OBJID_SIMULATOR, HySEventObject.CMND_NEW_SIMULATOR_CREATE, lSubEventNo, csContainer.GetID(), csContainer, csMainData);
+                return true;
+            }
+            if (lEventNo == HySEventObject.CMND_DB_COMMON)
+            {
+                HySEventObject csDBEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, lEventNo, lSubEventNo);
+                csDBEvent.SetFrom(lFromObjNo);
+                csDBEvent.SetToSimKind(GetSimKind());
+                csDBEvent.SetSuppID(csID);
+                csDBEvent.SetData(csMainData);
+                csDBEvent.SetSubData(csSuppData);
+                bRtn = HandDBJob(csDBEvent);
+                return true;
+            }
+            if (lEventNo == HySEventObject.ARBITRARY_EVENT || lEventNo == HySEventObject.CMND_BROADCAST_SCREEN
+                || lEventNo == HySEventObject.CMND_DISP_SCREEN || lEventNo == HySEventObject.CMND_CLOSE_SCREEN)
+            {
+                bRtn = SendEvent(HySSysEvent.OBJID_VIEWER, lEventNo, lSubEventNo, csID, csMainData, csSuppData);
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Opens the project whose simulation was made (lSubEventNo: how it was asked for): a new
+        /// project (BELVOLOR_PROJECT_NEW, sub data its McProjectInfData) gets that information and a
+        /// McSimulationStatus in its container and its group folders, and the viewer gets
+        /// CMND_NEW_SIMULATOR_CREATE (sub data the information); a project file opened
+        /// (BELVOLOR_FILE_OPEN) whose group and name are those of a project already open is refused
+        /// (CMND_DISPLY_MESSAGE, HYM_PROJECT_OPEN_NG, data the container). Otherwise the container (and the file path,
+        /// csSuppData, when it is one) is kept and the viewer opens the project's model control
+        /// screen (CMND_DISP_SCREEN, ID the project ID, kind McDefine.HYM_MODELCTL_SCREEN, sub data
+        /// the container) and gets the container (ARBITRARY_EVENT, HYM_DATACONTAINER_SEND).
+        /// </summary>
+        protected virtual bool OpenProject(long lSubEventNo, HySSimulationDataContainer csContainer, HySDataRoot csSuppData)
+        {
+            if (csContainer == null)
+            {
+                return false;
+            }
+            HySID csPrjID = csContainer.GetID();
+            if (lSubEventNo == McDefine.BELVOLOR_PROJECT_NEW)
+            {
+                McProjectInfData csNewInf = csSuppData as McProjectInfData;
+                if (csNewInf != null)
+                {
+                    csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, csNewInf);
+                    MakeProjectGroupFolder(csNewInf);
+                }
+                if (!(csContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO) is McSimulationStatus))
+                {
+                    csContainer.SetData(McDefine.HYM_DATA_SIMULATION_INFO, new McSimulationStatus());
+                }
+                SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_NEW_SIMULATOR_CREATE, lSubEventNo, csPrjID, null, csNewInf);
+            }
+            else if (lSubEventNo == McDefine.BELVOLOR_FILE_OPEN && IsProjectOpen(csContainer))
+            {
+                return SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISPLY_MESSAGE, McDefine.HYM_PROJECT_OPEN_NG, csPrjID, csContainer, null);
+            }
+            AddToDataContainerTbl(csContainer);
+            if (csSuppData is HySString)
+            {
+                m_csFilePathTbl.AddObject(csPrjID.GetString(), csSuppData);
+            }
+            if (!SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISP_SCREEN, lSubEventNo, csPrjID,
+                new HySObjectKind(McDefine.HYM_MODELCTL_SCREEN), csContainer))
+            {
+                return false;
+            }
+            return SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.ARBITRARY_EVENT, McDefine.HYM_DATACONTAINER_SEND, csPrjID, csContainer, null);
+        }
+
+        /// <summary>True when a project with the group and name of csContainer's project is open.</summary>
+        protected virtual bool IsProjectOpen(HySSimulationDataContainer csContainer)
+        {
+            McProjectInfData csInf = csContainer.GetData(McDefine.HYM_DATA_PROJECT_INFO) as McProjectInfData;
+            if (csInf == null)
+            {
+                return false;
+            }
+            HySDataLinkedList csKeys = m_csDataContainerTbl.GetKeyList();
+            for (long i = 0; i < csKeys.GetCount(); i++)
+            {
+                HySSimulationDataContainer csOpen = m_csDataContainerTbl[(HySString)csKeys.GetData(i)] as HySSimulationDataContainer;
+                McProjectInfData csOpenInf = (csOpen == null) ? null : csOpen.GetData(McDefine.HYM_DATA_PROJECT_INFO) as McProjectInfData;
+                if (csOpenInf != null && Equals(csOpenInf.GetProjectGroupName(), csInf.GetProjectGroupName())
+                    && Equals(csOpenInf.GetProjectName(), csInf.GetProjectName()))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>Forgets project csPrjID (container and file path) and has the viewer close its screen (CMND_DISPLY_COMMON, HYM_MODEL_SCREEN_CLOSE).</summary>
+        protected virtual bool CloseProject(HySID csPrjID)
+        {
+            if (csPrjID == null)
+            {
+                return false;
+            }
+            m_csDataContainerTbl.DeleteData(GetSimKind().GetString() + csPrjID.GetString());
+            m_csFilePathTbl.DeleteData(csPrjID.GetString());
+            return SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISPLY_COMMON, McDefine.HYM_MODEL_SCREEN_CLOSE, csPrjID, null, null);
+        }
+
+        /// <summary>The project file of csPrjInf: data home\group\project.cmprj.</summary>
+        public static HySString GetProjectFilePath(McProjectInfData csPrjInf)
+        {
+            return new HySString(HySEnvInf.GetDataHomeDirectory().ToString() + "\\" + csPrjInf.GetProjectGroupName().ToString() + "\\" + csPrjInf.GetProjectName().ToString() + ".cmprj");
+        }
+
+        /// <summary>
+        /// Writes csContainer to its project file (GetProjectFilePath, the group folders made first)
+        /// and marks it saved; false without project information or when the file cannot be written.
+        /// </summary>
+        protected virtual bool SaveProjectFile(HySSimulationDataContainer csContainer)
+        {
+            McProjectInfData csPrjInf = csContainer.GetData(McDefine.HYM_DATA_PROJECT_INFO) as McProjectInfData;
+            if (csPrjInf == null || csPrjInf.GetProjectGroupName() == null || csPrjInf.GetProjectName() == null)
+            {
+                return false;
+            }
+            MakeProjectGroupFolder(csPrjInf);
+            bool bOK = false;
+            HySFile csFile = new HySFile(GetProjectFilePath(csPrjInf));
+            try
+            {
+                if (csFile.Open(HySFile.OPEN_MODE.CREATE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.MK_DIR) == 0)
+                {
+                    bOK = csFile.DataWrite(csContainer);
+                }
+            }
+            catch (System.Exception e)
+            {
+                HySLog.LogOut(HySLog.ONLINE, "McBusiProcedure", "SaveProjectFile", e.Message);
+                bOK = false;
+            }
+            finally
+            {
+                csFile.Close();
+            }
+            McSimulationStatus csStatus = csContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO) as McSimulationStatus;
+            if (bOK && csStatus != null)
+            {
+                csStatus.SetModelSaveStatus(McSimulationStatus.ModelSaveStatus.SAVED);
+            }
+            return bOK;
+        }
+
+        /// <summary>The data container written to project file csFilePath, or null when it cannot be read.</summary>
+        protected virtual HySSimulationDataContainer ReadProjectFile(HySString csFilePath)
+        {
+            if (csFilePath == null)
+            {
+                return null;
+            }
+            HySSimulationDataContainer csContainer = null;
+            HySFile csFile = new HySFile(csFilePath);
+            try
+            {
+                if (csFile.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == 0)
+                {
+                    csContainer = csFile.DataRead() as HySSimulationDataContainer;
+                }
+            }
+            catch (System.Exception e)
+            {
+                HySLog.LogOut(HySLog.ONLINE, "McBusiProcedure", "ReadProjectFile", csFilePath.ToString() + " ==> " + e.Message);
+            }
+            finally
+            {
+                csFile.Close();
+            }
+            return (csContainer == null || csContainer.GetID() == null) ? null : csContainer;
+        }
+
+        /// <summary>
+        /// Makes the folders of csPrjInf's project group under the data home (InputData,
+        /// ParameterData, OutputData, RefInfo, SCF, Supp), each with a ReadMe.txt saying what it
+        /// holds; files already there are kept.
+        /// </summary>
+        protected virtual void MakeProjectGroupFolder(McProjectInfData csPrjInf)
+        {
+            if (csPrjInf == null || csPrjInf.GetProjectGroupName() == null)
+            {
+                return;
+            }
+            string sGroupPath = HySEnvInf.GetDataHomeDirectory().ToString() + "\\" + csPrjInf.GetProjectGroupName().ToString() + "\\";
+            string[,] sFolders = {
+                { "InputData", "Input data and the like" },
+                { "ParameterData", "Parameter data and the like" },
+                { "OutputData", "Calculation results and the like" },
+                { "RefInfo", "Notes on this project group" },
+                { "SCF", "Structure definition files and the like" },
+                { "Supp", "Other supplementary information" } };
+            for (int i = 0; i < sFolders.GetLength(0); i++)
+            {
+                HySFile csFile = new HySFile(sGroupPath + sFolders[i, 0] + "\\ReadMe.txt");
+                if (!csFile.Exist())
+                {
+                    if (csFile.Open(HySFile.OPEN_MODE.CREATE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.MK_DIR) == 0)
+                    {
+                        csFile.WriteText(sFolders[i, 1]);
+                    }
+                    csFile.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Hands a DB job (CMND_DB_COMMON) to a new library manager of this business procedure's
+        /// kind (from the factory manager's library manager factory, McDefine.FACTORY_ID_LIBRARY_MNG)
+        /// with this controller; the manager answers the request's sender. Without such a factory
+        /// the sender gets NOTICE_DB_NG with the same sub event.
+        /// </summary>
+        protected virtual bool HandDBJob(HySEventObject csEvent)
+        {
+            HySLibraryMngFactory csFactory = null;
+            for (long i = 0; m_csFactoryMng != null && i < m_csFactoryMng.GetFactoryNum() && csFactory == null; i++)
+            {
+                HySLibraryMngFactory csCand = m_csFactoryMng.GetFactory(i) as HySLibraryMngFactory;
+                if (csCand != null && McDefine.FACTORY_ID_LIBRARY_MNG.Equals(csCand.GetFactoryID()) && csCand.EqualSimKind(GetSimKind()))
+                {
+                    csFactory = csCand;
+                }
+            }
+            HySLibraryMng csLibMng = (csFactory == null) ? null : csFactory.CreateLibraryManager();
+            if (csLibMng == null)
+            {
+                HySLog.LogOut(HySLog.ONLINE, "McBusiProcedure", "HandDBJob", "no library manager for " + GetSimKind().GetString());
+                return SendEvent(csEvent.From(), HySEventObject.NOTICE_DB_NG, csEvent.GetSubEventNo(), csEvent.GetSuppID(), null, null);
+            }
+            csLibMng.SetController(m_csController);
+            return csLibMng.ArbJob(csEvent);
         }
 
         /// <summary>
