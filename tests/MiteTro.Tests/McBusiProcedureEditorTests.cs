@@ -7,6 +7,7 @@ using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
 using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
 using MiteTro.BELVOLOR.CoreImpl.Simulator;
 using MiteTro.BELVOLOR.CoreOptions.LibraryMng.FileBaseLibraryManager;
+using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.HYSSOP.CoreImpl.HSController;
 using MiteTro.HYSSOP.CoreImpl.HSData;
@@ -133,6 +134,23 @@ namespace MiteTro.Tests
                 Assert.Equal("PRJ1", csDisp.GetSuppID().ToString());
                 csContainer = (HySSimulationDataContainer)csWaitFor(HySEventObject.ARBITRARY_EVENT).GetData();
                 Assert.Equal("river", ((McProjectInfData)csContainer.GetData(McDefine.HYM_DATA_PROJECT_INFO)).GetProjectName().ToString());
+
+                // the project screen keeps the active project and sends its calculation commands
+                McDotNetProjectCtlScreen csScreen = new McDotNetProjectCtlScreen();
+                csScreen.SetSimKind(McDefine.SIMULATOR_KIND);
+                csScreen.SetViewer(csViewer);
+                csScreen.Initialize();
+                HySEventObject csActive = new HySEventObject(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_BROADCAST_SCREEN, McDefine.HYM_ACTIVE_PROJECT_NAME_SETUP_INFORMATION);
+                csActive.SetData(csContainer);
+                Assert.True(csScreen.EventCallback(csActive));
+                Assert.True(csScreen.IsManageProject("Basin_river"));
+                csScreen.MenuCallBack(McDefine.BELVOLOR_PROJECT_CALC_RESET);
+                Assert.Equal("PRJ1", csWaitFor(HySEventObject.NOTICE_INITIALIZE_SIMULATION).GetSuppID().ToString());
+                HySEventObject csClosed = new HySEventObject(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_BROADCAST_SCREEN, McDefine.HYM_CLOSED_PROJECT_NAME_SETUP_INFORMATION);
+                csClosed.SetSuppID(new HySID("PRJ1"));
+                csScreen.EventCallback(csClosed);
+                Assert.False(csScreen.IsManageProject("Basin_river"));
+                csScreen.Terminate();
 
                 // a file that is not there: the open fails with a message
                 Send(csViewer, HySEventObject.CMND_SIMULATOR_RESTORE, McDefine.BELVOLOR_PROJECT_OPEN, null, new HySString(csHome.Path_("Data/Basin/none.cmprj")));

@@ -1,0 +1,86 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
+using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
+
+namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
+{
+    /// <summary>
+    /// Window of the project management screen: the projects the editor has open (group,
+    /// project, name shown). The time units are those the project detail form writes.
+    /// </summary>
+    public class McDotNetProjectCtlForm : HySDotNetForm
+    {
+        /// <summary>unit written after a time step in seconds</summary>
+        public static readonly string STR_UNIT_SEC = " sec";
+        /// <summary>unit written after a time step in minutes</summary>
+        public static readonly string STR_UNIT_MIN = " min";
+        /// <summary>unit written after a time step in hours</summary>
+        public static readonly string STR_UNIT_HOUR = " hour";
+        /// <summary>unit written after a time step in days</summary>
+        public static readonly string STR_UNIT_DAY = " day";
+        /// <summary>seconds of a day</summary>
+        public static readonly long SEC_PER_DAY = 86400;
+        /// <summary>seconds of an hour</summary>
+        public static readonly long SEC_PER_HOUR = 3600;
+        /// <summary>seconds of a minute</summary>
+        public static readonly long SEC_PER_MIN = 60;
+
+        /// <summary>list of the projects</summary>
+        protected ListView m_csProjectList;
+
+        /// <summary>An empty project list.</summary>
+        public McDotNetProjectCtlForm()
+        {
+            Text = "Project management";
+            ClientSize = new Size(480, 240);
+            m_csProjectList = new ListView();
+            m_csProjectList.Dock = DockStyle.Fill;
+            m_csProjectList.View = View.Details;
+            m_csProjectList.FullRowSelect = true;
+            m_csProjectList.MultiSelect = false;
+            m_csProjectList.Columns.Add("Project group", 140);
+            m_csProjectList.Columns.Add("Project", 140);
+            m_csProjectList.Columns.Add("Name shown", 180);
+            Controls.Add(m_csProjectList);
+        }
+
+        /// <summary>Shows csPrjInf in the list (replacing the row of the same project ID).</summary>
+        public virtual void SetProject(McProjectInfData csPrjInf)
+        {
+            RemoveProject(csPrjInf.GetProjectID());
+            ListViewItem csItem = new ListViewItem(new string[] {
+                Str(csPrjInf.GetProjectGroupName()), Str(csPrjInf.GetProjectName()), Str(csPrjInf.GetDispProjectName()) });
+            csItem.Tag = csPrjInf;
+            m_csProjectList.Items.Add(csItem);
+        }
+
+        /// <summary>Takes project csPrjID out of the list.</summary>
+        public virtual void RemoveProject(HySID csPrjID)
+        {
+            for (int i = m_csProjectList.Items.Count - 1; i >= 0; i--)
+            {
+                McProjectInfData csInf = m_csProjectList.Items[i].Tag as McProjectInfData;
+                if (csInf != null && csInf.GetProjectID().Equals(csPrjID))
+                {
+                    m_csProjectList.Items.RemoveAt(i);
+                }
+            }
+        }
+
+        /// <summary>Number of projects listed.</summary>
+        public virtual int GetProjectCount()
+        {
+            return m_csProjectList.Items.Count;
+        }
+
+        /// <summary>The text of csValue, empty for null.</summary>
+        private static string Str(HySString csValue)
+        {
+            return (csValue == null) ? "" : csValue.ToString();
+        }
+    }
+}

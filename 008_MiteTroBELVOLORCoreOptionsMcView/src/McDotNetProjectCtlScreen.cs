@@ -1,0 +1,255 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+using MiteTro.HYSSOP.Interface.HSData;
+using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.CoreImpl.HSTools;
+using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
+using MiteTro.BELVOLOR.Interface;
+using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
+using MiteTro.BELVOLOR.CoreImpl.Tool.Msg;
+
+namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
+{
+    /// <summary>
+    /// Project management screen of the model editor (ID McDefine.PROJECTSCREEN_ID): keeps the
+    /// projects open in the editor (key "group_project"), asks the business procedure for a new
+    /// project (group and project name from McDotNetProjectFileDialog) or to open a project file,
+    /// and sends the calculation commands of the active project.
+    /// </summary>
+    public class McDotNetProjectCtlScreen : HySDotNetScreen
+    {
+        /// <summary>window of the screen</summary>
+        protected McDotNetProjectCtlForm m_csForm;
+        /// <summary>projects open in the editor (key: group name + "_" + project name)</summary>
+        protected Dictionary<string, McProjectInfData> m_csManageProject = new Dictionary<string, McProjectInfData>();
+        /// <summary>ID of the active project, null when none</summary>
+        protected HySID m_csActivePrjID;
+        /// <summary>true while an external DB tool runs</summary>
+        protected bool m_bExtDBToolRun;
+        /// <summary>sub event of the event that opened the screen (a new project is asked for on show)</summary>
+        protected long m_lDispSubEventNo;
+
+        /// <summary>Makes the window.</summary>
+        public override void Initialize()
+        {
+            m_csForm = new McDotNetProjectCtlForm();
+            m_csForm.SetScreen(this);
+            SetViewForm(m_csForm);
+        }
+
+        /// <summary>Keeps the sub event of the opening event (BELVOLOR_FILE_NEW / BELVOLOR_PROJECT_NEW: a new project).</summary>
+        public override void SetDispEventData(HySSysEvent csEvent)
+        {
+            m_lDispSubEventNo = csEvent.GetSubEventNo();
+        }
+
+        /// <summary>Shows the window; opened for a new project, asks for it.</summary>
+        public override void ShowScreen()
+        {
+            base.ShowScreen();
+            long lSubEventNo = m_lDispSubEventNo;
+            m_lDispSubEventNo = 0;
+            if (lSubEventNo == McDefine.BELVOLOR_FILE_NEW || lSubEventNo == McDefine.BELVOLOR_PROJECT_NEW)
+            {
+                NewProject();
+            }
+        }
+
+        /// <summary>True when the project of key csKey (group name + "_" + project name) is open.</summary>
+        public virtual bool IsManageProject(string csKey)
+        {
+            return m_csManageProject.ContainsKey(csKey);
+        }
+
+        /// <summary>True while an external DB tool runs.</summary>
+        public virtual bool GetExtDBToolStatus()
+        {
+            return m_bExtDBToolRun;
+        }
+
+        /// <summary>
+        /// Menu commands: new project, project open, calculation build / start / stop / pause /
+        /// reset of the active project; others are logged.
+        /// </summary>
+        public override void MenuCallBack(long lCallBackNo)
+        {
+            if (lCallBackNo == McDefine.BELVOLOR_FILE_NEW || lCallBackNo == McDefine.BELVOLOR_PROJECT_NEW)
+            {
+                NewProject();
+            }
+            else if (lCallBackNo == McDefine.BELVOLOR_PROJECT_OPEN)
+            {
+                OpenProject();
+            }
+            else if (lCallBackNo == McDefine.BELVOLOR_PROJECT_CALC_BUILD)
+            {
+                PutProjectEvent(HySEventObject.CMND_MODEL_CONSTRUCTION, 0);
+            }
+            else if (lCallBackNo == McDefine.BELVOLOR_PROJECT_CALC_START)
+            {
+                PutProjectEvent(HySEventObject.CMND_START_SIMULATION, 0);
+            }
+            else if (lCallBackNo == McDefine.BELVOLOR_PROJECT_CALC_STOP)
+            {
+                PutProjectEvent(HySEventObject.CMND_STOP_SIMULATION, 0);
+            }
+            else if (lCallBackNo == McDefine.BELVOLOR_PROJECT_CALC_PAUSE)
+            {
+                PutProjectEvent(HySEventObject.CMND_SIMULATION_COMMON, McDefine.BELVOLOR_PROJECT_CALC_PAUSE);
+            }
+            else if (lCallBackNo == McDefine.BELVOLOR_PROJECT_CALC_RESET)
+            {
+                PutProjectEvent(HySEventObject.CMND_INITIALIZE_SIMULATION, 0);
+            }
+            else
+            {
+                HySLog.LogOut(HySLog.ONLINE, "McDotNetProjectCtlScreen", "MenuCallBack", "menu not handled: " + lCallBackNo);
+            }
+        }
+
+        /// <summary>
+        /// Events of the editor: the active project (CMND_BROADCAST_SCREEN with
+        /// HYM_ACTIVE_PROJECT_NAME_SETUP_INFORMATION, data its container) is kept and listed, a
+        /// closed one (HYM_CLOSED_PROJECT_NAME_SETUP_INFORMATION) forgotten; NOTICE_DB_OK / NG of a
+        /// project save or a DB job are shown; the external DB tool notices set its status.
+        /// </summary>
+        public override bool EventCallback(HySSysEvent csEvent)
+        {
+            HySEventObject csEventObj = csEvent as HySEventObject;
+            if (csEventObj == null)
+            {
+                return false;
+            }
+            long lEventNo = csEventObj.GetEventNo();
+            long lSubEventNo = csEventObj.GetSubEventNo();
+            if (lEventNo == HySEventObject.CMND_BROADCAST_SCREEN)
+            {
+                if (lSubEventNo == McDefine.HYM_ACTIVE_PROJECT_NAME_SETUP_INFORMATION)
+                {
+                    HySSimulationDataContainer csContainer = csEventObj.GetData() as HySSimulationDataContainer;
+                    McProjectInfData csInf = (csContainer == null) ? null : csContainer.GetData(McDefine.HYM_DATA_PROJECT_INFO) as McProjectInfData;
+                    if (csInf == null)
+                    {
+                        return false;
+                    }
+                    m_csManageProject[Key(csInf)] = csInf;
+                    m_csActivePrjID = csInf.GetProjectID();
+                    m_csForm.SetProject(csInf);
+                }
+                else if (lSubEventNo == McDefine.HYM_CLOSED_PROJECT_NAME_SETUP_INFORMATION)
+                {
+                    ForgetProject(csEventObj.GetSuppID());
+                }
+                return true;
+            }
+            if (lEventNo == HySEventObject.NOTICE_DB_OK || lEventNo == HySEventObject.NOTICE_DB_NG)
+            {
+                if (lSubEventNo == McDefine.BELVOLOR_PROJECT_SAVE || lSubEventNo == McDefine.HYM_PRJDATA_EXPORT || lSubEventNo == McDefine.HYM_PRJDATA_IMPORT)
+                {
+                    bool bOK = (lEventNo == HySEventObject.NOTICE_DB_OK);
+                    string sMessage = (lSubEventNo == McDefine.BELVOLOR_PROJECT_SAVE)
+                        ? McMessage.GetString(bOK ? "MC_MSG_INFO_SAVE_PROJECT" : "MC_MSG_ERR_SAVE_PROJECT")
+                        : (bOK ? "The project data base job is done." : "The project data base job failed.");
+                    MessageBox.Show(sMessage, McMessage.GetString("MC_MSG_TITLE_PROJECT_MANAGEMENT"),
+                        MessageBoxButtons.OK, bOK ? MessageBoxIcon.Information : MessageBoxIcon.Error);
+                }
+                return true;
+            }
+            if (lEventNo == HySEventObject.NOTICE_EXTDBTOOL_RSD_RUN_COMPLETE || lEventNo == HySEventObject.NOTICE_EXTDBTOOL_RW_RUN_COMPLETE)
+            {
+                m_bExtDBToolRun = true;
+                return true;
+            }
+            if (lEventNo == HySEventObject.NOTICE_EXTDBTOOL_RSD_EXIT_COMPLETE || lEventNo == HySEventObject.NOTICE_EXTDBTOOL_RW_EXIT_COMPLETE)
+            {
+                m_bExtDBToolRun = false;
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Asks for the group and name of a new project (McDotNetProjectFileDialog in input mode,
+        /// in the data home); one already open is refused, otherwise the business procedure gets
+        /// CMND_NEW_SIMULATOR_CREATE with BELVOLOR_PROJECT_NEW and the new project's information.
+        /// </summary>
+        protected virtual void NewProject()
+        {
+            McDotNetProjectFileDialog csDialog = new McDotNetProjectFileDialog(HySEnvInf.GetDataHomeDirectory(), null, null);
+            if (csDialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            McProjectInfData csInf = new McProjectInfData(new HySID(Guid.NewGuid().ToString("N")), (HySObjectKind)m_csKindID);
+            csInf.SetProjectGroupName(csDialog.GetProjectGroupName());
+            csInf.SetProjectName(csDialog.GetProjectName());
+            if (IsManageProject(Key(csInf)))
+            {
+                MessageBox.Show(McMessage.GetString("MC_MSG_WARNING_PROJECT_EXIST"), McMessage.GetString("MC_MSG_TITLE_PROJECT_MANAGEMENT"),
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_NEW_SIMULATOR_CREATE, McDefine.BELVOLOR_PROJECT_NEW);
+            csEvent.SetToSimKind(m_csKindID);
+            csEvent.SetSuppID(csInf.GetProjectID());
+            csEvent.SetSubData(csInf);
+            PutEvent(csEvent);
+        }
+
+        /// <summary>Asks for a project file of the data home and has the business procedure open it (CMND_SIMULATOR_RESTORE with BELVOLOR_PROJECT_OPEN).</summary>
+        protected virtual void OpenProject()
+        {
+            McDotNetProjectFileDialog csDialog = new McDotNetProjectFileDialog(HySEnvInf.GetDataHomeDirectory());
+            if (csDialog.ShowDialog() != DialogResult.OK || csDialog.FileName == null)
+            {
+                return;
+            }
+            HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_SIMULATOR_RESTORE, McDefine.BELVOLOR_PROJECT_OPEN);
+            csEvent.SetToSimKind(m_csKindID);
+            csEvent.SetData(new HySString(csDialog.FileName));
+            PutEvent(csEvent);
+        }
+
+        /// <summary>Sends lEventNo (sub event lSubEventNo) of the active project to the business procedure; nothing without one.</summary>
+        protected virtual bool PutProjectEvent(long lEventNo, long lSubEventNo)
+        {
+            if (m_csActivePrjID == null)
+            {
+                return false;
+            }
+            HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, lEventNo, lSubEventNo);
+            csEvent.SetToSimKind(m_csKindID);
+            csEvent.SetSuppID(m_csActivePrjID);
+            return PutEvent(csEvent);
+        }
+
+        /// <summary>Forgets project csPrjID.</summary>
+        protected virtual void ForgetProject(HySID csPrjID)
+        {
+            if (csPrjID == null)
+            {
+                return;
+            }
+            foreach (KeyValuePair<string, McProjectInfData> csPair in new List<KeyValuePair<string, McProjectInfData>>(m_csManageProject))
+            {
+                if (csPair.Value.GetProjectID().Equals(csPrjID))
+                {
+                    m_csManageProject.Remove(csPair.Key);
+                }
+            }
+            if (csPrjID.Equals(m_csActivePrjID))
+            {
+                m_csActivePrjID = null;
+            }
+            m_csForm.RemoveProject(csPrjID);
+        }
+
+        /// <summary>Key of a project: group name + "_" + project name.</summary>
+        protected static string Key(McProjectInfData csInf)
+        {
+            return csInf.GetProjectGroupName().ToString() + "_" + csInf.GetProjectName().ToString();
+        }
+    }
+}
