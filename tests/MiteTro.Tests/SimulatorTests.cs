@@ -12,7 +12,10 @@ using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
 using MiteTro.BELVOLOR.CoreImpl.Model;
 using MiteTro.BELVOLOR.CoreImpl.Simulator;
 using MiteTro.BELVOLOR.Interface;
+using MiteTro.HYSSOP.CoreImpl;
 using MiteTro.HYSSOP.CoreImpl.HSController;
+using MiteTro.HYSSOP.CoreImpl.HSDBA;
+using MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.Interface.HSData;
@@ -284,6 +287,72 @@ namespace MiteTro.Tests
                 Assert.True(iStopped > iPaused && iStopped < 200);
                 Thread.Sleep(200);
                 Assert.Equal(iStopped, Received(csSink).Count);
+            });
+        }
+
+        [Fact]
+        public void Program_RunsSystemModels_TheResultDBOutputRegistersWhatTheDataMergeSends()
+        {
+            WithProgram((csViewer, csWaitFor) =>
+            {
+                // source (x 2) -> data merge -> result DB output, the system models made by the system model factory
+                HySID csSys = McModelLibraryDefine.SYSTEM_MODEL_FACTORY;
+                McSystemModelFactory csFactory = new McSystemModelFactory();
+                McStructElement csSink;
+                HySSimulationDataContainer csContainer = Project("P7", 300, 2, 0, out csSink);
+                McStructInfo csStruct = (McStructInfo)csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO);
+                McStructElement csSource = csStruct.GetElementByUserName(new HySString("source"));
+                csStruct.RemoveElement(csSink.GetID());
+                McStructElement csMerge = csStruct.AddElement(McDefine.SymbolDrawKind.SYMBOL_KIND_ELEMENT, new HySObjectKind());
+                McDataMergePropertyInfo csMergeProp = (McDataMergePropertyInfo)csFactory.CreateModelPropertyInfo(csSys, McModelLibraryDefine.HYM_MODEL_DATA_MERGE);
+                HySDataCharacteristicInCell csOutChara = new HySDataCharacteristicInCell(1);
+                csOutChara.SetDataKind(0, "value", HySDataKindDefine.ANY_VALUE, "-");
+                csMergeProp.SetOutputCellCharacteristic(csOutChara);
+                csMergeProp.GetMergeConnection().SetIdx(0, 0, (HySID)csSource.GetID(), 0);
+                csMerge.SetModelInfo(new McModelInfo((HySID)csMerge.GetID(), csMergeProp, null));
+                McStructElement csOut = csStruct.AddElement(McDefine.SymbolDrawKind.SYMBOL_KIND_ELEMENT, new HySObjectKind());
+                csOut.SetElementName(new HySString("result out"));
+                McModelPropertyInfo csOutProp = (McModelPropertyInfo)csFactory.CreateModelPropertyInfo(csSys, McModelLibraryDefine.HYM_MODEL_CALRESULT_DBA_OUT);
+                csOutProp.SetInfo(McCalResultDBAccessOut.MODEL_DBACCESS_OUT_THIN_OUT_SIZE_KEY, 1L);
+                csOutProp.SetInfo(McCalResultDBAccessOut.MODEL_DBACCESS_OUT_STOREDATA_SIZE_KEY, 2L);
+                csOut.SetModelInfo(new McModelInfo((HySID)csOut.GetID(), csOutProp, null));
+                Connect(csStruct, csSource, csMerge);
+                McStructConnection csCon = csStruct.AddInternalConnection(new HySID(""), csMerge.GetID(), null, csOut.GetID(), null);
+                McCellArrayTranInfoPropertyInfo csConProp = (McCellArrayTranInfoPropertyInfo)csFactory.CreateTranInfoPropertyInfo(csSys, McTranInfoDefine.SINGLE_CELL_SERIAL);
+                csConProp.SetSendTranInfoPattern(csMergeProp.GetSendPattern(McDataMergePropertyInfo.OUT_PTN_SINGLE_CELL_SERIAL));
+                csCon.SetTranInfoPropertyInfo(csConProp, null);
+                McProjectInfData csPrjInfo = new McProjectInfData(new HySID("P7"), McDefine.SIMULATOR_KIND);
+                csPrjInfo.SetProjectName(new HySString("merge run"));
+                csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, csPrjInfo);
+
+                Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, "P7", csContainer);
+                Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "P7");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
+                Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "P7");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_COMPLETE_SIMULATION));
+
+                // steps 60..300 s; every other record kept (thin-out 1), registered two at a time, the rest at the end
+                HySQueryCtlData csQuery = new HySQueryCtlData();
+                csQuery.SetQueryEntryData(new HySQueryEntryData(HySCalResultDataQueryFieldNames.ELEMENT_ID, typeof(HySID), HySQueryCompareMode.EQUALS, csOut.GetID()));
+                HySStockDataList csList;
+                Assert.True(new HySCalResultDataDBA().SearchList(csQuery, out csList));
+                List<double[]> csValues = new List<double[]>();
+                for (long i = 0; i < csList.GetCount(); i++)
+                {
+                    HySStockData csStock = (HySStockData)csList.GetData(i);
+                    long lKeys = 0;
+                    Assert.Equal("merge run", csStock.GetKeyInfo(ref lKeys).GetObject(HySCalResultDataQueryFieldNames.PROJECT_NAME).ToString());
+                    HySTimeSeriesD1CellArrayData csSeries = (HySTimeSeriesD1CellArrayData)csStock.GetData();
+                    for (long j = 0; j < csSeries.GetCount(); j++)
+                    {
+                        HySD1CellArrayData csRecord = (HySD1CellArrayData)csSeries.GetData(j);
+                        csValues.Add(new[] { csRecord.GetLastTime().GetTime(), csRecord.GetCellData()[0].m_dData[0] });
+                    }
+                }
+                Assert.Equal(2, csList.GetCount());
+                // the source sends time x 2, the merge hands it on
+                Assert.Equal(new[] { 60.0, 180.0, 300.0 }, csValues.OrderBy(v => v[0]).Select(v => v[0]));
+                Assert.Equal(new[] { 120.0, 360.0, 600.0 }, csValues.OrderBy(v => v[0]).Select(v => v[1]));
             });
         }
 

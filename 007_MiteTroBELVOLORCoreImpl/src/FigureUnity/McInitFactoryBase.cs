@@ -24,10 +24,11 @@ namespace MiteTro.BELVOLOR.CoreImpl.FigureUnity
         /// <summary>full name of the factory creator every model library has</summary>
         public static readonly string CREATOR_CLASS_NAME = "MiteTro.BELVOLOR._SYSTEM_.BELVOLOR_MODEL_FACTORY_CREATOR_IMPLE";
 
-        /// <summary>A new factory set (the program's from now on) with the factories of the listed libraries.</summary>
+        /// <summary>A new factory set (the program's from now on) with the system model factory and the factories of the listed libraries.</summary>
         public virtual McModelFactorySet CreateModelFactorySet()
         {
             McModelFactorySet csSet = new McModelFactorySet();
+            csSet.AddModelFactory(new McSystemModelFactory());
             LoadLibraries(csSet);
             return csSet;
         }

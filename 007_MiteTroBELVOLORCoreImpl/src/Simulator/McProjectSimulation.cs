@@ -323,6 +323,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                     csErrors.AddCheckErrorData(csStructCon.GetID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, "Transfer data " + csTranProperty.GetModelKind() + " of library " + csTranProperty.GetFactoryID() + " cannot be made");
                     continue;
                 }
+                // the transfer data takes its send and receive patterns from the connection's settings
+                csTran.SetProperty(csTranProperty);
                 csGroup.AddConnection(csStructCon.GetID(), csUpper, csLower, csTran);
                 m_csTranInfoList.Add(csTran);
                 if (sUpperRelay != null)

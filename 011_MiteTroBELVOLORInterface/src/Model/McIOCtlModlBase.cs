@@ -14,6 +14,22 @@ namespace MiteTro.BELVOLOR.Interface.Model
         /// <summary>number of Calculate calls since the last DataFusion (output models write only after a calculation)</summary>
         protected long m_lCalculate_Call_Before_DataFution_Call = 0;
 
+        /// <summary>
+        /// Calculation information of an I/O control model that keeps its state in its own fields
+        /// (its factory gives none, e.g. the result DB output); a factory that gives one replaces it.
+        /// </summary>
+        [System.Serializable]
+        protected class McIOCtlCalInfo : McCalInfo
+        {
+            public override McCalInfo Clone() { return new McIOCtlCalInfo(); }
+            public override bool CopyInfo(McCalInfo csOrgInfo) { return csOrgInfo is McIOCtlCalInfo; }
+        }
+
+        protected McIOCtlModlBase()
+        {
+            SetCalInfo(new McIOCtlCalInfo());
+        }
+
         /// <summary>Keeps the simulation data container (project information, calculation lot).</summary>
         public override void SetSimDataContainer(HySSimulationDataContainer csDataContainer)
         {
