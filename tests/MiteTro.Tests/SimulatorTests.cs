@@ -356,6 +356,35 @@ namespace MiteTro.Tests
             });
         }
 
+        [Fact]
+        public void Program_ConvergenceGroupRepeatsEachStepUntilItsInternalValuesRepeat()
+        {
+            WithProgram((csViewer, csWaitFor) =>
+            {
+                // source -> [convergence group: sink1, source2 (x 3) -> sink2]
+                McStructElement csSink;
+                HySSimulationDataContainer csContainer = Project("P8", 120, 1, 0, out csSink);
+                McStructInfo csStruct = (McStructInfo)csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO);
+                csStruct.RemoveElement(csSink.GetID());
+                McStructGroupElement csGroup = (McStructGroupElement)csStruct.AddElement(McDefine.SymbolDrawKind.GENERAL_SYMBOL_ENCLOSURE, new HySObjectKind());
+                MiteTro.BELVOLOR.Interface.Data.McPropertyInfoRoot csGroupProp = new McSystemModelFactory().CreateModelPropertyInfo(McModelLibraryDefine.SYSTEM_MODEL_FACTORY, McModelLibraryDefine.HYM_MODEL_HYDRAULIC_CONVERGENCE_CTL_H24);
+                csGroup.SetModelInfo(new McModelInfo((HySID)csGroup.GetID(), csGroupProp, null));
+                McStructElement csSource2 = AddModel(csGroup, "source2", "Source", 3);
+                McStructElement csSink2 = AddModel(csGroup, "sink2", "Sink");
+                Connect(csGroup, csSource2, csSink2);
+
+                Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, "P8", csContainer);
+                Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "P8");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
+                Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "P8");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_COMPLETE_SIMULATION));
+                // each step runs twice: the second round sends what the first did (180 at 60 s, 360 at 120 s),
+                // so the step has converged; in the second round the sink reads what the first round sent
+                Assert.Equal(new[] { 0.0, 0.0, 60.0, 60.0 }, Received(csSink2).Select(v => v[0]));
+                Assert.Equal(new[] { 0.0, 180.0, 180.0, 180.0 }, Received(csSink2).Select(v => v[1]));
+            });
+        }
+
         /// <summary>A project simulation with the factory set of the listed libraries.</summary>
         private static McProjectSimulation Simulation(HySSimulationDataContainer csContainer)
         {

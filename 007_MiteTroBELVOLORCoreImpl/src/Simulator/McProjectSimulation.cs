@@ -243,6 +243,12 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                     McGrElementCtl csCtl = bHasKind ? m_csFactorySet.CreateCalModel(csModelInfo.GetLibraryID(), csModelInfo.GetModelKind(), csID) as McGrElementCtl : null;
                     csElement = new McGrElement(csID);
                     csElement.SetCalModel((csCtl == null) ? new McSubSystemCtl() : csCtl);
+                    // a group control of a library (e.g. the convergence group) takes its calculation state from it
+                    McCalInfo csGrCalInfo = (csCtl == null) ? null : m_csFactorySet.CreateCalInfo(csModelInfo.GetLibraryID(), csModelInfo.GetModelKind(), csID);
+                    if (csGrCalInfo != null)
+                    {
+                        csElement.SetCalInfo(csGrCalInfo);
+                    }
                 }
                 else
                 {
