@@ -385,6 +385,20 @@ namespace MiteTro.Tests
             });
         }
 
+        [Fact]
+        public void ConvergenceRule_ARoundConvergesWhenNoValueMovedMoreThanTheError()
+        {
+            McCnvrgncIterationInfoBase csInfo = new McCnvrgncIterationInfoBase();
+            csInfo.SetConvergenceError(0.5);
+            csInfo.StartStep();
+            Assert.False(csInfo.CountIteration(null, new[] { 1.0, 2.0 }));
+            Assert.False(csInfo.CountIteration(new[] { 1.0, 2.0 }, new[] { 1.4, 2.6 }));
+            Assert.True(csInfo.CountIteration(new[] { 1.4, 2.6 }, new[] { 1.0, 2.5 }));
+            Assert.Equal(3, csInfo.GetIterationCount());
+            csInfo.StartStep();
+            Assert.True(csInfo.CountIteration(null, new double[0]));
+        }
+
         /// <summary>A project simulation with the factory set of the listed libraries.</summary>
         private static McProjectSimulation Simulation(HySSimulationDataContainer csContainer)
         {
