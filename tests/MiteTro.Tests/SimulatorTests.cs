@@ -386,6 +386,34 @@ namespace MiteTro.Tests
         }
 
         [Fact]
+        public void Program_GraphMonitorKeepsTheReceivedValuesForTheMonitorUnderItsElementID()
+        {
+            WithProgram((csViewer, csWaitFor) =>
+            {
+                McStructElement csSink;
+                HySSimulationDataContainer csContainer = Project("P9", 180, 2, 0, out csSink);
+                McStructInfo csStruct = (McStructInfo)csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO);
+                McStructElement csSource = csStruct.GetElementByUserName(new HySString("source"));
+                csStruct.RemoveElement(csSink.GetID());
+                McStructElement csGraph = csStruct.AddElement(McDefine.SymbolDrawKind.SYMBOL_KIND_ELEMENT, new HySObjectKind());
+                McCellModelPropertyInfo csProp = (McCellModelPropertyInfo)new McSystemModelFactory().CreateModelPropertyInfo(McModelLibraryDefine.SYSTEM_MODEL_FACTORY, McModelLibraryDefine.MODEL_SCREEN_OUT_LINES);
+                csProp.SetInfo(McLineGraphScreen.MODEL_DISP_CYCLE_KEY, 2L);
+                csGraph.SetModelInfo(new McModelInfo((HySID)csGraph.GetID(), csProp, null));
+                Connect(csStruct, csSource, csGraph);
+
+                Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, "P9", csContainer);
+                Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "P9");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
+                Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "P9");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_COMPLETE_SIMULATION));
+                HySDataLinkedList csList = (HySDataLinkedList)csContainer.GetData(new HySString(csGraph.GetID().ToString()));
+                HySTimeSeriesD1CellArrayData csSeries = (HySTimeSeriesD1CellArrayData)csList.GetFirstData();
+                Assert.Equal(new[] { 0.0, 60.0, 120.0 }, Enumerable.Range(0, (int)csSeries.GetCount()).Select(i => csSeries.GetData(i).GetLastTime().GetTime()));
+                Assert.Equal(new[] { 120.0, 120.0, 240.0 }, Enumerable.Range(0, (int)csSeries.GetCount()).Select(i => ((HySD1CellArrayData)csSeries.GetData(i)).GetCellData()[0].m_dData[0]));
+            });
+        }
+
+        [Fact]
         public void ConvergenceRule_ARoundConvergesWhenNoValueMovedMoreThanTheError()
         {
             McCnvrgncIterationInfoBase csInfo = new McCnvrgncIterationInfoBase();
