@@ -69,9 +69,12 @@ namespace MiteTro.Tests
                     csItem.PerformClick();
                     Application.Exit();
                 };
-                new System.Windows.Forms.Timer { Interval = 15000, Enabled = true }.Tick += (s, e) => Application.Exit();
+                // a guard against a window left open; stopped once the run ends, so it cannot close a later test's boxes
+                System.Windows.Forms.Timer csGuard = new System.Windows.Forms.Timer { Interval = 15000, Enabled = true };
+                csGuard.Tick += (s, e) => Application.Exit();
                 Assert.True(csCtl.WakeUp());
                 csCtl.Run();
+                csGuard.Dispose();
                 Assert.Equal("Select a CSV file", sDialog);
             }
         }

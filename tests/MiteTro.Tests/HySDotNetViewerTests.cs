@@ -89,16 +89,20 @@ namespace MiteTro.Tests
                 HySDotNetMainForm csForm = csCtl.Viewer.GetMainForm();
                 string[] sMenus = null;
                 string[] sFileItems = null;
+                System.Windows.Forms.Timer csGuard = null;
                 csForm.Shown += (s, e) =>
                 {
                     sMenus = csForm.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
                     ToolStripMenuItem csFile = (ToolStripMenuItem)csForm.MainMenuStrip.Items[0];
                     sFileItems = csFile.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
-                    new System.Windows.Forms.Timer { Interval = 15000, Enabled = true }.Tick += (s2, e2) => Application.Exit();
+                    csGuard = new System.Windows.Forms.Timer { Interval = 15000, Enabled = true };
+                    csGuard.Tick += (s2, e2) => Application.Exit();
                     csFile.DropDownItems[0].PerformClick();
                 };
                 Assert.True(csCtl.WakeUp());
                 csCtl.Run();
+                // the guard against a window left open must not close a later test's boxes
+                csGuard?.Dispose();
 
                 Assert.Equal(new[] { "File" }, sMenus);
                 Assert.Equal(new[] { "Exit", "Tool delete" }, sFileItems);

@@ -231,9 +231,10 @@ namespace MiteTro.Tests
                     McDotNetLibraryCtlForm csForm = Field<McDotNetLibraryCtlForm>(csScreen, "m_csForm");
                     Assert.Equal(new[] { "TestModelLibrary.dll" }, Field<ListBox>(csForm, "Library_ListBox").Items.Cast<object>().Select(o => o.ToString()));
                     ListView csModels = Field<ListView[]>(csForm, "m_csModelListViews")[0];
-                    Assert.Equal(new[] { "Source", "Sink" }, csModels.Items.Cast<ListViewItem>().Select(i => i.Text));
-                    Assert.Equal("TestModelLibrary.dll", csModels.Items[0].SubItems[2].Text);
-                    csModels.Items[1].Selected = true;
+                    // the system models come first, then the library's
+                    List<ListViewItem> csLibModels = csModels.Items.Cast<ListViewItem>().Where(i => i.SubItems[2].Text == "TestModelLibrary.dll").ToList();
+                    Assert.Equal(new[] { "Source", "Sink" }, csLibModels.Select(i => i.Text));
+                    csLibModels[1].Selected = true;
                     csViewer.Events.Clear();
 
                     csScreen.MenuCallBack(McDefine.BELVOLOR_LIBRARY_SET);

@@ -243,6 +243,12 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                     McGrElementCtl csCtl = bHasKind ? m_csFactorySet.CreateCalModel(csModelInfo.GetLibraryID(), csModelInfo.GetModelKind(), csID) as McGrElementCtl : null;
                     csElement = new McGrElement(csID);
                     csElement.SetCalModel((csCtl == null) ? new McSubSystemCtl() : csCtl);
+                    // a group control of a library (e.g. the convergence group) takes its calculation state from it
+                    McCalInfo csGrCalInfo = (csCtl == null) ? null : m_csFactorySet.CreateCalInfo(csModelInfo.GetLibraryID(), csModelInfo.GetModelKind(), csID);
+                    if (csGrCalInfo != null)
+                    {
+                        csElement.SetCalInfo(csGrCalInfo);
+                    }
                 }
                 else
                 {
@@ -323,6 +329,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                     csErrors.AddCheckErrorData(csStructCon.GetID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, "Transfer data " + csTranProperty.GetModelKind() + " of library " + csTranProperty.GetFactoryID() + " cannot be made");
                     continue;
                 }
+                // the transfer data takes its send and receive patterns from the connection's settings
+                csTran.SetProperty(csTranProperty);
                 csGroup.AddConnection(csStructCon.GetID(), csUpper, csLower, csTran);
                 m_csTranInfoList.Add(csTran);
                 if (sUpperRelay != null)
