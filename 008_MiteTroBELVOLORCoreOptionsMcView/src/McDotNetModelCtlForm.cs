@@ -270,6 +270,21 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             }
         }
 
+        /// <summary>Adds the model log lines of csModelLogData to the message list.</summary>
+        public void SetModelLogData(MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer.Data.McModelLogData csModelLogData)
+        {
+            for (long i = 0; csModelLogData != null && i < csModelLogData.GetLogCount(); i++)
+            {
+                m_csLogList.Items.Add(csModelLogData.GetLog(i));
+            }
+        }
+
+        /// <summary>The line graph screen csScreenID was closed: the canvas is drawn again.</summary>
+        public void LineGraphScreenClose(HySID csScreenID)
+        {
+            RefreshmentModelCtlForm();
+        }
+
         /// <summary>Empties the message list.</summary>
         public void ClearModelLogData()
         {

@@ -236,7 +236,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         {
             bool flag = true;
             McSimulationStatus status = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
-            if (status.GetModelSaveStatus() == McSimulationStatus.ModelSaveStatus.MODEL_NOT_KEEP_SAVE)
+            if (status.GetModelSaveStatus() == McSimulationStatus.ModelSaveStatus.UNSAVED)
             {
                 return false;
             }
@@ -680,7 +680,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_BROADCAST_SCREEN);
                 csEvent.SetSubEventNo(McDefine.HYM_ACTIVE_PROJECT_NAME_SETUP_INFORMATION);
                 csEvent.SetToSimKind(this.m_csKindID);
-                csEvent.SetSuppID(this.m_csID);
+                csEvent.SetSuppID((HySID)this.m_csID);
                 csEvent.SetData(this.m_csDataContainer);
                 ((HySDotNetViewerJob)this.m_csVJob).AllScreenStatusSet(csEvent);
                 this.PutEvent(csEvent);
@@ -722,19 +722,19 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_VIEWER, HySEventObject.ARBITRARY_EVENT);
                 csEvent.SetSuppID(csID);
                 csEvent.SetToSimKind(McDefine.SIMULATOR_KIND);
-                if (calcStatus == McSimulationStatus.CalculationStatus.CALCULATION_NOW)
+                if (calcStatus == McSimulationStatus.CalculationStatus.CALCULATING)
                 {
                     csEvent.SetEventNo(HySEventObject.NOTICE_START_SIMULATION);
                 }
-                else if (calcStatus == McSimulationStatus.CalculationStatus.CALCULATION_COMPLETE)
+                else if (calcStatus == McSimulationStatus.CalculationStatus.FINISHED)
                 {
                     csEvent.SetEventNo(HySEventObject.NOTICE_COMPLETE_SIMULATION);
                 }
-                else if (calcStatus == McSimulationStatus.CalculationStatus.CALCULATION_STOP)
+                else if (calcStatus == McSimulationStatus.CalculationStatus.FINISHED_STOP)
                 {
                     csEvent.SetEventNo(HySEventObject.NOTICE_STOP_SIMULATION);
                 }
-                else if (calcStatus == McSimulationStatus.CalculationStatus.CALCULATION_PAUSE)
+                else if (calcStatus == McSimulationStatus.CalculationStatus.INTERRUPTED)
                 {
                     csEvent.SetEventNo(HySEventObject.NOTICE_PAUSE_SIMULATION);
                 }
@@ -762,7 +762,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_BROADCAST_SCREEN);
             csEvent.SetSubEventNo(McDefine.HYM_CLOSED_PROJECT_NAME_SETUP_INFORMATION);
             csEvent.SetToSimKind(this.m_csKindID);
-            csEvent.SetSuppID(this.m_csID);
+            csEvent.SetSuppID((HySID)this.m_csID);
             this.PutEvent(csEvent);
         }
 
@@ -942,10 +942,10 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     this.m_csModelCtlForm.SetStructCheckData(data5);
                     object obj13 = this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
                     McSimulationStatus status2 = (McSimulationStatus)obj13;
-                    status2.SetModelConStatus(McSimulationStatus.ModelConstructionStatus.MODEL_CONSTRUCTION_NOT_COMPLETE);
-                    status2.SetModelModStatus(McSimulationStatus.ModelModificationStatus.MODEL_FILE_READ);
-                    status2.SetModelSaveStatus(McSimulationStatus.ModelSaveStatus.MODEL_NOT_KEEP_SAVE);
-                    status2.SetCalcStatus(McSimulationStatus.CalculationStatus.CALCULATION_INITIAL);
+                    status2.SetModelConStatus(McSimulationStatus.ModelConstructionStatus.NOT_CONSTRUCTED);
+                    status2.SetModelModStatus(McSimulationStatus.ModelModificationStatus.UNMODIFIED);
+                    status2.SetModelSaveStatus(McSimulationStatus.ModelSaveStatus.UNSAVED);
+                    status2.SetCalcStatus(McSimulationStatus.CalculationStatus.INITIAL);
                     this.m_csModelCtlForm.SetMask(status2.GetCalcStatus(), false);
                     this.ChangeMenuStatus();
                     flag = true;
@@ -1297,7 +1297,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             {
                 obj2 = this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
                 McSimulationStatus status = (McSimulationStatus)obj2;
-                if (status.GetCalcStatus() == McSimulationStatus.CalculationStatus.CALCULATION_NOW)
+                if (status.GetCalcStatus() == McSimulationStatus.CalculationStatus.CALCULATING)
                 {
                     flag = true;
                 }
@@ -1318,11 +1318,11 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 McSimulationStatus.ModelModificationStatus modelModStatus = status.GetModelModStatus();
                 McSimulationStatus.ModelConstructionStatus modelConStatus = status.GetModelConStatus();
                 McSimulationStatus.CalculationStatus calcStatus = status.GetCalcStatus();
-                if (calcStatus == McSimulationStatus.CalculationStatus.CALCULATION_NOW)
+                if (calcStatus == McSimulationStatus.CalculationStatus.CALCULATING)
                 {
                     ((HySDotNetViewer)this.m_csDotNetVeiewer).GetMainForm().SetMaskPatern(HySDotNetViewerDefine.EventKind.START_SIMULATION);
                 }
-                else if (calcStatus == McSimulationStatus.CalculationStatus.CALCULATION_INITIAL)
+                else if (calcStatus == McSimulationStatus.CalculationStatus.INITIAL)
                 {
                     ((HySDotNetViewer)this.m_csDotNetVeiewer).GetMainForm().SetMaskPatern(HySDotNetViewerDefine.EventKind.INIT_SIMULATION);
                     if (((HySDotNetViewer)this.m_csDotNetVeiewer).GetCalculationFlg())
@@ -1330,7 +1330,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                         ((HySDotNetViewer)this.m_csDotNetVeiewer).GetMainForm().SetMaskPatern(HySDotNetViewerDefine.EventKind.SIMULATION_OPERATE);
                     }
                 }
-                else if (calcStatus == McSimulationStatus.CalculationStatus.CALCULATION_PAUSE)
+                else if (calcStatus == McSimulationStatus.CalculationStatus.INTERRUPTED)
                 {
                     ((HySDotNetViewer)this.m_csDotNetVeiewer).GetMainForm().SetMaskPatern(HySDotNetViewerDefine.EventKind.STOP_SIMULATION);
                     if (((HySDotNetViewer)this.m_csDotNetVeiewer).GetCalculationFlg())
@@ -1338,7 +1338,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                         ((HySDotNetViewer)this.m_csDotNetVeiewer).GetMainForm().SetMaskPatern(HySDotNetViewerDefine.EventKind.SIMULATION_OPERATE);
                     }
                 }
-                else if (calcStatus == McSimulationStatus.CalculationStatus.CALCULATION_COMPLETE)
+                else if (calcStatus == McSimulationStatus.CalculationStatus.FINISHED)
                 {
                     ((HySDotNetViewer)this.m_csDotNetVeiewer).GetMainForm().SetMaskPatern(HySDotNetViewerDefine.EventKind.COMPLETE_SIMULATION);
                     if (((HySDotNetViewer)this.m_csDotNetVeiewer).GetCalculationFlg())
@@ -1346,7 +1346,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                         ((HySDotNetViewer)this.m_csDotNetVeiewer).GetMainForm().SetMaskPatern(HySDotNetViewerDefine.EventKind.SIMULATION_OPERATE);
                     }
                 }
-                else if (calcStatus == McSimulationStatus.CalculationStatus.CALCULATION_STOP)
+                else if (calcStatus == McSimulationStatus.CalculationStatus.FINISHED_STOP)
                 {
                     ((HySDotNetViewer)this.m_csDotNetVeiewer).GetMainForm().SetMaskPatern(HySDotNetViewerDefine.EventKind.STOP_SIMULATION);
                     if (((HySDotNetViewer)this.m_csDotNetVeiewer).GetCalculationFlg())

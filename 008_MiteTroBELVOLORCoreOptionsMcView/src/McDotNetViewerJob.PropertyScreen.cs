@@ -11,6 +11,19 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
     public partial class McDotNetViewerJob
     {
         /// <summary>
+        /// After an event: the main form's menu mask follows the calculation status of the active
+        /// model control screen's project (no active model screen: unchanged).
+        /// </summary>
+        public virtual void ChangeMenuStatus(HySSysEvent csEvent)
+        {
+            McDotNetModelCtlScreen csScreen = GetActiveScreen() as McDotNetModelCtlScreen;
+            if (csScreen != null)
+            {
+                csScreen.ChangeMenuStatus();
+            }
+        }
+
+        /// <summary>
         /// A new property screen of model kind csModelKind of library csLibraryID, made by the
         /// library's property screen factory (the screen libraries of the model library list are
         /// loaded on first use), with the simulator kind csSimKind and the project ID csID; null

@@ -949,7 +949,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 // this pre-read is swallowed, and opening continues through the restore event.
                 HySFile csFile = new HySFile(openFileDialog1.FileName);
 
-                csFile.Open(HySFile.OPEN_MODE.SERIALIZE, HySFile.READ_WRITE_MODE.READ);
+                csFile.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
                 try
                 {
                     HySFileOutData csData = (HySFileOutData)csFile.DataRead();
@@ -1146,7 +1146,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 
             // The user is asked only when the model is in the EDITED state. Any other state closes
             // without asking.
-            if (csPrjcntScrn.GetSimulationStatusData().GetModelSaveStatus() == McSimulationStatus.ModelSaveStatus.EDITED)
+            if (csPrjcntScrn.GetSimulationStatusData().GetModelSaveStatus() == McSimulationStatus.ModelSaveStatus.UNSAVED)
             {
                 HySString csMessage = new HySString(MC_MSG_QUESTION_CONFILM_SAVE);
                 HySString csCaption = new HySString(MC_MSG_TITLE_PROJECT_MANAGEMENT);
@@ -1665,9 +1665,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             HySFile csFile = new HySFile(csBasePath + csGroupPath + csInputDataPath + csReadMePath);
             if (!csFile.Exist())
             {
-                csFile.Open(HySFile.OPEN_MODE.TEXT,
+                csFile.Open(HySFile.OPEN_MODE.CREATE,
                             HySFile.READ_WRITE_MODE.WRITE,
-                            HySFile.DIRECTORY_MODE.CREATE);
+                            HySFile.DIRECTORY_MODE.MK_DIR);
                 csFile.WriteText("入力データ等格納場所");
                 csFile.Close();
             }
@@ -1675,9 +1675,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             csFile = new HySFile(csBasePath + csGroupPath + csParameterDataPath + csReadMePath);
             if (!csFile.Exist())
             {
-                csFile.Open(HySFile.OPEN_MODE.TEXT,
+                csFile.Open(HySFile.OPEN_MODE.CREATE,
                             HySFile.READ_WRITE_MODE.WRITE,
-                            HySFile.DIRECTORY_MODE.CREATE);
+                            HySFile.DIRECTORY_MODE.MK_DIR);
 
                 csFile.WriteText("パラメーターデータ等格納場所");
                 csFile.Close();
@@ -1686,9 +1686,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             csFile = new HySFile(csBasePath + csGroupPath + csOutputDataPath + csReadMePath);
             if (!csFile.Exist())
             {
-                csFile.Open(HySFile.OPEN_MODE.TEXT,
+                csFile.Open(HySFile.OPEN_MODE.CREATE,
                             HySFile.READ_WRITE_MODE.WRITE,
-                            HySFile.DIRECTORY_MODE.CREATE);
+                            HySFile.DIRECTORY_MODE.MK_DIR);
 
                 csFile.WriteText("計算結果等格納場所");
                 csFile.Close();
@@ -1697,9 +1697,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             csFile = new HySFile(csBasePath + csGroupPath + csRefInfoPath + csReadMePath);
             if (!csFile.Exist())
             {
-                csFile.Open(HySFile.OPEN_MODE.TEXT,
+                csFile.Open(HySFile.OPEN_MODE.CREATE,
                             HySFile.READ_WRITE_MODE.WRITE,
-                            HySFile.DIRECTORY_MODE.CREATE);
+                            HySFile.DIRECTORY_MODE.MK_DIR);
 
                 csFile.WriteText("本プロジェクトグループに関する解説等格納場所");
                 csFile.Close();
@@ -1708,9 +1708,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             csFile = new HySFile(csBasePath + csGroupPath + csScfPath + csReadMePath);
             if (!csFile.Exist())
             {
-                csFile.Open(HySFile.OPEN_MODE.TEXT,
+                csFile.Open(HySFile.OPEN_MODE.CREATE,
                             HySFile.READ_WRITE_MODE.WRITE,
-                            HySFile.DIRECTORY_MODE.CREATE);
+                            HySFile.DIRECTORY_MODE.MK_DIR);
 
                 csFile.WriteText("構造定義ファイル等格納場所");
                 csFile.Close();
@@ -1719,9 +1719,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             csFile = new HySFile(csBasePath + csGroupPath + csSuppPath + csReadMePath);
             if (!csFile.Exist())
             {
-                csFile.Open(HySFile.OPEN_MODE.TEXT,
+                csFile.Open(HySFile.OPEN_MODE.CREATE,
                             HySFile.READ_WRITE_MODE.WRITE,
-                            HySFile.DIRECTORY_MODE.CREATE);
+                            HySFile.DIRECTORY_MODE.MK_DIR);
 
                 csFile.WriteText("その他の補足情報格納場所");
                 csFile.Close();
@@ -1767,7 +1767,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 
             // A return value of 0 from Open means success. Write failures and exceptions both map
             // to NOTICE_DB_NG, and the file is closed in both cases.
-            if (csFile.Open(HySFile.OPEN_MODE.BINARY, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.CREATE) == 0)
+            if (csFile.Open(HySFile.OPEN_MODE.CREATE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.MK_DIR) == 0)
             {
                 try
                 {
@@ -1971,8 +1971,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     // After a successful tuning, the model is marked as built and saved. The event
                     // is then relabelled as a construction OK notice, so the screen updates as if
                     // the build had finished.
-                    csStatusData.SetModelConStatus(McSimulationStatus.ModelConstructionStatus.COMPLETE);
-                    csStatusData.SetModelModStatus(McSimulationStatus.ModelModificationStatus.AFTERSAVE);
+                    csStatusData.SetModelConStatus(McSimulationStatus.ModelConstructionStatus.CONSTRUCTED);
+                    csStatusData.SetModelModStatus(McSimulationStatus.ModelModificationStatus.UNMODIFIED);
 
                     // The same event object is reused, and its event number is overwritten.
                     csEvent.SetEventNo(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION);

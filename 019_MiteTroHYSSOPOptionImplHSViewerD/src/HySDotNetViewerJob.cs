@@ -148,6 +148,43 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             return csScreen;
         }
 
+        /// <summary>
+        /// Shows the screen a CMND_DISP_SCREEN event names: its supplementary ID is the screen ID,
+        /// its data the screen kind.
+        /// </summary>
+        public virtual HySScreen CmndShowScreen(HySSysEvent csEvent)
+        {
+            HySEventObject csEventObj = (HySEventObject)csEvent;
+            return CmndShowScreen(csEventObj.GetData() as HySObjectKind, csEventObj.GetSuppID());
+        }
+
+        /// <summary>The job's active screen (see AllScreenStatusSet), null when none is.</summary>
+        public virtual HySScreen GetActiveScreen()
+        {
+            foreach (HySScreen csScreen in GetScreenList())
+            {
+                HySDotNetScreen csDotNetScreen = csScreen as HySDotNetScreen;
+                if (csDotNetScreen != null && csDotNetScreen.IsActive())
+                {
+                    return csScreen;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>Passes menu item lCallBackNo to every screen of the job.</summary>
+        public virtual void AllScreenMenuCall(long lCallBackNo)
+        {
+            foreach (HySScreen csScreen in GetScreenList())
+            {
+                HySDotNetScreen csDotNetScreen = csScreen as HySDotNetScreen;
+                if (csDotNetScreen != null)
+                {
+                    csDotNetScreen.MenuCallBack(lCallBackNo);
+                }
+            }
+        }
+
         /// <summary>The screens in the order opened.</summary>
         protected virtual ArrayList GetScreenList()
         {
