@@ -150,12 +150,34 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 
         /// <summary>
         /// Shows the screen a CMND_DISP_SCREEN event names: its supplementary ID is the screen ID,
-        /// its data the screen kind.
+        /// its data the screen kind. A new screen from the factory is given this job, initialized,
+        /// then given the viewer (its form exists by then) and kept; the screen gets the event
+        /// (SetDispEventData) before it is shown. Null when the factory makes none.
         /// </summary>
         public virtual HySScreen CmndShowScreen(HySSysEvent csEvent)
         {
             HySEventObject csEventObj = (HySEventObject)csEvent;
-            return CmndShowScreen(csEventObj.GetData() as HySObjectKind, csEventObj.GetSuppID());
+            HySID csID = csEventObj.GetSuppID();
+            HySScreen csScreen = GetScreen(m_csSimKindID, csID);
+            if (csScreen == null)
+            {
+                if (m_csScreenFactory == null)
+                {
+                    return null;
+                }
+                csScreen = m_csScreenFactory.CreateScreen(m_csSimKindID, csID, csEventObj.GetData() as HySObjectKind);
+                if (csScreen == null)
+                {
+                    return null;
+                }
+                csScreen.SetViewerJob(this);
+                csScreen.Initialize();
+                csScreen.SetViewer(m_csViewer);
+                SetScreen(csScreen);
+            }
+            csScreen.SetDispEventData(csEvent);
+            csScreen.ShowScreen();
+            return csScreen;
         }
 
         /// <summary>The job's active screen (see AllScreenStatusSet), null when none is.</summary>
