@@ -1,4 +1,5 @@
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel.Properties;
+using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 
 namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
@@ -50,5 +51,27 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
         public static readonly HySID CSV_OUT_RECEIVE_PATTERN = new HySID("CSV_OUT_RECEIVE_PATTERN");
         /// <summary>receive pattern of the GIS mesh file output</summary>
         public static readonly HySID GIS_OUT_RECEIVE_PATTERN = new HySID("GIS_OUT_RECEIVE_PATTERN");
+
+        /// <summary>
+        /// Settings of a CSV file output: OUTTIME_LAG (seconds), the overwrite switch and, by it, the
+        /// overwrite file (switch 1) or the directory and file name.
+        /// </summary>
+        public static void GetFileOutSettings(McModelPropertyInfo csPropInfo, ref HySTime csOutTimeLag, ref long lOverWriteSW,
+            ref string sOverWriteFileNameWithPath, ref string sOutDirPath, ref string sOutFileName)
+        {
+            double dOutTimeLag = 0.0;
+            csPropInfo.GetInfo("OUTTIME_LAG", ref dOutTimeLag);
+            csOutTimeLag = new HySTime(dOutTimeLag);
+            csPropInfo.GetInfo(OVER_WRITE_OR_OTHER_SWITCH, ref lOverWriteSW);
+            if (lOverWriteSW == 1)
+            {
+                csPropInfo.GetInfo(OVER_WRITE_FILE_NAME, ref sOverWriteFileNameWithPath);
+            }
+            else
+            {
+                csPropInfo.GetInfo(WRITE_DIRECTORY_NAME, ref sOutDirPath);
+                csPropInfo.GetInfo(WRITE_FILE_NAME, ref sOutFileName);
+            }
+        }
     }
 }

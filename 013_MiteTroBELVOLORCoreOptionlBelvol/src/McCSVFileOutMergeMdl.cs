@@ -109,7 +109,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
                 m_csOutFileInfo.m_csCSVExportOrderList.AddRange(m_sInputName);
             }
             m_csOutFileInfo.m_lDimNum = 1;
-            m_csOutFileNameWithFullPath = new HySString(GetDataHomeDirectory().ToString() + "\\" + GetProjectGroupName().ToString() + "\\" + m_csOutFileInfo.m_sOverWriteFileNameWithPath);
+            m_csOutFileNameWithFullPath = new HySString(GetProjectGroupDirectory().ToString() + "\\" + m_csOutFileInfo.m_sOverWriteFileNameWithPath);
             return bRet;
         }
 
@@ -300,19 +300,8 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
             {
                 return false;
             }
-            double dOutTimeLag = 0.0;
-            csPropInfo.GetInfo("OUTTIME_LAG", ref dOutTimeLag);
-            m_csOutFileInfo.m_csOutTimeLag = new HySTime(dOutTimeLag);
-            csPropInfo.GetInfo(BelvolorStandardModelDefine.OVER_WRITE_OR_OTHER_SWITCH, ref m_csOutFileInfo.m_lOverWriteSW);
-            if (m_csOutFileInfo.m_lOverWriteSW == 1)
-            {
-                csPropInfo.GetInfo(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, ref m_csOutFileInfo.m_sOverWriteFileNameWithPath);
-            }
-            else
-            {
-                csPropInfo.GetInfo(BelvolorStandardModelDefine.WRITE_DIRECTORY_NAME, ref m_csOutFileInfo.m_sOutDirPath);
-                csPropInfo.GetInfo(BelvolorStandardModelDefine.WRITE_FILE_NAME, ref m_csOutFileInfo.m_sOutFileName);
-            }
+            BelvolorStandardModelDefine.GetFileOutSettings(csPropInfo, ref m_csOutFileInfo.m_csOutTimeLag, ref m_csOutFileInfo.m_lOverWriteSW,
+                ref m_csOutFileInfo.m_sOverWriteFileNameWithPath, ref m_csOutFileInfo.m_sOutDirPath, ref m_csOutFileInfo.m_sOutFileName);
             m_csOutFileInfo.m_csCSVExportOrderList.Clear();
             string sLineNum = "";
             int nLineNum = 0;
@@ -334,7 +323,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
         {
             if (m_csOutFileInfo.m_lOverWriteSW != 1)
             {
-                m_csOutFileNameWithFullPath = new HySString(GetDataHomeDirectory().ToString() + "\\" + GetProjectGroupName().ToString() + "\\" +
+                m_csOutFileNameWithFullPath = new HySString(GetProjectGroupDirectory().ToString() + "\\" +
                     m_csOutFileInfo.m_sOutDirPath + "\\" + GetCalculationLotName().ToString() + "\\" + m_csOutFileInfo.m_sOutFileName);
             }
         }
