@@ -1,4 +1,5 @@
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorModelDLLWrapper;
+using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 
@@ -20,9 +21,15 @@ namespace MiteTro.Stubs.NativeModel
             m_sDLLPath = sDLLPath;
         }
 
-        /// <summary>The model takes no settings.</summary>
+        /// <summary>Takes the library path from the property DLL_PATH when it has one.</summary>
         public override bool SetProperty(McCellModelPropertyIF csCellMdlPropertyInfo)
         {
+            string sPath = null;
+            McPropertyInfo csProperty = csCellMdlPropertyInfo as McPropertyInfo;
+            if (csProperty != null && csProperty.GetInfo(McNativeExampleModelFactory.DLL_PATH, ref sPath) && !string.IsNullOrEmpty(sPath))
+            {
+                m_sDLLPath = McNativeExampleModelFactory.FullPath(sPath);
+            }
             return true;
         }
 

@@ -21,8 +21,8 @@ namespace MiteTro.Tests
     [Collection("home")]
     public class ModelDLLWrapperTests
     {
-        private static readonly string LIB = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "libnative_model.so"));
-        private static readonly string PARTIAL_LIB = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "libnative_model_partial.so"));
+        internal static readonly string LIB = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "libnative_model.so"));
+        internal static readonly string PARTIAL_LIB = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "bin", "libnative_model_partial.so"));
 
         private class Errors : McStructErrorInfo, HySRoot
         {

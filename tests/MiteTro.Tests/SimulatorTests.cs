@@ -19,6 +19,7 @@ using MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.Interface.HSData;
+using MiteTro.Stubs.NativeModel;
 using Xunit;
 
 namespace MiteTro.Tests
@@ -28,14 +29,20 @@ namespace MiteTro.Tests
     {
         private static readonly HySID LIB = new HySID("Test.ModelLibrary");
 
-        /// <summary>A home whose library list names the test model library (copied to home\ModelLibrary).</summary>
+        /// <summary>A home whose library list names the given model libraries (those built copied to home\ModelLibrary).</summary>
         private static TestHome LibraryHome(string sList = "# test library\nTestModelLibrary.dll\n")
         {
             TestHome csHome = new TestHome("HYSSYSTEMDICON\t=\tdi.xml\nDICON_FILETYPE\t=\txml\n"
                 + "BELVOLOR_MODEL_LIBRARY_FOLDER\t=\t\\ModelLibrary\nBELVOLOR_MODEL_LIBRARY_LIST\t=\tlibs.txt\n");
-            string sDll = Path.Combine(Path.GetDirectoryName(typeof(SimulatorTests).Assembly.Location), "TestModelLibrary.dll");
             Directory.CreateDirectory(csHome.Path_("ModelLibrary"));
-            File.Copy(sDll, csHome.Path_("ModelLibrary/TestModelLibrary.dll"));
+            foreach (string sName in sList.Split('\n').Where(s => s.EndsWith(".dll")))
+            {
+                string sDll = Path.Combine(Path.GetDirectoryName(typeof(SimulatorTests).Assembly.Location), sName);
+                if (File.Exists(sDll))
+                {
+                    File.Copy(sDll, csHome.Path_("ModelLibrary/" + sName));
+                }
+            }
             csHome.Write("conf/libs.txt", sList);
             return csHome;
         }
@@ -98,9 +105,9 @@ namespace MiteTro.Tests
         }
 
         /// <summary>Runs csTest with the controller made from a DI config of a test viewer, the figure unity factory, the business procedure and the simulator.</summary>
-        private static void WithProgram(Action<TestViewer, Func<long, HySEventObject>> csTest)
+        private static void WithProgram(Action<TestViewer, Func<long, HySEventObject>> csTest, string sLibraryList = "TestModelLibrary.dll\n")
         {
-            using (TestHome csHome = LibraryHome())
+            using (TestHome csHome = LibraryHome(sLibraryList))
             {
                 csHome.Write("conf/di.xml", "<components>" + Component(typeof(TestViewerFactory)) + Component(typeof(McFigureUnityFactory))
                     + Component(typeof(McBusiProcedureFactory)) + Component(typeof(McSimulatorFactory)) + "</components>");
@@ -476,6 +483,44 @@ namespace MiteTro.Tests
                 Assert.Null(csSet.CreateCalModel(LIB, new HySObjectKind("NoSuchKind"), new HySID("x")));
                 Assert.Null(csInit.LoadLibrary(typeof(HySID).Assembly.Location));
             }
+        }
+
+        [Fact]
+        public void NativeExampleModel_RunsThroughItsLibrary_AMissingExportFailsTheInitialization()
+        {
+            WithProgram((csViewer, csWaitFor) =>
+            {
+                foreach (string sLib in new[] { ModelDLLWrapperTests.LIB, ModelDLLWrapperTests.PARTIAL_LIB })
+                {
+                    McStructInfo csStruct = new McStructInfo();
+                    McStructElement csElm = csStruct.AddElement(McDefine.SymbolDrawKind.SYMBOL_KIND_ELEMENT, new HySObjectKind());
+                    McCellModelPropertyInfo csProp = new McCellModelPropertyInfo(McNativeExampleModelFactory.LIBRARY_ID, McNativeExampleModelFactory.NATIVE_EXAMPLE);
+                    csProp.SetInfo(McNativeExampleModelFactory.DLL_PATH, sLib);
+                    csElm.SetModelInfo(new McModelInfo((HySID)csElm.GetID(), csProp, null));
+                    HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
+                    string sPrj = Path.GetFileNameWithoutExtension(sLib);
+                    csContainer.SetID(new HySID(sPrj));
+                    csContainer.SetData(McDefine.HYM_DATA_STRUCT_INFO, csStruct);
+                    csContainer.SetStartTime(new HySTime(0));
+                    csContainer.SetGoalTime(new HySTime(300));
+                    Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, sPrj, csContainer);
+                    Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, sPrj);
+                    Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
+                    Send(csViewer, HySEventObject.CMND_INITIALIZE_SIMULATION, 0, sPrj);
+                    long lInit = csWaitFor(HySEventObject.NOTICE_INITIALIZE_SIMULATION).GetSubEventNo();
+                    if (sLib == ModelDLLWrapperTests.PARTIAL_LIB)
+                    {
+                        Assert.NotEqual(McDefine.HYM_OK_SUBEVENT, lInit);
+                        continue;
+                    }
+                    Assert.Equal(McDefine.HYM_OK_SUBEVENT, lInit);
+                    // the wrapper asks the native library whether the target is reached: the run ends only if it steps
+                    Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, sPrj);
+                    Assert.NotNull(csWaitFor(HySEventObject.NOTICE_COMPLETE_SIMULATION));
+                    McSimulationStatus csStatus = (McSimulationStatus)csContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
+                    Assert.Equal(McSimulationStatus.CalculationStatus.FINISHED, csStatus.GetCalcStatus());
+                }
+            }, "NativeExampleModel.dll\n");
         }
 
         [Fact]
