@@ -1,7 +1,6 @@
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
 using MiteTro.BELVOLOR.Interface.Viewer;
-using MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper.Model;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using System;
@@ -73,7 +72,6 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper.DetailForm
                     if (lDim1 > 0)
                     {
                         SetDim1TextBox.ReadOnly = false;
-                        SetDim1TextBox.Text = lDim1.ToString();
                         Int64 lOutDataIdx = -1;
                         cPropertyInfo.GetInfo("m_lOutDataIdx", ref lOutDataIdx);
 
@@ -93,6 +91,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper.DetailForm
                             // dimension wins.
                             m_lDimNum = 1;
                         }
+                        SetDim1TextBox.Text = lDim1.ToString();
                     }
                     else
                     {
