@@ -1,6 +1,7 @@
 using MiteTro.HYSSOP.CoreImpl.HSBusiProc;
 using MiteTro.HYSSOP.CoreImpl.HSController;
 using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.CoreImpl.HSViewer;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.Interface.HSViewer;
 
@@ -9,7 +10,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
     /// <summary>
     /// Screen factory of the display job (kind COMMON_DISP_BUSIPROCEDURE): a result screen for a
     /// result kind (the parent kinds of HySDispDefine.SEARCH_TRANINFO_TYPE), the GIS base map, the
-    /// GIS result control screen; null for other kinds.
+    /// GIS result control screen, the monitor screen of a calculation (DISP_FORM_MONITER, one per
+    /// project screen, its windows one per element); null for other kinds.
     /// </summary>
     public class HySDispScreenFactory : HySFactoryMono, HySScreenFactory
     {
@@ -55,6 +57,13 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             if (HySDotNetViewerDefine.GIS_RESULT_CTL_SCREEN.Equals(csScreenKind))
             {
                 return new HySGISResultDispCtlScreen(csScreenID);
+            }
+            if (HySDefine.DISP_FORM_MONITER.Equals(csScreenKind))
+            {
+                HySMoniterScreen csScreen = new HySMoniterScreen();
+                csScreen.SetID(csScreenID);
+                csScreen.SetSimKind(csSimulatorKind);
+                return csScreen;
             }
             return null;
         }

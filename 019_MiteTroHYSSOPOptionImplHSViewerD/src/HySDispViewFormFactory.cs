@@ -8,8 +8,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
     /// <summary>
     /// View form factory of the display job: the search condition and result selection forms of a
     /// result screen (the 2-D mesh screen's GIS forms, the hydro/hyetograph's own result form;
-    /// the screen is told by its ID, the result kind's name) and the GIS result control form, the map form of a GIS screen;
-    /// null for other kinds.
+    /// the screen is told by its ID, the result kind's name) and the GIS result control form, the map form of a GIS screen,
+    /// the monitor window of a calculation (the monitor screen's template form); null for other kinds.
     /// </summary>
     public class HySDispViewFormFactory : HySFactoryMono, HySViewFormFactory
     {
@@ -55,6 +55,10 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             else if (HySDotNetViewerDefine.GIS_RESULT_CTL_SCREEN.Equals(csFormKind))
             {
                 return new HySGISResultDispCtlForm();
+            }
+            else if (HySDefine.DISP_FORM_MONITER.Equals(csFormKind))
+            {
+                return new HySDotNetMoniterForm();
             }
             if (csForm != null)
             {
