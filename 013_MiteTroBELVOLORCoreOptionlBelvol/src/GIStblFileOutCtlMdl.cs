@@ -1,7 +1,6 @@
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Interface.Model;
-using MiteTro.BELVOLOR.CoreImpl._CoreImplDefine;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSData;
@@ -19,7 +18,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
     public class McGISFileOutCtlMdl : McIOCtlModlBase
     {
         protected HySString m_csOutFileNameWithFullPath = new HySString("..\\temp\\Result.csv");
-        protected MiteTro.HYSSOP.CoreImpl.HySDefine.FileType m_csOutType = MiteTro.HYSSOP.CoreImpl.HySDefine.FileType.CSV_FILE;
+        protected MiteTro.HYSSOP.CoreImpl.HSData.HySDefine.FileType m_csOutType = MiteTro.HYSSOP.CoreImpl.HSData.HySDefine.FileType.CSV_FILE;
         protected HySFile m_csOutFile;
         protected bool m_bFileOutFlg = true;
         protected double m_dTimeStep;
@@ -430,7 +429,7 @@ m_csOutFileInfo.m_csFileOutGIS2DData = new HySGeoDim2MeshSerialData(HySGeoMesh.M
             if (csDim2Data != null)
             {
                 //受入可能なデータはXYVSerialだけである。
-                McGeoDim2MeshTranInfo csDim2 = null;
+                HySGeoDim2MeshData csDim2 = null;
                 HySCellData[,] csMeshData = null;
                 McOutD3Record csLocOut = null;
 
@@ -439,7 +438,7 @@ m_csOutFileInfo.m_csFileOutGIS2DData = new HySGeoDim2MeshSerialData(HySGeoMesh.M
                 Int64 lInputNum = csDim2Data.SetCursorPlus(m_csOutFileInfo.m_csLastINTime);//最終処理時刻以降の時刻のデータ数
                 for (int RecCntTime = 0; RecCntTime < lInputNum; RecCntTime++)
                 {
-                    csDim2 = csDim2Data.GetCursorData();
+                    csDim2 = (HySGeoDim2MeshData)csDim2Data.GetCursorData();
                     csMeshData = csDim2.GetMeshData();
                     csLocOut = new McOutD3Record(m_csOutFileInfo.m_lDtDimLon, m_csOutFileInfo.m_lDtDimLat, m_csOutFileInfo.m_lCellCharaIdxNum);
  
@@ -469,14 +468,14 @@ m_csOutFileInfo.m_csFileOutGIS2DData = new HySGeoDim2MeshSerialData(HySGeoMesh.M
             else if (csDim3Data != null)
             {
                 //受入可能なデータはXYVSerialだけである。
-                McGeoDim3MeshTranInfo csDim3 = null;
+                HySGeoDim3MeshData csDim3 = null;
                 HySCellData[, ,] csMeshData = null;
                 McOutD3Record csLocOut = null;
 
                 Int64 lInputNum = csDim3Data.SetCursorPlus(m_csOutFileInfo.m_csLastINTime);//最終処理時刻以降の時刻のデータ数
                 for (int RecCntTime = 0; RecCntTime < lInputNum; RecCntTime++)
                 {
-                    csDim3 = csDim3Data.GetCursorData();
+                    csDim3 = (HySGeoDim3MeshData)csDim3Data.GetCursorData();
                     csMeshData = csDim3.GetMeshData();
                     csLocOut = new McOutD3Record(m_csOutFileInfo.m_lDtDimLon, m_csOutFileInfo.m_lDtDimLat, m_csOutFileInfo.m_lDtDimAlt);
 
@@ -545,6 +544,12 @@ m_csOutFileInfo.m_csFileOutGIS2DData = new HySGeoDim2MeshSerialData(HySGeoMesh.M
                 m_csOutFileNameWithFullPath = new HySString(GetDataHomeDirectory().ToString() + "\\" + GetProjectGroupName().ToString() + "\\GIStFileOut.d2gis");
             }
             return true;
+        }
+
+        /// <summary>Model settings from its property information (as SetProperty(McPropertyInfoRoot)).</summary>
+        public override Boolean SetProperty(McModelPropertyIF csPropertyInfo)
+        {
+            return SetProperty(csPropertyInfo as McPropertyInfoRoot);
         }
 
         //ロードデータ管理

@@ -288,7 +288,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
             MiteTro.BELVOLOR.CoreImpl.Data.McTimeSeriesGeoD3MeshTranInfo csTimeSeriesGeoD3MeshTran = null;
             if ((csTimeSeriesGeoD2MeshTran = this.m_csInputData[0] as MiteTro.BELVOLOR.CoreImpl.Data.McTimeSeriesGeoD2MeshTranInfo) != null)
             {
-                MiteTro.BELVOLOR.CoreImpl.Data.McGeoDim2MeshTranInfo csGeoD2MeshTran;
+                HySGeoDim2MeshData csGeoD2MeshTran;
                 HySCellData[,] csGeoDim2MeshData;
 
                 McOutD3Record csD3Data;
@@ -299,7 +299,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
 
                 for (long i = 0; i < lDataNum; i++)
                 {
-                    csGeoD2MeshTran = csTimeSeriesGeoD2MeshTran.GetCursorData();
+                    csGeoD2MeshTran = (HySGeoDim2MeshData)csTimeSeriesGeoD2MeshTran.GetCursorData();
                     csGeoDim2MeshData = csGeoD2MeshTran.GetMeshData();
 
                     csD3Data = new McOutD3Record(m_csOutFileInfo.m_lDtDimLon, m_csOutFileInfo.m_lDtDimLat, m_csOutFileInfo.m_lCellCharaIdxNum);
@@ -326,7 +326,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
             }
             else if ((csTimeSeriesGeoD3MeshTran = this.m_csInputData[0] as MiteTro.BELVOLOR.CoreImpl.Data.McTimeSeriesGeoD3MeshTranInfo) != null)
             {
-                MiteTro.BELVOLOR.CoreImpl.Data.McGeoDim3MeshTranInfo csGeoD3MeshTran;
+                HySGeoDim3MeshData csGeoD3MeshTran;
                 HySCellData[,,] csGeoDim3MeshData;
                 McOutD3Record csD3Data;
 
@@ -336,7 +336,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
 
                 for (long i = 0; i < lDataNum; i++)
                 {
-                    csGeoD3MeshTran = csTimeSeriesGeoD3MeshTran.GetCursorData();
+                    csGeoD3MeshTran = (HySGeoDim3MeshData)csTimeSeriesGeoD3MeshTran.GetCursorData();
                     csGeoDim3MeshData = csGeoD3MeshTran.GetMeshData();
 
                     // For a 3D mesh the record is sized by altitude count and holds only the value

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using MiteTro.BELVOLOR.CoreImpl.Controller;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
@@ -79,6 +81,12 @@ namespace MiteTro.Tests
         /// <summary>Runs the group from 00:00 to 00:40 in 10-minute steps (lot LOT1, project group "Group").</summary>
         private static void Run(McGrElement csGroup, McCmnElement[] csMembers, McTimeSeriesD1CellArrayTranInfo[] csTrans)
         {
+            Run(csGroup, csMembers, () => { foreach (McTimeSeriesD1CellArrayTranInfo csTran in csTrans) { csTran.SetUpperElmTimeStep(); } });
+        }
+
+        /// <summary>As above; csSetTimeSteps gives the transfer data the time step of their senders.</summary>
+        private static void Run(McGrElement csGroup, McCmnElement[] csMembers, Action csSetTimeSteps)
+        {
             HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
             csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, new ProjectInfo());
             csContainer.SetData(HySCalcLotInfo.DATA_KEY_CALC_LOT, new HySCalcLotInfo(new HySID("LOT1"), new HySTime(0)));
@@ -94,7 +102,7 @@ namespace MiteTro.Tests
             Assert.True(csGroup.Prepare(ref csErrors), "prepare");
             foreach (McCmnElement csElm in csMembers) { Assert.True(csElm.Prepare(ref csErrors), "prepare member"); }
             McTranInfoDataPool.SetSimInfo("", csStart, csGoal, csStep);
-            foreach (McTimeSeriesD1CellArrayTranInfo csTran in csTrans) { csTran.SetUpperElmTimeStep(); }
+            csSetTimeSteps();
             McTranInfoDataPool.RegisterDataType("");
             Assert.True(csGroup.IsAbleToCalculate(ref csErrors), "check " + Describe(csErrors));
             Assert.True(csGroup.SimInitialize(), "initialize");
@@ -179,6 +187,88 @@ namespace MiteTro.Tests
                 Assert.Equal(8, sLines.Length);
                 Assert.Equal("2020/01/01 00:10:00,2,20", sLines[4]);
                 Assert.False(File.Exists(csHome.Path_("Data/Group/out.csv")));
+            }
+        }
+
+        /// <summary>
+        /// Sends a 2-D mesh (3 x 2 cells, 2 values) into its GIS mesh series at each step: cell
+        /// (lon, lat) holds (minutes since 00:00 + 10 lon + lat, -1).
+        /// </summary>
+        private class MeshSender : McIOCtlModlBase
+        {
+            protected override bool ReceiveConnectionCheck(ref McStructErrorInfo csErrorInf) { return true; }
+            protected override bool SendConnectionCheck(ref McStructErrorInfo csErrorInf) { return true; }
+            protected override bool Initialize(ref McPropertyInfoRoot csInitialData) { return true; }
+            public override bool SetProperty(McModelPropertyIF csPropertyInfo) { return true; }
+            protected override long DataFusion()
+            {
+                McTimeSeriesGeoD2MeshTranInfo csSeries = (McTimeSeriesGeoD2MeshTranInfo)m_csOutputData[0];
+                HySGeoDim2MeshData csMesh = (HySGeoDim2MeshData)csSeries.CreateNewRecord();
+                for (int iLon = 0; iLon < 3; iLon++)
+                {
+                    for (int iLat = 0; iLat < 2; iLat++)
+                    {
+                        csMesh.GetMeshData()[iLon, iLat].m_dData[0] = (m_csSimTime.GetTime() - T0) / 60 + 10 * iLon + iLat;
+                        csMesh.GetMeshData()[iLon, iLat].m_dData[1] = -1;
+                    }
+                }
+                csMesh.SetTime(m_csSimTime);
+                csSeries.AddData(csMesh);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// The 2-D mesh table output of the library as the simulator loads it, fed by a 2-D GIS mesh
+        /// series every 10 minutes: the header, then a row per record the lag of 20 minutes lets through.
+        /// </summary>
+        [Fact]
+        public void GisMeshOut_WritesTheMeshTableFileWithItsHeaderThinnedByTheLag()
+        {
+            using (TestHome csHome = Home())
+            {
+                McModelFactory csLib = TestLibrary.CreateFactory("MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel");
+                HySObjectKind csKind = BelvolorStandardModelDefine.GIS_2DMESH_FILE_OUT_KIND;
+                McCalElement csOut = new McCalElement(new HySID("O"));
+                csOut.SetCalModel(csLib.CreateCalModel(LIB, csKind, new HySID("O")));
+                csOut.SetCalInfo(csLib.CreateCalInfo(LIB, csKind, new HySID("O")));
+                McCellModelPropertyInfo csOutProp = (McCellModelPropertyInfo)csLib.CreateModelPropertyInfo(LIB, csKind);
+                csOutProp.SetInfo("OUTTIME_LAG", 1200.0);
+                csOutProp.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, "mesh.d2gis");
+                Assert.True(csOut.GetCalModel().SetProperty(csOutProp));
+                csOut.PresetInitializeData(csLib.CreateModelInitialInfo(LIB, csKind));
+                McCalElement csSend = new McCalElement(new HySID("S"));
+                csSend.SetCalModel(new MeshSender());
+
+                McGeoMeshTranInfoPropertyInfo csTranProp = new McGeoMeshTranInfoPropertyInfo(LIB, McTranInfoDefine.D2_GIS_MESH_SERIAL);
+                csTranProp.SetKind(HySGeoMesh.MESH_DATA_KIND.DIM_2_MESH);
+                csTranProp.SetDim(3, 2);
+                csTranProp.SetMaxRecordDataNum(100);
+                McTranInfoPattern csPattern = (McTranInfoPattern)csOutProp.GetReceivePattern(0);
+                HySDataCharacteristicInCell csCell = csPattern.CreateCellDataCharacteristic(2);
+                csCell.SetDataKind(0, "depth", HySDataCharacteristicInCell.DATA_KIND.VIKIND_STAGE, "m");
+                csCell.SetDataKind(1, "flag", HySDataCharacteristicInCell.DATA_KIND.VIKIND_OTHER, "-");
+                csPattern.SetCellDataCharacteristic(csCell);
+                csTranProp.SetSendTranInfoPattern(csPattern);
+                csTranProp.SetReceiveTranInfoPattern(csPattern);
+                McTimeSeriesGeoD2MeshTranInfo csTran = new McTimeSeriesGeoD2MeshTranInfo(csTranProp);
+                csTran.SetProperty(csTranProp);
+                csTran.SetLocation(135, 135.3, 35, 35.2);
+
+                McGrElement csGroup = Group();
+                csGroup.AddElement(csOut);
+                csGroup.AddElement(csSend);
+                csGroup.AddConnection(new HySID("SO"), csSend, csOut, csTran);
+                Run(csGroup, new McCmnElement[] { csSend, csOut }, csTran.SetUpperElmTimeStep);
+
+                string[] sLines = File.ReadAllLines(csHome.Path_("Data/Group/mesh.d2gis"));
+                Assert.Equal(new[] { "MeshKind,XY_COORDINATES_VALUES_SERIAL", "Array,3,X,2", "Location,135,135.3,35,35.2" }, sLines.Skip(1).Take(3));
+                Assert.Equal(new[] { "Unit,m,-", "Time,Data" }, sLines.Skip(7).Take(2));
+                Assert.Equal(11, sLines.Length);
+                // records at 00:10 … 00:40; with the lag of 20 minutes 00:10 and 00:30 are written
+                // latitude by latitude, longitude inside, both values of a cell together
+                Assert.Equal((T0 + 600).ToString(CultureInfo.InvariantCulture) + ",10,-1,20,-1,30,-1,11,-1,21,-1,31,-1", sLines[9]);
+                Assert.StartsWith((T0 + 1800).ToString(CultureInfo.InvariantCulture) + ",30,-1,", sLines[10]);
             }
         }
 

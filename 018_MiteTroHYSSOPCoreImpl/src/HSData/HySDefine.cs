@@ -48,5 +48,12 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
         public static readonly string sGET_NEXT_DATA_INTERPOLATE = "NextInterpolate";
         /// <summary>XML value of InterpolateType.Non</summary>
         public static readonly string sNO_INTERPOLATE = "Non";
+
+        /// <summary>Form of a file a model writes.</summary>
+        public enum FileType
+        {
+            /// <summary>comma separated text</summary>
+            CSV_FILE
+        }
     }
 }
