@@ -134,11 +134,14 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
             m_csCalModelInforList.AddLast(csModelInfo);
         }
 
-        /// <summary>Adds the output properties: lag (s), overwrite switch (1), overwrite file, directory and file name.</summary>
+        /// <summary>
+        /// Adds the output properties: lag (s, 3600: the property screens take 1 to 864000), overwrite
+        /// switch (1), overwrite file, directory and file name.
+        /// </summary>
         protected static void AddOutputFileInfo(McCellModelPropertyInfo csProperty, string sFileName)
         {
             csProperty.AddInfoType("OUTTIME_LAG", BelvolorStandardModelPrjResources.MODEL_OUTPUT_TIME_LAG, McDefine.ValKind.DOUBLE);
-            csProperty.SetInfo("OUTTIME_LAG", 0.0);
+            csProperty.SetInfo("OUTTIME_LAG", 3600.0);
             csProperty.AddInfoType(BelvolorStandardModelDefine.OVER_WRITE_OR_OTHER_SWITCH, BelvolorStandardModelPrjResources.MODEL_OVERRITE_FILE, McDefine.ValKind.LONG);
             csProperty.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_OR_OTHER_SWITCH, 1L);
             csProperty.AddInfoType(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, BelvolorStandardModelPrjResources.MODEL_OVERRITE_FILE, McDefine.ValKind.STRING);

@@ -1,11 +1,9 @@
 using MiteTro.BELVOLOR.Interface.Viewer;
-using MiteTro.BELVOLOR.UI.Component;
 using MiteTro.HYSSOP.CoreImpl.HSController;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSController;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
-using MiteTro.HYSSOP.UI.Component;
 using System;
 
 namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel

@@ -154,7 +154,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
 						if (str_FileNameWithPath.IndexOf(".csv", str_FileNameWithPath.Length - 4, StringComparison.CurrentCultureIgnoreCase) >= 0)
 						{
 							var cs_Read_line = new HySString();
-							if (cs_file.Open(HySFile.OPEN_MODE.OPEN_READ, HySFile.READ_WRITE_MODE.NORMAL) == 0)
+							if (cs_file.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == 0)
 							{
 								while ((cs_file.ReadText(ref cs_Read_line)) != 0)
 								{  // 1行読込み
@@ -222,7 +222,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
 								string str_data = "";
 								// The factory ID and model kind are taken from m_csPropertyInfo,
 								// so the XML branch needs it to be set.
-								McPropertyInfo cs_CellPropertyInfo = new McPropertyInfo(m_csPropertyInfo.GetFactoryID(), m_csPropertyInfo.GetModelKind());
+								McPropertyInfo cs_CellPropertyInfo = new McPropertyInfo(m_csPropertyInfo.GetFactoryID(), (HySObjectKind)m_csPropertyInfo.GetModelKind());
 								cs_CellPropertyInfo.XmlIN(cs_node_list_Property.GetNode(0));
 
 								if (cs_CellPropertyInfo.GetInfo("m_csInFileNameWithPath", ref str_data))
@@ -318,7 +318,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
 					// モデルプロパティXML出力フラグセット.
 					McPropertyInfoBase.SetXmlOutFlg(McDefine.BELVOLOR_MODEL_STRUCTINFO_WRITE_ALL);
 					// モデルのプロパティをXMLに出力.
-					McPropertyInfo cs_CellPropertyInfo = new McPropertyInfo(m_csPropertyInfo.GetFactoryID(), m_csPropertyInfo.GetModelKind());
+					McPropertyInfo cs_CellPropertyInfo = new McPropertyInfo(m_csPropertyInfo.GetFactoryID(), (HySObjectKind)m_csPropertyInfo.GetModelKind());
 					HySString cs_HyString1 = new HySString();
 					HySString cs_HyString2 = new HySString();
 					McDefine.ValKind kind = new McDefine.ValKind();

@@ -285,7 +285,7 @@ public class McDotNetCSVFileOUTMergePropertyDetailForm : McDotNetModelCellProper
 
                         sString = new HySString();
 
-                        if (csFile.Open(HySFile.OPEN_MODE.READ, HySFile.READ_WRITE_MODE.TEXT, HySFile.DIRECTORY_MODE.FILE) == 0) {
+                        if (csFile.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == 0) {
 
                             // 全体モード
                             while (csFile.ReadText(ref sString) != 0) {

@@ -143,7 +143,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
                         if (strCsvFile.IndexOf(".csv", strCsvFile.Length - 4, StringComparison.CurrentCultureIgnoreCase) >= 0)
                         {
                             HySString hsBuff = new HySString();
-                            if (csfile.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.CURRENT) == 0)
+                            if (csfile.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == 0)
                             {
                                 // Reads one line per call until ReadText returns 0.
                                 while (csfile.ReadText(ref hsBuff) != 0)
@@ -201,7 +201,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
                             Int32 lNodeCnt = 0;
                             HySXmlNodeList pProperty = null;
                             pProperty = pRoot.GetChildNodeListByTagName(McDefine.xml_PROPERTY);
-                            lNodeCnt = pProperty.GetCount();
+                            lNodeCnt = (Int32)pProperty.GetCount();
                             if (lNodeCnt > 0)
                             {
                                 long lValue = 0;
@@ -210,7 +210,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
                                 // A fresh info object is built from the current factory ID and
                                 // model kind, so loading the file never alters m_csPropertyInfo
                                 // directly.
-                                McPropertyInfo pPropertyInfo = new McPropertyInfo(m_csPropertyInfo.GetFactoryID(), m_csPropertyInfo.GetModelKind());
+                                McPropertyInfo pPropertyInfo = new McPropertyInfo(m_csPropertyInfo.GetFactoryID(), (HySObjectKind)m_csPropertyInfo.GetModelKind());
                                 pPropertyInfo.XmlIN(pProperty.GetNode(0));
                                 if (pPropertyInfo.GetInfo("OUTTIME_LAG", ref dValue))
                                 {
@@ -297,7 +297,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
                     pRoot = xmlWriter.CreateRoot("PropertyRoot");
                     //出力はすべて行うようにします。
                     McPropertyInfoBase.SetXmlOutFlg(McDefine.BELVOLOR_MODEL_STRUCTINFO_WRITE_ALL);
-                    McPropertyInfo cPropertyInfo = new McPropertyInfo(m_csPropertyInfo.GetFactoryID(), m_csPropertyInfo.GetModelKind());
+                    McPropertyInfo cPropertyInfo = new McPropertyInfo(m_csPropertyInfo.GetFactoryID(), (HySObjectKind)m_csPropertyInfo.GetModelKind());
 
                     HySString hsBuff = new HySString();
                     HySString tipsBuff = new HySString();

@@ -8,7 +8,6 @@ using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.Interface.HSTools;
 
-using MiteTro.HYSSOP.Interface.HSViewer.DotNetViewer;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel.Properties;
@@ -248,7 +247,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
 
                             // Lines are read only when Open returns 0. Otherwise every value keeps
                             // its default.
-                            if (csFile.Open(HySFile.OPEN_MODE.READ_ONLY, HySFile.READ_WRITE_MODE.READ_ONLY, HySFile.DIRECTORY_MODE.CURRENT_DIR) == 0)
+                            if (csFile.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == 0)
                             {
                                 // The loop ends when ReadText returns 0.
                                 while (csFile.ReadText(ref withwork_String) != 0)

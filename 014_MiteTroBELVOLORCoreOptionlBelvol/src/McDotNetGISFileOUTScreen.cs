@@ -4,8 +4,6 @@ using MiteTro.BELVOLOR.Interface.Viewer;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.Interface.HSViewer;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
-using MiteTro.HYSSOP.OptionImpl.HSViewer.HySVL;
-using MiteTro.HYSSOP.UI.Component;
 
 namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
 {

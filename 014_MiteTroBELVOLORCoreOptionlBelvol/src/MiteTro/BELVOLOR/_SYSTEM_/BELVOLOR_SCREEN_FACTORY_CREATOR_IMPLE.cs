@@ -1,7 +1,5 @@
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel;
 using MiteTro.BELVOLOR.Interface.Viewer;
-using MiteTro.HYSSOP.Implemention._Universal_;
-using MiteTro.HYSSOP.Interface._Universal_;
 
 namespace MiteTro.BELVOLOR._SYSTEM_
 {
