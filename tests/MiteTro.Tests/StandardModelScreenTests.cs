@@ -6,11 +6,13 @@ using System.Windows.Forms;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
 using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
+using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
 using MiteTro.BELVOLOR.CoreImpl.Model;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel;
 using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.Interface.Model;
+using MiteTro.BELVOLOR.Interface.Viewer;
 using MiteTro.HYSSOP.CoreImpl.HSController;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
@@ -138,6 +140,56 @@ namespace MiteTro.Tests
                     McPropertyScreenFactorySet.g_McPropertyScreenFactorySet = null;
                     csCtl.Viewer.GetMainForm().Dispose();
                     HySEnvInf.Terminate();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Each CSV kind's screen, made by the screen library of the library list, gives its detail
+        /// form (the one the cell property form's Detail button opens): it shows the element's
+        /// setting, and Set keeps the changed one in the property being edited.
+        /// </summary>
+        [Theory]
+        [InlineData("McCSVFileInModel", "McDotNetCSVFileINScreen", "FileName_TextBox", "m_csInFileNameWithPath", "InputFile.csv")]
+        [InlineData("McCSVFileOutCtlMdl", "McDotNetCSVFileOUTScreen", "OverWriteFileName_TextBox", "OVER_WRITE_FILE_NAME", "OutputFile.csv")]
+        [InlineData("McCSVFileOutMergeMdl", "McDotNetCSVFileOUTMergeScreen", "OverWriteFileName_TextBox", "OVER_WRITE_FILE_NAME", "OutputFile.csv")]
+        public void CsvScreens_DetailFormShowsTheSettingAndKeepsTheChangedOne(string sKind, string sScreen, string sTextBox, string sKey, string sShown)
+        {
+            using (TestHome csHome = new TestHome(SETTINGS))
+            {
+                string sBin = Path.GetDirectoryName(typeof(StandardModelScreenTests).Assembly.Location);
+                csHome.Write("conf/libs.txt", SCREEN_DLL + "\n");
+                Directory.CreateDirectory(csHome.Path_("ModelLibrary"));
+                File.Copy(Path.Combine(sBin, "..", "..", "ModelLibrary", SCREEN_DLL), csHome.Path_("ModelLibrary/" + SCREEN_DLL));
+                new HySEnvInf(new HySString("MiteTro.cfg")).InitializeNoLog();
+                try
+                {
+                    HySID csLibID = BelvolorStandardModelDefine.BELVOLOR_STANDARD_MODEL_LIB;
+                    McDotNetModelCellPropertyScreenBase csScreen = (McDotNetModelCellPropertyScreenBase)new McInitScreenFactoryBase()
+                        .CreatePropertyScreenFactorySet(null).CreatePropertyScreen(csLibID, new HySObjectKind(sKind));
+                    Assert.Equal(sScreen, csScreen.GetType().Name);
+                    McModelFactory csLib = TestLibrary.CreateFactory("MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel");
+                    McModelPropertyInfo csOrg = (McModelPropertyInfo)csLib.CreateModelPropertyInfo(csLibID, new HySObjectKind(sKind));
+                    McModelPropertyInfo csEdit = (McModelPropertyInfo)csOrg.Clone();
+
+                    McDotNetModelCellPropertyDetailBaseForm csForm = csScreen.CreatePropertyDetailForm();
+                    csForm.SetModelPropertyInfo(csEdit);
+                    csForm.SetOriginalModelPropertyInfo(csOrg);
+                    ((McModelCellPropertyDetailFormIF)csForm).EditParameter();
+                    csForm.Show();
+                    Assert.Equal(sShown, Field<TextBox>(csForm, sTextBox).Text);
+                    Field<TextBox>(csForm, sTextBox).Text = "data.csv";
+                    Field<Button>(csForm, "ParaSet").PerformClick();
+
+                    Assert.Equal(DialogResult.OK, csForm.DialogResult);
+                    string sValue = "";
+                    Assert.True(csEdit.GetInfo(sKey, ref sValue));
+                    Assert.Equal("data.csv", sValue);
+                    csForm.Dispose();
+                }
+                finally
+                {
+                    McPropertyScreenFactorySet.g_McPropertyScreenFactorySet = null;
                 }
             }
         }
