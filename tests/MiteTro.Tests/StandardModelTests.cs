@@ -283,6 +283,7 @@ namespace MiteTro.Tests
                 McCellModelPropertyInfo csOutProp;
                 McCalElement csM = Element("M", BelvolorStandardModelDefine.CSV_FILE_OUT_MERGE_KIND, p =>
                 {
+                    p.SetInfo("OUTTIME_LAG", 0.0);
                     p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, "merged.csv");
                     p.AddInfoType(BelvolorStandardModelDefine.INPUT_LINE_NUM, "Line", McDefine.ValKind.TEXT);
                     p.SetInfo(BelvolorStandardModelDefine.INPUT_LINE_NUM, "2");
