@@ -3,9 +3,12 @@ using System.IO;
 using System.Linq;
 using MiteTro.BELVOLOR.CoreImpl.Controller;
 using MiteTro.BELVOLOR.CoreImpl.Data;
+using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
 using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
 using MiteTro.BELVOLOR.CoreImpl.Data.TranInfo;
 using MiteTro.BELVOLOR.CoreImpl.Model;
+using MiteTro.BELVOLOR.CoreImpl.Simulator;
+using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.Interface.Data;
@@ -13,6 +16,7 @@ using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.BELVOLOR.Ocean.McOceanBaseModel;
 using MiteTro.BELVOLOR.Ocean.McOceanSampleModels;
 using MiteTro.BELVOLOR.Ocean.McOceanSampleTest;
+using MiteTro.HYSSOP.CoreImpl.HSController;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.Interface.HSData;
@@ -207,15 +211,16 @@ namespace MiteTro.Tests
         /// detritus total changes by what it received less what it gave to the predators, and what it
         /// gave is what the zooplankton ate.
         /// </summary>
-        private static void RunDetritusLoop(string sAssembly, string sColumnAssembly, bool bPhyto)
+        [Fact]
+        public void TestLibrary_ZooplanktonAndDetritusExchangeMassConsistentlyAndTheCsvOutWritesIt()
         {
             using (TestHome csHome = new TestHome())
             {
                 csHome.Write("conf/MiteTroData.ini", "DATAHOME=Data\n");
                 new HySEnvInf(new HySString("MiteTro.cfg")).InitializeNoLog();
-                Net csNet = new Net(sAssembly);
+                Net csNet = new Net("MiteTro.BELVOLOR.Ocean.McOceanSampleTest");
                 McCellModelPropertyInfo csZProp, csDProp, csOProp, csCProp;
-                csNet.Add("C", MzOceanBaseDefine.OCEAN_COLUMN_KIND, out csCProp, TestLibrary.CreateFactory(sColumnAssembly));
+                csNet.Add("C", MzOceanBaseDefine.OCEAN_COLUMN_KIND, out csCProp, TestLibrary.CreateFactory("MiteTro.BELVOLOR.Ocean.McOceanBaseModel"));
                 McCalElement csZ = csNet.Add("Z", MzOceanBaseDefine.ZOOPLANKTONS_KIND, out csZProp);
                 McCalElement csD = csNet.Add("D", MzOceanBaseDefine.DETRITUS_KIND, out csDProp);
                 McCalElement csO = csNet.Add("O", MzOceanBaseDefine.DEBUG_CSV_OUT_KIND, out csOProp, TestLibrary.CreateFactory("MiteTro.BELVOLOR.Ocean.McOceanBaseModel"),
@@ -227,26 +232,10 @@ namespace MiteTro.Tests
                 McCellModelPropertyInfo csGProp;
                 McCalElement csG = csNet.Add("G", MzOceanBaseDefine.DISSOLVE_GAS_KIND, out csGProp);
                 csNet.Mutual(csG, (McMutualTranInfoPattern)csGProp.GetSendPattern(MzOceanBaseDefine.BREATHING), csZ);
-                MzOceanModelElementCalInfo csPInf = null;
-                if (bPhyto)
-                {
-                    // Phytoplankton take nutrients and CO2, are eaten by the zooplankton and die into the detritus.
-                    McCellModelPropertyInfo csNProp, csPProp;
-                    McCalElement csN = csNet.Add("N", MzOceanBaseDefine.FERTILIZER_KIND, out csNProp);
-                    McCalElement csP = csNet.Add("P", MzOceanBaseDefine.PHYTOPLANKTONS_KIND, out csPProp);
-                    csNet.Mutual(csN, (McMutualTranInfoPattern)csNProp.GetSendPattern(MzOceanBaseDefine.PHOTOSYNTHESIS), csP);
-                    csNet.Mutual(csG, (McMutualTranInfoPattern)csGProp.GetSendPattern(MzOceanBaseDefine.CO2_ABSORPTION), csP);
-                    csNet.Mutual(csP, (McMutualTranInfoPattern)csPProp.GetSendPattern(MzOceanBaseDefine.PREDATION), csZ);
-                    csNet.Link(csP, csPProp.GetSendPattern(MzOceanBaseDefine.EXCRETION_DEATH), csD, csDProp.GetReceivePattern(MzOceanBaseDefine.EXCRETION_DEATH));
-                    csPInf = (MzOceanModelElementCalInfo)csP.GetCalModel().GetCalInfo();
-                }
-                else
-                {
-                    // The test library's nutrient and its model template run beside them.
-                    McCellModelPropertyInfo csNProp, csXProp;
-                    csNet.Add("N", MzOceanBaseDefine.FERTILIZER_KIND, out csNProp);
-                    csNet.Add("X", MzTestOceanDefine.T_XXX_MODEL_KIND, out csXProp);
-                }
+                // The test library's nutrient and its model template run beside them.
+                McCellModelPropertyInfo csNProp, csXProp;
+                csNet.Add("N", MzOceanBaseDefine.FERTILIZER_KIND, out csNProp);
+                csNet.Add("X", MzTestOceanDefine.T_XXX_MODEL_KIND, out csXProp);
 
                 MzOceanDetritusCalInfo csDInf = (MzOceanDetritusCalInfo)csD.GetCalModel().GetCalInfo();
                 MzOceanModelElementCalInfo csZInf = (MzOceanModelElementCalInfo)csZ.GetCalModel().GetCalInfo();
@@ -257,7 +246,6 @@ namespace MiteTro.Tests
                 var csIn = new System.Collections.Generic.List<double>();
                 var csOut = new System.Collections.Generic.List<double>();
                 var csZSent = new System.Collections.Generic.List<double>();
-                var csPSent = new System.Collections.Generic.List<double>();
                 var csEaten = new System.Collections.Generic.List<double>();
                 csNet.Run(6, () =>
                 {
@@ -269,24 +257,20 @@ namespace MiteTro.Tests
                     csIn.Add(csDInf.d_TotalIN);
                     csOut.Add(csDInf.d_TotalOUT);
                     csZSent.Add(Sum(csZInf.m_ExcretionMass) + Sum(csZInf.m_Death));
-                    csPSent.Add(csPInf == null ? 0 : Sum(csPInf.m_ExcretionMass) + Sum(csPInf.m_Death));
                     csEaten.Add(Sum(csZInf.m_EatenMass));
                     csBottom.Add(csDInf.m_TotalSelfMass[6]);
                 });
-                // What came in is the excretion and deaths the living kinds sent: in the same step from a
-                // kind that calculates before the detritus, else in the next.
-                Func<System.Collections.Generic.List<double>, int, int, double> At = (l, k, iLag) => k - iLag < 0 ? 0 : l[k - iLag];
-                int[] iOrders = new[] { 0, 1, 2, 3 }.Where(c => Enumerable.Range(0, 6).All(k =>
-                    Math.Abs(At(csZSent, k, c & 1) + At(csPSent, k, c >> 1) - csIn[k]) < 1e-9)).ToArray();
-                Assert.NotEmpty(iOrders);
+                // What came in is the excretion and deaths the zooplankton sent: in the same step when
+                // they calculate before the detritus, else in the next.
+                int[] iLags = new[] { 0, 1 }.Where(l => Enumerable.Range(0, 6).All(k => Math.Abs((k - l < 0 ? 0 : csZSent[k - l]) - csIn[k]) < 1e-9)).ToArray();
+                Assert.NotEmpty(iLags);
                 // What the detritus gave reached the zooplankton (in the next step when they calculate
                 // before the detritus): the share of a request is taken over the requests' sum plus 1E-8,
-                // so at most 1E-8 a layer stays unsent; with phytoplankton the zooplankton eat more.
-                int iEatLag = 1 - (iOrders[0] & 1);
+                // so at most 1E-8 a layer stays unsent.
+                int iEatLag = 1 - iLags[0];
                 for (int k = iEatLag; k < 6; k++)
                 {
-                    double dLost = csOut[k - iEatLag] - csEaten[k];
-                    if (csPInf == null) { Assert.InRange(dLost, -1e-12, 7e-8); } else { Assert.True(dLost < 7e-8); }
+                    Assert.InRange(csOut[k - iEatLag] - csEaten[k], -1e-12, 7e-8);
                 }
                 Assert.True(csOut.Sum() > 0);
                 // Detritus sinks to the seabed layer.
@@ -306,16 +290,167 @@ namespace MiteTro.Tests
             }
         }
 
-        [Fact]
-        public void SampleLibrary_ZooplanktonAndDetritusExchangeMassConsistentlyAndTheCsvOutWritesIt()
+        /// <summary>A network described as the editor describes it, on the libraries of the library list.</summary>
+        private sealed class OceanStruct
         {
-            RunDetritusLoop("MiteTro.BELVOLOR.Ocean.McOceanSampleModels", "MiteTro.BELVOLOR.Ocean.McOceanSampleModels", true);
+            public readonly McStructInfo Info = new McStructInfo();
+            private readonly McSystemModelFactory m_csSys = new McSystemModelFactory();
+
+            /// <summary>The structure's group: 4-hour steps, PARALLEL data fusion, loops permitted.</summary>
+            public OceanStruct()
+            {
+                McGroupPropertyInfo csGrProp = new McGroupPropertyInfo(McModelLibraryDefine.SYSTEM_MODEL_FACTORY, McModelLibraryDefine.HYM_MODEL_SUBSYSTEM);
+                csGrProp.SetStepTime(4 * 3600);
+                csGrProp.SetDataFusionTiming(McDefine.DataFusionTiming.PARALLEL);
+                csGrProp.SetLoopPermission(true);
+                Info.SetModelInfo(new McModelInfo((HySID)Info.GetID(), csGrProp, null));
+            }
+
+            /// <summary>An element of the library's kind with the library's property (csEdit changes it) and initial info.</summary>
+            public McStructElement Add(string sName, string sAssembly, HySObjectKind csKind, Action<McCellModelPropertyInfo> csEdit = null)
+            {
+                McModelFactory csFactory = TestLibrary.CreateFactory(sAssembly);
+                HySID csLib = (HySID)csFactory.CreateFactoryID();
+                McStructElement csElm = Info.AddElement(McDefine.SymbolDrawKind.SYMBOL_KIND_ELEMENT, new HySObjectKind());
+                csElm.SetElementName(new HySString(sName));
+                McCellModelPropertyInfo csProp = (McCellModelPropertyInfo)csFactory.CreateModelPropertyInfo(csLib, csKind);
+                csEdit?.Invoke(csProp);
+                csElm.SetModelInfo(new McModelInfo((HySID)csElm.GetID(), csProp, csFactory.CreateModelInitialInfo(csLib, csKind)));
+                return csElm;
+            }
+
+            private static McCellModelPropertyInfo Prop(McStructElement csElm) { return (McCellModelPropertyInfo)csElm.GetModelInfo().GetPropertyInfo(); }
+
+            /// <summary>
+            /// A 7-layer connection of the sender's flow csFlow to the receiver's pattern of the same
+            /// flow (or its first one): two-way when the flow's pattern is.
+            /// </summary>
+            public void Link(McStructElement csFrom, HySID csFlow, McStructElement csTo)
+            {
+                McTranInfoPatternPropertyIF csSend = Prop(csFrom).GetSendPattern(csFlow);
+                McTranInfoPatternPropertyIF csRcv = Prop(csTo).GetReceivePattern(csFlow) ?? Prop(csTo).GetReceivePattern(0);
+                McStructConnection csCon = Info.AddInternalConnection(new HySID(""), csFrom.GetID(), null, csTo.GetID(), null);
+                McCellArrayTranInfoPropertyInfo csProp;
+                if (csSend is McMutualTranInfoPattern)
+                {
+                    McMutualTranInfoProperty csMutual = (McMutualTranInfoProperty)m_csSys.CreateTranInfoPropertyInfo(McModelLibraryDefine.SYSTEM_MODEL_FACTORY, McTranInfoDefine.MUTUAL_D1_TRAN_SERIAL);
+                    csMutual.SetUpperConnectionPattern((McMutualTranInfoPattern)csSend);
+                    csMutual.SetLowerConnectionPattern((McMutualTranInfoPattern)csRcv);
+                    csProp = csMutual;
+                }
+                else
+                {
+                    csProp = (McCellArrayTranInfoPropertyInfo)m_csSys.CreateTranInfoPropertyInfo(McModelLibraryDefine.SYSTEM_MODEL_FACTORY, McTranInfoDefine.D1_CELL_SERIAL);
+                    csProp.SetSendTranInfoPattern(csSend);
+                    csProp.SetReceiveTranInfoPattern(csRcv);
+                }
+                csProp.SetDim(7);
+                csCon.SetTranInfoPropertyInfo(csProp, null);
+            }
         }
 
+        /// <summary>
+        /// An ocean network of the sample kinds placed and run as the program does: the nutrient
+        /// feeds the phytoplankton, the dissolved gas gives them CO2 and the zooplankton and bacteria
+        /// O2 (taking what the atmosphere dissolves), the zooplankton eat the phytoplankton, the
+        /// bacteria and the detritus, the bacteria eat the detritus and give their nutrients back,
+        /// the living kinds' excretion and deaths go to the detritus, the fertilising human action
+        /// emits CO2 into the atmosphere; the CSV output writes the detritus layers.
+        /// </summary>
         [Fact]
-        public void TestLibrary_ZooplanktonAndDetritusExchangeMassConsistentlyAndTheCsvOutWritesIt()
+        public void SampleNetwork_RunsThroughTheSimulatorMassesMoveConsistentlyAndTheCsvOutWritesThem()
         {
-            RunDetritusLoop("MiteTro.BELVOLOR.Ocean.McOceanSampleTest", "MiteTro.BELVOLOR.Ocean.McOceanBaseModel", false);
+            const string SAMPLE = "MiteTro.BELVOLOR.Ocean.McOceanSampleModels", BASE = "MiteTro.BELVOLOR.Ocean.McOceanBaseModel";
+            SimulatorTests.WithProgram((csViewer, csWaitFor) =>
+            {
+                HySEnvInf.SetDataHomeDirectory(new HySString(HySEnvInf.GetHomeDirectory().ToString() + "\\Data"));
+                OceanStruct csNet = new OceanStruct();
+                csNet.Add("column", SAMPLE, MzOceanBaseDefine.OCEAN_COLUMN_KIND);
+                McStructElement csN = csNet.Add("nutrient", SAMPLE, MzOceanBaseDefine.FERTILIZER_KIND);
+                McStructElement csP = csNet.Add("phytoplankton", SAMPLE, MzOceanBaseDefine.PHYTOPLANKTONS_KIND);
+                McStructElement csZ = csNet.Add("zooplankton", SAMPLE, MzOceanBaseDefine.ZOOPLANKTONS_KIND);
+                McStructElement csB = csNet.Add("bacteria", SAMPLE, MzOceanBaseDefine.BACTERIA_KIND);
+                McStructElement csD = csNet.Add("detritus", SAMPLE, MzOceanBaseDefine.DETRITUS_KIND);
+                McStructElement csG = csNet.Add("gas", SAMPLE, MzOceanBaseDefine.DISSOLVE_GAS_KIND);
+                McStructElement csH = csNet.Add("fertilising", SAMPLE, MzOceanBaseDefine.HUMAN_FERTILIZER_KIND);
+                McStructElement csA = csNet.Add("atmosphere", BASE, MzOceanBaseDefine.ATMOSPHERE_KIND);
+                McStructElement csO = csNet.Add("csv", BASE, MzOceanBaseDefine.DEBUG_CSV_OUT_KIND,
+                    p => { p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_OR_OTHER_SWITCH, 1L); p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, "ocean.csv"); });
+                csNet.Link(csN, MzOceanBaseDefine.PHOTOSYNTHESIS, csP);
+                csNet.Link(csG, MzOceanBaseDefine.CO2_ABSORPTION, csP);
+                csNet.Link(csG, MzOceanBaseDefine.BREATHING, csZ);
+                csNet.Link(csG, MzOceanBaseDefine.BREATHING, csB);
+                csNet.Link(csA, MzOceanBaseDefine.GASS_DISSOLVE, csG);
+                csNet.Link(csP, MzOceanBaseDefine.PREDATION, csZ);
+                csNet.Link(csB, MzOceanBaseDefine.PREDATION, csZ);
+                csNet.Link(csD, MzOceanBaseDefine.PREDATION, csZ);
+                csNet.Link(csD, MzOceanBaseDefine.PREDATION, csB);
+                csNet.Link(csB, MzOceanBaseDefine.BCT_FERTILIZER, csN);
+                csNet.Link(csH, MzOceanBaseDefine.HUMAN_FERTILIZER, csN);
+                csNet.Link(csH, MzOceanBaseDefine.CO2_EMISSION, csA);
+                foreach (McStructElement csLiving in new[] { csP, csZ, csB })
+                {
+                    csNet.Link(csLiving, MzOceanBaseDefine.EXCRETION_DEATH, csD);
+                }
+                csNet.Link(csD, MzOceanBaseDefine.DEBUG_OUT, csO);
+                HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
+                csContainer.SetID(new HySID("OCEAN"));
+                csContainer.SetData(McDefine.HYM_DATA_STRUCT_INFO, csNet.Info);
+                McProjectInfData csPrjInfo = new McProjectInfData(new HySID("OCEAN"), McDefine.SIMULATOR_KIND);
+                csPrjInfo.SetProjectGroupName(new HySString("Group"));
+                csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, csPrjInfo);
+                csContainer.SetStartTime(new HySTime(T0));
+                csContainer.SetGoalTime(new HySTime(T0 + 6 * 4 * 3600));
+
+                SimulatorTests.Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, "OCEAN", csContainer);
+                SimulatorTests.Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "OCEAN");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
+                SimulatorTests.Send(csViewer, HySEventObject.CMND_INITIALIZE_SIMULATION, 0, "OCEAN");
+                Assert.Equal(McDefine.HYM_OK_SUBEVENT, csWaitFor(HySEventObject.NOTICE_INITIALIZE_SIMULATION).GetSubEventNo());
+                SimulatorTests.Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "OCEAN");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_COMPLETE_SIMULATION));
+                Assert.Equal(McSimulationStatus.CalculationStatus.FINISHED, ((McSimulationStatus)csContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO)).GetCalcStatus());
+
+                // The state of the models after the last step.
+                McGrElementCtl csCtl = TestSimulatorFactory.Last.GetProjectSimulation(new HySID("OCEAN")).GetFigureUnity().GetGroupCtl();
+                Func<McStructElement, McCalInfo> Inf = e => csCtl.GetElementList().Cast<McCmnElement>().First(c => c.GetID().Equals(e.GetID())).GetCalModel().GetCalInfo();
+                MzOceanDetritusCalInfo csDInf = (MzOceanDetritusCalInfo)Inf(csD);
+                MzOceanModelElementCalInfo csZInf = (MzOceanModelElementCalInfo)Inf(csZ), csPInf = (MzOceanModelElementCalInfo)Inf(csP), csBInf = (MzOceanModelElementCalInfo)Inf(csB);
+                MzOceanNutrientCalInfo csNInf = (MzOceanNutrientCalInfo)Inf(csN);
+                MzOceanDissolveGassCalInfo csGInf = (MzOceanDissolveGassCalInfo)Inf(csG);
+                MzOceanAtmosphereCalInfo csAInf = (MzOceanAtmosphereCalInfo)Inf(csA);
+                MzOceanHumanActCalInfo csHInf = (MzOceanHumanActCalInfo)Inf(csH);
+
+                // Header (4 lines) and a row a step (stamped at the step's start) with the 7 layers' detritus mass.
+                string[] sLines = File.ReadAllLines(HySEnvInf.GetDataHomeDirectory().ToString() + "\\Group\\ocean.csv");
+                Assert.StartsWith("HySCSVFileData,Ver1.0", sLines[0]);
+                Assert.Equal(4 + 6, sLines.Length);
+                Assert.StartsWith("2020/01/01 20:00:00,", sLines[9]);
+                double[][] dRows = sLines.Skip(4).Select(l => l.Split(',').Skip(1).Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray()).ToArray();
+                Assert.All(dRows, r => Assert.Equal(7, r.Length));
+                for (int i = 0; i < 7; i++) { Assert.Equal(csDInf.m_TotalSelfMass[i], dRows[5][i], 9); }
+                // Detritus sinks to the seabed layer.
+                Assert.True(dRows[5][6] > dRows[1][6] && dRows[1][6] > dRows[0][6]);
+
+                // Excretion and deaths: the detritus total moved by what came in less what its
+                // predators took; what came in holds what the phytoplankton (calculated before it)
+                // sent in the step, the bacteria and zooplankton (after it) send in the next.
+                Assert.Equal(Sum(csDInf.m_TotalSelfMass) - Sum(dRows[4]), csDInf.d_TotalIN - csDInf.d_TotalOUT, 9);
+                Assert.True(csDInf.d_TotalIN > Sum(csPInf.m_ExcretionMass) + Sum(csPInf.m_Death) && Sum(csPInf.m_Death) > 0);
+                Assert.True(Sum(csZInf.m_ExcretionMass) + Sum(csZInf.m_Death) > 0 && Sum(csBInf.m_ExcretionMass) + Sum(csBInf.m_Death) > 0);
+                // Predation: what the detritus gave went to the bacteria (which eat only it) and the
+                // zooplankton (which also eat the phytoplankton and the bacteria).
+                Assert.InRange(csDInf.d_TotalOUT - Sum(csBInf.m_EatenMass), -1e-12, Sum(csZInf.m_EatenMass));
+                Assert.True(Sum(csBInf.m_EatenMass) > 0);
+                // Photosynthesis and breathing: the nutrient and the dissolved gas gave what the
+                // phytoplankton, zooplankton and bacteria asked.
+                Assert.True(Sum(csNInf.m_AvailableN) > 0 && Sum(csGInf.m_AvailableO2) > 0);
+                // The human action's CO2 (its daily emission over 4 hours) reached the atmosphere,
+                // which granted the O2 it demands.
+                Assert.Equal(28000.0 / 365 * 1000 / 6, csHInf.m_HmnCO2Emission, 6);
+                Assert.Equal(csHInf.m_HmnCO2Emission, csAInf.m_CO2Emission, 6);
+                Assert.Equal(csHInf.m_HmnReqO2, csAInf.m_AvailableO2, 6);
+            }, "MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel.dll\n" + BASE + ".dll\n" + SAMPLE + ".dll\n");
         }
     }
 }

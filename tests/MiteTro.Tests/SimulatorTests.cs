@@ -24,6 +24,13 @@ using Xunit;
 
 namespace MiteTro.Tests
 {
+    /// <summary>The simulator factory of the program, keeping the simulator it made last (the network a run built is reached through it).</summary>
+    public class TestSimulatorFactory : McSimulatorFactory
+    {
+        public static McSimulator Last;
+        public override MiteTro.HYSSOP.Interface.HSSimulator.HySSimulator CreateSimulator() { Last = (McSimulator)base.CreateSimulator(); return Last; }
+    }
+
     [Collection("home")]
     public class SimulatorTests
     {
@@ -105,12 +112,12 @@ namespace MiteTro.Tests
         }
 
         /// <summary>Runs csTest with the controller made from a DI config of a test viewer, the figure unity factory, the business procedure and the simulator.</summary>
-        private static void WithProgram(Action<TestViewer, Func<long, HySEventObject>> csTest, string sLibraryList = "TestModelLibrary.dll\n")
+        internal static void WithProgram(Action<TestViewer, Func<long, HySEventObject>> csTest, string sLibraryList = "TestModelLibrary.dll\n")
         {
             using (TestHome csHome = LibraryHome(sLibraryList))
             {
                 csHome.Write("conf/di.xml", "<components>" + Component(typeof(TestViewerFactory)) + Component(typeof(McFigureUnityFactory))
-                    + Component(typeof(McBusiProcedureFactory)) + Component(typeof(McSimulatorFactory)) + "</components>");
+                    + Component(typeof(McBusiProcedureFactory)) + Component(typeof(TestSimulatorFactory)) + "</components>");
                 HySSystemController csCtl = new HySSystemController();
                 Assert.True(csCtl.Initialize());
                 csCtl.WakeUp();
@@ -139,7 +146,7 @@ namespace MiteTro.Tests
             }
         }
 
-        private static void Send(TestViewer csViewer, long lEventNo, long lSubEventNo, string sPrjID, HySDataRoot csData = null)
+        internal static void Send(TestViewer csViewer, long lEventNo, long lSubEventNo, string sPrjID, HySDataRoot csData = null)
         {
             HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, lEventNo, lSubEventNo);
             csEvent.SetToSimKind(McDefine.SIMULATOR_KIND);

@@ -281,7 +281,13 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                 csMade[csID.ToString()] = csElement;
                 if (csModelInfo != null)
                 {
-                    csElement.SetProperty(csID, csModelInfo, ref csErrors);
+                    // the initial information is only preset: an element given it with its settings
+                    // initialises at once, before its connections exist; the network initialises it (Initialize)
+                    csElement.SetProperty(csID, new McModelInfo(csID, csModelInfo.GetPropertyInfo(), null), ref csErrors);
+                    if (csModelInfo.GetInitialInfo() != null)
+                    {
+                        csElement.PresetInitializeData(csModelInfo.GetInitialInfo());
+                    }
                 }
                 if (csStructElm is McStructGroupElement)
                 {
@@ -329,8 +335,19 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                     csErrors.AddCheckErrorData(csStructCon.GetID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, "Transfer data " + csTranProperty.GetModelKind() + " of library " + csTranProperty.GetFactoryID() + " cannot be made");
                     continue;
                 }
-                // the transfer data takes its send and receive patterns from the connection's settings
-                csTran.SetProperty(csTranProperty);
+                // the transfer data takes its send and receive patterns from the connection's settings;
+                // the halves of a two-way one take the settings of their halves (their sub-patterns)
+                McTimeSeriesMutualCellTranInfor csMutual = csTran as McTimeSeriesMutualCellTranInfor;
+                if (csMutual != null && csTranProperty is McMutualTranInfoProperty)
+                {
+                    var (csDownProperty, csUpProperty) = ((McMutualTranInfoProperty)csTranProperty).GetTranInfoProperty();
+                    csMutual.GetDownstream().SetProperty(csDownProperty);
+                    csMutual.GetUpstream().SetProperty(csUpProperty);
+                }
+                else
+                {
+                    csTran.SetProperty(csTranProperty);
+                }
                 csGroup.AddConnection(csStructCon.GetID(), csUpper, csLower, csTran);
                 m_csTranInfoList.Add(csTran);
                 if (sUpperRelay != null)
@@ -453,11 +470,16 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
             McTranInfoDataPool.SetSimInfo(sPrjID, csStart, csGoal, m_csDeltaTime);
             foreach (McTranInfo csTran in m_csTranInfoList)
             {
-                McTranInfoIFTimeSeriesType csSeries = csTran as McTranInfoIFTimeSeriesType;
-                if (csSeries != null)
+                // a two-way transfer data's records are those of its two halves
+                McTimeSeriesMutualCellTranInfor csMutual = csTran as McTimeSeriesMutualCellTranInfor;
+                foreach (McTranInfo csPart in (csMutual == null) ? new[] { csTran } : new[] { csMutual.GetDownstream(), csMutual.GetUpstream() })
                 {
-                    csSeries.SetPrjID(sPrjID);
-                    csSeries.SetUpperElmTimeStep();
+                    McTranInfoIFTimeSeriesType csSeries = csPart as McTranInfoIFTimeSeriesType;
+                    if (csSeries != null)
+                    {
+                        csSeries.SetPrjID(sPrjID);
+                        csSeries.SetUpperElmTimeStep();
+                    }
                 }
             }
             // the records are pooled per project only when cell series are in common use, else
