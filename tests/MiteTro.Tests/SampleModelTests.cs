@@ -252,26 +252,5 @@ namespace MiteTro.Tests
             Assert.Equal(2.0, csRecv.Data(csCell, 2), 9);
             Assert.Equal(4.0, ((TranInfoInOutSampleCalInfo)csA.GetCalInfo()).dTtlCnt);
         }
-
-        [Fact]
-        public void GisGenerator_SendsItsMeshToTheCodeSample()
-        {
-            McCalElement csGis = Element("G", McModelSampleDefine.TEST_GIS_OUT_TESTMODEL_KIND,
-                p => { p.SetInfo("m_lLonDim", 3L); p.SetInfo("m_lLatDim", 2L); });
-            McCalElement csCode = Element("C", McModelSampleDefine.CODE_SAMPLE_MODEL_KIND);
-            McTranInfo csTran = Tran(McModelSampleDefine.TEST_GIS_OUT_TESTMODEL_KIND, new HySID("D2_GIS_MESH_SERIAL_Out"),
-                McModelSampleDefine.CODE_SAMPLE_MODEL_KIND, new HySID("AreaIN"), 3, 2);
-            Assert.True(Run(csGis, csCode, csTran, 300, 2));
-
-            // Third send (the initial one counts): flow 3 + lon + lat, stage 0.1 (lon + lat), rain 10
-            // in the column lon = 2 only.
-            McReceiveCellData csRecv = (McReceiveCellData)((McTimeSeriesD2CellArrayTranInfo)csTran).GetReceiveCellData();
-            csRecv.SetCurrentTime(new HySTime(600));
-            HySCellData csCell = csRecv.GetInterpolatedCell(1, 1);
-            Assert.Equal(5.0, csCell.m_dData[0], 9);
-            Assert.Equal(0.2, csCell.m_dData[1], 9);
-            Assert.Equal(0.0, csCell.m_dData[2], 9);
-            Assert.Equal(10.0, csRecv.GetInterpolatedCell(2, 1).m_dData[2], 9);
-        }
     }
 }

@@ -9,11 +9,13 @@ using MiteTro.BELVOLOR.CoreImpl.Data.TranInfo;
 using MiteTro.BELVOLOR.CoreImpl.Model;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel;
 using MiteTro.BELVOLOR.Interface;
+using MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.Interface.HSData;
+using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
 using Xunit;
 
 namespace MiteTro.Tests
@@ -190,86 +192,69 @@ namespace MiteTro.Tests
             }
         }
 
-        /// <summary>
-        /// Sends a 2-D mesh (3 x 2 cells, 2 values) into its GIS mesh series at each step: cell
-        /// (lon, lat) holds (minutes since 00:00 + 10 lon + lat, -1).
-        /// </summary>
-        private class MeshSender : McIOCtlModlBase
+        /// <summary>An element of a listed library's kind with its (edited) property and initial info.</summary>
+        private static McStructElement Place(McStructInfo csStruct, string sAssembly, HySObjectKind csKind, Action<McCellModelPropertyInfo> csEdit, out McCellModelPropertyInfo csProp)
         {
-            protected override bool ReceiveConnectionCheck(ref McStructErrorInfo csErrorInf) { return true; }
-            protected override bool SendConnectionCheck(ref McStructErrorInfo csErrorInf) { return true; }
-            protected override bool Initialize(ref McPropertyInfoRoot csInitialData) { return true; }
-            public override bool SetProperty(McModelPropertyIF csPropertyInfo) { return true; }
-            protected override long DataFusion()
-            {
-                McTimeSeriesGeoD2MeshTranInfo csSeries = (McTimeSeriesGeoD2MeshTranInfo)m_csOutputData[0];
-                HySGeoDim2MeshData csMesh = (HySGeoDim2MeshData)csSeries.CreateNewRecord();
-                for (int iLon = 0; iLon < 3; iLon++)
-                {
-                    for (int iLat = 0; iLat < 2; iLat++)
-                    {
-                        csMesh.GetMeshData()[iLon, iLat].m_dData[0] = (m_csSimTime.GetTime() - T0) / 60 + 10 * iLon + iLat;
-                        csMesh.GetMeshData()[iLon, iLat].m_dData[1] = -1;
-                    }
-                }
-                csMesh.SetTime(m_csSimTime);
-                csSeries.AddData(csMesh);
-                return 0;
-            }
+            McModelFactory csFactory = TestLibrary.CreateFactory(sAssembly);
+            HySID csLib = (HySID)csFactory.CreateFactoryID();
+            McStructElement csElm = csStruct.AddElement(McDefine.SymbolDrawKind.SYMBOL_KIND_ELEMENT, new HySObjectKind());
+            csProp = (McCellModelPropertyInfo)csFactory.CreateModelPropertyInfo(csLib, csKind);
+            csEdit(csProp);
+            csElm.SetModelInfo(new McModelInfo((HySID)csElm.GetID(), csProp, csFactory.CreateModelInitialInfo(csLib, csKind)));
+            return csElm;
         }
 
         /// <summary>
-        /// The 2-D mesh table output of the library as the simulator loads it, fed by a 2-D GIS mesh
-        /// series every 10 minutes: the header, then a row per record the lag of 20 minutes lets through.
+        /// The 2-D mesh table output fed by the developer sample's GIS mesh generator (3 x 2 cells,
+        /// 5-minute steps), placed and run as the program does: the header, then a row per record the
+        /// lag of 20 minutes lets through.
         /// </summary>
         [Fact]
-        public void GisMeshOut_WritesTheMeshTableFileWithItsHeaderThinnedByTheLag()
+        public void GisMeshOut_FedByTheSampleGenerator_WritesTheMeshTableFileWithItsHeaderThinnedByTheLag()
         {
-            using (TestHome csHome = Home())
+            SimulatorTests.WithProgram((csViewer, csWaitFor) =>
             {
-                McModelFactory csLib = TestLibrary.CreateFactory("MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel");
-                HySObjectKind csKind = BelvolorStandardModelDefine.GIS_2DMESH_FILE_OUT_KIND;
-                McCalElement csOut = new McCalElement(new HySID("O"));
-                csOut.SetCalModel(csLib.CreateCalModel(LIB, csKind, new HySID("O")));
-                csOut.SetCalInfo(csLib.CreateCalInfo(LIB, csKind, new HySID("O")));
-                McCellModelPropertyInfo csOutProp = (McCellModelPropertyInfo)csLib.CreateModelPropertyInfo(LIB, csKind);
-                csOutProp.SetInfo("OUTTIME_LAG", 1200.0);
-                csOutProp.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, "mesh.d2gis");
-                Assert.True(csOut.GetCalModel().SetProperty(csOutProp));
-                csOut.PresetInitializeData(csLib.CreateModelInitialInfo(LIB, csKind));
-                McCalElement csSend = new McCalElement(new HySID("S"));
-                csSend.SetCalModel(new MeshSender());
-
-                McGeoMeshTranInfoPropertyInfo csTranProp = new McGeoMeshTranInfoPropertyInfo(LIB, McTranInfoDefine.D2_GIS_MESH_SERIAL);
-                csTranProp.SetKind(HySGeoMesh.MESH_DATA_KIND.DIM_2_MESH);
+                McStructInfo csStruct = new McStructInfo();
+                McGroupPropertyInfo csGrProp = new McGroupPropertyInfo(McModelLibraryDefine.SYSTEM_MODEL_FACTORY, McModelLibraryDefine.HYM_MODEL_SUBSYSTEM);
+                csGrProp.SetStepTime(300);
+                csStruct.SetModelInfo(new McModelInfo((HySID)csStruct.GetID(), csGrProp, null));
+                McCellModelPropertyInfo csGenProp, csOutProp;
+                McStructElement csGen = Place(csStruct, "MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper", McModelSampleDefine.TEST_GIS_OUT_TESTMODEL_KIND,
+                    p => { p.SetInfo("m_lLonDim", 3L); p.SetInfo("m_lLatDim", 2L); }, out csGenProp);
+                McStructElement csOut = Place(csStruct, "MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel", BelvolorStandardModelDefine.GIS_2DMESH_FILE_OUT_KIND,
+                    p => { p.SetInfo("OUTTIME_LAG", 1200.0); p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, "mesh.d2gis"); }, out csOutProp);
+                McGeoMeshTranInfoPropertyInfo csTranProp = (McGeoMeshTranInfoPropertyInfo)new McSystemModelFactory().CreateTranInfoPropertyInfo(McModelLibraryDefine.SYSTEM_MODEL_FACTORY, McTranInfoDefine.D2_GIS_MESH_SERIAL);
                 csTranProp.SetDim(3, 2);
-                csTranProp.SetMaxRecordDataNum(100);
-                McTranInfoPattern csPattern = (McTranInfoPattern)csOutProp.GetReceivePattern(0);
-                HySDataCharacteristicInCell csCell = csPattern.CreateCellDataCharacteristic(2);
-                csCell.SetDataKind(0, "depth", HySDataCharacteristicInCell.DATA_KIND.VIKIND_STAGE, "m");
-                csCell.SetDataKind(1, "flag", HySDataCharacteristicInCell.DATA_KIND.VIKIND_OTHER, "-");
-                csPattern.SetCellDataCharacteristic(csCell);
-                csTranProp.SetSendTranInfoPattern(csPattern);
-                csTranProp.SetReceiveTranInfoPattern(csPattern);
-                McTimeSeriesGeoD2MeshTranInfo csTran = new McTimeSeriesGeoD2MeshTranInfo(csTranProp);
-                csTran.SetProperty(csTranProp);
-                csTran.SetLocation(135, 135.3, 35, 35.2);
+                csTranProp.SetSendTranInfoPattern(csGenProp.GetSendPattern(0));
+                csTranProp.SetReceiveTranInfoPattern(csOutProp.GetReceivePattern(0));
+                csStruct.AddInternalConnection(new HySID(""), csGen.GetID(), null, csOut.GetID(), null).SetTranInfoPropertyInfo(csTranProp, null);
+                HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
+                csContainer.SetID(new HySID("GIS"));
+                csContainer.SetData(McDefine.HYM_DATA_STRUCT_INFO, csStruct);
+                McProjectInfData csPrjInfo = new McProjectInfData(new HySID("GIS"), McDefine.SIMULATOR_KIND);
+                csPrjInfo.SetProjectGroupName(new HySString("Group"));
+                csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, csPrjInfo);
+                csContainer.SetStartTime(new HySTime(T0));
+                csContainer.SetGoalTime(new HySTime(T0 + 2400));
 
-                McGrElement csGroup = Group();
-                csGroup.AddElement(csOut);
-                csGroup.AddElement(csSend);
-                csGroup.AddConnection(new HySID("SO"), csSend, csOut, csTran);
-                Run(csGroup, new McCmnElement[] { csSend, csOut }, csTran.SetUpperElmTimeStep);
+                SimulatorTests.Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, "GIS", csContainer);
+                SimulatorTests.Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "GIS");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
+                SimulatorTests.Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "GIS");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_COMPLETE_SIMULATION));
 
-                string[] sLines = File.ReadAllLines(csHome.Path_("Data/Group/mesh.d2gis"));
-                Assert.Equal(new[] { "MeshKind,XY_COORDINATES_VALUES_SERIAL", "Array,3,X,2", "Location,135,135.3,35,35.2" }, sLines.Skip(1).Take(3));
-                Assert.Equal(new[] { "Unit,m,-", "Time,Data" }, sLines.Skip(7).Take(2));
-                Assert.Equal(11, sLines.Length);
-                // records at 00:10 … 00:40; with the lag of 20 minutes 00:10 and 00:30 are written
-                // latitude by latitude, longitude inside, both values of a cell together
-                Assert.Equal((T0 + 600).ToString(CultureInfo.InvariantCulture) + ",10,-1,20,-1,30,-1,11,-1,21,-1,31,-1", sLines[9]);
-                Assert.StartsWith((T0 + 1800).ToString(CultureInfo.InvariantCulture) + ",30,-1,", sLines[10]);
-            }
+                string[] sLines = File.ReadAllLines(HySEnvInf.GetDataHomeDirectory().ToString() + "\\Group\\mesh.d2gis");
+                // the area the generator set on the series (centre 138, 35.5; 0.12 x 0.11 degrees)
+                Assert.Equal(new[] { "MeshKind,XY_COORDINATES_VALUES_SERIAL", "Array,3,X,2", "Location,137.94,138.06,35.445,35.555" }, sLines.Skip(1).Take(3));
+                Assert.Equal("Time,Data", sLines[8]);
+                // steps every 5 minutes, the lag of 20 minutes lets through those at 0, 20 and 40 minutes
+                // (the 1st, 5th and 9th send); cells latitude by latitude, longitude inside, three values
+                // each (flow = sends + lon + lat, stage, rain in the column lon = (sends - 1) mod 3)
+                Assert.Equal(12, sLines.Length);
+                Assert.StartsWith(T0.ToString(CultureInfo.InvariantCulture) + ",1,0,10,2,0.1,0,3,0.2,0,2,0.1,10,", sLines[9]);
+                Assert.StartsWith((T0 + 1200).ToString(CultureInfo.InvariantCulture) + ",5,0,0,6,0.1,10,7,0.2,0,", sLines[10]);
+                Assert.StartsWith((T0 + 2400).ToString(CultureInfo.InvariantCulture) + ",9,0,0,10,0.1,0,11,0.2,10,", sLines[11]);
+            }, "MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel.dll\nMiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper.dll\n");
         }
 
         [Fact]

@@ -169,7 +169,9 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             long lCnt = csSeries.GetCount();
             for (long i = 0; i < lCnt; i++)
             {
-                HySCellArray csRecord = csSeries.GetData(i) as HySCellArray;
+                // a GIS mesh record's cells stand at the mesh's time
+                HySTimeRecordIF csData = csSeries.GetData(i);
+                HySCellArray csRecord = (csData is HySGeoMesh) ? ((HySGeoMesh)csData).GetCellArray() : csData as HySCellArray;
                 if (csRecord == null)
                 {
                     continue;
@@ -280,23 +282,49 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             {
                 return csSeries.GetDataDimentionInCell();
             }
-            return 0;
+            HySGeoMeshSerial csMeshes = m_csTranInfo as HySGeoMeshSerial;
+            return (csMeshes != null) ? csMeshes.GetCellDataCharacteristic().GetDataNumber() : 0;
         }
 
-        /// <summary>Cell transfer data have no GIS mesh: returns 0 and leaves the refs.</summary>
+        /// <summary>Mesh kind, sizes and values in a cell of a GIS mesh series (2 or 3 dimensions); cell transfer data have none: returns 0 and leaves the refs.</summary>
         public virtual long GetGISMeshDimension(ref long lKind, ref long lDimLon, ref long lDimLat, ref long lDimAlt, ref long lDataDimInCell)
         {
-            return 0;
+            return MeshDimension(m_csTranInfo as HySGeoMeshSerial, ref lKind, ref lDimLon, ref lDimLat, ref lDimAlt, ref lDataDimInCell);
         }
 
-        /// <summary>Cell transfer data have no location: the refs are left as they are.</summary>
+        /// <summary>The GIS mesh dimensions of csMeshes (0 and the refs left when it is null).</summary>
+        internal static long MeshDimension(HySGeoMeshSerial csMeshes, ref long lKind, ref long lDimLon, ref long lDimLat, ref long lDimAlt, ref long lDataDimInCell)
+        {
+            if (csMeshes == null)
+            {
+                return 0;
+            }
+            lKind = (long)csMeshes.GetDataMeshKind();
+            lDimLon = csMeshes.GetLonDimension();
+            lDimLat = csMeshes.GetLatDimension();
+            lDimAlt = csMeshes.GetAltDimension();
+            lDataDimInCell = csMeshes.GetCellDataCharacteristic().GetDataNumber();
+            return (lDimAlt > 0) ? 3 : 2;
+        }
+
+        /// <summary>The area of a GIS mesh series; cell transfer data have no location: the refs are left as they are.</summary>
         public virtual void GetLocation(ref double dSWLat, ref double dSWLon, ref double dNELat, ref double dNELon)
         {
+            HySGeoMeshSerial csMeshes = m_csTranInfo as HySGeoMeshSerial;
+            if (csMeshes != null)
+            {
+                csMeshes.GetLocation(ref dSWLon, ref dNELon, ref dSWLat, ref dNELat);
+            }
         }
 
-        /// <summary>Cell transfer data have no altitude: the refs are left as they are.</summary>
+        /// <summary>The altitude range of a GIS mesh series; cell transfer data have no altitude: the refs are left as they are.</summary>
         public virtual void GetAltitude(ref double dUpAlt, ref double dLwAlt)
         {
+            HySGeoMeshSerial csMeshes = m_csTranInfo as HySGeoMeshSerial;
+            if (csMeshes != null)
+            {
+                csMeshes.GetAltitude(ref dLwAlt, ref dUpAlt);
+            }
         }
 
         /// <summary>The cell ID management data of the transfer data (null when none).</summary>

@@ -25,7 +25,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         protected HySTime m_csCurrentTime = HySTime.DEFAULT_TIME.Clone();
         /// <summary>record being prepared (time series only)</summary>
         [NonSerialized]
-        protected HySCellArray m_csPrepared;
+        protected HySTimeRecordIF m_csPrepared;
 
         /// <summary>Sending side for pattern csPattern of data received by element csLowerElementID.</summary>
         public McSendCellData(McTranInfoPattern csPattern, HySID csLowerElementID)
@@ -79,7 +79,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             return m_csCurrentTime;
         }
 
-        /// <summary>The cell array to fill: a new record of a time series, or the transfer data itself.</summary>
+        /// <summary>The cell array to fill: a new record of a time series (the cells of a geographic mesh record), or the transfer data itself.</summary>
         protected virtual HySCellArray PrepareRecord()
         {
             HySTimeSeriesBase csSeries = m_csTranInfo as HySTimeSeriesBase;
@@ -89,9 +89,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             }
             if (m_csPrepared == null)
             {
-                m_csPrepared = csSeries.CreateNewRecord() as HySCellArray;
+                m_csPrepared = csSeries.CreateNewRecord();
             }
-            return m_csPrepared;
+            HySGeoMesh csMesh = m_csPrepared as HySGeoMesh;
+            return (csMesh != null) ? csMesh.GetCellArray() : m_csPrepared as HySCellArray;
         }
 
         public virtual HySCellData[] PrepareSendCellD1()
@@ -145,9 +146,11 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             return (m_csPattern == null) ? null : m_csPattern.GetPatternID();
         }
 
+        /// <summary>ID of the receiving element (that of the transfer data's connection when it was not known at creation).</summary>
         public virtual HySID GetLowerElementID()
         {
-            return m_csLowerElementID;
+            McTranInfo csTranInfo = m_csTranInfo as McTranInfo;
+            return (m_csLowerElementID == null && csTranInfo != null) ? csTranInfo.GetLowerElementID() : m_csLowerElementID;
         }
 
         /// <summary>Cell counts of the transfer data and values in a cell; returns the number of dimensions (0 without cell data).</summary>
@@ -160,25 +163,37 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             }
             HySCellArray csArray = m_csTranInfo as HySCellArray;
             HySTimeSeriesCellArray csSeries = m_csTranInfo as HySTimeSeriesCellArray;
+            HySGeoMeshSerial csMeshes = m_csTranInfo as HySGeoMeshSerial;
             lDataDimInCell = (csArray != null) ? csArray.GetDataDimentionInCell() :
-                (csSeries != null) ? csSeries.GetDataDimentionInCell() : 0;
+                (csSeries != null) ? csSeries.GetDataDimentionInCell() :
+                (csMeshes != null) ? csMeshes.GetCellDataCharacteristic().GetDataNumber() : 0;
             return csCellType.GetDimension(ref lDim1, ref lDim2, ref lDim3);
         }
 
-        /// <summary>Cell transfer data have no GIS mesh: returns 0 and leaves the refs.</summary>
+        /// <summary>Mesh kind, sizes and values in a cell of a GIS mesh series (2 or 3 dimensions); cell transfer data have none: returns 0 and leaves the refs.</summary>
         public virtual long GetGISMeshDimension(ref long lKind, ref long lDimLon, ref long lDimLat, ref long lDimAlt, ref long lDataDimInCell)
         {
-            return 0;
+            return McReceiveCellData.MeshDimension(m_csTranInfo as HySGeoMeshSerial, ref lKind, ref lDimLon, ref lDimLat, ref lDimAlt, ref lDataDimInCell);
         }
 
-        /// <summary>Cell transfer data have no location: nothing is kept.</summary>
+        /// <summary>Sets the area of a GIS mesh series; cell transfer data have no location: nothing is kept.</summary>
         public virtual void SetLocation(double dSWLat, double dSWLon, double dNELat, double dNELon)
         {
+            HySGeoMeshSerial csMeshes = m_csTranInfo as HySGeoMeshSerial;
+            if (csMeshes != null)
+            {
+                csMeshes.SetLocation(dSWLon, dNELon, dSWLat, dNELat);
+            }
         }
 
-        /// <summary>Cell transfer data have no altitude: nothing is kept.</summary>
+        /// <summary>Sets the altitude range of a GIS mesh series; cell transfer data have no altitude: nothing is kept.</summary>
         public virtual void SetAltitude(double dUpAlt, double dLwAlt)
         {
+            HySGeoMeshSerial csMeshes = m_csTranInfo as HySGeoMeshSerial;
+            if (csMeshes != null)
+            {
+                csMeshes.SetAltitude(dLwAlt, dUpAlt);
+            }
         }
 
         /// <summary>A copy writing the same transfer data.</summary>

@@ -120,10 +120,14 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
 	  return m_csTime;
 	}
 
-	/// <summary>Copies csTime into the time of this mesh.</summary>
+	/// <summary>Copies csTime into the time of this mesh and of its cells.</summary>
 	public void SetTime(HySTime csTime)
 	{
 	  m_csTime.SetTime(csTime);
+	  if (GetCellArray() != null)
+	  {
+		GetCellArray().SetTime(csTime);
+	  }
 	}
 	#endregion
 
