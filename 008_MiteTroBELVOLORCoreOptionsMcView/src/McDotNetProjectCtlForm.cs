@@ -5,12 +5,14 @@ using System.Windows.Forms;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
+using MiteTro.BELVOLOR.Interface;
 
 namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 {
     /// <summary>
     /// Window of the project management screen: the projects the editor has open (group,
-    /// project, name shown). The time units are those the project detail form writes.
+    /// project, name shown) and below them the projects the last project search found in the
+    /// project data base (a double click shows one's details). The time units are those the project detail form writes.
     /// </summary>
     public class McDotNetProjectCtlForm : HySDotNetForm
     {
@@ -31,21 +33,68 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 
         /// <summary>list of the projects</summary>
         protected ListView m_csProjectList;
+        /// <summary>projects found by the last search (Tag: McProjectInfData)</summary>
+        protected ListView m_csResultList;
 
         /// <summary>An empty project list.</summary>
         public McDotNetProjectCtlForm()
         {
             Text = "Project management";
-            ClientSize = new Size(480, 240);
+            ClientSize = new Size(480, 320);
             m_csProjectList = new ListView();
-            m_csProjectList.Dock = DockStyle.Fill;
+            m_csProjectList.Dock = DockStyle.Top;
+            m_csProjectList.Height = 120;
             m_csProjectList.View = View.Details;
             m_csProjectList.FullRowSelect = true;
             m_csProjectList.MultiSelect = false;
             m_csProjectList.Columns.Add("Project group", 140);
             m_csProjectList.Columns.Add("Project", 140);
             m_csProjectList.Columns.Add("Name shown", 180);
+            m_csResultList = new ListView();
+            m_csResultList.Dock = DockStyle.Fill;
+            m_csResultList.View = View.Details;
+            m_csResultList.FullRowSelect = true;
+            m_csResultList.MultiSelect = false;
+            m_csResultList.Columns.Add("Found: project group", 140);
+            m_csResultList.Columns.Add("Project", 140);
+            m_csResultList.Columns.Add("Manager", 180);
+            m_csResultList.DoubleClick += ResultList_DoubleClick;
+            Controls.Add(m_csResultList);
             Controls.Add(m_csProjectList);
+        }
+
+        /// <summary>
+        /// Lists the records a project search found (HySStockData whose key info holds the project
+        /// information); null empties the list.
+        /// </summary>
+        public virtual void SetSearchResult(HySDataLinkedList csFound)
+        {
+            m_csResultList.Items.Clear();
+            csFound?.SetCursorFirst();
+            for (long i = 0; csFound != null && i < csFound.GetCount(); i++)
+            {
+                HySStockData csStock = csFound.GetCursorData() as HySStockData;
+                long lKeyCount = 0;
+                McProjectInfData csInf = (csStock == null) ? null : csStock.GetKeyInfo(ref lKeyCount).GetObject(McDefine.HYM_DATA_PROJECT_INFO) as McProjectInfData;
+                if (csInf != null)
+                {
+                    ListViewItem csItem = new ListViewItem(new string[] {
+                        Str(csInf.GetProjectGroupName()), Str(csInf.GetProjectName()), Str(csInf.GetAdminName()) });
+                    csItem.Tag = csInf;
+                    m_csResultList.Items.Add(csItem);
+                }
+                csFound.MoveCursorNext();
+            }
+        }
+
+        /// <summary>A double click on a project found shows its details (McDotNetProjectCtlScreen.ShowProjectDetail).</summary>
+        private void ResultList_DoubleClick(object sender, EventArgs e)
+        {
+            McDotNetProjectCtlScreen csScreen = m_csScreen as McDotNetProjectCtlScreen;
+            if (csScreen != null && m_csResultList.SelectedItems.Count == 1)
+            {
+                csScreen.ShowProjectDetail((McProjectInfData)m_csResultList.SelectedItems[0].Tag);
+            }
         }
 
         /// <summary>Shows csPrjInf in the list (replacing the row of the same project ID).</summary>

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
+using MiteTro.HYSSOP.CoreImpl.HSLibraryMng;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
@@ -70,7 +71,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         }
 
         /// <summary>
-        /// Menu commands: new project, project open, calculation build / start / stop / pause /
+        /// Menu commands: new project, project open, project search (BELVOLOR_DB_SEARCH), calculation build / start / stop / pause /
         /// reset of the active project; others are logged.
         /// </summary>
         public override void MenuCallBack(long lCallBackNo)
@@ -82,6 +83,10 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             else if (lCallBackNo == McDefine.BELVOLOR_PROJECT_OPEN)
             {
                 OpenProject();
+            }
+            else if (lCallBackNo == McDefine.BELVOLOR_DB_SEARCH)
+            {
+                SearchProject();
             }
             else if (lCallBackNo == McDefine.BELVOLOR_PROJECT_CALC_BUILD)
             {
@@ -113,7 +118,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// Events of the editor: the active project (CMND_BROADCAST_SCREEN with
         /// HYM_ACTIVE_PROJECT_NAME_SETUP_INFORMATION, data its container) is kept and listed, a
         /// closed one (HYM_CLOSED_PROJECT_NAME_SETUP_INFORMATION) forgotten; NOTICE_DB_OK / NG of a
-        /// project save or a DB job are shown; the external DB tool notices set its status.
+        /// project save or a DB job are shown, those of a project search (HySLibraryMngDefine.DB_QUERY_DATA_LIST,
+        /// data the records found) list the projects found in the window; the external DB tool notices set its status.
         /// </summary>
         public override bool EventCallback(HySSysEvent csEvent)
         {
@@ -146,7 +152,25 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             }
             if (lEventNo == HySEventObject.NOTICE_DB_OK || lEventNo == HySEventObject.NOTICE_DB_NG)
             {
-                if (lSubEventNo == McDefine.BELVOLOR_PROJECT_SAVE || lSubEventNo == McDefine.HYM_PRJDATA_EXPORT || lSubEventNo == McDefine.HYM_PRJDATA_IMPORT)
+                if (lSubEventNo == HySLibraryMngDefine.DB_QUERY_DATA_LIST)
+                {
+                    HySDataLinkedList csFound = csEventObj.GetData() as HySDataLinkedList;
+                    if (lEventNo == HySEventObject.NOTICE_DB_OK)
+                    {
+                        m_csForm.SetSearchResult(csFound);
+                    }
+                    if (lEventNo == HySEventObject.NOTICE_DB_OK && (csFound == null || csFound.GetCount() == 0))
+                    {
+                        MessageBox.Show(McMessage.GetString("MC_MSG_INFO_NO_SEARCH_RESULT"), McMessage.GetString("MC_MSG_TITLE_PROJECT_MANAGEMENT"),
+                            MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
+                    else if (lEventNo == HySEventObject.NOTICE_DB_NG)
+                    {
+                        MessageBox.Show(McMessage.GetString("MC_MSG_ERR_SEARCH_PROJECT_DATA"), McMessage.GetString("MC_MSG_TITLE_PROJECT_MANAGEMENT"),
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                }
+                else if (lSubEventNo == McDefine.BELVOLOR_PROJECT_SAVE || lSubEventNo == McDefine.HYM_PRJDATA_EXPORT || lSubEventNo == McDefine.HYM_PRJDATA_IMPORT)
                 {
                     bool bOK = (lEventNo == HySEventObject.NOTICE_DB_OK);
                     string sMessage = (lSubEventNo == McDefine.BELVOLOR_PROJECT_SAVE)
@@ -210,6 +234,28 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             csEvent.SetToSimKind(m_csKindID);
             csEvent.SetData(new HySString(csDialog.FileName));
             PutEvent(csEvent);
+        }
+
+        /// <summary>
+        /// Shows the project search form (McDotNetProjectSearchForm, modal); its search goes to the
+        /// business procedure (CMND_DB_QUERY on the project data base) and the answer comes back to
+        /// EventCallback.
+        /// </summary>
+        protected virtual void SearchProject()
+        {
+            using (McDotNetProjectSearchForm csForm = new McDotNetProjectSearchForm(this))
+            {
+                csForm.ShowDialog();
+            }
+        }
+
+        /// <summary>Shows the project information csPrjInf (McDotNetProjectDetailForm, modal).</summary>
+        public virtual void ShowProjectDetail(McProjectInfData csPrjInf)
+        {
+            using (McDotNetProjectDetailForm csForm = new McDotNetProjectDetailForm(csPrjInf))
+            {
+                csForm.ShowDialog();
+            }
         }
 
         /// <summary>Sends lEventNo (sub event lSubEventNo) of the active project to the business procedure; nothing without one.</summary>

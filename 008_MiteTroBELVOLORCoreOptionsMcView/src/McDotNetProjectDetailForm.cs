@@ -10,12 +10,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
     using System.Windows.Forms;
 
     using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
-    using MiteTro.BELVOLOR.CoreOptions.McViewer.Base;
     using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer.Properties;
     using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
-    using MiteTro.BELVOLOR.CoreImpl.Data.SpatialCtl;
     using MiteTro.HYSSOP.CoreImpl.HSData;
-    using MiteTro.HYSSOP.CoreImpl.HSData.TimeCtl;
     using MiteTro.HYSSOP.CoreImpl.HSTools;
 
     /// <summary>

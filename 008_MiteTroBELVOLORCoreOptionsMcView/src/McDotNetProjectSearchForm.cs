@@ -1,9 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using MiteTro.BELVOLOR.CoreImpl.DBA;
 using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
-using MiteTro.BELVOLOR.CoreImpl.Data.Tool;
 using MiteTro.BELVOLOR.CoreImpl.Tool.Msg;
 using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer.Properties;
 using MiteTro.BELVOLOR.Interface;
@@ -109,11 +107,11 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
     /// </summary>
     /// <param name="csEvent"></param>
     /// <returns></returns>
-    public override bool PutEvent(HySSysEvent csEvent)
+    public virtual bool PutEvent(HySSysEvent csEvent)
     {
       // Events are routed through the owning screen passed to the constructor. That screen must
       // not be null before a search or a help request.
-      return m_csScreen.PutEvent(csEvent);
+      return ((HySDotNetScreen)m_csScreen).PutEvent(csEvent);
     }
 
     /// <summary>
@@ -302,14 +300,14 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         var csTimeRange = new McRange(csFromTime, csToTime);
         m_csQueryCtlData.SetQueryEntryData(
           new HySQueryEntryData(csProjectQueryFieldNames, typeof(McRange),
-            HySQueryCompareMode.EQUAL, csTimeRange));
+            HySQueryCompareMode.EQUALS, csTimeRange));
       }
       else if (strTermComboBox == DATE_TERM)
       {
         HySTime[] TimeRange = {csFromTime, csToTime};
         m_csQueryCtlData.SetQueryEntryData(
           new HySQueryEntryData(csProjectQueryFieldNames, typeof(HySTime),
-            HySQueryCompareMode.EQUAL, TimeRange));
+            HySQueryCompareMode.EQUALS, TimeRange));
       }
       else if (strTermComboBox == DATE_TARGET)
       {
@@ -318,7 +316,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         HySTime[] TimeRange = {csFromTime, csFromTime};
         m_csQueryCtlData.SetQueryEntryData(
           new HySQueryEntryData(csProjectQueryFieldNames, typeof(HySTime),
-            HySQueryCompareMode.EQUAL, TimeRange));
+            HySQueryCompareMode.EQUALS, TimeRange));
       }
       else if (strTermComboBox == DATE_BEFORE)
       {
@@ -327,7 +325,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         HySTime[] TimeRange = {null, csToTime};
         m_csQueryCtlData.SetQueryEntryData(
           new HySQueryEntryData(csProjectQueryFieldNames, typeof(HySTime),
-            HySQueryCompareMode.EQUAL, TimeRange));
+            HySQueryCompareMode.EQUALS, TimeRange));
       }
       else if (strTermComboBox == DATE_AFTER)
       {
@@ -336,7 +334,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         HySTime[] TimeRange = {csFromTime, null};
         m_csQueryCtlData.SetQueryEntryData(
           new HySQueryEntryData(csProjectQueryFieldNames, typeof(HySTime),
-            HySQueryCompareMode.EQUAL, TimeRange));
+            HySQueryCompareMode.EQUALS, TimeRange));
       }
       // A true result means the dates passed the check. It does not mean a condition was added.
       return true;

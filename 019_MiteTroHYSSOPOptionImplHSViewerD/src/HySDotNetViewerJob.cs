@@ -7,7 +7,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 {
     /// <summary>
     /// Base of the .NET viewer's jobs: keeps the job's kind, the viewer, the screen factory and the
-    /// screens the job opened (by screen ID, in the order opened), opens screens through the
+    /// screens the job opened (keyed by the job's kind string followed by the screen ID, in the
+    /// order opened), opens screens through the
     /// factory and passes the edit menu to the screen that has the focus.
     /// </summary>
     public abstract class HySDotNetViewerJob : HySViewerJob
@@ -18,11 +19,11 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         protected HySViewer m_csViewer;
         /// <summary>factory of the job's screens</summary>
         protected HySScreenFactory m_csScreenFactory;
-        /// <summary>screens by screen ID string</summary>
+        /// <summary>screens by key (the job's kind string followed by the screen ID string)</summary>
         protected Hashtable m_csScreenTbl = new Hashtable();
         /// <summary>number of screens</summary>
         protected long m_lScreenNum;
-        /// <summary>screen IDs (HySString) in the order the screens were opened</summary>
+        /// <summary>screen keys (HySString) in the order the screens were opened</summary>
         protected ArrayList m_csScreenKeyList = new ArrayList();
 
         /// <inheritdoc/>
@@ -70,10 +71,16 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             m_csScreenFactory = csScreenFactory;
         }
 
-        /// <summary>Keeps a screen under its ID (a screen with the same ID is replaced).</summary>
+        /// <summary>Key of the screen with ID csID: the job's kind string followed by the ID string.</summary>
+        protected virtual HySString ScreenKey(HySString csID)
+        {
+            return (m_csSimKindID == null) ? csID : m_csSimKindID.GetString() + csID;
+        }
+
+        /// <summary>Keeps a screen under its key (a screen with the same ID is replaced).</summary>
         public virtual void SetScreen(HySScreen csScreen)
         {
-            HySString csKey = csScreen.GetID().GetString();
+            HySString csKey = ScreenKey(csScreen.GetID().GetString());
             if (!m_csScreenTbl.ContainsKey(csKey.ToString()))
             {
                 m_csScreenKeyList.Add(csKey);
@@ -82,10 +89,10 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             m_csScreenTbl[csKey.ToString()] = csScreen;
         }
 
-        /// <summary>The screen with ID csID, null when the job has none.</summary>
+        /// <summary>The screen of key csID, or else of screen ID csID; null when the job has none.</summary>
         public virtual HySScreen GetScreen(HySString csID)
         {
-            return (HySScreen)m_csScreenTbl[csID.ToString()];
+            return (HySScreen)(m_csScreenTbl[csID.ToString()] ?? m_csScreenTbl[ScreenKey(csID).ToString()]);
         }
 
         /// <summary>The screen with ID csID, null when the job has none or it is of another kind.</summary>
@@ -103,9 +110,13 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             return csScreen;
         }
 
-        /// <summary>Forgets the screen with ID csID.</summary>
+        /// <summary>Forgets the screen of key csID, or else of screen ID csID.</summary>
         public virtual void DeleteScreen(HySString csID)
         {
+            if (!m_csScreenTbl.ContainsKey(csID.ToString()))
+            {
+                csID = ScreenKey(csID);
+            }
             if (m_csScreenTbl.ContainsKey(csID.ToString()))
             {
                 m_csScreenTbl.Remove(csID.ToString());

@@ -125,7 +125,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
         /// be written), with another sub event it goes back to the viewer; CMND_SIMULATOR_RESTORE
         /// with BELVOLOR_PROJECT_OPEN (data the project file) reads the project file and asks the
         /// simulator for the project (CMND_DISPLY_MESSAGE with BELVOLOR_FILE_OPEN when it cannot be
-        /// read, with HYM_PROJECT_OPEN_NG when a project of its group and name is open); CMND_DB_COMMON goes to a library manager (HandDBJob);
+        /// read, with HYM_PROJECT_OPEN_NG when a project of its group and name is open); CMND_DB_COMMON and CMND_DB_QUERY (the project search) go to a library manager (HandDBJob);
         /// ARBITRARY_EVENT, CMND_BROADCAST_SCREEN, CMND_DISP_SCREEN and CMND_CLOSE_SCREEN go on to
         /// the viewer. From the simulator, NOTICE_SIMULATOR_CREATE_SUCCESS of BELVOLOR_PROJECT_NEW,
         /// BELVOLOR_PROJECT_OPEN or BELVOLOR_FILE_OPEN opens the project (OpenProject) before the
@@ -209,7 +209,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
                 bRtn = SendEvent(HySSysEvent.OBJID_SIMULATOR, HySEventObject.CMND_NEW_SIMULATOR_CREATE, lSubEventNo, csContainer.GetID(), csContainer, csMainData);
                 return true;
             }
-            if (lEventNo == HySEventObject.CMND_DB_COMMON)
+            if (lEventNo == HySEventObject.CMND_DB_COMMON || lEventNo == HySEventObject.CMND_DB_QUERY)
             {
                 HySEventObject csDBEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, lEventNo, lSubEventNo);
                 csDBEvent.SetFrom(lFromObjNo);
@@ -417,7 +417,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
         }
 
         /// <summary>
-        /// Hands a DB job (CMND_DB_COMMON) to a new library manager of this business procedure's
+        /// Hands a DB job (CMND_DB_COMMON, CMND_DB_QUERY) to a new library manager of this business procedure's
         /// kind (from the factory manager's library manager factory, McDefine.FACTORY_ID_LIBRARY_MNG)
         /// with this controller; the manager answers the request's sender. Without such a factory
         /// the sender gets NOTICE_DB_NG with the same sub event.

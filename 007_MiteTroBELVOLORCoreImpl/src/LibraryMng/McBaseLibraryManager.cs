@@ -1,5 +1,6 @@
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSDBA;
+using MiteTro.HYSSOP.CoreImpl.HSLibraryMng;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.Interface.HSController;
 using MiteTro.HYSSOP.Interface.HSData;
@@ -33,9 +34,22 @@ namespace MiteTro.BELVOLOR.CoreImpl.LibraryMng
             m_csController = csController;
         }
 
-        /// <summary>Job of a sub-event number no subclass handles: logged, false.</summary>
+        /// <summary>
+        /// Job of a sub-event number no subclass handles: a query (HySLibraryMngDefine.DB_QUERY_DATA_LIST,
+        /// data the HySQueryCtlData, supplementary ID the data base kind) answers the sender with
+        /// NOTICE_DB_OK and the matching records (HySStockDataList) as data, or NOTICE_DB_NG when the
+        /// kind has no data base or the search fails; any other is logged, false.
+        /// </summary>
         public virtual bool ArbJob(HySEventObject csEvent)
         {
+            if (csEvent.GetSubEventNo() == HySLibraryMngDefine.DB_QUERY_DATA_LIST)
+            {
+                HySCommonDBA csDBA;
+                HySStockDataList csList = null;
+                HySQueryCtlData csQuery = csEvent.GetData() as HySQueryCtlData;
+                bool bOK = csQuery != null && CreateDBAObject(csEvent.GetSuppID(), out csDBA) && csDBA.SearchList(csQuery, out csList);
+                return PutEvent(csEvent, bOK ? HySSysEvent.NOTICE_DB_OK : HySSysEvent.NOTICE_DB_NG, HySLibraryMngDefine.DB_QUERY_DATA_LIST, bOK ? csList : null) && bOK;
+            }
             HySLog.LogOut(HySLog.ONLINE, "McBaseLibraryManager", "ArbJob", "sub-event not handled: " + csEvent.GetSubEventNo());
             return false;
         }

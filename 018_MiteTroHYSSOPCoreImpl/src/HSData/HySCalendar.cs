@@ -44,6 +44,18 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
             csTime.SetTime(CreateNowTime());
         }
 
+        /// <summary>The time of the calendar date and clock time given (local time).</summary>
+        public static HySTime CreateTime(long lYear, long lMonth, long lDay, long lHour, long lMinute, long lSecond)
+        {
+            return new HySTime((new DateTime((int)lYear, (int)lMonth, (int)lDay, (int)lHour, (int)lMinute, (int)lSecond, DateTimeKind.Local) - EPOCH).TotalSeconds);
+        }
+
+        /// <summary>The calendar text of csTime, "yyyy/MM/dd HH:mm:ss".</summary>
+        public static string ToString(HySTime csTime)
+        {
+            return ToString(csTime, FORMAT.NORMAL_TIME);
+        }
+
         /// <summary>The calendar text of csTime in eFormat.</summary>
         public static string ToString(HySTime csTime, FORMAT eFormat)
         {

@@ -19,5 +19,11 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl
             m_csFrom = csFrom;
             m_csTo = csTo;
         }
+
+        /// <summary>Start of the range (null: open).</summary>
+        public HySTime GetFrom() { return m_csFrom; }
+
+        /// <summary>End of the range (null: open).</summary>
+        public HySTime GetTo() { return m_csTo; }
     }
 }

@@ -1,0 +1,223 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using MiteTro.BELVOLOR.CoreImpl.BusiProc;
+using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
+using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
+using MiteTro.BELVOLOR.CoreImpl.Simulator;
+using MiteTro.BELVOLOR.CoreOptions.LibraryMng.FileBaseLibraryManager;
+using MiteTro.BELVOLOR.CoreOptions.McDBA.FileDBA;
+using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
+using MiteTro.BELVOLOR.Interface;
+using MiteTro.HYSSOP.CoreImpl.HSController;
+using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.CoreImpl.HSTools;
+using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
+using Xunit;
+
+namespace MiteTro.Tests
+{
+    /// <summary>
+    /// The model editor's project jobs through McDotNetViewerJob's menu callbacks in a running
+    /// program (viewer, editor job and screens, business procedure, simulator, library manager).
+    /// The modal dialogs are answered by a timer through their own buttons.
+    /// </summary>
+    [Collection("home")]
+    public class McDotNetProjectJobTests
+    {
+        private static T Field<T>(object csObj, string sName)
+        {
+            return (T)csObj.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(csObj);
+        }
+
+        private class TestController : HySSystemController
+        {
+            public HySDotNetViewer Viewer { get { return (HySDotNetViewer)m_csViewer; } }
+        }
+
+        private static string Component(Type csType)
+        {
+            return "<component kind=\"K\" package=\"" + csType.Namespace + "\" class=\"" + csType.Name + "\" dll=\"" + csType.Assembly.Location + "\"/>";
+        }
+
+        /// <summary>
+        /// Runs csTest in the program (data home Data); csAnswer answers each modal form shown
+        /// (message boxes are closed).
+        /// </summary>
+        private static void WithEditor(Func<Form, bool> csAnswer, Action<TestHome, TestController, McDotNetViewerJob, Action<Func<bool>>> csTest)
+        {
+            using (TestHome csHome = new TestHome("HYSSYSTEMDICON\t=\tdi.xml\nDICON_FILETYPE\t=\txml\nMENU_INI_FILENAME\t=\tmenu.xml\n"))
+            {
+                File.Copy(Path.Combine(Path.GetDirectoryName(typeof(McDotNetProjectJobTests).Assembly.Location), "..", "..", "conf", "MiteTroMenu.xml"), csHome.Path_("conf/menu.xml"));
+                csHome.Write("conf/MiteTroData.ini", "DATAHOME=Data\n");
+                csHome.Write("conf/di.xml", "<components>" + Component(typeof(HySDotNetViewerFactory)) + Component(typeof(McDotNetViewerJobFactory))
+                    + Component(typeof(McDotNetScreenFactory)) + Component(typeof(McFigureUnityFactory)) + Component(typeof(McBusiProcedureFactory))
+                    + Component(typeof(McSimulatorFactory)) + Component(typeof(McFileLibraryManagerFactory)) + "</components>");
+                TestController csCtl = new TestController();
+                csCtl.SetSystemController(csCtl);
+                csCtl.SetConfigureFileName(new HySString("MiteTro.cfg"));
+                Assert.True(csCtl.Initialize());
+                csCtl.WakeUp();
+                System.Windows.Forms.Timer csTimer = new System.Windows.Forms.Timer { Interval = 100 };
+                csTimer.Tick += (s, e) =>
+                {
+                    foreach (Form csForm in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (csForm.Modal && csAnswer(csForm))
+                        {
+                            break;
+                        }
+                    }
+                };
+                csTimer.Start();
+                try
+                {
+                    McDotNetViewerJob csJob = (McDotNetViewerJob)csCtl.Viewer.GetViewerJob(McDefine.SIMULATOR_KIND.GetString());
+                    // pumps the viewer's events until csDone holds (10 s at most)
+                    Action<Func<bool>> csUntil = csDone =>
+                    {
+                        for (int i = 0; i < 500 && !csDone(); i++)
+                        {
+                            csCtl.Viewer.EventWatch();
+                            Application.DoEvents();
+                            Thread.Sleep(20);
+                        }
+                        Assert.True(csDone());
+                    };
+                    TestHome.CloseMessageBoxes(() => csTest(csHome, csCtl, csJob, csUntil));
+                }
+                finally
+                {
+                    csTimer.Dispose();
+                    csCtl.Viewer.GetMainForm().Dispose();
+                    HySEnvInf.Terminate();
+                }
+            }
+        }
+
+        /// <summary>Fills the project file dialog with group and project and presses its Open (OK) button.</summary>
+        private static bool AnswerProjectDialog(Form csForm, string sGroup, string sProject)
+        {
+            if (!(csForm is McDotNetProjectFileDialog))
+            {
+                return false;
+            }
+            Field<TextBox>(csForm, "ProjectGroup_TextBox").Text = sGroup;
+            Field<TextBox>(csForm, "ProjectName_TextBox").Text = sProject;
+            Field<Button>(csForm, "Open_button").PerformClick();
+            return true;
+        }
+
+        /// <summary>The job's model control screens.</summary>
+        private static McDotNetModelCtlScreen[] Models(McDotNetViewerJob csJob)
+        {
+            System.Collections.IEnumerable csList = (System.Collections.IEnumerable)typeof(HySDotNetViewerJob)
+                .GetMethod("GetScreenList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(csJob, null);
+            return csList.OfType<McDotNetModelCtlScreen>().ToArray();
+        }
+
+        private static long Menu(TestController csCtl, long lCallBackNo)
+        {
+            return csCtl.Viewer.MenuCallBack(lCallBackNo, McDefine.SIMULATOR_KIND.GetString(), true);
+        }
+
+        /// <summary>File > New (the project dialog answered), Project > Save, File > Close, Project > Open of the saved file.</summary>
+        [Fact]
+        public void MenuNewSaveCloseOpen()
+        {
+            WithEditor(csForm => AnswerProjectDialog(csForm, "Basin", "river"), (csHome, csCtl, csJob, csUntil) =>
+            {
+                Assert.Equal(0, Menu(csCtl, McDefine.BELVOLOR_FILE_NEW));
+                // the new project's model screen opens and gets the project's data container
+                csUntil(() => Models(csJob).Any(s => s.GetProjectName() != null));
+                McDotNetModelCtlScreen csModel = Models(csJob).Single();
+                Assert.Equal("river", csModel.GetProjectName().ToString());
+                Assert.True(File.Exists(csHome.Path_("Data/Basin/InputData/ReadMe.txt")));
+                // the model window is activated (as when the person clicks it): the project becomes the active one
+                csModel.NoticeActive();
+
+                string sFile = csHome.Path_("Data/Basin/river.cmprj");
+                Assert.Equal(0, Menu(csCtl, McDefine.BELVOLOR_PROJECT_SAVE));
+                csUntil(() => File.Exists(sFile) && csModel.GetSimulationStatusData().GetModelSaveStatus() == McSimulationStatus.ModelSaveStatus.SAVED);
+
+                Assert.Equal(0, Menu(csCtl, McDefine.BELVOLOR_FILE_CLOSE));
+                csUntil(() => !Models(csJob).Any());
+
+                // Project > Open goes to the project screen, whose dialog names the saved file
+                Assert.Equal(0, Menu(csCtl, McDefine.BELVOLOR_PROJECT_OPEN));
+                csUntil(() => Models(csJob).Any(s => s.GetProjectName() != null));
+                Assert.Equal("river", Models(csJob).Single().GetProjectName().ToString());
+            });
+        }
+
+        /// <summary>
+        /// Project search (Data base > Search) on the project screen finds a project of the project
+        /// data base by part of its name and lists it; its detail form shows it; a name no project
+        /// has finds nothing.
+        /// </summary>
+        [Fact]
+        public void SearchFindsAStoredProjectAndDetailShowsIt()
+        {
+            string sSearch = "iv";
+            string sDetailName = null;
+            WithEditor(csForm =>
+            {
+                if (csForm is McDotNetProjectFileDialog)
+                {
+                    Field<Button>(csForm, "Cancel_Button").PerformClick();
+                    return true;
+                }
+                if (csForm is McDotNetProjectSearchForm)
+                {
+                    Field<TextBox>(csForm, "ProjectNameBox").Text = sSearch;
+                    Field<Button>(csForm, "Search_Button").PerformClick();
+                    return true;
+                }
+                if (csForm is McDotNetProjectDetailForm)
+                {
+                    sDetailName = (string)Field<DataGridView>(csForm, "ProjectDataGridView").Rows[0].Cells[1].Value;
+                    Field<Button>(csForm, "CloseButton").PerformClick();
+                    return true;
+                }
+                return false;
+            }, (csHome, csCtl, csJob, csUntil) =>
+            {
+                // two projects in the project data base
+                foreach (string sName in new[] { "river", "lake" })
+                {
+                    McProjectInfData csInf = new McProjectInfData(new HySID(sName + "ID"), McDefine.SIMULATOR_KIND);
+                    csInf.SetProjectGroupName(new HySString("Basin"));
+                    csInf.SetProjectName(new HySString(sName));
+                    csInf.SetAdminName(new HySString("Ann"));
+                    HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
+                    csContainer.SetID(csInf.GetProjectID());
+                    csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, csInf);
+                    HySStockData csStock = new HySStockData(McDefine.SIMULATOR_KIND, csInf.GetProjectID());
+                    csStock.SetData(csContainer);
+                    Assert.True(new McFileProjectDataDBA().RegisterNew(csStock));
+                }
+
+                // File > New opens the project screen (its new-project dialog is cancelled)
+                Menu(csCtl, McDefine.BELVOLOR_FILE_NEW);
+                csUntil(() => csJob.GetScreen(new HySString(McDefine.PROJECTSCREEN_ID)) != null);
+                McDotNetProjectCtlScreen csScreen = (McDotNetProjectCtlScreen)csJob.GetScreen(new HySString(McDefine.PROJECTSCREEN_ID));
+                ListView csFound = Field<ListView>(Field<McDotNetProjectCtlForm>(csScreen, "m_csForm"), "m_csResultList");
+
+                Assert.Equal(0, Menu(csCtl, McDefine.BELVOLOR_DB_SEARCH));
+                csUntil(() => csFound.Items.Count > 0);
+                Assert.Equal(new[] { "river" }, csFound.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+                Assert.Equal("Ann", csFound.Items[0].SubItems[2].Text);
+
+                csScreen.ShowProjectDetail((McProjectInfData)csFound.Items[0].Tag);
+                Assert.Equal("river", sDetailName);
+
+                sSearch = "sea";
+                Menu(csCtl, McDefine.BELVOLOR_DB_SEARCH);
+                csUntil(() => csFound.Items.Count == 0);
+            });
+        }
+    }
+}
