@@ -254,6 +254,17 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         {
             using (McDotNetProjectDetailForm csForm = new McDotNetProjectDetailForm(csPrjInf))
             {
+                // the form's rows are 15 pixels high, lower than its text (which Mono then does not draw): rows as high as their text
+                foreach (Control csBox in csForm.Controls)
+                {
+                    foreach (Control csGrid in csBox.Controls)
+                    {
+                        if (csGrid is DataGridView)
+                        {
+                            ((DataGridView)csGrid).AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
+                        }
+                    }
+                }
                 csForm.ShowDialog();
             }
         }

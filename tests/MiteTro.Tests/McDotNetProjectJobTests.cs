@@ -124,6 +124,48 @@ namespace MiteTro.Tests
             return csCtl.Viewer.MenuCallBack(lCallBackNo, McDefine.SIMULATOR_KIND.GetString(), true);
         }
 
+        /// <summary>
+        /// The project data base's search rules: text by part, registration day on/before/after
+        /// (a day's end taken in), period type from the project's start and end times.
+        /// </summary>
+        [Fact]
+        public void ProjectDataBaseSearchRules()
+        {
+            using (TestHome csHome = new TestHome())
+            {
+                new HySEnvInf(new HySString("MiteTro.cfg")).InitializeNoLog();
+                McProjectInfData csInf = new McProjectInfData(new HySID("P1"), McDefine.SIMULATOR_KIND);
+                csInf.SetProjectGroupName(new HySString("G"));
+                csInf.SetProjectName(new HySString("river"));
+                HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
+                csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, csInf);
+                HySStockData csStock = new HySStockData(McDefine.SIMULATOR_KIND, csInf.GetProjectID());
+                csStock.SetData(csContainer);
+                McFileProjectDataDBA csDBA = new McFileProjectDataDBA();
+                Assert.True(csDBA.RegisterNew(csStock));
+                DateTime csNow = DateTime.Now;
+                HySTime csToday = HySCalendar.CreateTime(csNow.Year, csNow.Month, csNow.Day, 0, 0, 0);
+                HySTime csYesterday = csToday - new HySTime(86400);
+                Func<HySString, object, HySQueryCompareMode, long> csCount = (csField, csValue, eMode) =>
+                {
+                    HySQueryCtlData csQuery = new HySQueryCtlData();
+                    csQuery.SetIsMetaDataOnly(true);
+                    csQuery.SetQueryEntryData(new HySQueryEntryData(csField, csValue.GetType(), eMode, csValue));
+                    HySStockDataList csFound;
+                    Assert.True(csDBA.SearchList(csQuery, out csFound));
+                    return csFound.GetCount();
+                };
+                Assert.Equal(1, csCount(McProjectQueryFieldNames.PROJECT_NAME, new HySString("ive"), HySQueryCompareMode.PARTMATCH));
+                Assert.Equal(0, csCount(McProjectQueryFieldNames.MANAGER_NAME, new HySString("a"), HySQueryCompareMode.PARTMATCH));
+                Assert.Equal(1, csCount(McProjectQueryFieldNames.REGISTRATION_DATE, new[] { csToday, csToday }, HySQueryCompareMode.EQUALS));
+                Assert.Equal(0, csCount(McProjectQueryFieldNames.REGISTRATION_DATE, new HySTime[] { null, csYesterday }, HySQueryCompareMode.EQUALS));
+                Assert.Equal(1, csCount(McProjectQueryFieldNames.REGISTRATION_DATE, new HySTime[] { csYesterday, null }, HySQueryCompareMode.EQUALS));
+                Assert.Equal(csToday.GetTime(), csInf.GetRegistDate().GetTime());
+                Assert.Equal(1, csCount(McProjectQueryFieldNames.MODEL_PERIOD_TYPE, McProjectInfData.ModelPeriodType.NOTHING, HySQueryCompareMode.PARTMATCH));
+                Assert.Equal(0, csCount(McProjectQueryFieldNames.MODEL_PERIOD_TYPE, McProjectInfData.ModelPeriodType.DEVELOP_NOW, HySQueryCompareMode.PARTMATCH));
+            }
+        }
+
         /// <summary>File > New (the project dialog answered), Project > Save, File > Close, Project > Open of the saved file.</summary>
         [Fact]
         public void MenuNewSaveCloseOpen()

@@ -52,29 +52,29 @@ namespace MiteTro.BELVOLOR.CoreOptions.McDBA.FileDBA
             return "ProjectData.mng.txt";
         }
 
-        /// <summary>Registers the record with its project information as key info.</summary>
+        /// <summary>Registers the record with its project information (registered today) as key info.</summary>
         public override bool RegisterNew(HySStockData csStockData)
         {
-            SetProjectKeyInfo(csStockData);
+            SetProjectKeyInfo(csStockData, true);
             return base.RegisterNew(csStockData);
         }
 
-        /// <summary>Registers the records with their project information as key info.</summary>
+        /// <summary>Registers the records with their project information (registered today) as key info.</summary>
         public override bool RegisterNew(HySStockDataList csStockDataList)
         {
             csStockDataList.SetCursorFirst();
             for (long i = 0; i < csStockDataList.GetCount(); i++)
             {
-                SetProjectKeyInfo((HySStockData)csStockDataList.GetCursorData());
+                SetProjectKeyInfo((HySStockData)csStockDataList.GetCursorData(), true);
                 csStockDataList.MoveCursorNext();
             }
             return base.RegisterNew(csStockDataList);
         }
 
-        /// <summary>Updates the record with its project information as key info.</summary>
+        /// <summary>Updates the record with its project information (updated today) as key info.</summary>
         public override bool Update(HySStockData csStockData)
         {
-            SetProjectKeyInfo(csStockData);
+            SetProjectKeyInfo(csStockData, false);
             return base.Update(csStockData);
         }
 
@@ -149,13 +149,24 @@ namespace MiteTro.BELVOLOR.CoreOptions.McDBA.FileDBA
             }
         }
 
-        /// <summary>Keeps the project information of the record's container in its key info.</summary>
-        protected virtual void SetProjectKeyInfo(HySStockData csStockData)
+        /// <summary>
+        /// Keeps the project information of the record's container in its key info, its
+        /// registration date (bNew) or update date set to today.
+        /// </summary>
+        protected virtual void SetProjectKeyInfo(HySStockData csStockData, bool bNew)
         {
             HySSimulationDataContainer csContainer = csStockData.GetData() as HySSimulationDataContainer;
             McProjectInfData csInf = (csContainer == null) ? null : csContainer.GetData(McDefine.HYM_DATA_PROJECT_INFO) as McProjectInfData;
             if (csInf != null)
             {
+                if (bNew)
+                {
+                    csInf.SetRegistDate(GetToday());
+                }
+                else
+                {
+                    csInf.SetUpdateDate(GetToday());
+                }
                 long lCount = 0;
                 HySDataHashTable csKeyInfo = csStockData.GetKeyInfo(ref lCount);
                 csKeyInfo.DeleteData(McDefine.HYM_DATA_PROJECT_INFO);
