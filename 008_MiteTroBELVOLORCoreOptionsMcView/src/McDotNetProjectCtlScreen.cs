@@ -10,6 +10,7 @@ using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
 using MiteTro.BELVOLOR.CoreImpl.Tool.Msg;
+using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer.Properties;
 
 namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 {
@@ -27,6 +28,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         protected Dictionary<string, McProjectInfData> m_csManageProject = new Dictionary<string, McProjectInfData>();
         /// <summary>ID of the active project, null when none</summary>
         protected HySID m_csActivePrjID;
+        /// <summary>data container of the active project, null when none</summary>
+        protected HySSimulationDataContainer m_csActiveContainer;
         /// <summary>true while an external DB tool runs</summary>
         protected bool m_bExtDBToolRun;
         /// <summary>sub event of the event that opened the screen (a new project is asked for on show)</summary>
@@ -71,7 +74,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         }
 
         /// <summary>
-        /// Menu commands: new project, project open, project search (BELVOLOR_DB_SEARCH), calculation build / start / stop / pause /
+        /// Menu commands: new project, project open, project search (BELVOLOR_DB_SEARCH), registration
+        /// of the active project in the project data base (BELVOLOR_DB_REGIST), calculation build / start / stop / pause /
         /// reset of the active project; others are logged.
         /// </summary>
         public override void MenuCallBack(long lCallBackNo)
@@ -87,6 +91,10 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             else if (lCallBackNo == McDefine.BELVOLOR_DB_SEARCH)
             {
                 SearchProject();
+            }
+            else if (lCallBackNo == McDefine.BELVOLOR_DB_REGIST)
+            {
+                RegistProject();
             }
             else if (lCallBackNo == McDefine.BELVOLOR_PROJECT_CALC_BUILD)
             {
@@ -142,6 +150,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     }
                     m_csManageProject[Key(csInf)] = csInf;
                     m_csActivePrjID = csInf.GetProjectID();
+                    m_csActiveContainer = csContainer;
                     m_csForm.SetProject(csInf);
                 }
                 else if (lSubEventNo == McDefine.HYM_CLOSED_PROJECT_NAME_SETUP_INFORMATION)
@@ -249,6 +258,32 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             }
         }
 
+        /// <summary>
+        /// Registers the active project's data container as a new record of the project data base:
+        /// CMND_DB_COMMON with HYM_PRJDATA_IMPORT_SET_ID (the library manager's registration of a list
+        /// of containers), answered by NOTICE_DB_OK / NG with HYM_PRJDATA_IMPORT. False without an
+        /// active project.
+        /// </summary>
+        protected virtual bool RegistProject()
+        {
+            if (m_csActiveContainer == null)
+            {
+                return false;
+            }
+            HySDataLinkedList csList = new HySDataLinkedList();
+            csList.AddLast(m_csActiveContainer);
+            HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_DB_COMMON, McDefine.HYM_PRJDATA_IMPORT_SET_ID);
+            csEvent.SetToSimKind(m_csKindID);
+            csEvent.SetSuppID(m_csActivePrjID);
+            csEvent.SetData(csList);
+            if (!PutEvent(csEvent))
+            {
+                HySLog.LogOut(HySLog.ONLINE, "McDotNetProjectCtlScreen", "RegistProject", McDotNetViewerResources.STATEMENT_CMND_DB_REGST_NG);
+                return false;
+            }
+            return true;
+        }
+
         /// <summary>Shows the project information csPrjInf (McDotNetProjectDetailForm, modal).</summary>
         public virtual void ShowProjectDetail(McProjectInfData csPrjInf)
         {
@@ -299,6 +334,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             if (csPrjID.Equals(m_csActivePrjID))
             {
                 m_csActivePrjID = null;
+                m_csActiveContainer = null;
             }
             m_csForm.RemoveProject(csPrjID);
         }

@@ -196,22 +196,17 @@ namespace MiteTro.Tests
         }
 
         /// <summary>
-        /// Project search (Data base > Search) on the project screen finds a project of the project
-        /// data base by part of its name and lists it; its detail form shows it; a name no project
-        /// has finds nothing.
+        /// A new project registered in the project data base (Library > Register in database) is
+        /// found by part of its name (Library > Search database) and listed on the project screen;
+        /// its detail form shows it; a name no project has finds nothing.
         /// </summary>
         [Fact]
-        public void SearchFindsAStoredProjectAndDetailShowsIt()
+        public void RegisteredProjectIsFoundAndDetailShowsIt()
         {
             string sSearch = "iv";
             string sDetailName = null;
             WithEditor(csForm =>
             {
-                if (csForm is McDotNetProjectFileDialog)
-                {
-                    Field<Button>(csForm, "Cancel_Button").PerformClick();
-                    return true;
-                }
                 if (csForm is McDotNetProjectSearchForm)
                 {
                     Field<TextBox>(csForm, "ProjectNameBox").Text = sSearch;
@@ -224,34 +219,21 @@ namespace MiteTro.Tests
                     Field<Button>(csForm, "CloseButton").PerformClick();
                     return true;
                 }
-                return false;
+                return AnswerProjectDialog(csForm, "Basin", "river");
             }, (csHome, csCtl, csJob, csUntil) =>
             {
-                // two projects in the project data base
-                foreach (string sName in new[] { "river", "lake" })
-                {
-                    McProjectInfData csInf = new McProjectInfData(new HySID(sName + "ID"), McDefine.SIMULATOR_KIND);
-                    csInf.SetProjectGroupName(new HySString("Basin"));
-                    csInf.SetProjectName(new HySString(sName));
-                    csInf.SetAdminName(new HySString("Ann"));
-                    HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
-                    csContainer.SetID(csInf.GetProjectID());
-                    csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, csInf);
-                    HySStockData csStock = new HySStockData(McDefine.SIMULATOR_KIND, csInf.GetProjectID());
-                    csStock.SetData(csContainer);
-                    Assert.True(new McFileProjectDataDBA().RegisterNew(csStock));
-                }
-
-                // File > New opens the project screen (its new-project dialog is cancelled)
                 Menu(csCtl, McDefine.BELVOLOR_FILE_NEW);
-                csUntil(() => csJob.GetScreen(new HySString(McDefine.PROJECTSCREEN_ID)) != null);
+                csUntil(() => Models(csJob).Any(s => s.GetProjectName() != null));
+                Models(csJob).Single().NoticeActive();
                 McDotNetProjectCtlScreen csScreen = (McDotNetProjectCtlScreen)csJob.GetScreen(new HySString(McDefine.PROJECTSCREEN_ID));
-                ListView csFound = Field<ListView>(Field<McDotNetProjectCtlForm>(csScreen, "m_csForm"), "m_csResultList");
+                csUntil(() => csScreen.IsManageProject("Basin_river"));
+                Assert.Equal(0, Menu(csCtl, McDefine.BELVOLOR_DB_REGIST));
+                csUntil(() => File.Exists(csHome.Path_("ProjectData/ProjectData.mng")));
 
+                ListView csFound = Field<ListView>(Field<McDotNetProjectCtlForm>(csScreen, "m_csForm"), "m_csResultList");
                 Assert.Equal(0, Menu(csCtl, McDefine.BELVOLOR_DB_SEARCH));
                 csUntil(() => csFound.Items.Count > 0);
-                Assert.Equal(new[] { "river" }, csFound.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
-                Assert.Equal("Ann", csFound.Items[0].SubItems[2].Text);
+                Assert.Equal(new[] { "Basin river" }, csFound.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + " " + i.SubItems[1].Text));
 
                 csScreen.ShowProjectDetail((McProjectInfData)csFound.Items[0].Tag);
                 Assert.Equal("river", sDetailName);
