@@ -1018,6 +1018,40 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             {
                 CloseGroup();
             }
+            else
+            {
+                LineGraphScreenDisp(csElm);
+            }
+        }
+
+        /// <summary>
+        /// Opens the monitor window of graph monitor element csElm (a line graph, hyeto/hydrograph or
+        /// riverbed screen model): the screen asks for it with the receive pattern IDs of the
+        /// connections into the element. False (nothing asked) for any other element.
+        /// </summary>
+        public bool LineGraphScreenDisp(McGraphicsElement csElm)
+        {
+            McStructElement csStructElm = csElm.GetViewerElm();
+            HySObjectKind csKind = (csStructElm == null || csStructElm.GetModelInfo() == null) ? null : csStructElm.GetModelInfo().GetModelKind();
+            if (csKind == null || !(McModelLibraryDefine.MODEL_SCREEN_OUT_LINES.Equals(csKind) || McModelLibraryDefine.MODEL_SCREEN_OUT_HYETO_HYDRO.Equals(csKind)
+                || McModelLibraryDefine.MODEL_SCREEN_OUT_REVERBED.Equals(csKind)))
+            {
+                return false;
+            }
+            McStructGroupElement csLevel = CurrentStruct();
+            HySDataLinkedList csPatterns = new HySDataLinkedList();
+            for (long i = 0; i < csLevel.GetConnectionCount(); i++)
+            {
+                HySIdentifier csFrom = null, csTo = null;
+                csLevel.GetConnection(i).GetConnectionElement(ref csFrom, ref csTo);
+                McCellArrayTranInfoPropertyInfo csProp = csLevel.GetConnection(i).GetTranInfoPropertyInfo() as McCellArrayTranInfoPropertyInfo;
+                if (csTo != null && csTo.Equals(csStructElm.GetID()) && csProp != null && csProp.GetReceiveTranInfoPattern() != null)
+                {
+                    csPatterns.AddLast(csProp.GetReceiveTranInfoPattern().GetPatternID());
+                }
+            }
+            ((McDotNetModelCtlScreen)GetScreen()).LineGraphScreenDispEvent(csStructElm.GetID(), csPatterns);
+            return true;
         }
 
         #endregion

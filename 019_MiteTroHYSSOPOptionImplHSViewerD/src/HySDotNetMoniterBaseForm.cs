@@ -614,7 +614,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 
         /// <summary>
         /// The end of the model's calculation (stop, completion, abnormal end as sub-event of
-        /// CMND_DISPLY_COMMON): the last records are drawn and the timer stops. Other events are not
+        /// CMND_DISPLY_COMMON): the last records are drawn (after a pending reset) and the timer stops. Other events are not
         /// handled (false).
         /// </summary>
         public virtual bool EventCallback(HySSysEvent csEvent)
@@ -626,6 +626,12 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 SetTimerEnable(false);
                 if (m_bActive && Visible)
                 {
+                    // a reset asked for since the last timer tick (a run shorter than a tick) is done first
+                    if (ResetDemandCheck())
+                    {
+                        GraphAllReset();
+                        TableAllReset();
+                    }
                     CalcResultMonitor_Paint();
                     CalcResultMonitor_TablePaint();
                 }

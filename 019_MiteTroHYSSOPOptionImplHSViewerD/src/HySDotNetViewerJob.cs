@@ -18,11 +18,11 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         protected HySViewer m_csViewer;
         /// <summary>factory of the job's screens</summary>
         protected HySScreenFactory m_csScreenFactory;
-        /// <summary>screens by screen ID string</summary>
+        /// <summary>screens by the job's kind string followed by the screen ID string (ScreenKey)</summary>
         protected Hashtable m_csScreenTbl = new Hashtable();
         /// <summary>number of screens</summary>
         protected long m_lScreenNum;
-        /// <summary>screen IDs (HySString) in the order the screens were opened</summary>
+        /// <summary>screen keys (HySString) in the order the screens were opened</summary>
         protected ArrayList m_csScreenKeyList = new ArrayList();
 
         /// <inheritdoc/>
@@ -70,10 +70,16 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             m_csScreenFactory = csScreenFactory;
         }
 
+        /// <summary>Key of screen csID in the screen table: the job's kind string followed by the ID string.</summary>
+        protected virtual HySString ScreenKey(HySString csID)
+        {
+            return new HySString(((m_csSimKindID == null) ? "" : m_csSimKindID.GetString().ToString()) + csID.ToString());
+        }
+
         /// <summary>Keeps a screen under its ID (a screen with the same ID is replaced).</summary>
         public virtual void SetScreen(HySScreen csScreen)
         {
-            HySString csKey = csScreen.GetID().GetString();
+            HySString csKey = ScreenKey(csScreen.GetID().GetString());
             if (!m_csScreenTbl.ContainsKey(csKey.ToString()))
             {
                 m_csScreenKeyList.Add(csKey);
@@ -85,7 +91,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         /// <summary>The screen with ID csID, null when the job has none.</summary>
         public virtual HySScreen GetScreen(HySString csID)
         {
-            return (HySScreen)m_csScreenTbl[csID.ToString()];
+            return (HySScreen)m_csScreenTbl[ScreenKey(csID).ToString()];
         }
 
         /// <summary>The screen with ID csID, null when the job has none or it is of another kind.</summary>
@@ -106,10 +112,11 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         /// <summary>Forgets the screen with ID csID.</summary>
         public virtual void DeleteScreen(HySString csID)
         {
-            if (m_csScreenTbl.ContainsKey(csID.ToString()))
+            HySString csKey = ScreenKey(csID);
+            if (m_csScreenTbl.ContainsKey(csKey.ToString()))
             {
-                m_csScreenTbl.Remove(csID.ToString());
-                m_csScreenKeyList.Remove(csID);
+                m_csScreenTbl.Remove(csKey.ToString());
+                m_csScreenKeyList.Remove(csKey);
                 m_lScreenNum--;
             }
         }

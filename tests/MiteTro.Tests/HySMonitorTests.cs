@@ -4,6 +4,16 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using MiteTro.BELVOLOR.CoreImpl.BusiProc;
+using MiteTro.BELVOLOR.CoreImpl.Data;
+using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
+using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
+using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
+using MiteTro.BELVOLOR.CoreImpl.Model;
+using MiteTro.BELVOLOR.CoreImpl.Simulator;
+using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
+using MiteTro.BELVOLOR.Interface;
+using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.HYSSOP.CoreImpl;
 using MiteTro.HYSSOP.CoreImpl.HSBusiProc;
 using MiteTro.HYSSOP.CoreImpl.HSController;
@@ -68,17 +78,6 @@ namespace MiteTro.Tests
             csSeries.AddData(csRec);
         }
 
-        private static HySEventObject Event(long lTo, long lEventNo, long lSubEventNo, HySDataRoot csSubData)
-        {
-            HySEventObject csEvent = new HySEventObject(lTo, lEventNo, lSubEventNo);
-            csEvent.SetToSimKind(HySDefine.COMMON_DISP_BUSIPROCEDURE);
-            csEvent.SetData(HySDefine.DISP_FORM_MONITER);
-            csEvent.SetSuppID(new HySID("Prj"));
-            csEvent.SetResponseInfo(new HySID("E1"));
-            csEvent.SetSubData(csSubData);
-            return csEvent;
-        }
-
         /// <summary>Hands the viewer its events and runs the forms until bDone holds (about 10 s at most).</summary>
         private static void Pump(HySDotNetViewer csViewer, Func<bool> bDone)
         {
@@ -91,21 +90,78 @@ namespace MiteTro.Tests
             Assert.True(bDone());
         }
 
+        private static void Send(HySDotNetViewer csViewer, long lEventNo, long lSubEventNo, HySDataRoot csData)
+        {
+            HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, lEventNo, lSubEventNo);
+            csEvent.SetToSimKind(McDefine.SIMULATOR_KIND);
+            csEvent.SetSuppID(new HySID("P1"));
+            csEvent.SetData(csData);
+            Assert.True(csViewer.PutEvent(csEvent));
+        }
+
         /// <summary>
-        /// The display job makes the monitor screen and its form through the display factories
-        /// (CMND_DISP_SCREEN of DISP_FORM_MONITER with the display data), a window opens for the
-        /// element on NOTICE_FROM_DISPLAY (its cell selector sized by the data's cell count), and
-        /// after the calculation-start notice its table follows the records as the calculation
-        /// adds them.
+        /// Project P1 as opened in the model editor: a source (value = time x 2, a model of the test
+        /// library) sends to a line graph monitor (any value, 0 s to 180 s, 60 s step).
+        /// </summary>
+        private static HySSimulationDataContainer Project(out McStructElement csGraph)
+        {
+            McStructInfo csStruct = new McStructInfo();
+            McStructElement csSource = csStruct.AddElement(McDefine.SymbolDrawKind.SYMBOL_KIND_ELEMENT, new HySObjectKind());
+            McCellModelPropertyInfo csProp = new McCellModelPropertyInfo(new HySID("Test.ModelLibrary"), new HySObjectKind("Source"));
+            csProp.SetInfo("FACTOR", 2.0);
+            csSource.SetModelInfo(new McModelInfo((HySID)csSource.GetID(), csProp, null));
+            csGraph = csStruct.AddElement(McDefine.SymbolDrawKind.SYMBOL_KIND_ELEMENT, new HySObjectKind());
+            McPropertyInfoRoot csGraphProp = new McSystemModelFactory().CreateModelPropertyInfo(McModelLibraryDefine.SYSTEM_MODEL_FACTORY, McModelLibraryDefine.MODEL_SCREEN_OUT_LINES);
+            csGraph.SetModelInfo(new McModelInfo((HySID)csGraph.GetID(), csGraphProp, null));
+            McStructConnection csCon = csStruct.AddInternalConnection(new HySID(""), csSource.GetID(), null, csGraph.GetID(), null);
+            McCellArrayTranInfoPropertyInfo csTran = new McCellArrayTranInfoPropertyInfo(new HySID("Test.ModelLibrary"), McTranInfoDefine.SINGLE_CELL_SERIAL);
+            csTran.SetMaxRecordDataNum(10);
+            McTranInfoPattern csSend = new McTranInfoPattern(new HySID("V"), McTranInfoDefine.SINGLE_CELL_SERIAL, "value");
+            csSend.SetCellDataCharacteristic(csSend.CreateCellDataCharacteristic(1));
+            csTran.SetSendTranInfoPattern(csSend);
+            // the graph's receive pattern of any value, here a water level [m]
+            McTranInfoPattern csReceive = new McTranInfoPattern(HySMoniterScreen.LINE_GRAPH_SINGLE_CELL_ANY, McTranInfoDefine.SINGLE_CELL_SERIAL, "value");
+            HySDataCharacteristicInCell csChara = csReceive.CreateCellDataCharacteristic(1);
+            csChara.SetDataKind(0, "Water level", HySDataCharacteristicInCell.DATA_KIND.VIKIND_STAGE, "m");
+            csReceive.SetCellDataCharacteristic(csChara);
+            csTran.SetReceiveTranInfoPattern(csReceive);
+            csCon.SetTranInfoPropertyInfo(csTran, null);
+            McProjectInfData csInf = new McProjectInfData(new HySID("P1"), McDefine.SIMULATOR_KIND);
+            csInf.SetProjectGroupName(new HySString("G1"));
+            csInf.SetProjectName(new HySString("P1"));
+            HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
+            csContainer.SetID(new HySID("P1"));
+            csContainer.SetData(McDefine.HYM_DATA_STRUCT_INFO, csStruct);
+            csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, csInf);
+            csContainer.SetData(McDefine.HYM_DATA_SIMULATION_INFO, new McSimulationStatus());
+            csContainer.SetStartTime(new HySTime(0));
+            csContainer.SetGoalTime(new HySTime(180));
+            return csContainer;
+        }
+
+        /// <summary>
+        /// From the model editor: a double click on a graph monitor element of the opened project
+        /// asks for its monitor window (the display business procedure gives the project's monitor
+        /// screen its display container, and the window of the element opens); the simulator's
+        /// run of the project then fills the window (the monitor model puts its records into the
+        /// element's display data; the editor's start notice sets the window drawing), its table
+        /// shows each record under the receive pattern's "label [unit]", and the end notice stops
+        /// its redrawing.
         /// </summary>
         [Fact]
-        public void MonitorWindow_FollowsTheCalculation()
+        public void MonitorWindow_OpenedFromTheEditorFollowsTheRun()
         {
-            using (TestHome csHome = new TestHome("HYSSYSTEMDICON\t=\tdi.xml\nDICON_FILETYPE\t=\txml\nMENU_INI_FILENAME\t=\tmenu.xml\n"))
+            using (TestHome csHome = new TestHome("HYSSYSTEMDICON\t=\tdi.xml\nDICON_FILETYPE\t=\txml\nMENU_INI_FILENAME\t=\tmenu.xml\n"
+                + "BELVOLOR_MODEL_LIBRARY_FOLDER\t=\t\\ModelLibrary\nBELVOLOR_MODEL_LIBRARY_LIST\t=\tlibs.txt\n"))
             {
-                csHome.Write("conf/di.xml", "<components>" + Component(typeof(HySDotNetViewerFactory)) + Component(typeof(HySCommonDispBusiProcedureFactory))
-                    + Component(typeof(HySDispScreenFactory)) + Component(typeof(HySDispViewFormFactory)) + "</components>");
-                csHome.Write("conf/menu.xml", "<menulist><mainmenu></mainmenu></menulist>");
+                string sBin = Path.GetDirectoryName(typeof(HySMonitorTests).Assembly.Location);
+                Directory.CreateDirectory(csHome.Path_("ModelLibrary"));
+                File.Copy(Path.Combine(sBin, "TestModelLibrary.dll"), csHome.Path_("ModelLibrary/TestModelLibrary.dll"));
+                csHome.Write("conf/libs.txt", "TestModelLibrary.dll\n");
+                File.Copy(Path.Combine(sBin, "..", "..", "conf", "MiteTroMenu.xml"), csHome.Path_("conf/menu.xml"));
+                csHome.Write("conf/di.xml", "<components>" + string.Concat(new[] { typeof(HySDotNetViewerFactory), typeof(HySCommonDispBusiProcedureFactory),
+                    typeof(HySDispScreenFactory), typeof(HySDispViewFormFactory), typeof(McDotNetViewerJobFactory), typeof(McDotNetScreenFactory),
+                    typeof(McFigureUnityFactory), typeof(McBusiProcedureFactory), typeof(McSimulatorFactory) }.Select(Component)) + "</components>");
                 Directory.CreateDirectory(csHome.Path_("temp"));
                 TestController csCtl = new TestController();
                 csCtl.SetSystemController(csCtl);
@@ -115,31 +171,26 @@ namespace MiteTro.Tests
                 HySDotNetViewer csViewer = csCtl.Viewer;
                 try
                 {
-                    HySTimeSeriesD1CellArrayData csSeries;
-                    HySDataContainer csData = MonitorData(out csSeries);
-                    csViewer.PutEvent(Event(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_DISP_SCREEN, 0, csData));
-                    object csJob = csViewer.GetViewerJob(HySDefine.COMMON_DISP_BUSIPROCEDURE.GetString());
-                    Pump(csViewer, () => csJob.GetType().GetMethod("GetScreen").Invoke(csJob, new object[] { HySDefine.COMMON_DISP_BUSIPROCEDURE, new HySID("Prj"), HySDefine.DISP_FORM_MONITER }) is HySMoniterScreen);
-                    csViewer.PutEvent(Event(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISPLY_COMMON, HySDispDefine.NOTICE_FROM_DISPLAY, new HySObjectKind("BELVOLOR")));
+                    McStructElement csGraph;
+                    Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, McDefine.BELVOLOR_FILE_OPEN, Project(out csGraph));
+                    McDotNetViewerJob csJob = (McDotNetViewerJob)csViewer.GetViewerJob(McDefine.SIMULATOR_KIND.GetString());
+                    McDotNetModelCtlForm csEditor = null;
+                    Pump(csViewer, () => csJob.GetScreen(new HySString("P1")) != null
+                        && (csEditor = Field<McDotNetModelCtlForm>(csJob.GetScreen(new HySString("P1")), "m_csModelCtlForm")).GetGraphicsManager().GetElementList().Count == 2);
+                    Assert.True(csEditor.LineGraphScreenDisp(csEditor.GetGraphicsManager().GetElementList().First(e => e.GetID().ToString() == csGraph.GetID().ToString())));
                     HySDotNetMoniterForm csForm = null;
                     Pump(csViewer, () => (csForm = Application.OpenForms.OfType<HySDotNetMoniterForm>().FirstOrDefault()) != null);
-                    Assert.EndsWith(" E1", csForm.Text);
-                    Assert.Equal(3, Field<TrackBar>(csForm, "CellSelectTrackBar").Maximum);
-
-                    Step(csSeries, 0);
-                    Step(csSeries, 600);
-                    HySEventObject csStart = Event(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISPLY_COMMON, HySDispDefine.NOTICE_ACTIVE_EVENT, null);
-                    csStart.SetResponseInfo(null);
-                    csViewer.PutEvent(csStart);
+                    Assert.EndsWith(" " + csGraph.GetID(), csForm.Text);
                     Field<Button>(csForm, "TableChange").PerformClick();
-                    DataGridView csTable = Field<DataGridView>(csForm, "LineTableDataGridView");
-                    Pump(csViewer, () => csTable.RowCount == 2);
-                    Assert.Equal("Water level [m]", csTable.Columns[1].HeaderText);
 
-                    Step(csSeries, 1200);
-                    Pump(csViewer, () => csTable.RowCount == 3);
-                    Assert.Equal("1970/01/01 00:20:00", csTable[0, 2].Value);
-                    Assert.Equal("20", csTable[1, 2].Value);
+                    Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, null);
+                    Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, null);
+                    DataGridView csTable = Field<DataGridView>(csForm, "LineTableDataGridView");
+                    System.Windows.Forms.Timer csTimer = Field<System.Windows.Forms.Timer>(csForm, "DspTimer");
+                    Pump(csViewer, () => csTable.RowCount == 3 && csTable.ColumnCount == 2 && !csTimer.Enabled);
+                    Assert.Equal("Water level [m]", csTable.Columns[1].HeaderText);
+                    Assert.Equal("1970/01/01 00:02:00", csTable[0, 2].Value);
+                    Assert.Equal("240", csTable[1, 2].Value);
                 }
                 finally
                 {

@@ -4,7 +4,9 @@ using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.HYSSOP.CoreImpl;
+using MiteTro.HYSSOP.CoreImpl.HSBusiProc;
 using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.CoreImpl.HSViewer;
 using MiteTro.HYSSOP.Interface.HSData;
 
 namespace MiteTro.BELVOLOR.CoreImpl.Model
@@ -16,7 +18,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
     /// cells at the simulation time as a record of that series; while its display flag is on it
     /// puts the series, every display cycle steps and at the end of the run, into the project's
     /// data container under its element ID (a HySDataLinkedList of HySTimeSeriesD1CellArrayData in
-    /// connection order), where the monitor form, given that container, reads them.
+    /// connection order), and into the element's display data of its monitor window
+    /// (HySDispInstanceCommon.GetMonitorData of the project and element IDs): one data list per
+    /// connection with the graph kind (HySMoniterScreen.GetViewFormID of the receive patterns), the
+    /// receive pattern's data characteristic, the cell count and the series.
     /// </summary>
     public class McLineGraphScreen : McBasicCalculateModelBase
     {
@@ -53,6 +58,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
         protected bool m_bDispFlag = MODEL_DISP_FLAG_VALUE;
         /// <summary>steps between two renewals of the monitor data</summary>
         protected long m_lDispCycle = MODEL_DISP_CYCLE_VALUE;
+        /// <summary>graph kind of the monitor window (from the receive patterns; null when they name none)</summary>
+        protected HySID m_csGraphKind;
+        /// <summary>data characteristic of each receive connection's pattern (null entries without one)</summary>
+        protected HySDataCharacteristicInCell[] m_csDataChara = new HySDataCharacteristicInCell[0];
 
         /// <summary>The received connections are shown whatever their pattern (the patterns of the kind filter them).</summary>
         protected override bool ReceiveConnectionCheck(ref McStructErrorInfo csErrorInf, long lInputDataNum, McReceiveCellDataIF[] csInputCellData)
@@ -66,7 +75,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             return lOutputDataNum == 0;
         }
 
-        /// <summary>Starts empty series, one per receive connection.</summary>
+        /// <summary>Starts empty series, one per receive connection (put into the monitor data at once).</summary>
         protected override bool Initialize(ref McPropertyInfoRoot csInitialData, long lInputDataNum, ref McReceiveCellDataIF[] csInputCellData)
         {
             McLineGraphScreenOutCalInfo csInfo = m_csCalInfo as McLineGraphScreenOutCalInfo;
@@ -75,11 +84,25 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
                 return false;
             }
             csInfo.Clear();
+            HySDataLinkedList csPatterns = new HySDataLinkedList();
+            m_csDataChara = new HySDataCharacteristicInCell[lInputDataNum];
             for (long i = 0; i < lInputDataNum; i++)
             {
                 long lDim1 = 0, lDim2 = 0, lDim3 = 0, lDataDim = 0;
                 csInputCellData[i].GetDimension(ref lDim1, ref lDim2, ref lDim3, ref lDataDim);
                 csInfo.AddSeries(new HySTimeSeriesD1CellArrayData(Math.Max(lDim1, 1), Math.Max(lDataDim, 1)));
+                McTranInfoPatternPropertyIF csPattern = csInputCellData[i].GetReceiveTranInfoPattern();
+                if (csPattern != null)
+                {
+                    csPatterns.AddLast(csPattern.GetPatternID());
+                    m_csDataChara[i] = csPattern.GetCellDataCharacteristic();
+                }
+            }
+            m_csGraphKind = HySMoniterScreen.GetViewFormID(csPatterns);
+            if (m_bDispFlag)
+            {
+                // the monitor knows the series' kind and cell count before the run starts
+                RenewMonitorData();
             }
             return true;
         }
@@ -137,9 +160,27 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             }
             McLineGraphScreenOutCalInfo csInfo = (McLineGraphScreenOutCalInfo)m_csCalInfo;
             HySDataLinkedList csList = new HySDataLinkedList();
+            HySDataLinkedList[] csDispLists = HySDispInstanceCommon.GetMonitorData(m_csSimDataContainer.GetID(), m_csElement.GetID(), csInfo.GetSeriesCount()).GetDataLinkedListArray();
             for (long i = 0; i < csInfo.GetSeriesCount(); i++)
             {
-                csList.AddLast(new HySTimeSeriesD1CellArrayData(csInfo.GetSeries(i)));
+                HySTimeSeriesD1CellArrayData csSeries = new HySTimeSeriesD1CellArrayData(csInfo.GetSeries(i));
+                csList.AddLast(csSeries);
+                if (i < csDispLists.Length)
+                {
+                    // a new list each time: a window drawing the old one meanwhile is not disturbed
+                    HySDataLinkedList csDisp = new HySDataLinkedList();
+                    if (m_csGraphKind != null)
+                    {
+                        csDisp.AddLast(m_csGraphKind);
+                    }
+                    if (i < m_csDataChara.Length && m_csDataChara[i] != null)
+                    {
+                        csDisp.AddLast(m_csDataChara[i]);
+                    }
+                    csDisp.AddLast(new HySString(csSeries.GetDimension1().ToString()));
+                    csDisp.AddLast(csSeries);
+                    csDispLists[i] = csDisp;
+                }
             }
             m_csSimDataContainer.SetData(new HySString(m_csElement.GetID().ToString()), csList);
         }

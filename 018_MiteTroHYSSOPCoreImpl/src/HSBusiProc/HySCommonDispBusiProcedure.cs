@@ -5,6 +5,7 @@ using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSDBA;
 using MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
+using MiteTro.HYSSOP.CoreImpl.HSViewer;
 using MiteTro.HYSSOP.Interface.HSData;
 
 namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
@@ -22,6 +23,8 @@ namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
     /// (HySCalResultDataDBA): the data list of the search conditions, the graph data of the chosen
     /// rows, the preserved period of changed rows, and the KML files of a 2-D mesh result; each
     /// answer is framed by NOTICE_DB_REQUEST_BUSY and NOTICE_DB_REQUEST_COMPLET.
+    /// A monitor window request of an element (see DispMonitor) gets the display container of the
+    /// project's monitor screen, holding the element's display data.
     /// </summary>
     public class HySCommonDispBusiProcedure : HySBusiProcedureBase
     {
@@ -32,6 +35,9 @@ namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
 
         /// <summary>data container of each result screen, by the screen's ID</summary>
         protected Dictionary<string, HySDataContainer> m_csContainerTbl = new Dictionary<string, HySDataContainer>();
+
+        /// <summary>display container of each project's monitor screen, by the project's ID</summary>
+        protected Dictionary<string, HySDataContainer> m_csMonitorContainerTbl = new Dictionary<string, HySDataContainer>();
 
         /// <summary>the calculation result DB</summary>
         protected HySCommonDBA m_csDBA = new HySCalResultDataDBA();
@@ -56,6 +62,11 @@ namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
         public override bool EventCallback(HySSysEvent csEvent)
         {
             long lEventNo = csEvent.GetEventNo();
+            if (lEventNo == HySEventObject.CMND_DISP_SCREEN && HySDefine.DISP_FORM_MONITER.Equals(csEvent.GetData() as HySKind)
+                && csEvent.GetSuppID() != null && ((HySEventObject)csEvent).GetResponseInfo() is HySIdentifier)
+            {
+                return DispMonitor((HySEventObject)csEvent);
+            }
             if (lEventNo == HySEventObject.CMND_DISP_SCREEN || lEventNo == HySEventObject.CMND_CLOSE_SCREEN)
             {
                 if (lEventNo == HySEventObject.CMND_DISP_SCREEN && csEvent.GetSubData() == null)
@@ -79,6 +90,64 @@ namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
                 return PutEvent(csEvent);
             }
             return base.EventCallback(csEvent);
+        }
+
+        /// <summary>
+        /// A monitor window request of an element (CMND_DISP_SCREEN of DISP_FORM_MONITER; the
+        /// project's ID as supplementary ID, the element ID as response information, the element's
+        /// receive pattern IDs as sub data): the project's monitor screen has one display container
+        /// (made with its control info the first time), whose control info keeps the element's
+        /// display data (HySDispInstanceCommon.GetMonitorData, one data list per pattern; a list
+        /// without a graph kind gets HySMoniterScreen.GetViewFormID of the patterns) under the
+        /// element ID. The request goes on to the viewer with the container as sub data, then
+        /// NOTICE_FROM_DISPLAY opens the element's window (sub data: the requester's simulation
+        /// kind, which is told when the window closes).
+        /// </summary>
+        protected virtual bool DispMonitor(HySEventObject csEvent)
+        {
+            HySID csID = csEvent.GetSuppID();
+            HySIdentifier csElementID = (HySIdentifier)csEvent.GetResponseInfo();
+            HySDataLinkedList csPatterns = csEvent.GetSubData() as HySDataLinkedList;
+            HySKind csFromSimKind = csEvent.GetFromSimKind();
+            HySDataContainer csContainer;
+            if (!m_csMonitorContainerTbl.TryGetValue(csID.ToString(), out csContainer))
+            {
+                csContainer = new HySDataContainer(csID);
+                csContainer.SetData(HySDispDefine.DISPCTL_INFO_KEYS, new HySDispBusiProcedureCtlInfo(HySDefine.DISP_FORM_MONITER));
+                m_csMonitorContainerTbl[csID.ToString()] = csContainer;
+            }
+            HySDispInstanceCommon csData = HySDispInstanceCommon.GetMonitorData(csID, csElementID, (csPatterns == null) ? 1 : Math.Max(csPatterns.GetCount(), 1));
+            HySID csGraphKind = HySMoniterScreen.GetViewFormID(csPatterns);
+            HySDataLinkedList[] csLists = csData.GetDataLinkedListArray();
+            for (int i = 0; csGraphKind != null && i < csLists.Length; i++)
+            {
+                bool bKind = false;
+                for (long j = 0; j < csLists[i].GetCount(); j++)
+                {
+                    bKind |= csLists[i].GetData(j) is HySID;
+                }
+                if (!bKind)
+                {
+                    // a new list, so a window drawing the old one meanwhile is not disturbed
+                    HySDataLinkedList csList = new HySDataLinkedList();
+                    csList.AddLast(csGraphKind);
+                    for (long j = 0; j < csLists[i].GetCount(); j++)
+                    {
+                        csList.AddLast(csLists[i].GetData(j));
+                    }
+                    csLists[i] = csList;
+                }
+            }
+            ((HySDispBusiProcedureCtlInfo)csContainer.GetData(HySDispDefine.DISPCTL_INFO_KEYS)).SetPeculiarDataList(new HySObjectKind(csElementID.ToString()), csData);
+            csEvent.SetSubData(csContainer);
+            csEvent.SetTo(HySSysEvent.OBJID_VIEWER);
+            bool bRet = PutEvent(csEvent);
+            HySEventObject csNotice = new HySEventObject(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISPLY_COMMON, HySDispDefine.NOTICE_FROM_DISPLAY);
+            csNotice.SetSuppID(csID);
+            csNotice.SetData(HySDefine.DISP_FORM_MONITER);
+            csNotice.SetResponseInfo(csElementID);
+            csNotice.SetSubData(csFromSimKind);
+            return PutEvent(csNotice) && bRet;
         }
 
         /// <summary>

@@ -1,5 +1,7 @@
 using System;
 using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.CoreImpl.HSTools;
+using MiteTro.HYSSOP.Interface;
 using MiteTro.HYSSOP.Interface.HSData;
 
 namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
@@ -11,10 +13,18 @@ namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
     /// the monitor pattern of HySMoniterScreen), the data characteristic of a cell
     /// (HySDataCharacteristicInCell), the cell count (a HySString) and the time series the
     /// calculation fills (a HySTimeSeriesCellArray).
+    /// The display data of an element is one object shared (GetMonitorData) by the display business
+    /// procedure, which gives it to the element's window, and the graph monitor model, which puts
+    /// each renewal of its series into it.
     /// </summary>
     [Serializable]
-    public class HySDispInstanceCommon : HySDataRoot
+    public class HySDispInstanceCommon : HySDataRoot, HySRoot
     {
+        /// <summary>area of HySCommonInfoHash keeping the display data of the monitored elements (key: project ID + "/" + element ID)</summary>
+        public static readonly string MONITOR_DATA_AREA = "HySDispInstanceCommon";
+        /// <summary>guards the making of shared display data</summary>
+        private static readonly object m_csMonitorLock = new object();
+
         /// <summary>data lists, one per graph instance</summary>
         protected HySDataLinkedList[] m_csDataLinkedListArray;
 
@@ -32,6 +42,29 @@ namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
         public virtual HySDataLinkedList[] GetDataLinkedListArray()
         {
             return m_csDataLinkedListArray;
+        }
+    
+        /// <summary>
+        /// The display data of element csElementID of project csProjectID, shared by whoever asks;
+        /// made with lInstanceNum data lists the first time it is asked for.
+        /// </summary>
+        public static HySDispInstanceCommon GetMonitorData(HySIdentifier csProjectID, HySIdentifier csElementID, long lInstanceNum)
+        {
+            string sKey = csProjectID.ToString() + "/" + csElementID.ToString();
+            lock (m_csMonitorLock)
+            {
+                HySDispInstanceCommon csData = HySCommonInfoHash.GetCorrespondData(MONITOR_DATA_AREA, sKey) as HySDispInstanceCommon;
+                if (csData == null)
+                {
+                    csData = new HySDispInstanceCommon(lInstanceNum);
+                    if (!HySCommonInfoHash.SetCorrespondData(MONITOR_DATA_AREA, sKey, csData))
+                    {
+                        HySCommonInfoHash.CreateTable(MONITOR_DATA_AREA);
+                        HySCommonInfoHash.SetCorrespondData(MONITOR_DATA_AREA, sKey, csData);
+                    }
+                }
+                return csData;
+            }
         }
     }
 }

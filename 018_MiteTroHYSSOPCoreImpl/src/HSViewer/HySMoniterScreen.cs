@@ -363,6 +363,14 @@ namespace MiteTro.HYSSOP.CoreImpl.HSViewer
 					{
 						bResult = m_csForm.EventCallback( csEvent );
 					}
+					// The windows of this model's elements get the notice too (calculation end).
+					if ( m_csFormTbl != null && m_csID.Equals( csSuppID ) )
+					{
+						foreach ( HySMoniterFormIF csWindow in m_csFormTbl.Values )
+						{
+							csWindow.EventCallback( csEvent );
+						}
+					}
 				}
 			}else if ( lEvent_No == HySEventObject.CMND_CLOSE_SCREEN )
 			{
