@@ -894,8 +894,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         {
             if (m_csTreeForm != null && !m_csTreeForm.IsDisposed) m_csTreeForm.Close();
             List<McGraphicsElement> csTop = (m_csLevelStack.Count == 0) ? m_csGraphicsMng.GetElementList() : (List<McGraphicsElement>)m_csLevelStack.ToArray()[m_csLevelStack.Count - 1][0];
-            // full IDs: the tree shortens an ID to its part before '-', and the structure's IDs have none
-            m_csTreeForm = new McDotNetModelTreeForm(GetScreen(), csTop, true);
+            // full IDs while the canvas shows them, else the tree shows an ID's part before its '-'
+            m_csTreeForm = new McDotNetModelTreeForm(GetScreen(), csTop, m_bDispID);
             m_csTreeForm.Owner = this;
             m_csTreeForm.Show();
             return m_csTreeForm;

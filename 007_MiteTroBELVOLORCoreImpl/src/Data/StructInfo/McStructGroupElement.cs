@@ -25,10 +25,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
         {
         }
 
-        /// <summary>A new ID, unique in the program: csPrefix followed by 32 hex digits.</summary>
+        /// <summary>A new ID, unique in the program: csPrefix, '-' and 32 hex digits (the views show the part before the '-' as the short form).</summary>
         public static HySID CreateNewID(string sPrefix)
         {
-            return new HySID(sPrefix + Guid.NewGuid().ToString("N"));
+            return new HySID(sPrefix + "-" + Guid.NewGuid().ToString("N"));
         }
 
         /// <summary>
