@@ -20,8 +20,10 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
     /// HYM_MODEL_LIBRARY_SETUP_REQUEST) sends the chosen model to the model screen last active
     /// (CMND_DISPLY_COMMON: HYM_ELEMENT_MODEL_SET, HYM_INPUT_DATA_SET, HYM_OUTPUT_DATA_SET or
     /// HYM_TRANSMISSION_INFORMATION_TYPE_SET by its division, the McModelInfo as data); release
-    /// (BELVOLOR_LIBRARY_RELEASE) sends HYM_LIBRARY_DATA_CANCEL. Delete marks the chosen library for
-    /// BelvolorLibDelete.exe, which deletes it after exit, and takes it off the library list.
+    /// (BELVOLOR_LIBRARY_RELEASE) sends HYM_LIBRARY_DATA_CANCEL; a model screen's
+    /// HYM_MODEL_LIBRARY_TREE_REQUEST gets the library tree (HYM_MODEL_LIBRARY_TREE_DATA). Delete
+    /// marks the chosen library for BelvolorLibDelete.exe, which deletes it after exit, and takes
+    /// it off the library list.
     /// </summary>
     public class McDotNetLibraryCtlScreen : HySDotNetScreen
     {
@@ -110,7 +112,10 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 {
                     return SetModel();
                 }
-                // HYM_MODEL_LIBRARY_TREE_REQUEST needs the canvas's tree data: not answered yet
+                if (lSubEventNo == McDefine.HYM_MODEL_LIBRARY_TREE_REQUEST)
+                {
+                    return SendLibraryTree();
+                }
                 HySLog.LogOut(HySLog.TRIAL_RUN, "McDotNetLibraryCtlScreen", "EventCallback", "sub event not handled: " + lSubEventNo);
                 return false;
             }
@@ -132,6 +137,22 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 return false;
             }
             return SendToModelScreen(SET_EVENTS[Math.Max(m_csForm.GetSelectedTab(), 0)], csModel);
+        }
+
+        /// <summary>
+        /// Answers a model screen's tree request (sent when the screen gets the viewer, right
+        /// before its form is shown): the tree of the program's models by library (McTreeData) goes
+        /// to the model screen last active as HYM_MODEL_LIBRARY_TREE_DATA; false without a model
+        /// factory set or a model screen.
+        /// </summary>
+        public virtual bool SendLibraryTree()
+        {
+            McModelFactorySet csSet = McModelFactorySet.g_McModelFactorySet;
+            if (csSet == null || m_csModelScreenID == null)
+            {
+                return false;
+            }
+            return SendToModelScreen(McDefine.HYM_MODEL_LIBRARY_TREE_DATA, new McTreeData(new HySString(McDefine.LIBRARYSCREEN_ID), csSet));
         }
 
         /// <summary>Clears the model choice and tells the model screen (HYM_LIBRARY_DATA_CANCEL).</summary>

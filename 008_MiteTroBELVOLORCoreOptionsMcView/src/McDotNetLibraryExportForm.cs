@@ -202,7 +202,11 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     // The interval must be set before Start. Each tick decrements the retry
                     // counter once.
                     t.Interval = 10;
-                    t.Start();
+                    // the scrolling calls user32, which only Windows has (under Mono the tree shows the folder itself)
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    {
+                        t.Start();
+                    }
                     result = dlg.ShowDialog(parent);
                 }
                 return result;

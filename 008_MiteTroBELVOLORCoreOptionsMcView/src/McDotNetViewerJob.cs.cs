@@ -134,6 +134,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             csLibraryExit.AddExecSuite(csLibraryDeleteExecutor);
             // Written on every construction, so this overwrites any exit.xml left behind by an
             // earlier run.
+            Directory.CreateDirectory("..\\temp");
             csLibraryExit.WriteXML(new HySString("..\\temp\\exit.xml"));
         }
         #endregion
@@ -313,6 +314,11 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 if (csScreen != null)
                 {
                     ((HySDotNetScreen)csScreen).MenuCallBack(lCallBackNo);
+                }
+                else if (lCallBackNo == McDefine.BELVOLOR_LIBRARY_SET)
+                {
+                    // no library screen yet: this menu opens it
+                    CmndShowScreen(new HySObjectKind(McDefine.HYM_LIBRARYCTL_SCREEN), new HySID(McDefine.LIBRARYSCREEN_ID));
                 }
             }
             else if (lCallBackNo == McDefine.BELVOLOR_TOOL_MODEL_GENERATOER)

@@ -126,12 +126,17 @@ namespace MiteTro.Tests
             }
         }
 
+        /// <summary>
+        /// The project DB export writes the listed records to a file (ArbJob); Library > Database
+        /// import sends the file chosen to the business procedure, whose library manager reads it
+        /// and registers its projects as new records.
+        /// </summary>
         [Fact]
         public void ProjectDB_ExportThenImport_ThroughArbJob()
         {
-            using (TestHome csHome = new TestHome())
+            using (TestHome csHome = new TestHome(Editor.SETTINGS))
+            using (Editor csEditor = new Editor(csHome, typeof(MiteTro.BELVOLOR.CoreImpl.BusiProc.McBusiProcedureFactory), typeof(McFileLibraryManagerFactory)))
             {
-                new HySEnvInf(new HySString("MiteTro.cfg")).Initialize();
                 HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
                 csContainer.SetID(new HySID("P1"));
                 csContainer.SetSimKind(McDefine.SIMULATOR_KIND);
@@ -157,13 +162,14 @@ namespace MiteTro.Tests
                 Assert.Equal(new long[] { HySSysEvent.OBJID_VIEWER, HySSysEvent.NOTICE_DB_OK, McDefine.HYM_PRJDATA_EXPORT },
                     new[] { csNotice.To(), csNotice.GetEventNo(), csNotice.GetSubEventNo() });
 
-                // import: the file is read and handed on to the business procedure, whose second call registers it
-                Assert.True(csMng.ArbJob(Request(McDefine.HYM_PRJDATA_IMPORT, new HySString(sFile))));
-                HySEventObject csNext = csCtl.Events.Last();
-                Assert.Equal(new long[] { HySSysEvent.OBJID_BUSIPROCEDURE, HySSysEvent.CMND_DB_COMMON, McDefine.HYM_PRJDATA_IMPORT_SET_ID, HySSysEvent.OBJID_VIEWER },
-                    new[] { csNext.To(), csNext.GetEventNo(), csNext.GetSubEventNo(), csNext.From() });
-                Assert.True(csMng.ArbJob(csNext));
-                Assert.Equal(HySSysEvent.NOTICE_DB_OK, csCtl.Events.Last().GetEventNo());
+                // import from the menu: the request goes to the business procedure, the manager reads the file and
+                // hands it back (HYM_PRJDATA_IMPORT_SET_ID), the second call registers it and tells the viewer
+                Dialogs.Run(() => csEditor.Menu(McDefine.BELVOLOR_DB_IMPORT), null, sFile);
+                HySEventObject csRequest = csEditor.Events.Single();
+                Assert.Equal(new long[] { HySSysEvent.OBJID_BUSIPROCEDURE, HySSysEvent.CMND_DB_COMMON, McDefine.HYM_PRJDATA_IMPORT },
+                    new[] { csRequest.To(), csRequest.GetEventNo(), csRequest.GetSubEventNo() });
+                Assert.Equal(sFile, csRequest.GetData().ToString());
+                csEditor.Deliver();
                 HySStockDataList csAll;
                 Assert.True(new McFileProjectDataDBA().SearchList(new HySQueryCtlData(), out csAll));
                 Assert.Equal(2, csAll.GetCount());
