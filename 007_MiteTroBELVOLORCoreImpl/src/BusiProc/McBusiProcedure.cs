@@ -127,7 +127,9 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
         /// simulator for the project (CMND_DISPLY_MESSAGE with BELVOLOR_FILE_OPEN when it cannot be
         /// read, with HYM_PROJECT_OPEN_NG when a project of its group and name is open); CMND_DB_COMMON and CMND_DB_QUERY (the project search) go to a library manager (HandDBJob);
         /// ARBITRARY_EVENT, CMND_BROADCAST_SCREEN, CMND_DISP_SCREEN and CMND_CLOSE_SCREEN go on to
-        /// the viewer. From the simulator, NOTICE_SIMULATOR_CREATE_SUCCESS of BELVOLOR_PROJECT_NEW,
+        /// the viewer. The viewer's start-up notice NOTICE_MAINVIWER_RUN_COMPLETE queries the library
+        /// list (NoticeQueryLibraryReqest), whose answer opens the library screen (CMND_DISP_SCREEN,
+        /// ID McDefine.LIBRARYSCREEN_ID, sub data the list). From the simulator, NOTICE_SIMULATOR_CREATE_SUCCESS of BELVOLOR_PROJECT_NEW,
         /// BELVOLOR_PROJECT_OPEN or BELVOLOR_FILE_OPEN opens the project (OpenProject) before the
         /// notice goes on to the viewer, and
         /// NOTICE_END_SIMULATOR_RESTORE_NG becomes CMND_DISPLY_MESSAGE with BELVOLOR_FILE_OPEN.
@@ -207,6 +209,17 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
                     return true;
                 }
                 bRtn = SendEvent(HySSysEvent.OBJID_SIMULATOR, HySEventObject.CMND_NEW_SIMULATOR_CREATE, lSubEventNo, csContainer.GetID(), csContainer, csMainData);
+                return true;
+            }
+            // start-up: the library list is queried, and its answer opens the library screen (as the STG system does)
+            if (lEventNo == HySEventObject.NOTICE_MAINVIWER_RUN_COMPLETE)
+            {
+                bRtn = NoticeQueryLibraryReqest(null);
+                return true;
+            }
+            if ((lEventNo == HySEventObject.NOTICE_DB_OK || lEventNo == HySEventObject.NOTICE_DB_NG) && lSubEventNo == McDefine.QUERY_LIBRARY_LIST)
+            {
+                bRtn = SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISP_SCREEN, 0, new HySID(McDefine.LIBRARYSCREEN_ID), McDefine.HYM_LIBRARYCTL_SCREEN, csSuppData);
                 return true;
             }
             if (lEventNo == HySEventObject.CMND_DB_COMMON || lEventNo == HySEventObject.CMND_DB_QUERY)
