@@ -8,7 +8,6 @@ using MiteTro.HYSSOP.Interface.HSViewer;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 
 using MiteTro.BELVOLOR.Interface;
-using MiteTro.BELVOLOR.CoreOptionBase.CoreOption;
 
 using MiteTro.BELVOLOR.CoreOption.McSTGSystemBase;
 

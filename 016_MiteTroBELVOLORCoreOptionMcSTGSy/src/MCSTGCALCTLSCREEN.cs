@@ -3,14 +3,12 @@ using MiteTro.BELVOLOR.CoreOption.McSTGSystemBase;
 using System;
 
 using MiteTro.HYSSOP.Interface.HSData;
-using MiteTro.HYSSOP.Interface.HSControl;
 using MiteTro.HYSSOP.Interface.HSViewer;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 
 using MiteTro.BELVOLOR.Interface;
-using MiteTro.BELVOLOR.CoreOptionBase.CoreOption;
 using System.Windows.Forms;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 
@@ -410,7 +408,7 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
 				HySFile	file = new HySFile( path ) ;
 				try
 				{
-					file.Open( HySFile.OPEN_MODE.READ_ONLY, HySFile.READ_WRITE_MODE.NONE, HySFile.DIRECTORY_MODE.NO ) ;
+					file.Open( HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR ) ;
 					// Any read failure is swallowed and leaves the container null, so nothing
 					// after this point runs and the user sees nothing.
 					dataCntr = file.DataRead() as HySSimulationDataContainer ;

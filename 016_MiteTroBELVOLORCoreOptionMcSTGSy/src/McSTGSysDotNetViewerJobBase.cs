@@ -117,7 +117,7 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
                 // Open returning 0 means success here; if the open fails, nothing is written and
                 // the screen-close event below is still raised, so the close goes ahead without
                 // the project being saved.
-                if (csFile.Open(HySFile.OPEN_MODE.NEW, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.AUTO) == 0)
+                if (csFile.Open(HySFile.OPEN_MODE.CREATE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.MK_DIR) == 0)
                 {
                     //--ファイルに書き込み
                     csFile.DataWrite(csSimDataContainer);
@@ -363,7 +363,7 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
                 ((HySDotNetViewer)m_csViewer).GetMainForm().SetMaskPatern(HySDotNetViewerDefine.EventKind.EVENT_SIMSTART_MODELCONST_BEFORE);
 
                 //-- イベント受け取り時の処理
-                DispStatus((HySEventObject)csEvent);
+                ((HySDotNetViewer)m_csViewer).GetMainForm().DispStatus((HySEventObject)csEvent);
             }
             else if (lCallBackNo == McSTGSysDefine.EVNO_NOTICE_STG_CAL_START)
             {
@@ -371,7 +371,7 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
                 ((HySDotNetViewer)m_csViewer).GetMainForm().SetMaskPatern(HySDotNetViewerDefine.EventKind.EVENT_SIMSTART);
 
                 //-- イベント受け取り時の処理
-                DispStatus((HySEventObject)csEvent);
+                ((HySDotNetViewer)m_csViewer).GetMainForm().DispStatus((HySEventObject)csEvent);
             }
             else if (lCallBackNo == McSTGSysDefine.EVNO_NOTICE_STG_CAL_STOP)
             {
@@ -379,7 +379,7 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
                 ((HySDotNetViewer)m_csViewer).GetMainForm().SetMaskPatern(HySDotNetViewerDefine.EventKind.EVENT_SIMSTOP);
 
                 //-- イベント受け取り時の処理
-                DispStatus((HySEventObject)csEvent);
+                ((HySDotNetViewer)m_csViewer).GetMainForm().DispStatus((HySEventObject)csEvent);
             }
         }
         //==========================================================
@@ -692,7 +692,7 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
             // unknown or broken screen does nothing.
             try
             {
-                string sKey = csScreen.GetScreenKind().ToString() + csScreen.GetID().ToString();
+                string sKey = ((McSTGSysScreenBase)csScreen).GetScreenKind().ToString() + csScreen.GetID().ToString();
                 m_csUserScreenTbl.Remove(sKey);
             }
             catch

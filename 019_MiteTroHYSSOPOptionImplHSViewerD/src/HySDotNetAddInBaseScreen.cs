@@ -8,6 +8,21 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 {
     public abstract class HySDotNetAddInBaseScreen : HySDotNetScreen
     {
+        /// <summary>kind of the screen (what its screen factory made it as)</summary>
+        protected HySKind m_csScreenKind;
+
+        /// <summary>Sets the kind of the screen.</summary>
+        public virtual void SetScreenKind(HySKind csScreenKind)
+        {
+            m_csScreenKind = csScreenKind;
+        }
+
+        /// <summary>The kind of the screen (null until set).</summary>
+        public virtual HySKind GetScreenKind()
+        {
+            return m_csScreenKind;
+        }
+
         /// <summary>
         /// Drops the form reference during finalization; the form itself is not closed here.
         /// </summary>

@@ -73,5 +73,35 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
         {
             return new HySString(ToString(csTime, eFormat));
         }
+
+        /// <summary>The present local date and time in its parts.</summary>
+        public static void GetNowTime(ref long lYear, ref long lMonth, ref long lDay, ref long lHour, ref long lMinute, ref long lSecond)
+        {
+            DateTime csNow = DateTime.Now;
+            lYear = csNow.Year;
+            lMonth = csNow.Month;
+            lDay = csNow.Day;
+            lHour = csNow.Hour;
+            lMinute = csNow.Minute;
+            lSecond = csNow.Second;
+        }
+
+        /// <summary>The time of the given local date and time.</summary>
+        public static HySTime CreateTime(long lYear, long lMonth, long lDay, long lHour, long lMinute, long lSecond)
+        {
+            return Exchange(new DateTime((int)lYear, (int)lMonth, (int)lDay, (int)lHour, (int)lMinute, (int)lSecond, DateTimeKind.Local));
+        }
+
+        /// <summary>The time of a local DateTime.</summary>
+        public static HySTime Exchange(DateTime csDate)
+        {
+            return new HySTime((csDate - EPOCH).TotalMilliseconds / 1000.0);
+        }
+
+        /// <summary>The local DateTime of a time.</summary>
+        public static DateTime Exchange(HySTime csTime)
+        {
+            return EPOCH.AddSeconds(csTime.GetTime());
+        }
     }
 }
