@@ -39,7 +39,7 @@ namespace MiteTro.Tests
         /// A project: the test library's Source (time x dFactor, dSleepMs a step) to the standard
         /// library's CSV output writing Data\Group\sFile, 60 s steps.
         /// </summary>
-        private static HySSimulationDataContainer Project(string sFile, double dFactor, double dSleepMs)
+        internal static HySSimulationDataContainer Project(string sFile, double dFactor, double dSleepMs)
         {
             McStructInfo csStruct = new McStructInfo();
             McStructElement csSource = csStruct.AddElement(McDefine.SymbolDrawKind.SYMBOL_KIND_ELEMENT, new HySObjectKind());
