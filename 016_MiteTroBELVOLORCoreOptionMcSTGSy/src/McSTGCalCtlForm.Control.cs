@@ -537,9 +537,19 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
             }
         }
 
-        /// <summary>Closing: the timers end; a running group is stopped.</summary>
+        /// <summary>
+        /// Closing. The form has no close button (CS_NOCLOSE); where the platform still shows one
+        /// (Mono), a close by the user hides the form instead (the job shows it again). Else the
+        /// timers end and a running group is stopped.
+        /// </summary>
         private void McSTGCalCtlForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+                return;
+            }
             RedrawTimer.Stop();
             if (m_bTabLockFlg && m_csSTGCalCtlScreen != null)
             {

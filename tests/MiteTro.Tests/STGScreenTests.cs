@@ -151,8 +151,7 @@ namespace MiteTro.Tests
                         McSTGSysManageData csLoaded = csScreen.GetSTGSysMngData();
                         csLoaded.SetCalGoalTime(csLoaded.GetCalStartTime() + new HySTime(60 * 500));
                         csScreen.STGCalStart();
-                        Assert.True(Pump(csViewer, () => csLoaded.GetCtlInfo(new HySID("Prj02")).GetCalStatus() == McSTGSysCtlInfo.CALCULATION_STATE));
-                        Assert.False(csStart.Enabled);
+                        Assert.True(Pump(csViewer, () => csLoaded.GetCtlInfo(new HySID("Prj02")).GetCalStatus() == McSTGSysCtlInfo.CALCULATION_STATE && !csStart.Enabled));
                         csScreen.STGCalStop();
                         Assert.True(Pump(csViewer, () => csStart.Enabled && Text(csForm, "PrjStatus2D") == "Calculation stopped"));
                         csScreen.STGCalReset();
