@@ -360,7 +360,15 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
             HySFile csHySFile = new HySFile(csFile);
             if (csHySFile.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == 0)
             {
-                csContainer = csHySFile.DataRead() as HySSimulationDataContainer;
+                try
+                {
+                    csContainer = csHySFile.DataRead() as HySSimulationDataContainer;
+                }
+                catch (Exception ex)
+                {
+                    // not a project file (or of a library not loaded)
+                    HySLog.LogOut(HySLog.ONLINE, "McSTGCalCtlForm", "AddProject", BelvolorSTGSystemViewBaseResource.STATEMENT_CATCH_EXCEPTION + ex.Message);
+                }
                 csHySFile.Close();
             }
             if (csContainer == null)

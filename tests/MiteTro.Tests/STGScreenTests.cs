@@ -155,7 +155,7 @@ namespace MiteTro.Tests
                         csScreen.STGCalStop();
                         Assert.True(Pump(csViewer, () => csStart.Enabled && Text(csForm, "PrjStatus2D") == "Calculation stopped"));
                         csScreen.STGCalReset();
-                        Assert.True(Pump(csViewer, () => Text(csForm, "PrjStatus1D") == "Initializing" && Text(csForm, "PrjStatus2D") == "Initializing"));
+                        Assert.True(Pump(csViewer, () => Text(csForm, "PrjStatus1D") == "Initialized" && Text(csForm, "PrjStatus2D") == "Initialized"));
                     }));
                 }
                 finally
