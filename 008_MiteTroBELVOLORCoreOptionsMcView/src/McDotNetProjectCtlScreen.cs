@@ -5,10 +5,12 @@ using System.Windows.Forms;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
+using MiteTro.HYSSOP.CoreImpl.HSLibraryMng;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
 using MiteTro.BELVOLOR.CoreImpl.Tool.Msg;
+using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer.Properties;
 
 namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 {
@@ -26,6 +28,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         protected Dictionary<string, McProjectInfData> m_csManageProject = new Dictionary<string, McProjectInfData>();
         /// <summary>ID of the active project, null when none</summary>
         protected HySID m_csActivePrjID;
+        /// <summary>data container of the active project, null when none</summary>
+        protected HySSimulationDataContainer m_csActiveContainer;
         /// <summary>true while an external DB tool runs</summary>
         protected bool m_bExtDBToolRun;
         /// <summary>sub event of the event that opened the screen (a new project is asked for on show)</summary>
@@ -70,7 +74,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         }
 
         /// <summary>
-        /// Menu commands: new project, project open, calculation build / start / stop / pause /
+        /// Menu commands: new project, project open, project search (BELVOLOR_DB_SEARCH), registration
+        /// of the active project in the project data base (BELVOLOR_DB_REGIST), calculation build / start / stop / pause /
         /// reset of the active project; others are logged.
         /// </summary>
         public override void MenuCallBack(long lCallBackNo)
@@ -82,6 +87,14 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             else if (lCallBackNo == McDefine.BELVOLOR_PROJECT_OPEN)
             {
                 OpenProject();
+            }
+            else if (lCallBackNo == McDefine.BELVOLOR_DB_SEARCH)
+            {
+                SearchProject();
+            }
+            else if (lCallBackNo == McDefine.BELVOLOR_DB_REGIST)
+            {
+                RegistProject();
             }
             else if (lCallBackNo == McDefine.BELVOLOR_PROJECT_CALC_BUILD)
             {
@@ -113,7 +126,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// Events of the editor: the active project (CMND_BROADCAST_SCREEN with
         /// HYM_ACTIVE_PROJECT_NAME_SETUP_INFORMATION, data its container) is kept and listed, a
         /// closed one (HYM_CLOSED_PROJECT_NAME_SETUP_INFORMATION) forgotten; NOTICE_DB_OK / NG of a
-        /// project save or a DB job are shown; the external DB tool notices set its status.
+        /// project save or a DB job are shown, those of a project search (HySLibraryMngDefine.DB_QUERY_DATA_LIST,
+        /// data the records found) list the projects found in the window; the external DB tool notices set its status.
         /// </summary>
         public override bool EventCallback(HySSysEvent csEvent)
         {
@@ -136,6 +150,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     }
                     m_csManageProject[Key(csInf)] = csInf;
                     m_csActivePrjID = csInf.GetProjectID();
+                    m_csActiveContainer = csContainer;
                     m_csForm.SetProject(csInf);
                 }
                 else if (lSubEventNo == McDefine.HYM_CLOSED_PROJECT_NAME_SETUP_INFORMATION)
@@ -146,7 +161,25 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             }
             if (lEventNo == HySEventObject.NOTICE_DB_OK || lEventNo == HySEventObject.NOTICE_DB_NG)
             {
-                if (lSubEventNo == McDefine.BELVOLOR_PROJECT_SAVE || lSubEventNo == McDefine.HYM_PRJDATA_EXPORT || lSubEventNo == McDefine.HYM_PRJDATA_IMPORT)
+                if (lSubEventNo == HySLibraryMngDefine.DB_QUERY_DATA_LIST)
+                {
+                    HySDataLinkedList csFound = csEventObj.GetData() as HySDataLinkedList;
+                    if (lEventNo == HySEventObject.NOTICE_DB_OK)
+                    {
+                        m_csForm.SetSearchResult(csFound);
+                    }
+                    if (lEventNo == HySEventObject.NOTICE_DB_OK && (csFound == null || csFound.GetCount() == 0))
+                    {
+                        MessageBox.Show(McMessage.GetString("MC_MSG_INFO_NO_SEARCH_RESULT"), McMessage.GetString("MC_MSG_TITLE_PROJECT_MANAGEMENT"),
+                            MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
+                    else if (lEventNo == HySEventObject.NOTICE_DB_NG)
+                    {
+                        MessageBox.Show(McMessage.GetString("MC_MSG_ERR_SEARCH_PROJECT_DATA"), McMessage.GetString("MC_MSG_TITLE_PROJECT_MANAGEMENT"),
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                }
+                else if (lSubEventNo == McDefine.BELVOLOR_PROJECT_SAVE || lSubEventNo == McDefine.HYM_PRJDATA_EXPORT || lSubEventNo == McDefine.HYM_PRJDATA_IMPORT)
                 {
                     bool bOK = (lEventNo == HySEventObject.NOTICE_DB_OK);
                     string sMessage = (lSubEventNo == McDefine.BELVOLOR_PROJECT_SAVE)
@@ -212,6 +245,65 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             PutEvent(csEvent);
         }
 
+        /// <summary>
+        /// Shows the project search form (McDotNetProjectSearchForm, modal); its search goes to the
+        /// business procedure (CMND_DB_QUERY on the project data base) and the answer comes back to
+        /// EventCallback.
+        /// </summary>
+        protected virtual void SearchProject()
+        {
+            using (McDotNetProjectSearchForm csForm = new McDotNetProjectSearchForm(this))
+            {
+                csForm.ShowDialog();
+            }
+        }
+
+        /// <summary>
+        /// Registers the active project's data container as a new record of the project data base:
+        /// CMND_DB_COMMON with HYM_PRJDATA_IMPORT_SET_ID (the library manager's registration of a list
+        /// of containers), answered by NOTICE_DB_OK / NG with HYM_PRJDATA_IMPORT. False without an
+        /// active project.
+        /// </summary>
+        protected virtual bool RegistProject()
+        {
+            if (m_csActiveContainer == null)
+            {
+                return false;
+            }
+            HySDataLinkedList csList = new HySDataLinkedList();
+            csList.AddLast(m_csActiveContainer);
+            HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_DB_COMMON, McDefine.HYM_PRJDATA_IMPORT_SET_ID);
+            csEvent.SetToSimKind(m_csKindID);
+            csEvent.SetSuppID(m_csActivePrjID);
+            csEvent.SetData(csList);
+            if (!PutEvent(csEvent))
+            {
+                HySLog.LogOut(HySLog.ONLINE, "McDotNetProjectCtlScreen", "RegistProject", McDotNetViewerResources.STATEMENT_CMND_DB_REGST_NG);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>Shows the project information csPrjInf (McDotNetProjectDetailForm, modal).</summary>
+        public virtual void ShowProjectDetail(McProjectInfData csPrjInf)
+        {
+            using (McDotNetProjectDetailForm csForm = new McDotNetProjectDetailForm(csPrjInf))
+            {
+                // the form's rows are 15 pixels high, lower than its text (which Mono then does not draw): rows as high as their text
+                foreach (Control csBox in csForm.Controls)
+                {
+                    foreach (Control csGrid in csBox.Controls)
+                    {
+                        if (csGrid is DataGridView)
+                        {
+                            ((DataGridView)csGrid).AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
+                        }
+                    }
+                }
+                csForm.ShowDialog();
+            }
+        }
+
         /// <summary>Sends lEventNo (sub event lSubEventNo) of the active project to the business procedure; nothing without one.</summary>
         protected virtual bool PutProjectEvent(long lEventNo, long lSubEventNo)
         {
@@ -242,6 +334,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             if (csPrjID.Equals(m_csActivePrjID))
             {
                 m_csActivePrjID = null;
+                m_csActiveContainer = null;
             }
             m_csForm.RemoveProject(csPrjID);
         }

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using MiteTro.BELVOLOR.CoreImpl.Controller;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
@@ -7,11 +9,13 @@ using MiteTro.BELVOLOR.CoreImpl.Data.TranInfo;
 using MiteTro.BELVOLOR.CoreImpl.Model;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel;
 using MiteTro.BELVOLOR.Interface;
+using MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.Interface.HSData;
+using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
 using Xunit;
 
 namespace MiteTro.Tests
@@ -79,6 +83,12 @@ namespace MiteTro.Tests
         /// <summary>Runs the group from 00:00 to 00:40 in 10-minute steps (lot LOT1, project group "Group").</summary>
         private static void Run(McGrElement csGroup, McCmnElement[] csMembers, McTimeSeriesD1CellArrayTranInfo[] csTrans)
         {
+            Run(csGroup, csMembers, () => { foreach (McTimeSeriesD1CellArrayTranInfo csTran in csTrans) { csTran.SetUpperElmTimeStep(); } });
+        }
+
+        /// <summary>As above; csSetTimeSteps gives the transfer data the time step of their senders.</summary>
+        private static void Run(McGrElement csGroup, McCmnElement[] csMembers, Action csSetTimeSteps)
+        {
             HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
             csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, new ProjectInfo());
             csContainer.SetData(HySCalcLotInfo.DATA_KEY_CALC_LOT, new HySCalcLotInfo(new HySID("LOT1"), new HySTime(0)));
@@ -94,7 +104,7 @@ namespace MiteTro.Tests
             Assert.True(csGroup.Prepare(ref csErrors), "prepare");
             foreach (McCmnElement csElm in csMembers) { Assert.True(csElm.Prepare(ref csErrors), "prepare member"); }
             McTranInfoDataPool.SetSimInfo("", csStart, csGoal, csStep);
-            foreach (McTimeSeriesD1CellArrayTranInfo csTran in csTrans) { csTran.SetUpperElmTimeStep(); }
+            csSetTimeSteps();
             McTranInfoDataPool.RegisterDataType("");
             Assert.True(csGroup.IsAbleToCalculate(ref csErrors), "check " + Describe(csErrors));
             Assert.True(csGroup.SimInitialize(), "initialize");
@@ -182,6 +192,71 @@ namespace MiteTro.Tests
             }
         }
 
+        /// <summary>An element of a listed library's kind with its (edited) property and initial info.</summary>
+        private static McStructElement Place(McStructInfo csStruct, string sAssembly, HySObjectKind csKind, Action<McCellModelPropertyInfo> csEdit, out McCellModelPropertyInfo csProp)
+        {
+            McModelFactory csFactory = TestLibrary.CreateFactory(sAssembly);
+            HySID csLib = (HySID)csFactory.CreateFactoryID();
+            McStructElement csElm = csStruct.AddElement(McDefine.SymbolDrawKind.SYMBOL_KIND_ELEMENT, new HySObjectKind());
+            csProp = (McCellModelPropertyInfo)csFactory.CreateModelPropertyInfo(csLib, csKind);
+            csEdit(csProp);
+            csElm.SetModelInfo(new McModelInfo((HySID)csElm.GetID(), csProp, csFactory.CreateModelInitialInfo(csLib, csKind)));
+            return csElm;
+        }
+
+        /// <summary>
+        /// The 2-D mesh table output fed by the developer sample's GIS mesh generator (3 x 2 cells,
+        /// 5-minute steps), placed and run as the program does: the header, then a row per record the
+        /// lag of 20 minutes lets through.
+        /// </summary>
+        [Fact]
+        public void GisMeshOut_FedByTheSampleGenerator_WritesTheMeshTableFileWithItsHeaderThinnedByTheLag()
+        {
+            SimulatorTests.WithProgram((csViewer, csWaitFor) =>
+            {
+                McStructInfo csStruct = new McStructInfo();
+                McGroupPropertyInfo csGrProp = new McGroupPropertyInfo(McModelLibraryDefine.SYSTEM_MODEL_FACTORY, McModelLibraryDefine.HYM_MODEL_SUBSYSTEM);
+                csGrProp.SetStepTime(300);
+                csStruct.SetModelInfo(new McModelInfo((HySID)csStruct.GetID(), csGrProp, null));
+                McCellModelPropertyInfo csGenProp, csOutProp;
+                McStructElement csGen = Place(csStruct, "MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper", McModelSampleDefine.TEST_GIS_OUT_TESTMODEL_KIND,
+                    p => { p.SetInfo("m_lLonDim", 3L); p.SetInfo("m_lLatDim", 2L); }, out csGenProp);
+                McStructElement csOut = Place(csStruct, "MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel", BelvolorStandardModelDefine.GIS_2DMESH_FILE_OUT_KIND,
+                    p => { p.SetInfo("OUTTIME_LAG", 1200.0); p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, "mesh.d2gis"); }, out csOutProp);
+                McGeoMeshTranInfoPropertyInfo csTranProp = (McGeoMeshTranInfoPropertyInfo)new McSystemModelFactory().CreateTranInfoPropertyInfo(McModelLibraryDefine.SYSTEM_MODEL_FACTORY, McTranInfoDefine.D2_GIS_MESH_SERIAL);
+                csTranProp.SetDim(3, 2);
+                csTranProp.SetSendTranInfoPattern(csGenProp.GetSendPattern(0));
+                csTranProp.SetReceiveTranInfoPattern(csOutProp.GetReceivePattern(0));
+                csStruct.AddInternalConnection(new HySID(""), csGen.GetID(), null, csOut.GetID(), null).SetTranInfoPropertyInfo(csTranProp, null);
+                HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
+                csContainer.SetID(new HySID("GIS"));
+                csContainer.SetData(McDefine.HYM_DATA_STRUCT_INFO, csStruct);
+                McProjectInfData csPrjInfo = new McProjectInfData(new HySID("GIS"), McDefine.SIMULATOR_KIND);
+                csPrjInfo.SetProjectGroupName(new HySString("Group"));
+                csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, csPrjInfo);
+                csContainer.SetStartTime(new HySTime(T0));
+                csContainer.SetGoalTime(new HySTime(T0 + 2400));
+
+                SimulatorTests.Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, "GIS", csContainer);
+                SimulatorTests.Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "GIS");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
+                SimulatorTests.Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "GIS");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_COMPLETE_SIMULATION));
+
+                string[] sLines = File.ReadAllLines(HySEnvInf.GetDataHomeDirectory().ToString() + "\\Group\\mesh.d2gis");
+                // the area the generator set on the series (centre 138, 35.5; 0.12 x 0.11 degrees)
+                Assert.Equal(new[] { "MeshKind,XY_COORDINATES_VALUES_SERIAL", "Array,3,X,2", "Location,137.94,138.06,35.445,35.555" }, sLines.Skip(1).Take(3));
+                Assert.Equal("Time,Data", sLines[8]);
+                // steps every 5 minutes, the lag of 20 minutes lets through those at 0, 20 and 40 minutes
+                // (the 1st, 5th and 9th send); cells latitude by latitude, longitude inside, three values
+                // each (flow = sends + lon + lat, stage, rain in the column lon = (sends - 1) mod 3)
+                Assert.Equal(12, sLines.Length);
+                Assert.StartsWith(T0.ToString(CultureInfo.InvariantCulture) + ",1,0,10,2,0.1,0,3,0.2,0,2,0.1,10,", sLines[9]);
+                Assert.StartsWith((T0 + 1200).ToString(CultureInfo.InvariantCulture) + ",5,0,0,6,0.1,10,7,0.2,0,", sLines[10]);
+                Assert.StartsWith((T0 + 2400).ToString(CultureInfo.InvariantCulture) + ",9,0,0,10,0.1,0,11,0.2,10,", sLines[11]);
+            }, "MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel.dll\nMiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper.dll\n");
+        }
+
         [Fact]
         public void MergedCsvOut_WritesTheInputsSideBySideInThePropertyOrder()
         {
@@ -193,6 +268,7 @@ namespace MiteTro.Tests
                 McCellModelPropertyInfo csOutProp;
                 McCalElement csM = Element("M", BelvolorStandardModelDefine.CSV_FILE_OUT_MERGE_KIND, p =>
                 {
+                    p.SetInfo("OUTTIME_LAG", 0.0);
                     p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, "merged.csv");
                     p.AddInfoType(BelvolorStandardModelDefine.INPUT_LINE_NUM, "Line", McDefine.ValKind.TEXT);
                     p.SetInfo(BelvolorStandardModelDefine.INPUT_LINE_NUM, "2");
