@@ -161,7 +161,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 
         /// <summary>
         /// Shows the screen a CMND_DISP_SCREEN event names: its supplementary ID is the screen ID,
-        /// its data the screen kind. A new screen from the factory is given this job, initialized,
+        /// its data the screen kind (HySObjectKind or HySString). A new screen from the factory is given this job, initialized,
         /// then given the viewer (its form exists by then) and kept; the screen gets the event
         /// (SetDispEventData) before it is shown. Null when the factory makes none.
         /// </summary>
@@ -176,7 +176,9 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 {
                     return null;
                 }
-                csScreen = m_csScreenFactory.CreateScreen(m_csSimKindID, csID, csEventObj.GetData() as HySObjectKind);
+                // the kind may come as a HySString too (as the STG start-up sends the library screen's)
+                HySObjectKind csKind = (csEventObj.GetData() is HySString) ? new HySObjectKind((HySString)csEventObj.GetData()) : csEventObj.GetData() as HySObjectKind;
+                csScreen = m_csScreenFactory.CreateScreen(m_csSimKindID, csID, csKind);
                 if (csScreen == null)
                 {
                     return null;

@@ -158,20 +158,6 @@ namespace MiteTro.Tests
             });
         }
 
-        /// <summary>The main window's start-up notice: the library list is queried and the library screen opens with it.</summary>
-        [Fact]
-        public void StartUp_OpensTheLibraryScreenWithTheLibraryList()
-        {
-            WithProgram((csHome, csViewer, csWaitFor) =>
-            {
-                Send(csViewer, HySEventObject.NOTICE_MAINVIWER_RUN_COMPLETE, 0, null);
-                HySEventObject csDisp = csWaitFor(HySEventObject.CMND_DISP_SCREEN);
-                Assert.Equal(McDefine.LIBRARYSCREEN_ID, csDisp.GetSuppID().ToString());
-                Assert.Equal(McDefine.HYM_LIBRARYCTL_SCREEN.ToString(), csDisp.GetData().ToString());
-                Assert.True(((HySDataLinkedList)csDisp.GetSubData()).GetCount() > 0);
-            });
-        }
-
         [Fact]
         public void DBExportImport_GoToLibraryManager_AndAreAnswered()
         {

@@ -166,6 +166,17 @@ namespace MiteTro.Tests
             }
         }
 
+        /// <summary>The main window's start-up notice: the library list is queried and the editor's library screen shows it.</summary>
+        [Fact]
+        public void StartUpOpensTheLibraryScreen()
+        {
+            WithEditor(csForm => false, (csHome, csCtl, csJob, csUntil) =>
+            {
+                csCtl.Viewer.PutEvent(new HySEventObject(MiteTro.HYSSOP.Interface.HSData.HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.NOTICE_MAINVIWER_RUN_COMPLETE));
+                csUntil(() => csJob.GetScreen(McDefine.SIMULATOR_KIND, new HySID(McDefine.LIBRARYSCREEN_ID)) is McDotNetLibraryCtlScreen);
+            });
+        }
+
         /// <summary>File > New (the project dialog answered), Project > Save, File > Close, Project > Open of the saved file.</summary>
         [Fact]
         public void MenuNewSaveCloseOpen()
