@@ -54,11 +54,12 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             m_csResultList.Dock = DockStyle.Fill;
             m_csResultList.View = View.Details;
             m_csResultList.FullRowSelect = true;
-            m_csResultList.MultiSelect = false;
             m_csResultList.Columns.Add("Found: project group", 140);
             m_csResultList.Columns.Add("Project", 140);
             m_csResultList.Columns.Add("Manager", 180);
+            m_csResultList.MultiSelect = true;
             m_csResultList.DoubleClick += ResultList_DoubleClick;
+            m_csResultList.ContextMenu = new ContextMenu(new MenuItem[] { new MenuItem("Export to file...", ResultList_Export) });
             Controls.Add(m_csResultList);
             Controls.Add(m_csProjectList);
         }
@@ -81,6 +82,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     ListViewItem csItem = new ListViewItem(new string[] {
                         Str(csInf.GetProjectGroupName()), Str(csInf.GetProjectName()), Str(csInf.GetAdminName()) });
                     csItem.Tag = csInf;
+                    csItem.Name = csStock.GetID().ToString();
                     m_csResultList.Items.Add(csItem);
                 }
                 csFound.MoveCursorNext();
@@ -94,6 +96,32 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             if (csScreen != null && m_csResultList.SelectedItems.Count == 1)
             {
                 csScreen.ShowProjectDetail((McProjectInfData)m_csResultList.SelectedItems[0].Tag);
+            }
+        }
+
+        /// <summary>
+        /// "Export to file..." on the projects found: the selected ones (all when none is) are
+        /// exported from the project data base to a file chosen here (McDotNetProjectCtlScreen.ExportProjects).
+        /// </summary>
+        private void ResultList_Export(object sender, EventArgs e)
+        {
+            McDotNetProjectCtlScreen csScreen = m_csScreen as McDotNetProjectCtlScreen;
+            HySDataLinkedList csIDs = new HySDataLinkedList();
+            foreach (ListViewItem csItem in (m_csResultList.SelectedItems.Count > 0) ? (System.Collections.IEnumerable)m_csResultList.SelectedItems : m_csResultList.Items)
+            {
+                csIDs.AddLast(new HySID(csItem.Name));
+            }
+            if (csScreen == null || csIDs.GetCount() == 0)
+            {
+                return;
+            }
+            using (SaveFileDialog csDialog = new SaveFileDialog())
+            {
+                csDialog.Filter = "Project data (*.prjdb)|*.prjdb";
+                if (csDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    csScreen.ExportProjects(csIDs, csDialog.FileName);
+                }
             }
         }
 

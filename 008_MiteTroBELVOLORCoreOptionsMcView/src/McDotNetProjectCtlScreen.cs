@@ -259,6 +259,20 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         }
 
         /// <summary>
+        /// Exports the project data base records csIDs (HySID) to file sFile: CMND_DB_COMMON with
+        /// HYM_PRJDATA_EXPORT (data the file, sub data the IDs) to the library manager, answered by
+        /// NOTICE_DB_OK / NG with HYM_PRJDATA_EXPORT.
+        /// </summary>
+        public virtual bool ExportProjects(HySDataLinkedList csIDs, string sFile)
+        {
+            HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_DB_COMMON, McDefine.HYM_PRJDATA_EXPORT);
+            csEvent.SetToSimKind(m_csKindID);
+            csEvent.SetData(new HySString(sFile));
+            csEvent.SetSubData(csIDs);
+            return PutEvent(csEvent);
+        }
+
+        /// <summary>
         /// Registers the active project's data container as a new record of the project data base:
         /// CMND_DB_COMMON with HYM_PRJDATA_IMPORT_SET_ID (the library manager's registration of a list
         /// of containers), answered by NOTICE_DB_OK / NG with HYM_PRJDATA_IMPORT. False without an

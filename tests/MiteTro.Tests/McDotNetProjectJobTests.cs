@@ -249,6 +249,16 @@ namespace MiteTro.Tests
                 csScreen.ShowProjectDetail((McProjectInfData)csFound.Items[0].Tag);
                 Assert.Equal("river", sDetailName);
 
+                // Database export goes through the search too; the projects found go to a file
+                csFound.Items.Clear();
+                Assert.Equal(0, Menu(csCtl, McDefine.BELVOLOR_DB_EXPORT));
+                csUntil(() => csFound.Items.Count == 1);
+                HySDataLinkedList csIDs = new HySDataLinkedList();
+                csIDs.AddLast(new HySID(csFound.Items[0].Name));
+                string sExport = csHome.Path_("Data/river.prjdb");
+                Assert.True(csScreen.ExportProjects(csIDs, sExport));
+                csUntil(() => File.Exists(sExport) && new FileInfo(sExport).Length > 0);
+
                 sSearch = "sea";
                 Menu(csCtl, McDefine.BELVOLOR_DB_SEARCH);
                 csUntil(() => csFound.Items.Count == 0);
