@@ -10,7 +10,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
     /// <summary>
     /// Factory of the model editor's screens (kind McDefine.SIMULATOR_KIND): the project
     /// management screen (McDefine.PROJECTSCREEN_ID), the model control screen of a project
-    /// (McDefine.HYM_MODELCTL_SCREEN) and the library screen (McDefine.HYM_LIBRARYCTL_SCREEN).
+    /// (McDefine.HYM_MODELCTL_SCREEN), the library screen (McDefine.HYM_LIBRARYCTL_SCREEN) and the
+    /// model generation screen (HySDefine.SIMULATION_DATA_GENERATOR).
     /// </summary>
     public class McDotNetScreenFactory : HySFactoryMono, HySScreenFactory
     {
@@ -50,6 +51,10 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             else if (new HySObjectKind(McDefine.HYM_LIBRARYCTL_SCREEN).Equals(csScreenKind))
             {
                 csScreen = new McDotNetLibraryCtlScreen();
+            }
+            else if (HySDefine.SIMULATION_DATA_GENERATOR.Equals(csScreenKind))
+            {
+                csScreen = new McDotNetModelGenerateCtlScreen();
             }
             if (csScreen != null)
             {

@@ -1,4 +1,6 @@
+using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
+using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
 using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
 using MiteTro.BELVOLOR.CoreImpl.Model;
 using MiteTro.BELVOLOR.Interface;
@@ -34,6 +36,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
         protected HySDataHashTable m_csFilePathTbl = new HySDataHashTable();
         /// <summary>true from Initialize to Terminate</summary>
         protected bool m_bWorkFlg = false;
+        /// <summary>the model generation controller (made when the generation screen is first asked for)</summary>
+        protected McModelGeneratorController m_csModelGenerator;
 
         public override bool Initialize()
         {
@@ -220,6 +224,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
                 bRtn = HandDBJob(csDBEvent);
                 return true;
             }
+            if (GeneratorEventReceived(lEventNo, lSubEventNo, csID, csMainData, ref bRtn))
+            {
+                return true;
+            }
             if (lEventNo == HySEventObject.ARBITRARY_EVENT || lEventNo == HySEventObject.CMND_BROADCAST_SCREEN
                 || lEventNo == HySEventObject.CMND_DISP_SCREEN || lEventNo == HySEventObject.CMND_CLOSE_SCREEN)
             {
@@ -276,6 +284,147 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
                 return false;
             }
             return SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.ARBITRARY_EVENT, McDefine.HYM_DATACONTAINER_SEND, csPrjID, csContainer, null);
+        }
+
+        /// <summary>
+        /// The model generation's events from the viewer; true when the event was one of them
+        /// (bRtn: the result). CMND_DISP_SCREEN with data HySDefine.SIMULATION_DATA_GENERATOR (the
+        /// model editor's Model generator menu) goes on to the viewer with sub data a
+        /// McMdlDtGenScreenReqInfo: the network generators of the model libraries and the
+        /// generation data screens of the screen libraries (the generation controller is made on
+        /// the first one). CMND_SIMULATION_COMMON with SIMULATION_DATA_CREATE (data the
+        /// McModelDataGenerationInfo) generates the network on a thread of its own (GenerateModel);
+        /// CMND_STOP_SIMULATION with SIMULATION_DATA_CREATE asks a running generation to stop.
+        /// </summary>
+        protected virtual bool GeneratorEventReceived(long lEventNo, long lSubEventNo, HySID csID, HySDataRoot csMainData, ref bool bRtn)
+        {
+            if (lEventNo == HySEventObject.CMND_DISP_SCREEN && HySDefine.SIMULATION_DATA_GENERATOR.Equals(csMainData))
+            {
+                McModelGeneratorController csGenerator = GetModelGenerator();
+                McMdlDtGenScreenReqInfo csReqInfo = new McMdlDtGenScreenReqInfo();
+                if (csGenerator != null)
+                {
+                    csReqInfo.SetModelGeneratorList(csGenerator.GetModelNetworkGeneratorList());
+                    csReqInfo.SetModelGeneratorScreenList(csGenerator.GetModelGeneratorScreenList());
+                }
+                bRtn = SendEvent(HySSysEvent.OBJID_VIEWER, lEventNo, lSubEventNo, csID, csMainData, csReqInfo);
+                return true;
+            }
+            if (lSubEventNo != HySSimulatorDefine.SIMULATION_DATA_CREATE)
+            {
+                return false;
+            }
+            if (lEventNo == HySEventObject.CMND_SIMULATION_COMMON)
+            {
+                McModelGeneratorController csGenerator = GetModelGenerator();
+                HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, lEventNo, lSubEventNo);
+                csEvent.SetData(csMainData);
+                System.Threading.Thread csThread = new System.Threading.Thread(() => GenerateModel(csGenerator, csEvent));
+                csThread.IsBackground = true;
+                csThread.Start();
+                bRtn = true;
+                return true;
+            }
+            if (lEventNo == HySEventObject.CMND_STOP_SIMULATION)
+            {
+                HySSysEvent csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, lEventNo, lSubEventNo);
+                bRtn = m_csModelGenerator != null && m_csModelGenerator.BreakCreation(ref csEvent);
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The model generation controller, made on the first call with the model factory set of
+        /// the factory manager's McFigureUnityFactory and this business procedure (its progress
+        /// goes to the viewer through it); null without that factory.
+        /// </summary>
+        protected virtual McModelGeneratorController GetModelGenerator()
+        {
+            for (long i = 0; m_csModelGenerator == null && m_csFactoryMng != null && i < m_csFactoryMng.GetFactoryNum(); i++)
+            {
+                McFigureUnityFactory csFactory = m_csFactoryMng.GetFactory(i) as McFigureUnityFactory;
+                if (csFactory != null)
+                {
+                    McModelGeneratorController csGenerator = new McModelGeneratorController();
+                    csGenerator.SetBusiProcedure(this);
+                    csGenerator.SetModelFactory(csFactory);
+                    m_csModelGenerator = csGenerator;
+                }
+            }
+            return m_csModelGenerator;
+        }
+
+        /// <summary>
+        /// Generates the network csEvent's McModelDataGenerationInfo asks for (csGenerator's
+        /// CreateSimulationInfo writes its files); the viewer gets the answer (CMND_SIMULATION_COMMON,
+        /// SIMULATION_DATA_CREATE, sub data the McMdlDtGenAckInfo). A network made is opened as a
+        /// new project (OpenGeneratedProject).
+        /// </summary>
+        protected virtual void GenerateModel(McModelGeneratorController csGenerator, HySEventObject csEvent)
+        {
+            HySSysEvent csSysEvent = csEvent;
+            bool bOK = false;
+            if (csGenerator == null)
+            {
+                csEvent.SetSubData(new McMdlDtGenAckInfo(false, new HySString(MiteTro.BELVOLOR.CoreImpl.Tool.Msg.McMessage.GetString("MC_MSG_ERROR_MG_FIND_MAKINGCLASS")), McMdlDtGenAckInfo.MODEL_GENERATION_ACK));
+            }
+            else
+            {
+                bOK = csGenerator.CreateSimulationInfo(ref csSysEvent);
+            }
+            SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_SIMULATION_COMMON, HySSimulatorDefine.SIMULATION_DATA_CREATE, null, null, csEvent.GetSubData());
+            if (bOK)
+            {
+                OpenGeneratedProject(csEvent.GetData() as McModelDataGenerationInfo);
+            }
+        }
+
+        /// <summary>
+        /// Opens the project a generation made (structure file csInfo.GetProjectName(), folder
+        /// &lt;group&gt;, name &lt;project&gt;): its structure (McStructInfo.ReadGeneratedProject, with the
+        /// program's model factory set), start and goal go into a new data container with the
+        /// project information (group and project name), and the simulator is asked for it as for
+        /// a new project (CMND_NEW_SIMULATOR_CREATE, BELVOLOR_PROJECT_NEW). CMND_DISPLY_MESSAGE with
+        /// HYM_PROJECT_OPEN_NG when a project of that group and name is open; false when the files
+        /// cannot be read.
+        /// </summary>
+        protected virtual bool OpenGeneratedProject(McModelDataGenerationInfo csInfo)
+        {
+            McModelFactorySet csFactorySet = null;
+            for (long i = 0; m_csFactoryMng != null && i < m_csFactoryMng.GetFactoryNum() && csFactorySet == null; i++)
+            {
+                McFigureUnityFactory csFactory = m_csFactoryMng.GetFactory(i) as McFigureUnityFactory;
+                if (csFactory != null)
+                {
+                    csFactorySet = csFactory.GetModelFactorySet();
+                }
+            }
+            McStructInfo csStruct = new McStructInfo();
+            HySTime csFrom = null;
+            HySTime csUntil = null;
+            if (csInfo == null || !csStruct.ReadGeneratedProject(csInfo.GetProjectName(), csFactorySet, ref csFrom, ref csUntil))
+            {
+                HySLog.LogOut(HySLog.ONLINE, "McBusiProcedure", "OpenGeneratedProject", "generated project not readable");
+                return false;
+            }
+            HySString csDir = null, csName = null, csPrpty = null, csInitial = null, csProject = null;
+            csStruct.MakeCSFName(csInfo.GetProjectName(), ref csDir, ref csName, ref csPrpty, ref csInitial, ref csProject);
+            string sDir = csDir.ToString();
+            McProjectInfData csPrjInf = new McProjectInfData(new HySID(System.Guid.NewGuid().ToString("N")), (HySObjectKind)GetSimKind());
+            csPrjInf.SetProjectGroupName(new HySString(sDir.Substring(sDir.LastIndexOf('\\') + 1)));
+            csPrjInf.SetProjectName(csName);
+            HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
+            csContainer.SetID(csPrjInf.GetProjectID());
+            csContainer.SetData(McDefine.HYM_DATA_STRUCT_INFO, csStruct);
+            csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, csPrjInf);
+            csContainer.SetStartTime(csFrom);
+            csContainer.SetGoalTime(csUntil);
+            if (IsProjectOpen(csContainer))
+            {
+                return SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISPLY_MESSAGE, McDefine.HYM_PROJECT_OPEN_NG, csContainer.GetID(), csContainer, null);
+            }
+            return SendEvent(HySSysEvent.OBJID_SIMULATOR, HySEventObject.CMND_NEW_SIMULATOR_CREATE, McDefine.BELVOLOR_PROJECT_NEW, csPrjInf.GetProjectID(), csContainer, csPrjInf);
         }
 
         /// <summary>True when a project with the group and name of csContainer's project is open.</summary>

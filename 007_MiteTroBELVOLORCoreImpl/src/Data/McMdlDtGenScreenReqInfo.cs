@@ -2,13 +2,9 @@ using System;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.HYSSOP.Interface;
-using MiteTro.BELVOLOR.CoreImpl.HySDefine;
 
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.HYSSOP.Interface.HSData;
-using MiteTro.BELVOLOR.Interface.HySTools;
-using MiteTro.BELVOLOR.Interface.Manager;
-using MiteTro.BELVOLOR.CoreImpl.Manager;
 
 namespace MiteTro.BELVOLOR.CoreImpl.Data
 {

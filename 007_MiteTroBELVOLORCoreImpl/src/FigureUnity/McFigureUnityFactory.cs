@@ -26,5 +26,18 @@ namespace MiteTro.BELVOLOR.CoreImpl.FigureUnity
         {
             return m_csModelFactorySet;
         }
+
+        /// <summary>
+        /// The program's property screen factory set (McPropertyScreenFactorySet.g_McPropertyScreenFactorySet),
+        /// made by McInitScreenFactoryBase from the model library list (no factory manager) when there is none yet.
+        /// </summary>
+        public virtual McPropertyScreenFactorySet GetPropertyScreenFactorySet()
+        {
+            if (McPropertyScreenFactorySet.g_McPropertyScreenFactorySet == null)
+            {
+                new McInitScreenFactoryBase().CreatePropertyScreenFactorySet(null);
+            }
+            return McPropertyScreenFactorySet.g_McPropertyScreenFactorySet;
+        }
     }
 }

@@ -38,5 +38,11 @@ namespace MiteTro.BELVOLOR.Interface.Viewer
         {
             return null;
         }
+
+        /// <summary>A new screen for the generation data kind csModelKind, or null when the factory has none.</summary>
+        public virtual McModelDataGeneratorScreen CreateModelDataGeneratorScreen(HySKind csModelKind)
+        {
+            return null;
+        }
     }
 }

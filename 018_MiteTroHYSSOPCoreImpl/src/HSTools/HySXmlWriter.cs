@@ -40,6 +40,12 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
             return new HySXmlNode(m_csDocument.CreateElement(sName));
         }
 
+        /// <summary>Appends csChild (an element of this document) to the document element.</summary>
+        public void AppendChild(HySXmlNode csChild)
+        {
+            m_csDocument.DocumentElement.AppendChild(csChild.GetXmlNode());
+        }
+
         /// <summary>Writes the file; false when it cannot be written.</summary>
         public bool Save()
         {
