@@ -210,6 +210,17 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             return true;
         }
 
+        /// <summary>Edit menu cut: to the form.</summary>
+        public override void NoticeCutEvent() { m_csForm.NoticeCutEvent(); }
+        /// <summary>Edit menu copy: to the form.</summary>
+        public override void NoticeCopyEvent() { m_csForm.NoticeCopyEvent(); }
+        /// <summary>Edit menu paste: to the form.</summary>
+        public override void NoticePasteEvent() { m_csForm.NoticePasteEvent(); }
+        /// <summary>Edit menu delete: to the form.</summary>
+        public override void NoticeDeleteEvent() { m_csForm.NoticeDeleteEvent(); }
+        /// <summary>Edit menu select all: to the form.</summary>
+        public override void NoticeAllSelectEvent() { m_csForm.NoticeAllSelectEvent(); }
+
         /// <summary>Sends event lEventNo / lSubEventNo with data csData to the business procedure of this screen's kind.</summary>
         protected virtual bool PutGeneratorEvent(long lEventNo, long lSubEventNo, HySDataRoot csData)
         {

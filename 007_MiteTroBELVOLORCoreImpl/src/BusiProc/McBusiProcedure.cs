@@ -25,8 +25,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
     /// kept under the kind string followed by the project ID.
     /// It also speaks the model editor's protocol (see EditorEventReceived): the project screen,
     /// new projects with their group folders, the project file (data home\group\project.cmprj),
-    /// closing, opening a saved project, and the DB jobs of CMND_DB_COMMON (handed to a library
-    /// manager).
+    /// closing, opening a saved project, the DB jobs of CMND_DB_COMMON (handed to a library
+    /// manager) and the model generation (GeneratorEventReceived).
     /// </summary>
     public class McBusiProcedure : HySBusiProcedureBase
     {
@@ -386,8 +386,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
         /// program's model factory set), start and goal go into a new data container with the
         /// project information (group and project name), and the simulator is asked for it as for
         /// a new project (CMND_NEW_SIMULATOR_CREATE, BELVOLOR_PROJECT_NEW). CMND_DISPLY_MESSAGE with
-        /// HYM_PROJECT_OPEN_NG when a project of that group and name is open; false when the files
-        /// cannot be read.
+        /// HYM_PROJECT_OPEN_NG when a project of that group and name is open; when the files cannot
+        /// be read, CMND_DISPLY_MESSAGE with BELVOLOR_FILE_OPEN (sub data the structure file) and false.
         /// </summary>
         protected virtual bool OpenGeneratedProject(McModelDataGenerationInfo csInfo)
         {
@@ -406,6 +406,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
             if (csInfo == null || !csStruct.ReadGeneratedProject(csInfo.GetProjectName(), csFactorySet, ref csFrom, ref csUntil))
             {
                 HySLog.LogOut(HySLog.ONLINE, "McBusiProcedure", "OpenGeneratedProject", "generated project not readable");
+                SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISPLY_MESSAGE, McDefine.BELVOLOR_FILE_OPEN, null, null, (csInfo == null) ? null : csInfo.GetProjectName());
                 return false;
             }
             HySString csDir = null, csName = null, csPrpty = null, csInitial = null, csProject = null;

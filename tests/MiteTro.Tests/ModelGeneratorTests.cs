@@ -1,0 +1,139 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using MiteTro.BELVOLOR.CoreImpl.BusiProc;
+using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
+using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
+using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
+using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
+using MiteTro.BELVOLOR.Interface;
+using MiteTro.HYSSOP.CoreImpl.HSController;
+using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.CoreImpl.HSTools;
+using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
+using Xunit;
+
+namespace MiteTro.Tests
+{
+    /// <summary>The model generation from the model editor (008's generator form, 007's generation controller, the example generator).</summary>
+    [Collection("home")]
+    public class ModelGeneratorTests
+    {
+        private static T Field<T>(object csObj, string sName)
+        {
+            return (T)csObj.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(csObj);
+        }
+
+        private class TestController : HySSystemController
+        {
+            public HySDotNetViewer Viewer { get { return (HySDotNetViewer)m_csViewer; } }
+        }
+
+        private static string Component(Type csType)
+        {
+            return "<component kind=\"K\" package=\"" + csType.Namespace + "\" class=\"" + csType.Name + "\" dll=\"" + csType.Assembly.Location + "\"/>";
+        }
+
+        /// <summary>
+        /// Model > Model generator opens the generator form; the example chain generator, picked
+        /// with 4 elements and a structure file of group Gen, makes a network that opens as a
+        /// project (4 sample elements, 3 connections with their transfer data) which the
+        /// simulator builds and initialises.
+        /// </summary>
+        [Fact]
+        public void GeneratorFormMakesAChainNetworkThatOpensAsAProjectTheSimulatorBuilds()
+        {
+            using (TestHome csHome = new TestHome("HYSSYSTEMDICON\t=\tdi.xml\nDICON_FILETYPE\t=\txml\nMENU_INI_FILENAME\t=\tmenu.xml\n"
+                + "BELVOLOR_MODEL_LIBRARY_FOLDER\t=\t\\ModelLibrary\nBELVOLOR_MODEL_LIBRARY_LIST\t=\tlibs.txt\n"))
+            {
+                string sBin = Path.GetDirectoryName(typeof(ModelGeneratorTests).Assembly.Location);
+                File.Copy(Path.Combine(sBin, "..", "..", "conf", "MiteTroMenu.xml"), csHome.Path_("conf/menu.xml"));
+                Directory.CreateDirectory(csHome.Path_("ModelLibrary"));
+                string[] sLibs = { "MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper.dll", "ModelGeneratorExample.dll" };
+                foreach (string sLib in sLibs)
+                {
+                    File.Copy(Path.Combine(sBin, sLib), csHome.Path_("ModelLibrary/" + sLib));
+                }
+                csHome.Write("conf/libs.txt", string.Join("\n", sLibs) + "\n");
+                csHome.Write("conf/MiteTroData.ini", "DATAHOME=Data\n");
+                csHome.Write("conf/di.xml", "<components>" + Component(typeof(HySDotNetViewerFactory)) + Component(typeof(McDotNetViewerJobFactory))
+                    + Component(typeof(McDotNetScreenFactory)) + Component(typeof(McFigureUnityFactory)) + Component(typeof(McBusiProcedureFactory))
+                    + Component(typeof(TestSimulatorFactory)) + "</components>");
+                TestController csCtl = new TestController();
+                csCtl.SetSystemController(csCtl);
+                csCtl.SetConfigureFileName(new HySString("MiteTro.cfg"));
+                Assert.True(csCtl.Initialize());
+                csCtl.WakeUp();
+                try
+                {
+                    McDotNetViewerJob csJob = (McDotNetViewerJob)csCtl.Viewer.GetViewerJob(McDefine.SIMULATOR_KIND.GetString());
+                    Action<Func<bool>> csUntil = csDone =>
+                    {
+                        for (int i = 0; i < 500 && !csDone(); i++)
+                        {
+                            csCtl.Viewer.EventWatch();
+                            Application.DoEvents();
+                            Thread.Sleep(20);
+                        }
+                        Assert.True(csDone());
+                    };
+                    System.Collections.Generic.List<string> csBoxes = TestHome.CloseMessageBoxes(() =>
+                    {
+                        csCtl.Viewer.MenuCallBack(McDefine.BELVOLOR_TOOL_MODEL_GENERATOER, McDefine.SIMULATOR_KIND.GetString(), true);
+                        McDotNetModelGenerateCtlScreen csScreen = null;
+                        csUntil(() => (csScreen = csJob.GetScreen(new HySString(McDefine.HYM_MDL_DATA_GENERATOR_CTL_SCREEN_ID)) as McDotNetModelGenerateCtlScreen) != null);
+                        McDotNetModelGenerateCtlForm csForm = Field<McDotNetModelGenerateCtlForm>(csScreen, "m_csForm");
+
+                        // pick the example generator: its setting (number of elements) is listed
+                        ComboBox csCombo = Field<ComboBox>(csForm, "comboBox1");
+                        Assert.Contains("Chain of transfer samples", csCombo.Items.Cast<object>().Select(o => o.ToString()));
+                        csCombo.SelectedIndex = csCombo.Items.IndexOf("Chain of transfer samples");
+                        typeof(McDotNetModelGenerateCtlForm).GetMethod("comboBox1_SelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(csForm, new object[] { csCombo, EventArgs.Empty });
+                        DataGridView csFiles = Field<DataGridView>(csForm, "FileListGridView");
+                        Assert.Equal("Number of elements", csFiles.Rows[0].Cells[0].Value);
+                        csFiles.Rows[0].Cells[1].Value = "4";
+                        Directory.CreateDirectory(HySEnvInf.GetDataHomeDirectory().ToString() + "/Gen");
+                        Field<TextBox>(csForm, "textBox1").Text = HySEnvInf.GetDataHomeDirectory().ToString() + "\\Gen\\chain.xml";
+                        Field<Button>(csForm, "ModelConstructionStart").PerformClick();
+
+                        // the generated network opens as a project of group Gen, name chain
+                        McDotNetModelCtlScreen csModel = null;
+                        csUntil(() => (csModel = Models(csJob).FirstOrDefault()) != null && Field<HySSimulationDataContainer>(csModel, "m_csDataContainer") != null);
+                        Assert.Equal("chain", csModel.GetProjectName().ToString());
+                        HySSimulationDataContainer csContainer = Field<HySSimulationDataContainer>(csModel, "m_csDataContainer");
+                        Assert.Equal("Gen", ((McProjectInfData)csContainer.GetData(McDefine.HYM_DATA_PROJECT_INFO)).GetProjectGroupName().ToString());
+                        McStructInfo csStruct = (McStructInfo)csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO);
+                        Assert.Equal(4, csStruct.GetElmCount());
+                        Assert.Equal(3, csStruct.GetConnectionCount());
+                        Assert.Equal("sample1", csStruct.GetElement(0).GetElementName().ToString());
+                        Assert.NotNull(csStruct.GetElement(3).GetModelInfo().GetPropertyInfo());
+                        Assert.True(File.Exists(HySEnvInf.GetDataHomeDirectory().ToString() + "/Gen/chain_Property.xml"));
+
+                        // the simulator builds and initialises it
+                        MiteTro.BELVOLOR.CoreImpl.Simulator.McProjectSimulation csSim = TestSimulatorFactory.Last.GetProjectSimulation(csContainer.GetID());
+                        Assert.True(csSim.Construct());
+                        Assert.True(csSim.Initialize());
+                    });
+                    Assert.Contains(csBoxes, s => s.Contains("The model generation is complete."));
+                }
+                finally
+                {
+                    csCtl.Viewer.GetMainForm().Dispose();
+                    HySEnvInf.Terminate();
+                }
+            }
+        }
+
+        /// <summary>The job's model control screens.</summary>
+        private static McDotNetModelCtlScreen[] Models(McDotNetViewerJob csJob)
+        {
+            System.Collections.IEnumerable csList = (System.Collections.IEnumerable)typeof(HySDotNetViewerJob)
+                .GetMethod("GetScreenList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(csJob, null);
+            return csList.OfType<McDotNetModelCtlScreen>().ToArray();
+        }
+    }
+}
