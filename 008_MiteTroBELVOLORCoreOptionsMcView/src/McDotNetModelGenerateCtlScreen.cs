@@ -101,6 +101,22 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         }
 
         /// <summary>
+        /// Sets the generation data of kind csKind (named csName) to csValue, as a generation data
+        /// screen does: the request's setting and the form's file list.
+        /// </summary>
+        public virtual void SetModelGenerationData(HySObjectKind csKind, HySString csName, HySString csValue)
+        {
+            HySString csKey = new HySString(csKind.GetString().ToString());
+            if (m_csDispLabel.GetObject(csKey) == null)
+            {
+                m_csDispLabel.AddObject(csKey, csName);
+            }
+            m_csForm.UpdataFielNameHashList();
+            m_csGenerationInfo.SetInfo(csKey.ToString(), csValue.ToString());
+            m_csForm.UpdataFileList();
+        }
+
+        /// <summary>
         /// Sends the generation request of the chosen generator (structure file: the form's file
         /// name, settings: the form's file list) to the business procedure. False (with a message)
         /// when no generator is chosen or no file is named.

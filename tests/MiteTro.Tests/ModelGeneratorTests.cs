@@ -9,6 +9,7 @@ using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
 using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
 using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
 using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
+using MiteTro.BELVOLOR.CoreOptions.McViewer.MdlGenScreenCommonLIB;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.HYSSOP.CoreImpl.HSController;
 using MiteTro.HYSSOP.CoreImpl.HSData;
@@ -39,7 +40,7 @@ namespace MiteTro.Tests
 
         /// <summary>
         /// Model > Model generator opens the generator form; the example chain generator, picked
-        /// with 4 elements and a structure file of group Gen, makes a network that opens as a
+        /// with 4 elements (a common generation data screen adds a file setting) and a structure file of group Gen, makes a network that opens as a
         /// project (4 sample elements, 3 connections with their transfer data) which the
         /// simulator builds and initialises.
         /// </summary>
@@ -52,7 +53,7 @@ namespace MiteTro.Tests
                 string sBin = Path.GetDirectoryName(typeof(ModelGeneratorTests).Assembly.Location);
                 File.Copy(Path.Combine(sBin, "..", "..", "conf", "MiteTroMenu.xml"), csHome.Path_("conf/menu.xml"));
                 Directory.CreateDirectory(csHome.Path_("ModelLibrary"));
-                string[] sLibs = { "MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper.dll", "ModelGeneratorExample.dll" };
+                string[] sLibs = { "MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper.dll", "ModelGeneratorExample.dll", "MiteTro.BELVOLOR.CoreOptions.McViewer.MdlGenScreenCommonLIB.dll" };
                 foreach (string sLib in sLibs)
                 {
                     File.Copy(Path.Combine(sBin, sLib), csHome.Path_("ModelLibrary/" + sLib));
@@ -97,6 +98,15 @@ namespace MiteTro.Tests
                         Assert.Equal("Number of elements", csFiles.Rows[0].Cells[0].Value);
                         csFiles.Rows[0].Cells[1].Value = "4";
                         Directory.CreateDirectory(HySEnvInf.GetDataHomeDirectory().ToString() + "/Gen");
+                        // the common generation data screens (023) are listed; one sets its file into the request's settings
+                        ListBox csDataScreens = Field<ListBox>(csForm, "listBox1");
+                        Assert.Equal(10, csDataScreens.Items.Count);
+                        csDataScreens.SelectedIndex = 0;
+                        Field<Button>(csForm, "DispMDGSetScreen").PerformClick();
+                        McMdlGenInfSettingScreen csSetting = Application.OpenForms.OfType<McMdlGenInfSettingForm>().Single().GetScreen() as McMdlGenInfSettingScreen;
+                        Assert.True(csSetting.SetData("dem.csv"));
+                        Assert.Equal(new[] { "Generation data 1", "Number of elements" }, csFiles.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).OrderBy(t => t));
+                        csSetting.CloseScreen();
                         Field<TextBox>(csForm, "textBox1").Text = HySEnvInf.GetDataHomeDirectory().ToString() + "\\Gen\\chain.xml";
                         Field<Button>(csForm, "ModelConstructionStart").PerformClick();
 
