@@ -63,6 +63,8 @@ namespace MiteTro.Tests
                 csHome.Write("conf/di.xml", "<components>" + Component(typeof(HySDotNetViewerFactory)) + Component(typeof(McDotNetViewerJobFactory))
                     + Component(typeof(McDotNetScreenFactory)) + Component(typeof(McFigureUnityFactory)) + Component(typeof(McBusiProcedureFactory))
                     + Component(typeof(TestSimulatorFactory)) + "</components>");
+                // the screen libraries of this home's list are loaded afresh
+                MiteTro.BELVOLOR.CoreImpl.Model.McPropertyScreenFactorySet.g_McPropertyScreenFactorySet = null;
                 TestController csCtl = new TestController();
                 csCtl.SetSystemController(csCtl);
                 csCtl.SetConfigureFileName(new HySString("MiteTro.cfg"));
@@ -121,6 +123,10 @@ namespace MiteTro.Tests
                         Assert.Equal(3, csStruct.GetConnectionCount());
                         Assert.Equal("sample1", csStruct.GetElement(0).GetElementName().ToString());
                         Assert.NotNull(csStruct.GetElement(3).GetModelInfo().GetPropertyInfo());
+                        // drawn where the generator placed it
+                        long lX = 0, lY = 0;
+                        csStruct.GetElement(1).GetPosition(ref lX, ref lY);
+                        Assert.Equal(new long[] { 230, 120 }, new[] { lX, lY });
                         Assert.True(File.Exists(HySEnvInf.GetDataHomeDirectory().ToString() + "/Gen/chain_Property.xml"));
 
                         // the simulator builds and initialises it

@@ -111,9 +111,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
 
         /// <summary>
         /// Writes an element of model kind csMdlKind of library csLibID, named csName, at (lX, lY)
-        /// under csNode and keeps it in the element list; its new ID.
+        /// with size lWidth x lHeight (as drawn on the canvas) under csNode and keeps it in the
+        /// element list; its new ID.
         /// </summary>
-        protected virtual HySID AddElement(HySXmlNode csNode, HySXmlWriter csWriter, HySID csLibID, HySObjectKind csMdlKind, string sName, long lX, long lY)
+        protected virtual HySID AddElement(HySXmlNode csNode, HySXmlWriter csWriter, HySID csLibID, HySObjectKind csMdlKind, string sName, long lX, long lY, long lWidth, long lHeight)
         {
             HySID csID = McStructGroupElement.CreateNewID("E");
             HySXmlNode csElm = csWriter.CreateElement(McStructInfo.xml_ELEMENT);
@@ -123,6 +124,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csElm.SetAttribute("Name", sName);
             csElm.SetAttribute("X", lX.ToString(CultureInfo.InvariantCulture));
             csElm.SetAttribute("Y", lY.ToString(CultureInfo.InvariantCulture));
+            csElm.SetAttribute("Width", lWidth.ToString(CultureInfo.InvariantCulture));
+            csElm.SetAttribute("Height", lHeight.ToString(CultureInfo.InvariantCulture));
             csNode.AppendChild(csElm);
             m_csElementList.AddLast(new McElementTagInf(csID, csLibID, csMdlKind));
             return csID;

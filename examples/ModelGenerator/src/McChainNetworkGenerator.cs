@@ -42,7 +42,7 @@ namespace MiteTro.Examples.ModelGenerator
                     return false;
                 }
                 HySID csID = AddElement(csNode, csWriter, McModelSampleDefine.SAMPLE_MODEL_LIB, McModelSampleDefine.TEST_TRANINFO_KIND,
-                    "sample" + (i + 1).ToString(CultureInfo.InvariantCulture), 80 + 150 * i, 120);
+                    "sample" + (i + 1).ToString(CultureInfo.InvariantCulture), 80 + 150 * i, 120, 40, 20);
                 if (csPrev != null)
                 {
                     AddConnection(csNode, csWriter, csPrev, SEND_PATTERN, csID, RECEIVE_PATTERN,

@@ -83,7 +83,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
         public static readonly string xml_INITIAL_FILE = "InitialInfo";
         /// <summary>root of the project file (attributes: name, start, goal and step in seconds)</summary>
         public static readonly string xml_PROJECT = "Project";
-        /// <summary>element of the structure file (attributes: ID, LibraryID, ModelKind, Name, X, Y)</summary>
+        /// <summary>element of the structure file (attributes: ID, LibraryID, ModelKind, Name, X, Y, Width, Height)</summary>
         public static readonly string xml_ELEMENT = "Element";
         /// <summary>connection of the structure file (attributes: ID, From, FromPattern, To, ToPattern, LibraryID, TranKind, CellNum)</summary>
         public static readonly string xml_CONNECTION = "Connection";
@@ -217,6 +217,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
                 McStructElement csElm = new McStructElement(new HySID(sID), McDefine.SymbolDrawKind.SYMBOL_KIND_ELEMENT, new HySObjectKind());
                 csElm.SetElementName(new HySString(csNode.GetAttribute("Name")));
                 csElm.SetPosition(Convert.ToInt64(csNode.GetAttribute("X"), csInv), Convert.ToInt64(csNode.GetAttribute("Y"), csInv));
+                csElm.SetElementSize(Convert.ToInt64(csNode.GetAttribute("Width"), csInv), Convert.ToInt64(csNode.GetAttribute("Height"), csInv));
                 csElm.SetModelInfo(new McModelInfo(new HySID(sID), csProp, csInit));
                 AddElement(csElm);
             }
