@@ -65,13 +65,14 @@ namespace MiteTro.Tests
             {
                 csModel.SetTargetTime(new HySTime(dTarget));
                 // the library's own time decides: the model's time is not compared in forecast mode
-                while (!csModel.IsConverged())
+                for (int i = 0; i < 100 && !csModel.IsConverged(); i++)
                 {
                     Assert.Equal(0, csModel.Calculate(ref csIn));
                     Assert.Equal(0, csModel.DataFusion(ref csOut));
                     csModel.GainSimulationTime();
                     iSteps++;
                 }
+                Assert.True(csModel.IsConverged());
                 Assert.Equal(dTarget, csModel.GetSimulationTime().GetTime());
             }
             Assert.Equal(6, iSteps);
