@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using MiteTro.HYSSOP.CoreImpl.HSData;
 
 namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 {
@@ -253,7 +254,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         /// <summary>Text of a time in seconds from 1970-01-01 0:00 (no time zone).</summary>
         public static string TimeText(double dTime)
         {
-            return new DateTime(1970, 1, 1).AddSeconds(dTime).ToString("yyyy/MM/dd HH:mm:ss");
+            return HySCalendar.Exchange(new HySTime(dTime)).ToString("yyyy/MM/dd HH:mm:ss");
         }
 
         /// <summary>Draws the left scale (grid values of the shown part) into csBmap, made to the picture box's size, and shows it there.</summary>
@@ -303,7 +304,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 {
                     float fX = (float)((d - dFirst) / (dLast - dFirst) * iW);
                     g.DrawLine(Pens.Black, fX, 0, fX, 5);
-                    DateTime dt = new DateTime(1970, 1, 1).AddSeconds(d);
+                    DateTime dt = HySCalendar.Exchange(new HySTime(d));
                     string sText = dt.ToString("MM/dd") + "\n" + dt.ToString("HH:mm");
                     SizeF csSize = g.MeasureString(sText, csFont);
                     g.DrawString(sText, csFont, Brushes.Black, Math.Max(0f, Math.Min(fX - csSize.Width / 2, iW - csSize.Width)), 6);

@@ -354,16 +354,12 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
         /// </summary>
         protected virtual McModelGeneratorController GetModelGenerator()
         {
-            for (long i = 0; m_csModelGenerator == null && m_csFactoryMng != null && i < m_csFactoryMng.GetFactoryNum(); i++)
+            McFigureUnityFactory csFactory = GetFigureUnityFactory();
+            if (m_csModelGenerator == null && csFactory != null)
             {
-                McFigureUnityFactory csFactory = m_csFactoryMng.GetFactory(i) as McFigureUnityFactory;
-                if (csFactory != null)
-                {
-                    McModelGeneratorController csGenerator = new McModelGeneratorController();
-                    csGenerator.SetBusiProcedure(this);
-                    csGenerator.SetModelFactory(csFactory);
-                    m_csModelGenerator = csGenerator;
-                }
+                m_csModelGenerator = new McModelGeneratorController();
+                m_csModelGenerator.SetBusiProcedure(this);
+                m_csModelGenerator.SetModelFactory(csFactory);
             }
             return m_csModelGenerator;
         }
@@ -404,15 +400,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
         /// </summary>
         protected virtual bool OpenGeneratedProject(McModelDataGenerationInfo csInfo)
         {
-            McModelFactorySet csFactorySet = null;
-            for (long i = 0; m_csFactoryMng != null && i < m_csFactoryMng.GetFactoryNum() && csFactorySet == null; i++)
-            {
-                McFigureUnityFactory csFactory = m_csFactoryMng.GetFactory(i) as McFigureUnityFactory;
-                if (csFactory != null)
-                {
-                    csFactorySet = csFactory.GetModelFactorySet();
-                }
-            }
+            McFigureUnityFactory csFactory = GetFigureUnityFactory();
+            McModelFactorySet csFactorySet = (csFactory == null) ? null : csFactory.GetModelFactorySet();
             McStructInfo csStruct = new McStructInfo();
             HySTime csFrom = null;
             HySTime csUntil = null;
@@ -606,6 +595,20 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
             return csLibMng.ArbJob(csEvent);
         }
 
+        /// <summary>The factory manager's McFigureUnityFactory (holder of the program's model factory set), null without one.</summary>
+        protected virtual McFigureUnityFactory GetFigureUnityFactory()
+        {
+            for (long i = 0; m_csFactoryMng != null && i < m_csFactoryMng.GetFactoryNum(); i++)
+            {
+                McFigureUnityFactory csFactory = m_csFactoryMng.GetFactory(i) as McFigureUnityFactory;
+                if (csFactory != null)
+                {
+                    return csFactory;
+                }
+            }
+            return null;
+        }
+
         /// <summary>
         /// Answers the viewer's start-up notice (NOTICE_MAINVIWER_RUN_COMPLETE) by querying the
         /// library list: the model list of the model factory set (of the factory manager's
@@ -615,15 +618,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
         /// </summary>
         protected virtual bool NoticeQueryLibraryReqest(HySEventObject csEvent)
         {
-            McModelFactorySet csFactorySet = null;
-            for (long i = 0; m_csFactoryMng != null && i < m_csFactoryMng.GetFactoryNum() && csFactorySet == null; i++)
-            {
-                McFigureUnityFactory csFactory = m_csFactoryMng.GetFactory(i) as McFigureUnityFactory;
-                if (csFactory != null)
-                {
-                    csFactorySet = csFactory.GetModelFactorySet();
-                }
-            }
+            McFigureUnityFactory csFactory = GetFigureUnityFactory();
+            McModelFactorySet csFactorySet = (csFactory == null) ? null : csFactory.GetModelFactorySet();
             HySEventObject csAnswer = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE,
                 (csFactorySet == null) ? HySEventObject.NOTICE_DB_NG : HySEventObject.NOTICE_DB_OK, McDefine.QUERY_LIBRARY_LIST);
             csAnswer.SetSubData((csFactorySet == null) ? null : csFactorySet.GetCalModelInfoList());

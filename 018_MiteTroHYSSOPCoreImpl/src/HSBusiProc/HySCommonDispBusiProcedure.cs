@@ -397,7 +397,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
             {
                 return false;
             }
-            DateTime dtDate = new DateTime(1970, 1, 1).AddSeconds(csTime.GetTime()).Date;
+            DateTime dtDate = HySCalendar.Exchange(csTime).Date;
             DateTime dtBegin, dtEnd;
             bool bBegin = DateTime.TryParse(sFields[F_BEGIN], out dtBegin);
             bool bEnd = DateTime.TryParse(sFields[F_END], out dtEnd);

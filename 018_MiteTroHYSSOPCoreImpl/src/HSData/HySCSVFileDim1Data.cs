@@ -95,7 +95,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
                         return -1;
                     }
                 }
-                HySTime csTime = new HySTime((csDate - new DateTime(1970, 1, 1, 0, 0, 0)).TotalSeconds);
+                HySTime csTime = HySCalendar.Exchange(csDate);
                 m_csDataList.AddLast(new CSVDim1Recorde(csTime, dData));
             }
             return m_csDataList.GetCount();

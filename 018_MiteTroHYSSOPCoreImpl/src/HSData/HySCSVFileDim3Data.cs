@@ -167,7 +167,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
             {
                 return null;
             }
-            return new HySTime((csDate - new DateTime(1970, 1, 1, 0, 0, 0)).TotalSeconds);
+            return HySCalendar.Exchange(csDate);
         }
 
         /// <summary>The last lNum fields of a line as numbers; null when the line is missing, short or not numeric.</summary>

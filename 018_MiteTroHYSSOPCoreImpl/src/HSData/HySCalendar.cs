@@ -30,7 +30,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
         /// <summary>A new time holding the present moment (millisecond resolution).</summary>
         public static HySTime CreateNowTime()
         {
-            return new HySTime((DateTime.Now - EPOCH).TotalMilliseconds / 1000.0);
+            return Exchange(DateTime.Now);
         }
 
         /// <summary>Sets csTime (in place; a new time when null) to the present moment.</summary>
@@ -47,7 +47,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
         /// <summary>The time of the calendar date and clock time given (local time).</summary>
         public static HySTime CreateTime(long lYear, long lMonth, long lDay, long lHour, long lMinute, long lSecond)
         {
-            return new HySTime((new DateTime((int)lYear, (int)lMonth, (int)lDay, (int)lHour, (int)lMinute, (int)lSecond, DateTimeKind.Local) - EPOCH).TotalSeconds);
+            return Exchange(new DateTime((int)lYear, (int)lMonth, (int)lDay, (int)lHour, (int)lMinute, (int)lSecond, DateTimeKind.Local));
         }
 
         /// <summary>The calendar text of csTime, "yyyy/MM/dd HH:mm:ss".</summary>
@@ -59,7 +59,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSData
         /// <summary>The calendar text of csTime in eFormat.</summary>
         public static string ToString(HySTime csTime, FORMAT eFormat)
         {
-            DateTime csDate = EPOCH.AddSeconds(csTime.GetTime());
+            DateTime csDate = Exchange(csTime);
             string sPattern;
             switch (eFormat)
             {
