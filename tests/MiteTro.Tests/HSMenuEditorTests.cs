@@ -10,6 +10,7 @@ using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.OptionImpl.HSMenuEditor;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using Xunit;
+using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
@@ -50,17 +51,6 @@ namespace MiteTro.Tests
                 lIndex[lLevel - 1] = i;
                 return csCtl.GetSubMenuItem(lLevel, lIndex).GetMenuText().ToString();
             }).ToArray();
-        }
-
-        /// <summary>A field of the object, private ones of its base classes included.</summary>
-        private static T Field<T>(object csObj, string sName)
-        {
-            Type csType = csObj.GetType();
-            while (csType.GetField(sName, ANY) == null)
-            {
-                csType = csType.BaseType;
-            }
-            return (T)csType.GetField(sName, ANY).GetValue(csObj);
         }
 
         private static void Click(object csForm, string sHandler)

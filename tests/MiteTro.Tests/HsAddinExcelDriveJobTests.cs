@@ -8,6 +8,7 @@ using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.OptionImpl.HSAddinDispExcel;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using Xunit;
+using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
@@ -15,11 +16,6 @@ namespace MiteTro.Tests
     public class HsAddinExcelDriveJobTests
     {
         private const string SETTINGS = "HYSSYSTEMDICON\t=\tHySSystemDicon.xml\nDICON_FILETYPE\t=\txml\nMENU_INI_FILENAME\t=\tMiteTroMenu.xml\n";
-
-        private class TestController : HySSystemController
-        {
-            public HySDotNetViewer Viewer { get { return (HySDotNetViewer)m_csViewer; } }
-        }
 
         /// <summary>A CSV job whose file dialog answers with Chosen.</summary>
         private class ChosenCsvJob : HsAddinExcelDriveJob

@@ -13,6 +13,7 @@ using MiteTro.HYSSOP.Interface.HSViewer;
 using MiteTro.HYSSOP.OptionImpl.HSTools.HSExecutor;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using Xunit;
+using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
@@ -21,11 +22,6 @@ namespace MiteTro.Tests
     {
         private const string SETTINGS = "HYSSYSTEMDICON\t=\tdi.xml\nDICON_FILETYPE\t=\txml\nMENU_INI_FILENAME\t=\tmenu.xml\n"
             + "HS_HSTOOLDELETE_PATH\t=\t\\bin\\tool.sh\n";
-
-        private static string Component(Type csType)
-        {
-            return "<component kind=\"K\" package=\"" + csType.Namespace + "\" class=\"" + csType.Name + "\" dll=\"" + csType.Assembly.Location + "\"/>";
-        }
 
         private static readonly string DICON = "<components>" + Component(typeof(HySDotNetViewerFactory)) + Component(typeof(TestViewerJobFactory))
             + Component(typeof(HySCommonSysBusiProcedureFactory)) + Component(typeof(HySCommonDispBusiProcedureFactory)) + "</components>";
@@ -48,11 +44,6 @@ namespace MiteTro.Tests
             + Item("File", 0, "", sEvent: Events(), sSub: Item("Exit", 1001, SYS, sEvent: Events()) + Item("Tool delete", 1035, SYS, sEvent: Events()))
             + Item("Hidden", 0, "", false, Events())
             + "</mainmenu></menulist>";
-
-        private class TestController : HySSystemController
-        {
-            public HySDotNetViewer Viewer { get { return (HySDotNetViewer)m_csViewer; } }
-        }
 
         private static TestController Start(TestHome csHome)
         {

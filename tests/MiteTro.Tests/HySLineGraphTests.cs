@@ -16,6 +16,7 @@ using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.Interface.HSViewer;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using Xunit;
+using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
@@ -38,11 +39,6 @@ namespace MiteTro.Tests
                 csText.Append("\n");
             }
             return csHome.Write("data/" + sName, csText.ToString());
-        }
-
-        private static T Field<T>(object csObj, string sName)
-        {
-            return (T)csObj.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(csObj);
         }
 
         /// <summary>Opens a line graph window the way the menu does: the job of the factory, its screen factory, the menu callback.</summary>

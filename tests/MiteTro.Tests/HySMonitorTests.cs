@@ -23,6 +23,7 @@ using MiteTro.HYSSOP.CoreImpl.HSViewer;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using Xunit;
+using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
@@ -30,26 +31,6 @@ namespace MiteTro.Tests
     [Collection("home")]
     public class HySMonitorTests
     {
-        private class TestController : HySSystemController
-        {
-            public HySDotNetViewer Viewer { get { return (HySDotNetViewer)m_csViewer; } }
-        }
-
-        private static string Component(Type csType)
-        {
-            return "<component kind=\"K\" package=\"" + csType.Namespace + "\" class=\"" + csType.Name + "\" dll=\"" + csType.Assembly.Location + "\"/>";
-        }
-
-        private static T Field<T>(object csObj, string sName)
-        {
-            for (Type t = csObj.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo csField = t.GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance);
-                if (csField != null) return (T)csField.GetValue(csObj);
-            }
-            throw new MissingFieldException(sName);
-        }
-
         /// <summary>Display data of element E1 as the display business procedure keeps it: one line graph of 3 cells, water level [m].</summary>
         private static HySDataContainer MonitorData(out HySTimeSeriesD1CellArrayData csSeries)
         {

@@ -14,6 +14,7 @@ using MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using Xunit;
+using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
@@ -21,16 +22,6 @@ namespace MiteTro.Tests
     [Collection("home")]
     public class HySResultFormsTests
     {
-        private static string Component(Type csType)
-        {
-            return "<component kind=\"K\" package=\"" + csType.Namespace + "\" class=\"" + csType.Name + "\" dll=\"" + csType.Assembly.Location + "\"/>";
-        }
-
-        private class TestController : HySSystemController
-        {
-            public HySDotNetViewer Viewer { get { return (HySDotNetViewer)m_csViewer; } }
-        }
-
         private static TestController Start(TestHome csHome)
         {
             csHome.Write("conf/di.xml", "<components>" + Component(typeof(HySDotNetViewerFactory)) + Component(typeof(HySCommonDispBusiProcedureFactory))

@@ -9,6 +9,7 @@ using MiteTro.HYSSOP.Interface.HSBusiProc;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.Interface.HSViewer;
 using Xunit;
+using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
@@ -16,11 +17,6 @@ namespace MiteTro.Tests
     public class HySSystemControllerTests
     {
         private const string SETTINGS = "HYSSYSTEMDICON\t=\tdi.xml\nDICON_FILETYPE\t=\txml\n";
-
-        private static string Component(Type csType)
-        {
-            return "<component kind=\"K\" package=\"" + csType.Namespace + "\" class=\"" + csType.Name + "\" dll=\"" + csType.Assembly.Location + "\"/>";
-        }
 
         /// <summary>A test viewer, busi procedures of kinds A and B, and the two common ones.</summary>
         private static readonly string DICON = "<components>" + Component(typeof(TestViewerFactory))

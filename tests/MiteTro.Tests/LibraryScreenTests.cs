@@ -16,6 +16,7 @@ using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using Xunit;
+using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
@@ -167,11 +168,6 @@ namespace MiteTro.Tests
     /// <summary>The model editor's library and data exchange side (part 008), each job from the editor's menu.</summary>
     public class LibraryScreenTests
     {
-        private static T Field<T>(object csObj, string sName)
-        {
-            return (T)csObj.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(csObj);
-        }
-
         private static void WriteProject(string sFile, string sGroup, string sName)
         {
             McProjectInfData csInf = new McProjectInfData(new HySID(sName + "ID"), McDefine.SIMULATOR_KIND);

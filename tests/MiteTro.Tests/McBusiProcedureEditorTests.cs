@@ -14,6 +14,7 @@ using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.Interface.HSData;
 using Xunit;
+using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
@@ -21,11 +22,6 @@ namespace MiteTro.Tests
     [Collection("home")]
     public class McBusiProcedureEditorTests
     {
-        private static string Component(Type csType)
-        {
-            return "<component kind=\"K\" package=\"" + csType.Namespace + "\" class=\"" + csType.Name + "\" dll=\"" + csType.Assembly.Location + "\"/>";
-        }
-
         /// <summary>
         /// Runs csTest with the controller made from a DI config of a test viewer, the figure unity
         /// factory (test model library), the business procedure, the simulator and the file library

@@ -17,6 +17,7 @@ using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using Xunit;
+using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
@@ -28,21 +29,6 @@ namespace MiteTro.Tests
     [Collection("home")]
     public class McDotNetProjectJobTests
     {
-        private static T Field<T>(object csObj, string sName)
-        {
-            return (T)csObj.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(csObj);
-        }
-
-        private class TestController : HySSystemController
-        {
-            public HySDotNetViewer Viewer { get { return (HySDotNetViewer)m_csViewer; } }
-        }
-
-        private static string Component(Type csType)
-        {
-            return "<component kind=\"K\" package=\"" + csType.Namespace + "\" class=\"" + csType.Name + "\" dll=\"" + csType.Assembly.Location + "\"/>";
-        }
-
         /// <summary>
         /// Runs csTest in the program (data home Data); csAnswer answers each modal form shown
         /// (message boxes are closed).
@@ -112,7 +98,7 @@ namespace MiteTro.Tests
         }
 
         /// <summary>The job's model control screens.</summary>
-        private static McDotNetModelCtlScreen[] Models(McDotNetViewerJob csJob)
+        internal static McDotNetModelCtlScreen[] Models(McDotNetViewerJob csJob)
         {
             System.Collections.IEnumerable csList = (System.Collections.IEnumerable)typeof(HySDotNetViewerJob)
                 .GetMethod("GetScreenList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(csJob, null);

@@ -14,6 +14,7 @@ using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.Interface.HSViewer;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using Xunit;
+using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
@@ -21,11 +22,6 @@ namespace MiteTro.Tests
     [Collection("home")]
     public class McDotNetViewerJobTests
     {
-        private static T Field<T>(object csObj, string sName)
-        {
-            return (T)csObj.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(csObj);
-        }
-
         [Fact]
         public void ProjectFileDialogOpensASavedProjectOfItsGroup()
         {
@@ -62,16 +58,6 @@ namespace MiteTro.Tests
                 csRead.Close();
                 Assert.Equal("G1", ((McProjectInfData)csBack.GetData(McDefine.HYM_DATA_PROJECT_INFO)).GetProjectGroupName().ToString());
             }
-        }
-
-        private class TestController : HySSystemController
-        {
-            public HySDotNetViewer Viewer { get { return (HySDotNetViewer)m_csViewer; } }
-        }
-
-        private static string Component(Type csType)
-        {
-            return "<component kind=\"K\" package=\"" + csType.Namespace + "\" class=\"" + csType.Name + "\" dll=\"" + csType.Assembly.Location + "\"/>";
         }
 
         /// <summary>

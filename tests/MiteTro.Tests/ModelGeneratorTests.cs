@@ -16,6 +16,7 @@ using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using Xunit;
+using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
@@ -23,21 +24,6 @@ namespace MiteTro.Tests
     [Collection("home")]
     public class ModelGeneratorTests
     {
-        private static T Field<T>(object csObj, string sName)
-        {
-            return (T)csObj.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(csObj);
-        }
-
-        private class TestController : HySSystemController
-        {
-            public HySDotNetViewer Viewer { get { return (HySDotNetViewer)m_csViewer; } }
-        }
-
-        private static string Component(Type csType)
-        {
-            return "<component kind=\"K\" package=\"" + csType.Namespace + "\" class=\"" + csType.Name + "\" dll=\"" + csType.Assembly.Location + "\"/>";
-        }
-
         /// <summary>
         /// Model > Model generator opens the generator form; the example chain generator, picked
         /// with 4 elements (a common generation data screen adds a file setting) and a structure file of group Gen, makes a network that opens as a
@@ -114,7 +100,7 @@ namespace MiteTro.Tests
 
                         // the generated network opens as a project of group Gen, name chain
                         McDotNetModelCtlScreen csModel = null;
-                        csUntil(() => (csModel = Models(csJob).FirstOrDefault()) != null && Field<HySSimulationDataContainer>(csModel, "m_csDataContainer") != null);
+                        csUntil(() => (csModel = McDotNetProjectJobTests.Models(csJob).FirstOrDefault()) != null && Field<HySSimulationDataContainer>(csModel, "m_csDataContainer") != null);
                         Assert.Equal("chain", csModel.GetProjectName().ToString());
                         HySSimulationDataContainer csContainer = Field<HySSimulationDataContainer>(csModel, "m_csDataContainer");
                         Assert.Equal("Gen", ((McProjectInfData)csContainer.GetData(McDefine.HYM_DATA_PROJECT_INFO)).GetProjectGroupName().ToString());
@@ -142,14 +128,6 @@ namespace MiteTro.Tests
                     HySEnvInf.Terminate();
                 }
             }
-        }
-
-        /// <summary>The job's model control screens.</summary>
-        private static McDotNetModelCtlScreen[] Models(McDotNetViewerJob csJob)
-        {
-            System.Collections.IEnumerable csList = (System.Collections.IEnumerable)typeof(HySDotNetViewerJob)
-                .GetMethod("GetScreenList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(csJob, null);
-            return csList.OfType<McDotNetModelCtlScreen>().ToArray();
         }
     }
 }

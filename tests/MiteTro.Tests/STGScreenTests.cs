@@ -15,6 +15,7 @@ using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.Interface.HSViewer;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using Xunit;
+using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
@@ -35,20 +36,10 @@ namespace MiteTro.Tests
     [Collection("home")]
     public class STGScreenTests
     {
-        private static T Field<T>(object csObj, string sName)
-        {
-            return (T)csObj.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(csObj);
-        }
-
         private static object Call(object csObj, string sName, params object[] csArgs)
         {
             return csObj.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance)
                 .First(m => m.Name == sName && m.GetParameters().Length == csArgs.Length).Invoke(csObj, csArgs);
-        }
-
-        private static string Component(Type csType)
-        {
-            return "<component kind=\"K\" package=\"" + csType.Namespace + "\" class=\"" + csType.Name + "\" dll=\"" + csType.Assembly.Location + "\"/>";
         }
 
         /// <summary>Delivers the viewer's events and the form's messages until csDone holds (false after 20 s).</summary>

@@ -17,6 +17,7 @@ using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSController;
 using MiteTro.HYSSOP.Interface.HSData;
 using Xunit;
+using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
@@ -68,11 +69,6 @@ namespace MiteTro.Tests
             csContainer.SetData(McDefine.HYM_DATA_STRUCT_INFO, csStruct);
             csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, new ProjectInfo());
             return csContainer;
-        }
-
-        private static string Component(Type csType)
-        {
-            return "<component kind=\"K\" package=\"" + csType.Namespace + "\" class=\"" + csType.Name + "\" dll=\"" + csType.Assembly.Location + "\"/>";
         }
 
         /// <summary>

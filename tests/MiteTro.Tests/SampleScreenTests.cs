@@ -13,6 +13,7 @@ using MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper.DetailForm;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using Xunit;
+using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
@@ -21,11 +22,6 @@ namespace MiteTro.Tests
     {
         private static readonly HySID LIB = McModelSampleDefine.SAMPLE_MODEL_LIB;
         private static readonly McModelFactory Factory = TestLibrary.CreateFactory("MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper");
-
-        private static T Field<T>(object csObj, string sName)
-        {
-            return (T)csObj.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(csObj);
-        }
 
         /// <summary>The detail form of the screen the set makes for csKind, shown on the model's property and initial values.</summary>
         private static Form Open(McPropertyScreenFactorySet csSet, HySObjectKind csKind, McPropertyInfoRoot csProp, McPropertyInfoRoot csInit)

@@ -21,6 +21,7 @@ using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.Stubs.NativeModel;
 using Xunit;
+using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
@@ -104,11 +105,6 @@ namespace MiteTro.Tests
             {
                 return new List<double[]>(((Dictionary<string, List<double[]>>)csTable)[csSink.GetID().ToString()]);
             }
-        }
-
-        private static string Component(Type csType)
-        {
-            return "<component kind=\"K\" package=\"" + csType.Namespace + "\" class=\"" + csType.Name + "\" dll=\"" + csType.Assembly.Location + "\"/>";
         }
 
         /// <summary>Runs csTest with the controller made from a DI config of a test viewer, the figure unity factory, the business procedure and the simulator.</summary>
