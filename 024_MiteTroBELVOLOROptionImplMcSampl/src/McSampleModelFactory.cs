@@ -1059,8 +1059,9 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
         /// <returns>計算モデルの登録情報リスト</returns>
         public override HySDataLinkedList GetCalModelInfoList()
         {
-            // Entries are appended to the inherited list in the order below, and that same list is
-            // returned.
+            // The inherited list is made anew and filled in the order below, so each call lists
+            // every model once.
+            m_csCalModelInforList = new HySDataLinkedList();
             McModelInfo csModelInfo = null;
 
             //モデル情報を作成

@@ -16,12 +16,12 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
         static HySString SMPL = new HySString("(例)");
         /// <summary>
         /// Builds the catalogue entries for all ocean sample models and returns the list inherited
-        /// from the base factory. Entries are appended with AddLast and nothing here clears the
-        /// list first, so each call adds a further full set to whatever the list already holds.
+        /// from the base factory, made anew on each call so that every model is listed once.
         /// Entries come out in the order written here.
         /// </summary>
         public override HySDataLinkedList GetCalModelInfoList()
         {
+            m_csCalModelInforList = new HySDataLinkedList();
             // One variable is reused for every entry; a fresh McModelInfo is assigned before each
             // set of setter calls, so no entry's settings carry over into the next.
             McModelInfo csInfo = null;

@@ -755,6 +755,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
         /// <returns>派生モデル定義情報</returns>
         public HySDataLinkedList GetCalModelInfoList()
         {
+            m_csCalModelInforList = new HySDataLinkedList();
             McModelInfo csInfo = null;
             // Control groups are registered as group type and hidden in the part library.
             csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_CAL_MODEL_CTL,
