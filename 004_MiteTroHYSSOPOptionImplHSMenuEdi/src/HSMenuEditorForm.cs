@@ -269,9 +269,10 @@ namespace MiteTro.HYSSOP.OptionImpl.HSMenuEditor
                 if (m_csEditForm.IsButtonOK() == true)
                 {
                     csMenuItem = m_csEditForm.m_csMenuItem;
-                    // Only the text is written back to the list; the check box is not set from the
-                    // edited display flag.
+                    // The text and the display flag are written back to the list (Mono's list
+                    // forgets a replaced item's check).
                     checkedMenuItemList.Items[nSelectColumn] = csMenuItem.GetMenuText().ToString();
+                    checkedMenuItemList.SetItemChecked(nSelectColumn, csMenuItem.GetMenuDisp());
                 }
 
             }

@@ -74,6 +74,11 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemBase
             return m_csSTGName;
         }
 
+        public virtual void SetSTGName(HySString csSTGName)
+        {
+            m_csSTGName = csSTGName;
+        }
+
         public virtual STGCalMode GetSTGCalMode()
         {
             return m_eSTGCalMode;

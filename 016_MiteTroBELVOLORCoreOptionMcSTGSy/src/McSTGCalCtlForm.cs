@@ -428,6 +428,9 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
                 return;
             }
 
+            // the group's name as typed
+            m_csSTGMngData.SetSTGName(new HySString(STGNameTextBoxE.Text));
+
             // SetCalcTerm reads the current time itself. The time read below is separate, so
             // across a minute boundary the minute shown here can be one later than the stored
             // anchor.

@@ -1,3 +1,4 @@
+using System;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using System.Diagnostics;
 using System.Windows.Forms;
@@ -87,8 +88,16 @@ namespace MiteTro.HYSSOP.OptionImpl.HSAddinDispExcel
             if (csHySFile.Exist())
             {
                 // Passing the file path instead of a program opens it in whatever program is
-                // registered for its extension.
-                Process.Start(sFileName);
+                // registered for its extension. Mono runs a document given so as a program: under
+                // Unix the desktop's opener (xdg-open) is given the file.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    Process.Start("xdg-open", "\"" + sFileName + "\"");
+                }
+                else
+                {
+                    Process.Start(sFileName);
+                }
             }
 
             return 0;

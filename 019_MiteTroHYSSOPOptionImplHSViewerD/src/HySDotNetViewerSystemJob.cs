@@ -245,7 +245,9 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 					// 作業フォルダ取得
 					DirectoryInfo di = Directory.GetParent(sPath.ToString());
 
-					StartProcess.FileName = sPath.ToString();
+					// The full path in the platform's form: Mono takes a program's folder (where its DLLs
+					// are looked for) from the last '/' of the path it was started with.
+					StartProcess.FileName = Path.GetFullPath(sPath.ToString());
 					StartProcess.WorkingDirectory = di.ToString();
 
 					Process.Start(StartProcess);
@@ -263,7 +265,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 					// 作業フォルダ取得
 					DirectoryInfo di = Directory.GetParent(sPath.ToString());
 
-					StartProcess.FileName = sPath.ToString();
+					StartProcess.FileName = Path.GetFullPath(sPath.ToString());
 					StartProcess.WorkingDirectory = di.ToString();
 
 					Process.Start(StartProcess);
@@ -281,7 +283,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 					// 作業フォルダ取得
 					DirectoryInfo di = Directory.GetParent(sPath.ToString());
 
-					StartProcess.FileName = sPath.ToString();
+					StartProcess.FileName = Path.GetFullPath(sPath.ToString());
 					StartProcess.WorkingDirectory = di.ToString();
 
 					Process.Start(StartProcess);
@@ -299,7 +301,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 					// 作業フォルダ取得
 					DirectoryInfo di = Directory.GetParent(sPath.ToString());
 
-					StartProcess.FileName = sPath.ToString();
+					StartProcess.FileName = Path.GetFullPath(sPath.ToString());
 					StartProcess.WorkingDirectory = di.ToString();
 
 					Process.Start(StartProcess);
@@ -317,7 +319,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 					// 作業フォルダ取得
 					DirectoryInfo di = Directory.GetParent(sPath.ToString());
 
-					StartProcess.FileName = sPath.ToString();
+					StartProcess.FileName = Path.GetFullPath(sPath.ToString());
 					StartProcess.WorkingDirectory = di.ToString();
 
 					Process.Start(StartProcess);

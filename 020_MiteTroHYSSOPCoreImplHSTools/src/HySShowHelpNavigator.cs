@@ -54,16 +54,16 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
                 // The manual file name is read from the environment settings on every call rather
                 // than cached, so a changed setting takes effect on the next help request.
                 HySString OperatinManualFile = HySEnvInf.GetEnvInf(new HySString("OPERATION_MANUAL_FILENAME"));
-                // KeywordIndex makes the manual open at the index entry matching the keyword, not
-                // at a topic file or a search.
-                System.Windows.Forms.HelpNavigator hn = HelpNavigator.KeywordIndex;
+                // The manual opens at the keyword's section (file://<manual>#<keyword>; the manual
+                // has a section per keyword, its id) through the plain form of ShowHelp, which
+                // starts the help viewer under Mono too (Mono's keyword form starts nothing).
                 // The help file path is home directory + "\help\" + culture directory + manual
                 // file name, with no separator added between the culture directory and the file
                 // name, so the separator has to come from one of those two values. For example a
                 // home of C:\App, a culture directory of "ja\" and a file name of "manual.chm"
                 // give C:\App\help\ja\manual.chm. A new Control is passed as the parent here
                 // instead of csParent, so the help window is not owned by the calling screen.
-                Help.ShowHelp(new System.Windows.Forms.Control(), HySEnvInf.GetHomeDirectory().ToString() + "\\help\\" + HySEnvInf.GetCultureDirectory().ToString() + OperatinManualFile.ToString(), hn, strKey);                             
+                Help.ShowHelp(new System.Windows.Forms.Control(), "file://" + HySEnvInf.GetHomeDirectory().ToString() + "\\help\\" + HySEnvInf.GetCultureDirectory().ToString() + OperatinManualFile.ToString() + "#" + strKey);                             
             }
         }
         #region メッセージコード確定
