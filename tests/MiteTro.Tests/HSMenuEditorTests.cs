@@ -124,6 +124,8 @@ namespace MiteTro.Tests
                         Assert.Equal(new[] { "A", "B" }, fRows());
                         csList.SelectedIndex = 1;
                         fEdit("EditMenuItemButton_Click", "B2", "1032");
+                        // the edited row keeps its check (shown)
+                        Assert.True(csList.GetItemChecked(1));
                         csList.SelectedIndex = 0;
                         csList.SetItemChecked(0, false);
                         sBoxes = TestHome.CloseMessageBoxes(() => Click(csForm, "SetButton_Click")).ToArray();

@@ -20,8 +20,7 @@ namespace MiteTro.Tests
     [Collection("home")]
     public class HySDotNetViewerTests
     {
-        private const string SETTINGS = "HYSSYSTEMDICON\t=\tdi.xml\nDICON_FILETYPE\t=\txml\nMENU_INI_FILENAME\t=\tmenu.xml\n"
-            + "HS_HSTOOLDELETE_PATH\t=\t\\bin\\tool.sh\n";
+        private const string SETTINGS = "HYSSYSTEMDICON\t=\tdi.xml\nDICON_FILETYPE\t=\txml\nMENU_INI_FILENAME\t=\tmenu.xml\n";
 
         private static readonly string DICON = "<components>" + Component(typeof(HySDotNetViewerFactory)) + Component(typeof(TestViewerJobFactory))
             + Component(typeof(HySCommonSysBusiProcedureFactory)) + Component(typeof(HySCommonDispBusiProcedureFactory)) + "</components>";
@@ -103,25 +102,68 @@ namespace MiteTro.Tests
         }
 
         /// <summary>
-        /// Tools > Tool delete starts home + HS_HSTOOLDELETE_PATH in its folder; Exit warns and
-        /// stays while a calculation runs, and answers 10 (stay) when the user declines to leave
-        /// an unsaved project.
+        /// Each program of the Tools menu starts from the main window and keeps running with its
+        /// window (a program whose DLLs Mono looks for elsewhere ends at once): DI config editor,
+        /// menu editor, tool import, tool export (its folder dialog) and tool delete, which deletes
+        /// what its list names and shows its completion box.
         /// </summary>
         [Fact]
-        public void SystemMenu_StartsTheToolProgram_AndExitIsRefusedWhileCalculatingOrUnsaved()
+        public void ToolsMenu_StartsEachProgram()
+        {
+            string[] sNames = { "HSDIConfEditor", "HSMenuEditor", "HSToolImportViewer", "HySToolExport", "HSToolDelete" };
+            using (ProgramRun csRun = new ProgramRun())
+            {
+                string sListed = csRun.Home.Write("junk/a.txt", "");
+                csRun.Home.Write("temp/ToolDeleteInfo.txt", "[F]" + sListed + "\r\n");
+                try
+                {
+                    foreach (long lNo in new[] { HySDotNetViewerDefine.SYSTEM_DATAEDIT_TOOL_DICON, HySDotNetViewerDefine.SYSTEM_DATAEDIT_TOOL_MENU,
+                        HySDotNetViewerDefine.HYSTOOLINSTALL_DISP_SCREEN, HySDotNetViewerDefine.HYSTOOLEXPORT_DISP_SCREEN, HySDotNetViewerDefine.HYSTOOLDEL_DISP_SCREEN })
+                    {
+                        csRun.Menu(lNo);
+                    }
+                    csRun.Until(() => !File.Exists(sListed), 30);
+                    csRun.Until(() => sNames.All(s => Running(s).Length == 1), 30);
+                    Thread.Sleep(4000);
+                    Assert.Equal(sNames, sNames.Where(s => Running(s).Length == 1));
+                }
+                finally
+                {
+                    foreach (int iId in sNames.SelectMany(Running))
+                    {
+                        System.Diagnostics.Process.GetProcessById(iId).Kill();
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The running processes whose command line names sName.exe (Mono names the processes it
+        /// starts after the runtime, so they are looked up in /proc).
+        /// </summary>
+        private static int[] Running(string sName)
+        {
+            return Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(s => s.All(char.IsDigit)).Where(s =>
+            {
+                try { return File.ReadAllText("/proc/" + s + "/cmdline").Contains(sName + ".exe"); }
+                catch (Exception) { return false; }
+            }).Select(int.Parse).ToArray();
+        }
+
+        /// <summary>
+        /// Exit warns and stays while a calculation runs, and answers 10 (stay) when the user
+        /// declines to leave an unsaved project.
+        /// </summary>
+        [Fact]
+        public void SystemMenu_ExitIsRefusedWhileCalculatingOrUnsaved()
         {
             using (TestHome csHome = new TestHome(SETTINGS))
             {
-                string sTool = csHome.Write("bin/tool.sh", "#!/bin/sh\necho started > started.txt\n");
-                System.Diagnostics.Process.Start("chmod", "+x " + sTool).WaitForExit();
                 TestController csCtl = Start(csHome);
                 HySDotNetViewer csViewer = csCtl.Viewer;
                 HySString csSys = new HySString(SYS);
                 try
                 {
-                    Assert.Equal(0, csViewer.MenuCallBack(HySDotNetViewerDefine.HYSTOOLDEL_DISP_SCREEN, csSys, false));
-                    for (int i = 0; i < 50 && !File.Exists(csHome.Path_("bin/started.txt")); i++) Thread.Sleep(100);
-                    Assert.True(File.Exists(csHome.Path_("bin/started.txt")));
                     Assert.Equal(-1, csViewer.MenuCallBack(HySDotNetViewerDefine.SYSTEM_EXIT, new HySString("NoSuchKind"), false));
 
                     TestViewerJob.Calculating = true;

@@ -1,6 +1,9 @@
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
+using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
+using MiteTro.BELVOLOR.Interface;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using Xunit;
@@ -32,6 +35,27 @@ namespace MiteTro.Tests
                     Assert.False(string.IsNullOrEmpty(sKey), csCode.ToString());
                     Assert.Contains("id=\"" + sKey + "\"", sManual);
                 }
+            }
+        }
+
+        /// <summary>
+        /// A screen's Help button (here the model generation window's, Settings > Model generator)
+        /// starts the help viewer (MONO_HELP_VIEWER, a script that records its argument) with the
+        /// operation manual at the section of its keyword.
+        /// </summary>
+        [Fact]
+        public void HelpButton_OpensTheOperationManualAtItsKeyword()
+        {
+            using (ProgramRun csRun = new ProgramRun())
+            {
+                string sRecord = Started.Recorder(csRun.Home, "helpviewer");
+                Started.WithEnv("MONO_HELP_VIEWER", csRun.Home.Path_("fakebin/helpviewer"), () =>
+                {
+                    csRun.Menu(McDefine.BELVOLOR_TOOL_MODEL_GENERATOER);
+                    TestProgram.Field<Button>(csRun.Form<McDotNetModelGenerateCtlForm>(), "HelpJump_button").PerformClick();
+                    csRun.Until(() => Started.Lines(sRecord).Length == 1);
+                });
+                Assert.Equal(new[] { "file://" + csRun.Home.Home + "/help/MiteTroOperationManual.html#NAV_MSG_MODELGEN_0001" }, Started.Lines(sRecord));
             }
         }
 

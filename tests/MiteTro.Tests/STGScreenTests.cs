@@ -2,36 +2,18 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
-using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
+using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
 using MiteTro.BELVOLOR.CoreOption.McSTGSystemBase;
 using MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase;
 using MiteTro.Examples.STGSample;
-using MiteTro.HYSSOP.CoreImpl.HSController;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
-using MiteTro.HYSSOP.Interface.HSData;
-using MiteTro.HYSSOP.Interface.HSViewer;
-using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using Xunit;
 using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
-    /// <summary>The .NET viewer whose Run returns at once (the test pumps its events itself).</summary>
-    public class STGTestViewer : HySDotNetViewer
-    {
-        public static STGTestViewer Last;
-        public STGTestViewer() { Last = this; }
-        public override void Run() { }
-    }
-
-    public class STGTestViewerFactory : HySDotNetViewerFactory
-    {
-        public override HySViewer CreateViewer() { return new STGTestViewer(); }
-    }
-
     /// <summary>The STG screens (part 016) with the example STG system.</summary>
     [Collection("home")]
     public class STGScreenTests
@@ -42,49 +24,23 @@ namespace MiteTro.Tests
                 .First(m => m.Name == sName && m.GetParameters().Length == csArgs.Length).Invoke(csObj, csArgs);
         }
 
-        /// <summary>Delivers the viewer's events and the form's messages until csDone holds (false after 20 s).</summary>
-        private static bool Pump(HySDotNetViewer csViewer, Func<bool> csDone)
-        {
-            for (int i = 0; i < 1000; i++)
-            {
-                csViewer.EventWatch();
-                Application.DoEvents();
-                if (csDone())
-                {
-                    return true;
-                }
-                Thread.Sleep(20);
-            }
-            return false;
-        }
-
         private static string Text(McSTGCalCtlForm csForm, string sBox) { return Field<TextBox>(csForm, sBox).Text; }
 
         /// <summary>
-        /// The job from MiteTroMain's side: the viewer job opens the control screen with the group's
-        /// data; two projects saved by the editor are added on it, the period is set, the STG data
-        /// saved and loaded again, set again, started (each project's CSV output written), then a
-        /// long round stopped and the group reset, as the form's buttons do.
+        /// The control screen in MiteTroMain (it opens at the start): two projects saved by the
+        /// editor are added with Add... (the project file dialog), the group named and its period
+        /// given, Set; the group saved as a file and opened again (the file dialogs), Set again,
+        /// started: each project's CSV output is written and the log's completion line names the
+        /// group; then a long round is stopped and the group reset, through the form's buttons.
         /// </summary>
         [Fact]
-        public void ControlScreen_AddsTwoProjects_SavesAndLoads_RunsTheGroup_StopsAndResets()
+        public void ControlScreen_AddsTwoProjects_SavesAndLoads_RunsTheNamedGroup_StopsAndResets()
         {
-            using (TestHome csHome = new TestHome("HYSSYSTEMDICON\t=\tdi.xml\nDICON_FILETYPE\t=\txml\nMENU_INI_FILENAME\t=\tmenu.xml\n"
-                + "BELVOLOR_MODEL_LIBRARY_FOLDER\t=\t\\ModelLibrary\nBELVOLOR_MODEL_LIBRARY_LIST\t=\tlibs.txt\n"))
+            using (ProgramRun csRun = new ProgramRun("", csHome =>
             {
-                string sBin = Path.GetDirectoryName(typeof(STGScreenTests).Assembly.Location);
-                Directory.CreateDirectory(csHome.Path_("ModelLibrary"));
-                foreach (string sDll in new[] { "TestModelLibrary.dll", "MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel.dll" })
-                {
-                    File.Copy(Path.Combine(sBin, sDll), csHome.Path_("ModelLibrary/" + sDll));
-                }
-                csHome.Write("conf/libs.txt", "TestModelLibrary.dll\nMiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel.dll\n");
-                csHome.Write("conf/MiteTroData.ini", "DATAHOME=Data\n");
-                File.Copy(Path.Combine(sBin, "..", "..", "conf", "MiteTroMenu.xml"), csHome.Path_("conf/menu.xml"));
-                csHome.Write("conf/di.xml", "<components>" + Component(typeof(STGTestViewerFactory)) + Component(typeof(McFigureUnityFactory))
-                    + Component(typeof(McSTGSampleBusiProcedureFactory)) + Component(typeof(McSTGSampleSimulatorFactory))
-                    + Component(typeof(McSTGSampleViewerJobFactory)) + Component(typeof(McSTGSampleScreenFactory)) + "</components>");
-                // two projects as the editor saves them: Data\Group\P1.cmprj, P2.cmprj
+                // the test library's Source model, and two projects as the editor saves them: Data\Group\P1.cmprj, P2.cmprj
+                File.Copy(Path.Combine(Path.GetDirectoryName(typeof(STGScreenTests).Assembly.Location), "TestModelLibrary.dll"), csHome.Path_("ModelLibrary/TestModelLibrary.dll"));
+                File.AppendAllText(csHome.Path_("conf/BelvolorModelLibrary.txt"), "TestModelLibrary.dll\n");
                 for (int i = 1; i <= 2; i++)
                 {
                     HySFile csFile = new HySFile(csHome.Home + "\\Data\\Group\\P" + i + ".cmprj");
@@ -92,80 +48,107 @@ namespace MiteTro.Tests
                     Assert.True(csFile.DataWrite(STGSysTests.Project("out" + i + ".csv", i, 30)));
                     csFile.Close();
                 }
-
-                HySSystemController csCtl = new HySSystemController();
-                Assert.True(csCtl.Initialize());
-                STGTestViewer csViewer = STGTestViewer.Last;
-                csCtl.WakeUp();
-                try
+            }))
+            {
+                McSTGCalCtlForm csForm = csRun.Form<McSTGCalCtlForm>();
+                TabControl csTabs = Field<TabControl>(csForm, "STGTabControl");
+                Button csStart = Field<Button>(csForm, "CalStartButton");
+                string sFile = csRun.Home.Path_("Data/Group/group.tgc");
+                string sProject = "P1";
+                csRun.Answer = csDialog =>
                 {
-                    Assert.Empty(TestHome.CloseMessageBoxes(() =>
+                    if (csDialog is McDotNetProjectFileDialog)
                     {
-                        // the main window, once shown, tells the business procedures it runs; the group's data opens the control screen
-                        csViewer.GetMainForm().Show();
-                        McSTGSampleViewerJob csJob = (McSTGSampleViewerJob)csViewer.GetViewerJob(McSTGSampleDefine.STG_SAMPLE_KIND.GetString());
-                        McSTGCalCtlScreen csScreen = null;
-                        Assert.True(Pump(csViewer, () => (csScreen = csJob.GetScreen(McSTGSampleDefine.STG_SAMPLE_KIND, McSTGSysDefine.STG_CAL_CTL_SCREEN_ID) as McSTGCalCtlScreen) != null));
-                        McSTGCalCtlForm csForm = Field<McSTGCalCtlForm>(csScreen, "m_csSTGCalCtlForm");
-                        Button csStart = Field<Button>(csForm, "CalStartButton");
+                        Field<TextBox>(csDialog, "ProjectGroup_TextBox").Text = "Group";
+                        Field<TextBox>(csDialog, "ProjectName_TextBox").Text = sProject;
+                        Field<Button>(csDialog, "Open_button").PerformClick();
+                        return true;
+                    }
+                    return Started.AnswerFileDialog(csDialog, sFile);
+                };
 
-                        Assert.True((bool)Call(csForm, "AddProject", new HySID("Prj01"), new HySString("Group"), new HySString(csHome.Path_("Data/Group/P1.cmprj"))));
-                        Assert.True((bool)Call(csForm, "AddProject", new HySID("Prj02"), new HySString("Group"), new HySString(csHome.Path_("Data/Group/P2.cmprj"))));
-                        Assert.Equal("P2.cmprj", Text(csForm, "ProjectNameTextBox2_E"));
-                        Assert.Equal("Group", Text(csForm, "ProjectGroupBoxE"));
-                        Assert.False(csStart.Enabled);
-                        Field<DateTimePicker>(csForm, "SimuDayStartTimeE").Value = new DateTime(2020, 1, 1, 0, 0, 0);
-                        Field<DateTimePicker>(csForm, "SimuDayEndTimeE").Value = new DateTime(2020, 1, 1, 0, 3, 0);
-                        Call(csForm, "STGSetButton_Click", null, EventArgs.Empty);
-                        Assert.True(Pump(csViewer, () => csStart.Enabled));
+                Field<Button>(csForm, "Prj01Button").PerformClick();
+                sProject = "P2";
+                Field<Button>(csForm, "Prj02Button").PerformClick();
+                Assert.Equal("P2.cmprj", Text(csForm, "ProjectNameTextBox2_E"));
+                Assert.Equal("Group", Text(csForm, "ProjectGroupBoxE"));
+                Field<TextBox>(csForm, "STGNameTextBoxE").Text = "Basin runs";
+                Field<DateTimePicker>(csForm, "SimuDayStartTimeE").Value = new DateTime(2020, 1, 1, 0, 0, 0);
+                Field<DateTimePicker>(csForm, "SimuDayEndTimeE").Value = new DateTime(2020, 1, 1, 0, 3, 0);
+                Field<Button>(csForm, "STGSetButton").PerformClick();
+                csRun.Until(() => csStart.Enabled && csTabs.SelectedIndex == 1, 20);
 
-                        // save as (the file the job's dialog gives), then open it: the screen shows the loaded group, to be set again
-                        McSTGSysManageData csMngData = csScreen.GetSTGSysMngData();
-                        string sFile = csHome.Path_("Data/Group/group.tgc");
-                        csJob.PutEvent(StgEvent(McSTGSysDefine.EVNO_NEW_SAVE_STG, new HySString(sFile), csMngData));
-                        Assert.True(Pump(csViewer, () => File.Exists(sFile)));
-                        csJob.PutEvent(StgEvent(McSTGSysDefine.EVNO_OPEN_STG, new HySString(sFile), csMngData));
-                        Assert.True(Pump(csViewer, () => csScreen.GetSTGSysMngData() != csMngData));
-                        Assert.Equal("P2.cmprj", Text(csForm, "ProjectNameTextBox2_D"));
-                        Assert.False(csStart.Enabled);
-                        Assert.Equal(new DateTime(2020, 1, 1, 0, 3, 0), Field<DateTimePicker>(csForm, "SimuDayEndTimeD").Value);
-                        Call(csForm, "STGSetButton_Click", null, EventArgs.Empty);
-                        Assert.True(Pump(csViewer, () => csStart.Enabled));
+                // save as, then open the file: the screen shows the loaded group, to be set again
+                csTabs.SelectedIndex = 0;
+                Field<Button>(csForm, "SaveAsSTGButton").PerformClick();
+                csRun.Until(() => File.Exists(sFile));
+                Field<TextBox>(csForm, "STGNameTextBoxE").Text = "";
+                Field<Button>(csForm, "OpenSTGButton").PerformClick();
+                csRun.Until(() => Text(csForm, "STGNameTextBoxE") == "Basin runs");
+                Assert.Equal("P2.cmprj", Text(csForm, "ProjectNameTextBox2_D"));
+                Assert.Equal(new DateTime(2020, 1, 1, 0, 3, 0), Field<DateTimePicker>(csForm, "SimuDayEndTimeD").Value);
+                Field<Button>(csForm, "STGSetButton").PerformClick();
+                csRun.Until(() => csStart.Enabled && csTabs.SelectedIndex == 1, 20);
 
-                        // start: both projects run and write their CSV output
-                        csScreen.STGCalStart();
-                        Assert.True(Pump(csViewer, () => Text(csForm, "PrjStatus1D") == "Calculation finished" && Text(csForm, "PrjStatus2D") == "Calculation finished"));
-                        Assert.Equal("2020/01/01 00:03:00,1577836980", File.ReadAllLines(csHome.Path_("Data/Group/out1.csv")).Last());
-                        Assert.Equal("2020/01/01 00:03:00,3155673960", File.ReadAllLines(csHome.Path_("Data/Group/out2.csv")).Last());
+                // start: both projects run and write their CSV output; the completion line names the group
+                csStart.PerformClick();
+                csRun.Until(() => Text(csForm, "PrjStatus1D") == "Calculation finished" && Text(csForm, "PrjStatus2D") == "Calculation finished", 20);
+                Assert.Equal("2020/01/01 00:03:00,1577836980", File.ReadAllLines(csRun.Home.Path_("Data/Group/out1.csv")).Last());
+                Assert.Equal("2020/01/01 00:03:00,3155673960", File.ReadAllLines(csRun.Home.Path_("Data/Group/out2.csv")).Last());
+                csRun.Until(() => Log(csRun).Contains("STG group Basin runs completed"));
 
-                        // a long round is stopped while it calculates, then the group is reset
-                        McSTGSysManageData csLoaded = csScreen.GetSTGSysMngData();
-                        csLoaded.SetCalGoalTime(csLoaded.GetCalStartTime() + new HySTime(60 * 500));
-                        csScreen.STGCalStart();
-                        Assert.True(Pump(csViewer, () => csLoaded.GetCtlInfo(new HySID("Prj02")).GetCalStatus() == McSTGSysCtlInfo.CALCULATION_STATE && !csStart.Enabled));
-                        csScreen.STGCalStop();
-                        Assert.True(Pump(csViewer, () => csStart.Enabled && Text(csForm, "PrjStatus2D") == "Calculation stopped"));
-                        csScreen.STGCalReset();
-                        Assert.True(Pump(csViewer, () => Text(csForm, "PrjStatus1D") == "Initialized" && Text(csForm, "PrjStatus2D") == "Initialized"));
-                    }));
-                }
-                finally
-                {
-                    csCtl.Run();
-                    csViewer.GetMainForm().Dispose();
-                }
+                // a long round (500 min) is stopped while it calculates, then the group is reset
+                csTabs.SelectedIndex = 0;
+                Field<DateTimePicker>(csForm, "SimuDayEndTimeE").Value = new DateTime(2020, 1, 1, 8, 20, 0);
+                Field<Button>(csForm, "STGSetButton").PerformClick();
+                csRun.Until(() => csStart.Enabled && csTabs.SelectedIndex == 1, 20);
+                csStart.PerformClick();
+                csRun.Until(() => Text(csForm, "PrjStatus2D").StartsWith("Calculating") && !csStart.Enabled, 20);
+                Field<Button>(csForm, "CalStopButton").PerformClick();
+                csRun.Until(() => csStart.Enabled && Text(csForm, "PrjStatus2D") == "Calculation stopped");
+                Field<Button>(csForm, "CalResetButton").PerformClick();
+                csRun.Until(() => Text(csForm, "PrjStatus1D") == "Initialized" && Text(csForm, "PrjStatus2D") == "Initialized");
+                Assert.Empty(csRun.Messages);
             }
         }
 
-        /// <summary>An event of the control screen's viewer job to the STG business procedure.</summary>
-        private static HySEventObject StgEvent(long lEventNo, HySDataRoot csData, McSTGSysManageData csMngData)
+        /// <summary>The program's log (log\*.log of the home), read while the program writes it.</summary>
+        internal static string Log(ProgramRun csRun)
         {
-            HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, lEventNo);
-            csEvent.SetToSimKind(McSTGSampleDefine.STG_SAMPLE_KIND);
-            csEvent.SetSuppID(McSTGSysDefine.STG_CAL_CTL_SCREEN_ID);
-            csEvent.SetData(csData);
-            csEvent.SetSubData(csMngData);
-            return csEvent;
+            string sText = "";
+            foreach (string sLog in Directory.GetFiles(csRun.Home.Path_("log"), "*.log"))
+            {
+                using (StreamReader csReader = new StreamReader(new FileStream(sLog, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
+                {
+                    sText += csReader.ReadToEnd();
+                }
+            }
+            return sText;
+        }
+
+        /// <summary>
+        /// The window's Help button and Simulation group > Help open the example's manual named by
+        /// TGC_OPERATION_MANUAL_FILENAME in help\ in the help viewer (MONO_HELP_VIEWER, here a
+        /// script that records its argument).
+        /// </summary>
+        [Fact]
+        public void HelpOfTheWindowAndOfTheMenu_OpenTheExamplesManual()
+        {
+            using (ProgramRun csRun = new ProgramRun())
+            {
+                string sRecord = Started.Recorder(csRun.Home, "helpviewer");
+                Started.WithEnv("MONO_HELP_VIEWER", csRun.Home.Path_("fakebin/helpviewer"), () =>
+                {
+                    Field<Button>(csRun.Form<McSTGCalCtlForm>(), "Help_Button").PerformClick();
+                    csRun.Until(() => Started.Lines(sRecord).Length == 1);
+                    csRun.Menu(McSTGSysDefine.EVNO_CMND_DISP_HELP);
+                    csRun.Until(() => Started.Lines(sRecord).Length == 2);
+                });
+                string sManual = csRun.Home.Home + "/help/STGSampleManual.html";
+                Assert.True(File.Exists(sManual));
+                Assert.Equal(new[] { sManual, sManual }, Started.Lines(sRecord));
+                Assert.Empty(csRun.Messages);
+            }
         }
 
         /// <summary>20 projects in pages of 5: Next and Previous move by a page within pages 1-4, each row shows its project.</summary>

@@ -52,6 +52,50 @@ namespace MiteTro.Tests
         }
     }
 
+    /// <summary>Programs the program under test starts, stood in for by scripts that record their arguments.</summary>
+    internal static class Started
+    {
+        /// <summary>
+        /// An executable script fakebin\sName of the home that appends its arguments (a line a
+        /// call) to the file returned.
+        /// </summary>
+        public static string Recorder(TestHome csHome, string sName)
+        {
+            string sRecord = csHome.Path_("recorded-" + sName + ".txt");
+            string sScript = csHome.Write("fakebin/" + sName, "#!/bin/sh\necho \"$@\" >> '" + sRecord + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + sScript).WaitForExit();
+            return sRecord;
+        }
+
+        /// <summary>The lines recorded so far.</summary>
+        public static string[] Lines(string sRecord)
+        {
+            return File.Exists(sRecord) ? File.ReadAllLines(sRecord) : new string[0];
+        }
+
+        /// <summary>Runs csAction with the environment variable sName set to sValue, then restores it.</summary>
+        public static void WithEnv(string sName, string sValue, Action csAction)
+        {
+            string sOld = Environment.GetEnvironmentVariable(sName);
+            Environment.SetEnvironmentVariable(sName, sValue);
+            try { csAction(); } finally { Environment.SetEnvironmentVariable(sName, sOld); }
+        }
+
+        /// <summary>Types sFile into an open or save file dialog's form (Mono's) and presses its Open/Save button; false for another form.</summary>
+        public static bool AnswerFileDialog(Form csForm, string sFile)
+        {
+            FieldInfo csOwner = csForm.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
+            FileDialog csDialog = csOwner == null ? null : csOwner.GetValue(csForm) as FileDialog;
+            if (csDialog == null)
+            {
+                return false;
+            }
+            TestProgram.Field<ComboBox>(csDialog, "fileNameComboBox").Text = sFile;
+            TestProgram.Field<Button>(csDialog, "openSaveButton").PerformClick();
+            return true;
+        }
+    }
+
     /// <summary>A system controller whose .NET viewer the test reaches.</summary>
     internal class TestController : HySSystemController
     {
@@ -76,7 +120,8 @@ namespace MiteTro.Tests
         private readonly System.Windows.Forms.Timer m_csTimer = new System.Windows.Forms.Timer { Interval = 100 };
 
         /// <param name="sSettings">lines added to conf\MiteTro.cfg</param>
-        public ProgramRun(string sSettings = "")
+        /// <param name="csPrepare">run on the home before the program starts (libraries, data)</param>
+        public ProgramRun(string sSettings = "", Action<TestHome> csPrepare = null)
         {
             string sRepo = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ProgramRun).Assembly.Location), "..", ".."));
             foreach (string sDir in new[] { "conf", "help", "SystemData", "ModelLibrary", "tests/bin" })
@@ -90,6 +135,7 @@ namespace MiteTro.Tests
             }
             File.AppendAllText(Home.Path_("conf/MiteTro.cfg"), sSettings);
             Home.Write("conf/MiteTroData.ini", "DATAHOME=" + Home.Path_("Data") + "\n");
+            csPrepare?.Invoke(Home);
             Controller.SetSystemController(Controller);
             Controller.SetConfigureFileName(new HySString("MiteTro.cfg"));
             Assert.True(Controller.Initialize());
