@@ -124,6 +124,12 @@ namespace MiteTro.Tests
         public ProgramRun(string sSettings = "", Action<TestHome> csPrepare = null)
         {
             string sRepo = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ProgramRun).Assembly.Location), "..", ".."));
+            // The program loads its DLLs from the home's bin\ and ModelLibrary\ (LoadFrom), which go
+            // with the home; loaded first from the test's bin\, they keep a location that stays.
+            foreach (string sDll in Directory.GetFiles(Path.Combine(sRepo, "tests", "bin"), "*.dll"))
+            {
+                try { Assembly.LoadFrom(sDll); } catch (BadImageFormatException) { }
+            }
             foreach (string sDir in new[] { "conf", "help", "SystemData", "ModelLibrary", "tests/bin" })
             {
                 foreach (string sFile in Directory.GetFiles(Path.Combine(sRepo, sDir), "*", SearchOption.AllDirectories))
