@@ -39,6 +39,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         private CanvasPanel m_csCanvas;
         /// <summary>structure check messages</summary>
         private ListBox m_csLogList;
+        /// <summary>number of check messages at the top of m_csLogList</summary>
+        private int m_iCheckLines;
         /// <summary>right-click menu with the library tree</summary>
         private ContextMenuStrip m_csLibraryMenu = new ContextMenuStrip();
         /// <summary>view origin (view coordinates of the canvas's top left corner)</summary>
@@ -256,16 +258,19 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             m_csGraphicsMng.ClearSelectionList();
         }
 
-        /// <summary>Shows the structure check messages in the list at the bottom.</summary>
+        /// <summary>Shows the structure check messages at the top of the list at the bottom (the model log lines stay below them).</summary>
         public void SetStructCheckData(McStructCheckData csStructCheckData)
         {
-            m_csLogList.Items.Clear();
+            for (; m_iCheckLines > 0; m_iCheckLines--)
+            {
+                m_csLogList.Items.RemoveAt(0);
+            }
             for (long i = 0; csStructCheckData != null && i < csStructCheckData.GetCheckDataCount(); i++)
             {
                 McStructCheckData.McCheckItem csItem = csStructCheckData.GetCheckData(i) as McStructCheckData.McCheckItem;
                 if (csItem != null)
                 {
-                    m_csLogList.Items.Add(csItem.m_eLevel + " " + (csItem.m_csID == null ? "" : csItem.m_csID.ToString()) + " " + csItem.m_sMessage);
+                    m_csLogList.Items.Insert(m_iCheckLines++, csItem.m_eLevel + " " + (csItem.m_csID == null ? "" : csItem.m_csID.ToString()) + " " + csItem.m_sMessage);
                 }
             }
         }
@@ -285,10 +290,13 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             RefreshmentModelCtlForm();
         }
 
-        /// <summary>Empties the message list.</summary>
+        /// <summary>Empties the model log lines of the message list (the check messages stay).</summary>
         public void ClearModelLogData()
         {
-            m_csLogList.Items.Clear();
+            while (m_csLogList.Items.Count > m_iCheckLines)
+            {
+                m_csLogList.Items.RemoveAt(m_iCheckLines);
+            }
         }
 
         /// <summary>
@@ -632,9 +640,45 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             }
             else
             {
-                return false;
+                return ModelMenuCallBack(lCallBackNumber);
             }
             RefreshmentModelCtlForm();
+            return true;
+        }
+
+        /// <summary>
+        /// The Model and Project menu items the model control screen sends on: Check model (a
+        /// build request, whose check messages come back to the list), Load project into model,
+        /// Result viewer display (the GIS viewer), Read structure and Write structure (a file
+        /// chosen here; the writing item is the XML output mode, as the model generator sets it)
+        /// and Project parameters (the property screen of the whole structure). False for another item.
+        /// </summary>
+        private bool ModelMenuCallBack(long lCallBackNumber)
+        {
+            McDotNetModelCtlScreen csScreen = (McDotNetModelCtlScreen)m_csScreen;
+            if (lCallBackNumber == BELVOLOR_MODEL_CHECK) csScreen.PutEventRequestBuild();
+            else if (lCallBackNumber == BELVOLOR_MODEL_LOAD_PROJECT) csScreen.PutEventRequestProjectIncorporate();
+            else if (lCallBackNumber == BELVOLOR_MODEL_CALCRESULT_VIEWERDISP) csScreen.StartorActiveGIS();
+            else if (lCallBackNumber == BELVOLOR_PROJECT_PARA_SET) csScreen.ShowModelPropertyScreen(GetStructInfo());
+            else if (lCallBackNumber == BELVOLOR_MODEL_STRUCTINFO_READ || lCallBackNumber == BELVOLOR_MODEL_STRUCTINFO_WRITE_ALL
+                || lCallBackNumber == BELVOLOR_MODEL_STRUCTINFO_WRITE_PART || lCallBackNumber == BELVOLOR_MODEL_STRUCTINFO_WRITE_SEPARATE)
+            {
+                bool bRead = lCallBackNumber == BELVOLOR_MODEL_STRUCTINFO_READ;
+                using (FileDialog csDialog = bRead ? (FileDialog)new OpenFileDialog() : new SaveFileDialog())
+                {
+                    csDialog.Title = bRead ? Properties.McDotNetViewerResources.FILE_DLG_TITLE_READ_MODEL : Properties.McDotNetViewerResources.FILE_DLG_TITLE_WRITE_MODEL;
+                    csDialog.Filter = Properties.McDotNetViewerResources.FILE_DLG_FILTER_ALLFILES;
+                    csDialog.InitialDirectory = HySEnvInf.GetDataHomeDirectory().ToString();
+                    if (csDialog.ShowDialog() != DialogResult.OK) return false;
+                    if (bRead) csScreen.PutEventRequestStructFileRead(new HySString(csDialog.FileName));
+                    else
+                    {
+                        McPropertyInfoBase.SetXmlOutFlg(lCallBackNumber);
+                        csScreen.PutEventRequestStructFileWrite(new HySString(csDialog.FileName));
+                    }
+                }
+            }
+            else return false;
             return true;
         }
 

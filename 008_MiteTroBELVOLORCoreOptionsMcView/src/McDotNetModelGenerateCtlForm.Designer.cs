@@ -823,7 +823,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 textBox1.Text = csFullFilePath;
 
                 //ファイル除いた部分のパスを切り出す
-                int workCount = csFullFilePath.LastIndexOf("\\");
+                int workCount = csFullFilePath.LastIndexOfAny(new char[] { '\\', '/' });
                 string csPath = csFullFilePath.Remove(workCount);
 
                 //次回のダイアログの初期フォルダとして保持する

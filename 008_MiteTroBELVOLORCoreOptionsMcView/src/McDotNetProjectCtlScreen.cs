@@ -159,6 +159,11 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 }
                 return true;
             }
+            if (lEventNo == HySEventObject.CMND_DISPLY_COMMON && lSubEventNo == McDefine.BELVOLOR_MODEL_LOAD_PROJECT)
+            {
+                LoadProjectIntoModel();
+                return true;
+            }
             if (lEventNo == HySEventObject.NOTICE_DB_OK || lEventNo == HySEventObject.NOTICE_DB_NG)
             {
                 if (lSubEventNo == HySLibraryMngDefine.DB_QUERY_DATA_LIST)
@@ -241,6 +246,30 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             }
             HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_SIMULATOR_RESTORE, McDefine.BELVOLOR_PROJECT_OPEN);
             csEvent.SetToSimKind(m_csKindID);
+            csEvent.SetData(new HySString(csDialog.FileName));
+            PutEvent(csEvent);
+        }
+
+        /// <summary>
+        /// Model > Load project into model (BELVOLOR_MODEL_LOAD_PROJECT from the model screen): asks
+        /// for a project file of the data home and has the business procedure load it into the active
+        /// project's model (CMND_DISPLY_COMMON with HYM_INCORPORATE_PROJECT, data the file); nothing
+        /// without an active project.
+        /// </summary>
+        protected virtual void LoadProjectIntoModel()
+        {
+            if (m_csActivePrjID == null)
+            {
+                return;
+            }
+            McDotNetProjectFileDialog csDialog = new McDotNetProjectFileDialog(HySEnvInf.GetDataHomeDirectory());
+            if (csDialog.ShowDialog() != DialogResult.OK || csDialog.FileName == null)
+            {
+                return;
+            }
+            HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_DISPLY_COMMON, McDefine.HYM_INCORPORATE_PROJECT);
+            csEvent.SetToSimKind(m_csKindID);
+            csEvent.SetSuppID(m_csActivePrjID);
             csEvent.SetData(new HySString(csDialog.FileName));
             PutEvent(csEvent);
         }

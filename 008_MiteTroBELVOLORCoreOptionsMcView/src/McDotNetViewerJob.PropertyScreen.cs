@@ -1,5 +1,6 @@
 using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
 using MiteTro.BELVOLOR.CoreImpl.Model;
+using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.Interface.Viewer;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSViewer;
@@ -38,6 +39,11 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 new McInitScreenFactoryBase().CreatePropertyScreenFactorySet((csViewer == null) ? null : csViewer.GetFactoryManager());
             }
             McModelPropertyScreen csScreen = McPropertyScreenFactorySet.g_McPropertyScreenFactorySet.CreatePropertyScreen(csLibraryID, csModelKind);
+            if (csScreen == null && McModelLibraryDefine.SYSTEM_MODEL_FACTORY.Equals(csLibraryID) && McModelLibraryDefine.HYM_MODEL_FIG_UNITY.Equals(csModelKind))
+            {
+                // the whole structure's property (Project > Project parameters): no library makes its screen
+                csScreen = new McDotNetFigUnityPropertyScreen();
+            }
             HySDotNetScreen csDotNetScreen = csScreen as HySDotNetScreen;
             if (csDotNetScreen != null)
             {

@@ -1072,6 +1072,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 // Projects with an empty name are not stored.
                 m_csDispStatusTbl[projectName] = m_csStatusLabel.Text;
             }
+            HySLog.LogOut(HySLog.TRIAL_RUN, "HySDotNetMainForm", "DispStatus", m_csStatusLabel.Text);
         }
 
 		#region Anime関係

@@ -115,6 +115,16 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         /// </summary>
         protected override bool EventDispatch(HySSysEvent csEvent)
         {
+            long lEventNo = csEvent.GetEventNo();
+            if (lEventNo == HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION || lEventNo == HySEventObject.NOTICE_NG_MODEL_CONSTRUCTION
+                || lEventNo == HySEventObject.NOTICE_INITIALIZE_SIMULATION || lEventNo == HySEventObject.NOTICE_START_SIMULATION
+                || lEventNo == HySEventObject.NOTICE_CANNOT_START_SIMULATION || lEventNo == HySEventObject.NOTICE_PAUSE_SIMULATION
+                || lEventNo == HySEventObject.NOTICE_STOP_SIMULATION || lEventNo == HySEventObject.NOTICE_COMPLETE_SIMULATION
+                || lEventNo == HySEventObject.NOTICE_SIMULATION_ABEND || lEventNo == HySEventObject.NOTICE_RENEW_SIMULATION)
+            {
+                // the status bar shows the state a project's calculation notice tells
+                m_csMainForm.DispStatus((HySEventObject)csEvent);
+            }
             HySKind csKind = csEvent.GetToSimKind();
             if (csKind == null)
             {

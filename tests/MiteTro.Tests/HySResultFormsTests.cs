@@ -138,7 +138,7 @@ namespace MiteTro.Tests
         }
 
         /// <summary>A free TCP port on the loopback.</summary>
-        private static int FreePort()
+        internal static int FreePort()
         {
             var csListener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             csListener.Start();

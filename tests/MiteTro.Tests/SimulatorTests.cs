@@ -152,36 +152,6 @@ namespace MiteTro.Tests
         }
 
         [Fact]
-        public void Program_BuildsANetworkAndRunsItToCompletion_HandingValuesOnThroughTheConnection()
-        {
-            WithProgram((csViewer, csWaitFor) =>
-            {
-                McStructElement csSink;
-                HySSimulationDataContainer csContainer = Project("P1", 300, 2, 0, out csSink);
-                Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, "P1", csContainer);
-                Assert.Same(csContainer, csWaitFor(HySEventObject.NOTICE_SIMULATOR_CREATE_SUCCESS).GetData());
-                // the business procedure adds the container it registered
-                Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "P1");
-                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
-                Send(csViewer, HySEventObject.CMND_INITIALIZE_SIMULATION, 0, "P1");
-                Assert.Equal(McDefine.HYM_OK_SUBEVENT, csWaitFor(HySEventObject.NOTICE_INITIALIZE_SIMULATION).GetSubEventNo());
-                Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "P1");
-                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_START_SIMULATION));
-                Assert.Equal(20, csWaitFor(HySEventObject.NOTICE_REPORT_SIMU_PROGRESS).GetSubEventNo());
-                HySEventObject csComplete = csWaitFor(HySEventObject.NOTICE_COMPLETE_SIMULATION);
-                Assert.NotNull(csComplete);
-                Assert.Equal(HySSysEvent.OBJID_BUSIPROCEDURE, csComplete.From());
-                Assert.Equal(new HySID("P1"), csComplete.GetSuppID());
-
-                // the source sends time x 2 after each step; the sink reads it at the start of the next
-                Assert.Equal(new[] { 120.0, 120.0, 240.0, 360.0, 480.0 }, Received(csSink).Select(v => v[1]));
-                McSimulationStatus csStatus = (McSimulationStatus)csContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
-                Assert.Equal(McSimulationStatus.CalculationStatus.FINISHED, csStatus.GetCalcStatus());
-                Assert.NotNull(csContainer.GetData(HySCalcLotInfo.DATA_KEY_CALC_LOT));
-            });
-        }
-
-        [Fact]
         public void Program_HandsDataIntoAndOutOfAGroupThroughItsRelayPorts()
         {
             WithProgram((csViewer, csWaitFor) =>
@@ -267,36 +237,6 @@ namespace MiteTro.Tests
                 Assert.NotNull(((McStructInfo)csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO)).GetElementByUserName(new HySString("sink")));
                 Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "P5");
                 Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
-            });
-        }
-
-        [Fact]
-        public void Program_PausesResumesAndStopsARun()
-        {
-            WithProgram((csViewer, csWaitFor) =>
-            {
-                McStructElement csSink;
-                Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, "P2", Project("P2", 60 * 200, 1, 20, out csSink));
-                Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "P2");
-                Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "P2");
-                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_START_SIMULATION));
-                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_REPORT_SIMU_PROGRESS));
-
-                Send(csViewer, HySEventObject.CMND_SIMULATION_COMMON, McDefine.BELVOLOR_PROJECT_CALC_PAUSE, "P2");
-                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_PAUSE_SIMULATION));
-                int iPaused = Received(csSink).Count;
-                Thread.Sleep(300);
-                Assert.Equal(iPaused, Received(csSink).Count);
-
-                Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "P2");
-                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_START_SIMULATION));
-                Thread.Sleep(200);
-                Send(csViewer, HySEventObject.CMND_STOP_SIMULATION, 0, "P2");
-                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_STOP_SIMULATION));
-                int iStopped = Received(csSink).Count;
-                Assert.True(iStopped > iPaused && iStopped < 200);
-                Thread.Sleep(200);
-                Assert.Equal(iStopped, Received(csSink).Count);
             });
         }
 

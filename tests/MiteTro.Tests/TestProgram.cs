@@ -164,6 +164,11 @@ namespace MiteTro.Tests
                 }
             }
             Viewer.GetMainForm().Dispose();
+            // windows outside the main window (generator, property, map forms) end with the run
+            foreach (Form csForm in Application.OpenForms.Cast<Form>().ToArray())
+            {
+                csForm.Dispose();
+            }
             HySEnvInf.Terminate();
             Home.Dispose();
         }

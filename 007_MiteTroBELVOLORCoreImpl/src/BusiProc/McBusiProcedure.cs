@@ -156,6 +156,21 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
                 }
                 return false;
             }
+            if (lEventNo == HySEventObject.CMND_SIMULATION_COMMON
+                && (lSubEventNo == McDefine.HYM_STRUCT_FILE_READ_REQUEST || lSubEventNo == McDefine.HYM_STRUCT_FILE_WRITE_REQUEST))
+            {
+                bRtn = StructFileJob(lSubEventNo, csID, csMainData as HySString);
+                return true;
+            }
+            if (lEventNo == HySEventObject.CMND_DISPLY_COMMON && lSubEventNo == McDefine.HYM_INCORPORATE_PROJECT && csMainData is HySString)
+            {
+                // a project file to load into the model of project csID: its container goes to that project's screen
+                HySSimulationDataContainer csLoaded = ReadProjectFile((HySString)csMainData);
+                bRtn = (csLoaded == null)
+                    ? SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISPLY_MESSAGE, McDefine.BELVOLOR_FILE_OPEN, null, null, csMainData)
+                    : SendEvent(HySSysEvent.OBJID_VIEWER, lEventNo, lSubEventNo, csID, csLoaded, null);
+                return true;
+            }
             if (lEventNo == HySEventObject.CMND_DISPLY_COMMON)
             {
                 if (lSubEventNo == McDefine.BELVOLOR_FILE_NEW || lSubEventNo == McDefine.BELVOLOR_PROJECT_NEW)
@@ -271,8 +286,16 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
             if (lSubEventNo == McDefine.BELVOLOR_PROJECT_NEW)
             {
                 McProjectInfData csNewInf = csSuppData as McProjectInfData;
+                if (csContainer.GetStartTime() == null || csContainer.GetGoalTime() == null)
+                {
+                    // the period of a generated project (McModelGeneratorController): from now to six hours later
+                    csContainer.SetStartTime(HySCalendar.CreateNowTime());
+                    csContainer.SetGoalTime(csContainer.GetStartTime() + new HySTime(6, 0, 0));
+                }
                 if (csNewInf != null)
                 {
+                    csNewInf.SetStartSimuTime(csContainer.GetStartTime());
+                    csNewInf.SetEndSimuTime(csContainer.GetGoalTime());
                     csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, csNewInf);
                     MakeProjectGroupFolder(csNewInf);
                 }
@@ -415,7 +438,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
             csStruct.MakeCSFName(csInfo.GetProjectName(), ref csDir, ref csName, ref csPrpty, ref csInitial, ref csProject);
             string sDir = csDir.ToString();
             McProjectInfData csPrjInf = new McProjectInfData(new HySID(System.Guid.NewGuid().ToString("N")), (HySObjectKind)GetSimKind());
-            csPrjInf.SetProjectGroupName(new HySString(sDir.Substring(sDir.LastIndexOf('\\') + 1)));
+            csPrjInf.SetProjectGroupName(new HySString(sDir.Substring(sDir.LastIndexOfAny(new char[] { '\\', '/' }) + 1)));
             csPrjInf.SetProjectName(csName);
             HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
             csContainer.SetID(csPrjInf.GetProjectID());
@@ -428,6 +451,65 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
                 return SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISPLY_MESSAGE, McDefine.HYM_PROJECT_OPEN_NG, csContainer.GetID(), csContainer, null);
             }
             return SendEvent(HySSysEvent.OBJID_SIMULATOR, HySEventObject.CMND_NEW_SIMULATOR_CREATE, McDefine.BELVOLOR_PROJECT_NEW, csPrjInf.GetProjectID(), csContainer, csPrjInf);
+        }
+
+        /// <summary>
+        /// Reads (HYM_STRUCT_FILE_READ_REQUEST) or writes (HYM_STRUCT_FILE_WRITE_REQUEST) the
+        /// structure of project csPrjID from or to file csFilePath: written, the structure is the
+        /// file; read, the file's structure (one written so, or a generated network,
+        /// McStructInfo.ReadGeneratedProject) replaces the project's. The project's screen gets
+        /// CMND_DISPLY_COMMON with HYM_NOTICE_STRUCT_FILE_READ_REQUEST / _WRITE_REQUEST; a file that
+        /// cannot be read gives CMND_DISPLY_MESSAGE with BELVOLOR_FILE_OPEN, one that cannot be
+        /// written is logged (false).
+        /// </summary>
+        protected virtual bool StructFileJob(long lSubEventNo, HySID csPrjID, HySString csFilePath)
+        {
+            HySSimulationDataContainer csContainer = GetDataContainer(csPrjID);
+            if (csContainer == null || csFilePath == null)
+            {
+                return false;
+            }
+            HySFile csFile = new HySFile(csFilePath);
+            object csStruct = null;
+            try
+            {
+                if (lSubEventNo == McDefine.HYM_STRUCT_FILE_WRITE_REQUEST)
+                {
+                    csStruct = (csFile.Open(HySFile.OPEN_MODE.CREATE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.MK_DIR) == 0
+                        && csFile.DataWrite((HySDataRoot)csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO))) ? csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO) : null;
+                }
+                else if (csFile.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == 0)
+                {
+                    csStruct = csFile.DataRead() as McStructInfo;
+                }
+            }
+            catch (System.Exception e)
+            {
+                HySLog.LogOut(HySLog.ONLINE, "McBusiProcedure", "StructFileJob", csFilePath.ToString() + " ==> " + e.Message);
+            }
+            finally
+            {
+                csFile.Close();
+            }
+            if (csStruct == null && lSubEventNo == McDefine.HYM_STRUCT_FILE_READ_REQUEST)
+            {
+                McFigureUnityFactory csFactory = GetFigureUnityFactory();
+                McStructInfo csGenerated = new McStructInfo();
+                HySTime csFrom = null, csUntil = null;
+                if (csFactory != null && csGenerated.ReadGeneratedProject(csFilePath, csFactory.GetModelFactorySet(), ref csFrom, ref csUntil))
+                {
+                    csStruct = csGenerated;
+                }
+            }
+            if (csStruct == null)
+            {
+                HySLog.LogOut(HySLog.ONLINE, "McBusiProcedure", "StructFileJob", "structure file not " + ((lSubEventNo == McDefine.HYM_STRUCT_FILE_READ_REQUEST) ? "read: " : "written: ") + csFilePath.ToString());
+                return (lSubEventNo == McDefine.HYM_STRUCT_FILE_READ_REQUEST)
+                    && SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISPLY_MESSAGE, McDefine.BELVOLOR_FILE_OPEN, null, null, csFilePath);
+            }
+            csContainer.SetData(McDefine.HYM_DATA_STRUCT_INFO, (HySDataRoot)csStruct);
+            return SendEvent(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISPLY_COMMON,
+                (lSubEventNo == McDefine.HYM_STRUCT_FILE_READ_REQUEST) ? McDefine.HYM_NOTICE_STRUCT_FILE_READ_REQUEST : McDefine.HYM_NOTICE_STRUCT_FILE_WRITE_REQUEST, csPrjID, null, null);
         }
 
         /// <summary>True when a project with the group and name of csContainer's project is open.</summary>

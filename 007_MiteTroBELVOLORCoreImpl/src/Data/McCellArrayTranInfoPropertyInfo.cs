@@ -111,7 +111,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         /// <summary>Values in a cell: those of the send pattern's characteristic (1 without one).</summary>
         public virtual long GetDimInCell()
         {
-            HySDataCharacteristicInCell csChara = (m_csSendPattern == null) ? null : m_csSendPattern.GetCellDataCharacteristic();
+            McTranInfoPatternPropertyIF csSend = GetSendTranInfoPattern();
+            HySDataCharacteristicInCell csChara = (csSend == null) ? null : csSend.GetCellDataCharacteristic();
             return (csChara == null) ? 1 : csChara.GetDataNumber();
         }
 
@@ -130,9 +131,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             m_csSendPattern = csPattern;
         }
 
+        /// <summary>The send pattern set, else the upper model's send pattern of the ID the connection chose (SetUpperConnectionPatternID).</summary>
         public virtual McTranInfoPatternPropertyIF GetSendTranInfoPattern()
         {
-            return m_csSendPattern;
+            return m_csSendPattern ?? ConnectionPattern(m_csUpperModelInfo, m_csUpperConnectionPatternID, true);
         }
 
         public virtual void SetReceiveTranInfoPattern(McTranInfoPatternPropertyIF csPattern)
@@ -140,9 +142,21 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             m_csReceivePattern = csPattern;
         }
 
+        /// <summary>The receive pattern set, else the lower model's receive pattern of the ID the connection chose (SetLowerConnectionPatternID).</summary>
         public virtual McTranInfoPatternPropertyIF GetReceiveTranInfoPattern()
         {
-            return m_csReceivePattern;
+            return m_csReceivePattern ?? ConnectionPattern(m_csLowerModelInfo, m_csLowerConnectionPatternID, false);
+        }
+
+        /// <summary>The send (bSend) or receive pattern csPatternID of the cell model csModelInfo, null when there is none.</summary>
+        protected static McTranInfoPatternPropertyIF ConnectionPattern(McModelInfo csModelInfo, HySID csPatternID, bool bSend)
+        {
+            McCellModelPropertyInfo csModel = (csModelInfo == null) ? null : csModelInfo.GetPropertyInfo() as McCellModelPropertyInfo;
+            if (csModel == null || csPatternID == null || csPatternID.ToString() == "")
+            {
+                return null;
+            }
+            return bSend ? csModel.GetSendPattern(csPatternID) : csModel.GetReceivePattern(csPatternID);
         }
 
         public virtual void SetCellDataGetter(HySCellDataGetter csGetter)

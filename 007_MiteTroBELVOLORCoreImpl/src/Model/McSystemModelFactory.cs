@@ -840,7 +840,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetAttachedScreenKind(true);
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_CONST_FORM,
+            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_CONST_FORM,
                                            McTranInfoDefine.D1_CELL, McTranInfoDefine.NAME_D1_CELL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D1_CELL);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -848,7 +848,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_CONST_FORM,
+            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_CONST_FORM,
                                           McTranInfoDefine.D2_CELL, McTranInfoDefine.NAME_D2_CELL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D2_CELL);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -856,7 +856,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_CONST_FORM,
+            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_CONST_FORM,
                                           McTranInfoDefine.D3_CELL, McTranInfoDefine.NAME_D3_CELL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D3_CELL);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -864,7 +864,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_SERIAL_FORM,
+            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_SERIAL_FORM,
                                            McTranInfoDefine.SINGLE_CELL_SERIAL, McTranInfoDefine.NAME_SINGLE_CELL_SERIAL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_SINGLE_CELL_SERIAL);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -872,7 +872,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_SERIAL_FORM,
+            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_SERIAL_FORM,
                                           McTranInfoDefine.D1_CELL_SERIAL, McTranInfoDefine.NAME_D1_CELL_SERIAL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D1_CELL_SERIAL);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -880,7 +880,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_SERIAL_FORM,
+            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_SERIAL_FORM,
                                           McTranInfoDefine.D2_CELL_SERIAL, McTranInfoDefine.NAME_D2_CELL_SERIAL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D2_CELL_SERIAL);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -888,7 +888,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_SERIAL_FORM,
+            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_SERIAL_FORM,
                                           McTranInfoDefine.D3_CELL_SERIAL, McTranInfoDefine.NAME_D3_CELL_SERIAL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D3_CELL_SERIAL);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -896,13 +896,14 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
+            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
                                            McTranInfoDefine.D1_GIS, McTranInfoDefine.NAME_D1_GIS);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D1_GIS);
             csInfo.SetVersionInf("Ver.1.0 ");
             csInfo.SetCreatorInf("MiteTro");
             csInfo.SetIconName("DefaultCnnct");
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
+            m_csCalModelInforList.AddLast(csInfo);
+            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
                                           McTranInfoDefine.D2_GIS_MESH, McTranInfoDefine.NAME_D2_GIS_MESH);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D2_GIS_MESH);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -910,7 +911,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
+            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
                                           McTranInfoDefine.D3_GIS_MESH, McTranInfoDefine.NAME_D3_GIS_MESH);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D3_GIS_MESH);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -918,13 +919,14 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
+            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
                                            McTranInfoDefine.D1_GIS_SERIAL, McTranInfoDefine.NAME_D1_GIS_SERIAL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D1_GIS_SERIAL);
             csInfo.SetVersionInf("Ver.1.0 ");
             csInfo.SetCreatorInf("MiteTro");
             csInfo.SetIconName("DefaultCnnct");
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
+            m_csCalModelInforList.AddLast(csInfo);
+            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
                                           McTranInfoDefine.D2_GIS_MESH_SERIAL, McTranInfoDefine.NAME_D2_GIS_MESH_SERIAL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D2_GIS_MESH_SERIAL);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -932,7 +934,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
+            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
                                           McTranInfoDefine.D3_GIS_MESH_SERIAL, McTranInfoDefine.NAME_D3_GIS_MESH_SERIAL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D3_GIS_MESH_SERIAL);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -940,7 +942,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_MUTUAL_FORM,
+            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_MUTUAL_FORM,
                                                       McTranInfoDefine.MUTUAL_D1_TRAN_SERIAL,
                                                       McTranInfoDefine.NAME_D1_MUTUAL_SERIAL);
             csInfo.SetSummaryInf("相互通信データ");
@@ -951,7 +953,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
 
             // Prototype formats use a classification built from a literal kind string, not a
             // library constant. They are hidden from the library.
-            csInfo = new McModelInfo((HySID)GetFactoryID(), new HySObjectKind("TRAN_PROTO_FORM"),
+            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, new HySObjectKind("TRAN_PROTO_FORM"),
                                            McTranInfoDefine.TRNINF_MULTI_SERIAL_PROTOTYPE,
                                            McTranInfoDefine.TRNINF_NAME_MULTI_SERIAL_PROTOTYPE);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_TRNINF_MULTI_SERIAL_PROTOTYPE);
@@ -962,7 +964,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetLibraryDispMode(false);
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), new HySObjectKind("TRAN_PROTO_FORM"),
+            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, new HySObjectKind("TRAN_PROTO_FORM"),
                                            McTranInfoDefine.TRNINF_1DIM_SERIAL_PROTOTYPE,
                                            McTranInfoDefine.TRNINF_NAME_1DIM_SERIAL_PROTOTYPE);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_TRNINF_1DIM_SERIAL_PROTOTYPE);
@@ -972,7 +974,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetLibraryDispMode(false);
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), new HySObjectKind("TRAN_PROTO_FORM"),
+            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, new HySObjectKind("TRAN_PROTO_FORM"),
                                            McTranInfoDefine.TRNINF_2DIM_SERIAL_PROTOTYPE,
                                            McTranInfoDefine.TRNINF_NAME_2DIM_SERIAL_PROTOTYPE);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_TRNINF_2DIM_SERIAL_PROTOTYPE);

@@ -220,6 +220,56 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
             return true;
         }
 
+        /// <summary>
+        /// Optimise transfer data: each connection of the structure keeps (its transfer data
+        /// property's maximum record number) what its receiver reads in one of its steps, the
+        /// sender's steps in it and one more, at least two to interpolate between; then the
+        /// network is built again. False when nothing is built, a run is alive or the build fails.
+        /// </summary>
+        public virtual bool OptimizeRecordNumber()
+        {
+            McStructInfo csStruct = m_csDataContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO) as McStructInfo;
+            if (m_csFigureUnity == null || IsRunning() || csStruct == null)
+            {
+                return false;
+            }
+            OptimizeRecordNumber(csStruct, StepOf(csStruct.GetModelInfo(), McModelPropertyInfo.DEFAULT_STEP_TIME));
+            return Construct();
+        }
+
+        /// <summary>Fits the records of the connections of csGroup (step dGroupStep) and of its sub groups (see OptimizeRecordNumber()).</summary>
+        protected virtual void OptimizeRecordNumber(McStructGroupElement csGroup, double dGroupStep)
+        {
+            for (long i = 0; i < csGroup.GetConnectionCount(); i++)
+            {
+                McStructConnection csCon = csGroup.GetConnection(i);
+                McCellArrayTranInfoPropertyInfo csProperty = csCon.GetTranInfoPropertyInfo() as McCellArrayTranInfoPropertyInfo;
+                HySIdentifier csFromID = null, csToID = null;
+                csCon.GetConnectionElement(ref csFromID, ref csToID);
+                if (csProperty != null)
+                {
+                    double dUpper = StepOf(ModelInfoOf(csGroup, csFromID), dGroupStep);
+                    double dLower = StepOf(ModelInfoOf(csGroup, csToID), dGroupStep);
+                    csProperty.SetMaxRecordDataNum(Math.Max(2, (long)Math.Ceiling(dLower / dUpper) + 1));
+                }
+            }
+            for (long i = 0; i < csGroup.GetElmCount(); i++)
+            {
+                McStructGroupElement csSub = csGroup.GetElement(i) as McStructGroupElement;
+                if (csSub != null)
+                {
+                    OptimizeRecordNumber(csSub, StepOf(csSub.GetModelInfo(), dGroupStep));
+                }
+            }
+        }
+
+        /// <summary>The model information of member csID of csGroup, or the group's own for its ID.</summary>
+        protected static McModelInfo ModelInfoOf(McStructGroupElement csGroup, HySIdentifier csID)
+        {
+            McStructElement csElement = (csID.ToString() == csGroup.GetID().ToString()) ? csGroup : csGroup.GetElement(csID);
+            return (csElement == null) ? null : csElement.GetModelInfo();
+        }
+
         /// <summary>The model step of csModelInfo's property (McModelPropertyInfo) when positive, else dDefault.</summary>
         protected static double StepOf(McModelInfo csModelInfo, double dDefault)
         {

@@ -25,12 +25,15 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
     /// CMND_MODEL_CONSTRUCTION gives NOTICE_OK_MODEL_CONSTRUCTION or _NG (problems in the check
     /// data); CMND_INITIALIZE_SIMULATION gives NOTICE_INITIALIZE_SIMULATION with sub event
     /// McDefine.HYM_OK_SUBEVENT or CALCULATION_IMPOSSIBLE_RETURN; CMND_START_SIMULATION starts (or
-    /// resumes a paused run) with NOTICE_START_SIMULATION, else NOTICE_CANNOT_START_SIMULATION, and
+    /// resumes a paused run) with NOTICE_START_SIMULATION, else NOTICE_CANNOT_START_SIMULATION (after a
+    /// NOTICE_INITIALIZE_SIMULATION with CALCULATION_IMPOSSIBLE_RETURN when its check data holds errors), and
     /// the run sends NOTICE_REPORT_SIMU_PROGRESS (sub event: percent), then NOTICE_COMPLETE_SIMULATION,
     /// NOTICE_STOP_SIMULATION or NOTICE_SIMULATION_ABEND (sub event: the return code);
     /// CMND_STOP_SIMULATION stops a run; CMND_SIMULATION_COMMON with sub event
-    /// BELVOLOR_PROJECT_CALC_PAUSE pauses it (NOTICE_PAUSE_SIMULATION) and with MODEL_PROPERTY_SET
-    /// (data: McModelInfo, sub data: element ID) sets an element's model information;
+    /// BELVOLOR_PROJECT_CALC_PAUSE pauses it (NOTICE_PAUSE_SIMULATION), with MODEL_PROPERTY_SET
+    /// (data: McModelInfo, sub data: element ID) sets an element's model information and with
+    /// REQ_OPTIMIZE_RECORD_NUMBER fits the records of the connections to their ends' steps
+    /// (McProjectSimulation.OptimizeRecordNumber; CMND_SIMULATION_COMMON with ACK_ or NAK_OPTIMIZE_RECORD_NUMBER);
     /// CMND_SIMULATOR_SAVE (data: file path or null) and CMND_SIMULATOR_RESTORE (data: file path)
     /// write and read the project's data container (see Save and Restore). A command that carries
     /// a data container makes the project use it.
@@ -186,6 +189,11 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                 {
                     return true;
                 }
+                if (csProject.GetCheckData().GetCheckDataCount(McDefine.MessageLevel.Error) > 0)
+                {
+                    // refused by its check or initialisation: its messages are shown as for a refused initialisation
+                    PutNotice(csPrjID, HySEventObject.NOTICE_INITIALIZE_SIMULATION, McDefine.CALCULATION_IMPOSSIBLE_RETURN, csReplyKind, csProject.GetDataContainer(), null);
+                }
                 return PutNotice(csPrjID, HySEventObject.NOTICE_CANNOT_START_SIMULATION, lSubEventNo, csReplyKind, csProject.GetDataContainer(), null);
             }
             if (lEventNo == HySEventObject.CMND_SIMULATOR_SAVE)
@@ -201,6 +209,11 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                 if (lSubEventNo == McDefine.BELVOLOR_PROJECT_CALC_PAUSE)
                 {
                     return csProject.Pause();
+                }
+                if (lSubEventNo == McDefine.REQ_OPTIMIZE_RECORD_NUMBER)
+                {
+                    return PutNotice(csPrjID, HySEventObject.CMND_SIMULATION_COMMON, csProject.OptimizeRecordNumber() ? McDefine.ACK_OPTIMIZE_RECORD_NUMBER : McDefine.NAK_OPTIMIZE_RECORD_NUMBER,
+                        csReplyKind, csProject.GetDataContainer(), null);
                 }
                 if (lSubEventNo == McDefine.MODEL_PROPERTY_SET)
                 {

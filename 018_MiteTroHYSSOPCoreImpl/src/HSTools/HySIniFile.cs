@@ -68,7 +68,8 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
                 {
                     Directory.CreateDirectory(sDir);
                 }
-                File.WriteAllLines(m_sFileName, csLines.ToArray(), Encoding.Default);
+                // no byte-order mark before the first key (Mono's default encoding, UTF-8, writes one)
+                File.WriteAllLines(m_sFileName, csLines.ToArray(), (Encoding.Default is UTF8Encoding) ? new UTF8Encoding(false) : Encoding.Default);
             }
             catch (Exception e)
             {

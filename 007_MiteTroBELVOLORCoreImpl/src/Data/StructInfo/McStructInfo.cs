@@ -18,11 +18,11 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
     [Serializable]
     public class McStructInfo : McStructGroupElement
     {
-        /// <summary>An empty structure with a new ID and the default group property (parallel data fusion, 60 s step).</summary>
+        /// <summary>An empty structure with a new ID and the default structure property (parallel data fusion, no step of its own: the network runs at 60 s).</summary>
         public McStructInfo()
             : base(CreateNewID("S"), McDefine.SymbolDrawKind.GENERAL_SYMBOL_NAMATIVE, new HySObjectKind())
         {
-            McGroupPropertyInfo csProperty = new McGroupPropertyInfo(McModelLibraryDefine.SYSTEM_MODEL_FACTORY, McModelLibraryDefine.HYM_MODEL_FIG_UNITY);
+            McFigUnityPropertyInfo csProperty = new McFigUnityPropertyInfo(McModelLibraryDefine.SYSTEM_MODEL_FACTORY, McModelLibraryDefine.HYM_MODEL_FIG_UNITY);
             SetModelInfo(new McModelInfo(m_csID, csProperty, null));
         }
 
@@ -47,7 +47,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
             if (dStep <= 0.0)
             {
                 McModelPropertyInfo csOwn = (GetModelInfo() == null) ? null : GetModelInfo().GetPropertyInfo() as McModelPropertyInfo;
-                dStep = (csOwn == null) ? McModelPropertyInfo.DEFAULT_STEP_TIME : csOwn.GetStepTime();
+                dStep = (csOwn == null || csOwn.GetStepTime() <= 0.0) ? McModelPropertyInfo.DEFAULT_STEP_TIME : csOwn.GetStepTime();
             }
             return new HySTime(dStep);
         }
@@ -104,7 +104,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
             ref HySString csPrptyName, ref HySString csInitialName, ref HySString csXmlDir)
         {
             string sPath = csProjPath.ToString();
-            int iSep = sPath.LastIndexOf('\\');
+            int iSep = sPath.LastIndexOfAny(new char[] { '\\', '/' });
             string sDir = (iSep < 0) ? "." : sPath.Substring(0, iSep);
             string sName = (iSep < 0) ? sPath : sPath.Substring(iSep + 1);
             int iDot = sName.LastIndexOf('.');
