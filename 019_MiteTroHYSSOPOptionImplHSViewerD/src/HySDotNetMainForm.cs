@@ -910,6 +910,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 		public void DispStatus(HySEventObject csEvent)
 		{
 			long evtNo = csEvent.GetEventNo();
+			string sShown = m_csStatusLabel.Text;
 			// A non-empty project name gets a colon appended, e.g. "P1" becomes "P1:". Messages
 			// are prefixed with it, and the same prefixed name is used as the key for the saved
 			// status text.
@@ -1072,7 +1073,11 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 // Projects with an empty name are not stored.
                 m_csDispStatusTbl[projectName] = m_csStatusLabel.Text;
             }
-            HySLog.LogOut(HySLog.TRIAL_RUN, "HySDotNetMainForm", "DispStatus", m_csStatusLabel.Text);
+            if (m_csStatusLabel.Text != sShown && m_csStatusLabel.Text != "")
+            {
+                // the log gets what the status bar comes to show
+                HySLog.LogOut(HySLog.TRIAL_RUN, "HySDotNetMainForm", "DispStatus", m_csStatusLabel.Text);
+            }
         }
 
 		#region Anime関係
