@@ -139,6 +139,12 @@ namespace MiteTro.Tests
                     File.Copy(sFile, sTo, true);
                 }
             }
+            // the program loads its DLLs from its home's bin\ and ModelLibrary\ (LoadFrom): loaded from the tests' bin first,
+            // they keep that location for the tests that follow
+            foreach (string sDll in Directory.GetFiles(Path.Combine(sRepo, "tests/bin"), "*.dll"))
+            {
+                try { Assembly.LoadFrom(sDll); } catch (Exception) { }
+            }
             File.AppendAllText(Home.Path_("conf/MiteTro.cfg"), sSettings);
             Home.Write("conf/MiteTroData.ini", "DATAHOME=" + Home.Path_("Data") + "\n");
             csPrepare?.Invoke(Home);
@@ -216,6 +222,11 @@ namespace MiteTro.Tests
                 }
             }
             Viewer.GetMainForm().Dispose();
+            // windows outside the main window (generator, property, map forms) end with the run
+            foreach (Form csForm in Application.OpenForms.Cast<Form>().ToArray())
+            {
+                csForm.Dispose();
+            }
             HySEnvInf.Terminate();
             Home.Dispose();
         }
