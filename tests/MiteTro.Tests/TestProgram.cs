@@ -139,12 +139,6 @@ namespace MiteTro.Tests
                     File.Copy(sFile, sTo, true);
                 }
             }
-            // the program loads its DLLs from its home's bin\ and ModelLibrary\ (LoadFrom): loaded from the tests' bin first,
-            // they keep that location for the tests that follow
-            foreach (string sDll in Directory.GetFiles(Path.Combine(sRepo, "tests/bin"), "*.dll"))
-            {
-                try { Assembly.LoadFrom(sDll); } catch (Exception) { }
-            }
             File.AppendAllText(Home.Path_("conf/MiteTro.cfg"), sSettings);
             Home.Write("conf/MiteTroData.ini", "DATAHOME=" + Home.Path_("Data") + "\n");
             csPrepare?.Invoke(Home);
