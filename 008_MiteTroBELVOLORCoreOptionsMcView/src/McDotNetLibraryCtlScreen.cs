@@ -39,19 +39,32 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// <summary>ID of the screen whose form was the last other active MDI child (the model screen set and release go to)</summary>
         protected HySIdentifier m_csModelScreenID;
 
-        /// <summary>Makes the form (an MDI child of the main window) and fills it.</summary>
+        /// <summary>Makes the form (an MDI child of the main window once the screen has the viewer) and fills it.</summary>
         public override void Initialize()
         {
             m_csForm = new McDotNetLibraryCtlForm();
             m_csForm.SetScreen(this);
             SetViewForm(m_csForm);
+            JoinMainForm();
+            ReloadLibrary();
+        }
+
+        /// <summary>Takes the viewer; the form becomes an MDI child of its main window (the job gives the viewer after Initialize).</summary>
+        public override void SetViewer(HySViewer csViewer)
+        {
+            base.SetViewer(csViewer);
+            JoinMainForm();
+        }
+
+        /// <summary>Once the form and the viewer are there: the form goes into the main window, whose active MDI child is followed.</summary>
+        private void JoinMainForm()
+        {
             HySDotNetViewer csViewer = m_csDotNetVeiewer as HySDotNetViewer;
-            if (csViewer != null && csViewer.GetMainForm() != null)
+            if (m_csForm != null && m_csForm.MdiParent == null && csViewer != null && csViewer.GetMainForm() != null)
             {
                 m_csForm.MdiParent = csViewer.GetMainForm();
                 csViewer.GetMainForm().MdiChildActivate += new EventHandler(MainForm_MdiChildActivate);
             }
-            ReloadLibrary();
         }
 
         /// <summary>Fills the form from the library list and the program's model factory set.</summary>
@@ -82,6 +95,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         {
             if (lCallBackNo == McDefine.BELVOLOR_LIBRARY_SET)
             {
+                // the menu item is "Library screen": the screen comes to the front too
+                ShowScreen();
+                ActivateForm();
                 SetModel();
             }
             else if (lCallBackNo == McDefine.BELVOLOR_LIBRARY_RELEASE)
@@ -128,9 +144,15 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             return false;
         }
 
-        /// <summary>Sends the chosen model to the model screen; false when no model is chosen or no model screen was active.</summary>
+        /// <summary>Sends the chosen model to the model screen (the job's active one, else the last active MDI child); false when no model is chosen or no model screen was active.</summary>
         public virtual bool SetModel()
         {
+            // Mono tells MdiChildActivate only when a child is made or closed, not when the user goes to another
+            HySDotNetViewerJob csJob = m_csVJob as HySDotNetViewerJob;
+            if (csJob != null && csJob.GetActiveScreen() is McDotNetModelCtlScreen)
+            {
+                m_csModelScreenID = csJob.GetActiveScreen().GetID();
+            }
             McModelInfo csModel = m_csForm.GetSelectedModel();
             if (csModel == null || m_csModelScreenID == null)
             {

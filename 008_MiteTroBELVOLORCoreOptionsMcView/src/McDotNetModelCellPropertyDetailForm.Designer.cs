@@ -338,6 +338,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 }
             }
 
+            // the marks show at once (Mono's grid does not redraw a cell whose style changes)
+            ModelPropertyDataGridView.Invalidate();
+            ModelInitialDataGridView.Invalidate();
             return l_bRet;
         }
 

@@ -802,6 +802,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer {
         // This flag makes ParaModify_Check report a change and copy the ports on apply.
         m_bPortDetailModifyFlg = true;
       }
+      cPropertyPortDetailForm.Dispose();
     }
 
 
@@ -1177,6 +1178,11 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer {
       // Designer components such as the context menus are owned by this container.
       if (disposing && (components != null)) {
         components.Dispose();
+      }
+      // the detail form (owned by this form) goes with it
+      if (disposing && (m_csPropertyDetailForm != null)) {
+        m_csPropertyDetailForm.Dispose();
+        m_csPropertyDetailForm = null;
       }
 
       base.Dispose(disposing);

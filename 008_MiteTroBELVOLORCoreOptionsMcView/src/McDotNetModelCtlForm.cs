@@ -24,7 +24,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
     /// selection, a drag with Shift from one element to another connects them; a double click on
     /// a group opens it, on the empty canvas of an opened group goes back out. The edit menu
     /// (MenuCallBack) deletes, groups, disbands, undoes and redoes. An overview map and an element
-    /// tree show the network; the list at the bottom shows the structure check messages.
+    /// tree show the network; the list at the bottom shows the structure check messages. A double
+    /// click on an element opens its property screen, on a line its transfer data screen.
     /// </summary>
     public class McDotNetModelCtlForm : HySDotNetForm
     {
@@ -114,6 +115,20 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             Text = "Model";
             Size = new Size(800, 600);
             FormClosing += Form_Closing;
+            // the screen follows the form's activation (the job's active project)
+            Activated += HySDotNetForm_Activated;
+            Deactivate += HySDotNetForm_Deactivate;
+            KeyPreview = true;
+            KeyDown += Form_KeyDown;
+        }
+
+        /// <summary>The Delete key deletes the selection, as Edit > Delete does.</summary>
+        private void Form_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Delete)
+            {
+                e.Handled = MenuCallBack(BELVOLOR_EDIT_DELETE);
+            }
         }
 
         #region drawing
@@ -340,6 +355,12 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             CloseAllLevels();
             m_csGraphicsMng.ClearSelectionList();
             m_csGraphicsMng.SetStructInfo(csStructInfo);
+            // the project's data container holds the structure drawn (what is built and saved)
+            McDotNetModelCtlScreen csScreen = GetScreen() as McDotNetModelCtlScreen;
+            if (csScreen != null && csScreen.GetDataContainer() != null)
+            {
+                csScreen.GetDataContainer().SetData(McDefine.HYM_DATA_STRUCT_INFO, csStructInfo);
+            }
             foreach (McGraphicsElement csElm in csPath)
             {
                 McGraphicsGroupElement csGroup = m_csGraphicsMng.GetElementList().Find(e => e.Equal(csElm.GetID())) as McGraphicsGroupElement;
@@ -538,6 +559,29 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             return csLine;
         }
 
+        /// <summary>
+        /// Before element csElm's property screen opens: its cell model property gets the element's
+        /// ID and the connections into and out of it at the level being edited (the model
+        /// information of each line), which the screen lists.
+        /// </summary>
+        public void SetConnectionInfo(McGraphicsElement csElm)
+        {
+            McCellModelPropertyInfo csProp = csElm.GetModelInfo().GetPropertyInfo() as McCellModelPropertyInfo;
+            if (csProp == null) return;
+            csProp.SetID(csElm.GetID());
+            HySDataLinkedList csInput = new HySDataLinkedList(), csOutput = new HySDataLinkedList();
+            foreach (McGraphicsElement csLine in m_csGraphicsMng.GetLineList())
+            {
+                HySIdentifier csFrom = null, csTo = null;
+                if (csLine.GetViewerConnect() == null) continue;
+                csLine.GetViewerConnect().GetConnectionElement(ref csFrom, ref csTo);
+                if (csElm.GetID().Equals(csTo)) csInput.AddLast(csLine.GetModelInfo());
+                if (csElm.GetID().Equals(csFrom)) csOutput.AddLast(csLine.GetModelInfo());
+            }
+            csProp.SetInputConnectionInfoList(csInput);
+            csProp.SetOutputConnectionInfoList(csOutput);
+        }
+
         /// <summary>Adds a relay port of kind eKind (IN or OUT) to the opened group, joined to the selected member; null when no group is open or nothing fits.</summary>
         public McGraphicsElement AddRelayPort(SymbolDrawKind eKind)
         {
@@ -707,6 +751,17 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             }
             m_csUndoList.Add(csData);
             m_csRedoList.Clear();
+            Modified();
+        }
+
+        /// <summary>The model was edited: it is to be built and saved again (Close asks to save it).</summary>
+        private void Modified()
+        {
+            McDotNetModelCtlScreen csScreen = GetScreen() as McDotNetModelCtlScreen;
+            if (csScreen != null && csScreen.GetDataContainer() != null)
+            {
+                csScreen.GetSimulationStatusData().SetModelModStatus(McSimulationStatus.ModelModificationStatus.MODIFIED_CONSTRUCTION_REQUIRED);
+            }
         }
 
         /// <summary>Number of undo steps.</summary>
@@ -740,6 +795,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// <summary>Applies step csData (backwards when bUndo) and returns the step that goes the other way.</summary>
         private McHistoryData Apply(McHistoryData csData, bool bUndo)
         {
+            Modified();
             if (csData.Kind == McHistoryData.OperationKind.STRUCT_CHANGE)
             {
                 McHistoryData csOther = new McHistoryData();
@@ -842,6 +898,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             }
             if (m_csSimpleMapForm != null && !m_csSimpleMapForm.IsDisposed) m_csSimpleMapForm.Close();
             if (m_csTreeForm != null && !m_csTreeForm.IsDisposed) m_csTreeForm.Close();
+            // the project's property screens close and the other screens learn that it is closed
+            McDotNetModelCtlScreen csScreen = GetScreen() as McDotNetModelCtlScreen;
+            if (csScreen != null) csScreen.NoticeClosed();
         }
 
         #endregion
@@ -1018,9 +1077,10 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             {
                 CloseGroup();
             }
-            else
+            else if (!LineGraphScreenDisp(csElm))
             {
-                LineGraphScreenDisp(csElm);
+                // an element's property screen, a connection's transfer data screen
+                ((McDotNetModelCtlScreen)GetScreen()).ShowModelPropertyScreen(csElm);
             }
         }
 

@@ -132,6 +132,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             this.m_csModelCtlForm.MaximumSize = new Size(rectangle.Width, rectangle.Height);
             this.m_csModelCtlForm.StartPosition = FormStartPosition.Manual;
             this.m_csModelCtlForm.SetDesktopLocation(DESKTOP_LOCATION_X, DESKTOP_LOCATION_Y);
+            // the form is the screen's view (the job's edit menu goes to the screen whose form has the focus)
+            base.SetViewForm(this.m_csModelCtlForm);
         }
 
         /// <summary>
@@ -165,7 +167,24 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             this.m_csDotNetVeiewer = csViewer;
             base.SetViewerJob(this.m_csDotNetVeiewer.GetViewerJob(McDefine.SIMULATOR_KIND.GetString()));
             this.m_csModelCtlForm.MdiParent = ((HySDotNetViewer)this.m_csDotNetVeiewer).GetMainForm();
+            this.FitInMainWindow();
             this.PutEventRequestTreeReq();
+        }
+
+        /// <summary>
+        /// The form is made no larger than the main window's client area, so that its message list
+        /// at the bottom stays in sight.
+        /// </summary>
+        private void FitInMainWindow()
+        {
+            foreach (Control csControl in this.m_csModelCtlForm.MdiParent.Controls)
+            {
+                if (csControl is MdiClient)
+                {
+                    this.m_csModelCtlForm.Width = Math.Min(this.m_csModelCtlForm.Width, csControl.ClientSize.Width);
+                    this.m_csModelCtlForm.Height = Math.Min(this.m_csModelCtlForm.Height, csControl.ClientSize.Height);
+                }
+            }
         }
 
         public override void ShowScreen()
@@ -198,6 +217,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             this.m_csModelCtlForm.Height = rectangle.Height - FORM_HEIGHT_MODEL_ADJUSTED_VALUE;
             this.m_csModelCtlForm.SetDesktopLocation(DESKTOP_LOCATION_X, DESKTOP_LOCATION_Y);
             this.m_csModelCtlForm.WindowState = FormWindowState.Normal;
+            this.FitInMainWindow();
             this.m_csModelCtlForm.SimpleMapDispInitial();
             HySString str = null;
             for (long i = 0L; i < this.m_lScreenNum; i += 1L)
@@ -454,6 +474,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             // An empty model kind means no model is assigned, so no screen is opened.
             if (csElement.GetModelInfo().GetModelKind().GetString().ToString() != string.Empty)
             {
+                this.m_csModelCtlForm.SetConnectionInfo(csElement);
                 base2 = ((McDotNetViewerJob)this.m_csVJob).CreatePropertyScreen(this.m_csKindID, this.m_csID, csElement.GetModelInfo().GetLibraryID(), csElement.GetModelInfo().GetModelKind()) as McDotNetModelPropertyScreenBase;
                 if (base2 == null)
                 {
@@ -867,6 +888,13 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     this.ReDrawScreen((HySID)this.m_csDataContainer.GetID());
                     object obj6 = this.m_csVJob;
                     ((HySDotNetViewerJob)obj6).ActivateAllScreen();
+                    // The form became active before its container came (its broadcast had no
+                    // data): the other screens learn the active project now.
+                    if (base.IsActive())
+                    {
+                        this.m_bActive = false;
+                        this.NoticeActive();
+                    }
                     HySViewer csViewer = this.m_csDotNetVeiewer;
                     ((HySDotNetViewer)csViewer).GetMainForm().Cursor = Cursors.Default;
                     obj2 = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.ARBITRARY_EVENT);

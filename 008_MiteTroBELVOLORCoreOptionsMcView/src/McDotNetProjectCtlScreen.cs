@@ -41,6 +41,30 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             m_csForm = new McDotNetProjectCtlForm();
             m_csForm.SetScreen(this);
             SetViewForm(m_csForm);
+            // projects opened before this screen: those of the job's model screens
+            McDotNetViewerJob csJob = m_csVJob as McDotNetViewerJob;
+            foreach (McDotNetModelCtlScreen csModel in (csJob == null) ? new List<McDotNetModelCtlScreen>() : csJob.GetModelScreens())
+            {
+                KeepProject(csModel.GetDataContainer(), csModel.IsActive());
+            }
+        }
+
+        /// <summary>Keeps and lists the project of data container csContainer (bActive: as the active project); false without project information.</summary>
+        protected virtual bool KeepProject(HySSimulationDataContainer csContainer, bool bActive)
+        {
+            McProjectInfData csInf = (csContainer == null) ? null : csContainer.GetData(McDefine.HYM_DATA_PROJECT_INFO) as McProjectInfData;
+            if (csInf == null)
+            {
+                return false;
+            }
+            m_csManageProject[Key(csInf)] = csInf;
+            if (bActive)
+            {
+                m_csActivePrjID = csInf.GetProjectID();
+                m_csActiveContainer = csContainer;
+            }
+            m_csForm.SetProject(csInf);
+            return true;
         }
 
         /// <summary>Keeps the sub event of the opening event (BELVOLOR_FILE_NEW / BELVOLOR_PROJECT_NEW: a new project).</summary>
@@ -142,16 +166,10 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             {
                 if (lSubEventNo == McDefine.HYM_ACTIVE_PROJECT_NAME_SETUP_INFORMATION)
                 {
-                    HySSimulationDataContainer csContainer = csEventObj.GetData() as HySSimulationDataContainer;
-                    McProjectInfData csInf = (csContainer == null) ? null : csContainer.GetData(McDefine.HYM_DATA_PROJECT_INFO) as McProjectInfData;
-                    if (csInf == null)
+                    if (!KeepProject(csEventObj.GetData() as HySSimulationDataContainer, true))
                     {
                         return false;
                     }
-                    m_csManageProject[Key(csInf)] = csInf;
-                    m_csActivePrjID = csInf.GetProjectID();
-                    m_csActiveContainer = csContainer;
-                    m_csForm.SetProject(csInf);
                 }
                 else if (lSubEventNo == McDefine.HYM_CLOSED_PROJECT_NAME_SETUP_INFORMATION)
                 {

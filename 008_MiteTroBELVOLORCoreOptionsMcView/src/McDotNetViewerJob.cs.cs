@@ -200,9 +200,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 // モデル作成中の実行の停止、一時停止、再開，
                 // データベースの登録，検索，解析結果のリセット、
                 // プロジェクトの読み込み、別名保存はプロジェクト管理画面で受け持つ．
-                HySScreen csScreen = GetScreen(McDefine.PROJECTSCREEN_ID);
-                // These commands go only to the project management screen. If it is not open, the
-                // command is dropped and the method still returns RTN_OK.
+                // These commands go only to the project management screen, which opens when it is
+                // not open yet (it then learns the open projects).
+                HySScreen csScreen = GetProjectScreen();
                 if (csScreen != null)
                 {
                     ((HySDotNetScreen)csScreen).MenuCallBack(lCallBackNo);
@@ -350,7 +350,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             else if (lCallBackNo == McDefine.BELVOLOR_DB_EXPORT)
             {
                 // データベースにプロジェクトをエクスポートする
-                HySScreen csScreen = GetScreen(McDefine.PROJECTSCREEN_ID);
+                HySScreen csScreen = GetProjectScreen();
                 // Export is routed to the project screen as a DB search command, not as an export
                 // command.
                 if (csScreen != null)
@@ -480,6 +480,18 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             return lRtn;
         }
         #endregion
+
+        /// <summary>The project management screen; it is opened when the job has none yet.</summary>
+        protected HySScreen GetProjectScreen()
+        {
+            return GetScreen(McDefine.PROJECTSCREEN_ID) ?? CmndShowScreen(new HySObjectKind(McDefine.PROJECTSCREEN_ID), new HySID(McDefine.PROJECTSCREEN_ID));
+        }
+
+        /// <summary>The job's model control screens, in the order opened.</summary>
+        public virtual List<McDotNetModelCtlScreen> GetModelScreens()
+        {
+            return GetScreenList().OfType<McDotNetModelCtlScreen>().ToList();
+        }
 
         #region フォーカス取得
         /// <summary>

@@ -1,1 +1,1 @@
-namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer { [System.Serializable] public class McGraphicsRoot {} }
+namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer { [System.Serializable] public class McGraphicsRoot : MiteTro.HYSSOP.Interface.HSData.HySDataRoot {} }

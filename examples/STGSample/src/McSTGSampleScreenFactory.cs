@@ -1,4 +1,5 @@
 using MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase;
+using MiteTro.BELVOLOR.Interface;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.Interface.HSViewer;
@@ -26,9 +27,16 @@ namespace MiteTro.Examples.STGSample
             return McSTGSampleDefine.STG_SAMPLE_KIND;
         }
 
-        /// <summary>A new screen of kind csScreenKind with ID csID; null for a kind the bases do not make.</summary>
+        /// <summary>
+        /// A new screen of kind csScreenKind with ID csID; null for a kind the bases do not make, and
+        /// for the library screen: the model editor's library screen is the program's one.
+        /// </summary>
         public override HySScreen CreateScreen(HySKind csSimulatorKind, HySIdentifier csID, HySKind csScreenKind)
         {
+            if (new HySObjectKind(McDefine.HYM_LIBRARYCTL_SCREEN).Equals(csScreenKind))
+            {
+                return null;
+            }
             HySScreen csScreen = base.CreateScreen(csSimulatorKind, csID, csScreenKind);
             HySDotNetScreen csDotNetScreen = csScreen as HySDotNetScreen;
             if (csDotNetScreen != null)
