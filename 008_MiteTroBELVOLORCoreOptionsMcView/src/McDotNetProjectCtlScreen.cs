@@ -228,14 +228,16 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         protected virtual void NewProject()
         {
-            McDotNetProjectFileDialog csDialog = new McDotNetProjectFileDialog(HySEnvInf.GetDataHomeDirectory(), null, null);
-            if (csDialog.ShowDialog() != DialogResult.OK)
-            {
-                return;
-            }
             McProjectInfData csInf = new McProjectInfData(new HySID(Guid.NewGuid().ToString("N")), (HySObjectKind)m_csKindID);
-            csInf.SetProjectGroupName(csDialog.GetProjectGroupName());
-            csInf.SetProjectName(csDialog.GetProjectName());
+            using (McDotNetProjectFileDialog csDialog = new McDotNetProjectFileDialog(HySEnvInf.GetDataHomeDirectory(), null, null))
+            {
+                if (csDialog.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                csInf.SetProjectGroupName(csDialog.GetProjectGroupName());
+                csInf.SetProjectName(csDialog.GetProjectName());
+            }
             if (IsManageProject(Key(csInf)))
             {
                 MessageBox.Show(McMessage.GetString("MC_MSG_WARNING_PROJECT_EXIST"), McMessage.GetString("MC_MSG_TITLE_PROJECT_MANAGEMENT"),
@@ -252,14 +254,18 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// <summary>Asks for a project file of the data home and has the business procedure open it (CMND_SIMULATOR_RESTORE with BELVOLOR_PROJECT_OPEN).</summary>
         protected virtual void OpenProject()
         {
-            McDotNetProjectFileDialog csDialog = new McDotNetProjectFileDialog(HySEnvInf.GetDataHomeDirectory());
-            if (csDialog.ShowDialog() != DialogResult.OK || csDialog.FileName == null)
+            string sFile;
+            using (McDotNetProjectFileDialog csDialog = new McDotNetProjectFileDialog(HySEnvInf.GetDataHomeDirectory()))
             {
-                return;
+                if (csDialog.ShowDialog() != DialogResult.OK || csDialog.FileName == null)
+                {
+                    return;
+                }
+                sFile = csDialog.FileName;
             }
             HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_SIMULATOR_RESTORE, McDefine.BELVOLOR_PROJECT_OPEN);
             csEvent.SetToSimKind(m_csKindID);
-            csEvent.SetData(new HySString(csDialog.FileName));
+            csEvent.SetData(new HySString(sFile));
             PutEvent(csEvent);
         }
 

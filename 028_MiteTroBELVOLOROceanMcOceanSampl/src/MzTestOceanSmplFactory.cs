@@ -554,8 +554,9 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleTest
         /// </summary>
         public override HySDataLinkedList GetCalModelInfoList()
         {
-            // Each entry is added to the list inherited from the base class, in the order
-            // fertilizer, dissolved gas, zooplankton, detritus, and that same list is returned.
+            // The list inherited from the base class is made anew and the entries are added in the
+            // order fertilizer, dissolved gas, zooplankton, detritus.
+            m_csCalModelInforList = new HySDataLinkedList();
             McModelInfo csModelInfo = null;
 
             //***XXX****************************************************************************************************

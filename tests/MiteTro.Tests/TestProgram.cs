@@ -43,6 +43,46 @@ namespace MiteTro.Tests
             return csText == null ? null : (string)csText.GetValue(csForm);
         }
 
+        /// <summary>Raises event sEvent of csControl (its protected On&lt;event&gt; method) with the user's event args csArgs.</summary>
+        public static void Raise(Control csControl, string sEvent, EventArgs csArgs)
+        {
+            for (Type csType = csControl.GetType(); csType != null; csType = csType.BaseType)
+            {
+                MethodInfo csOn = csType.GetMethod("On" + sEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { csArgs.GetType() }, null);
+                if (csOn != null)
+                {
+                    csOn.Invoke(csControl, new object[] { csArgs });
+                    return;
+                }
+            }
+            throw new MissingMethodException("On" + sEvent);
+        }
+
+        /// <summary>Runs csAction while the user holds Shift or Control (eKeys) down (Mono's keyboard state, which Control.ModifierKeys reads).</summary>
+        public static void Hold(Keys eKeys, Action csAction)
+        {
+            object csKeyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            byte[] bState = (byte[])csKeyboard.GetType().GetField("key_state_table", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(csKeyboard);
+            int iKey = (eKeys == Keys.Shift) ? 0x10 : 0x11;
+            bState[iKey] = 0x80;
+            try { csAction(); } finally { bState[iKey] = 0; }
+        }
+
+        /// <summary>Answers Mono's file dialog csForm with file sPath and its OK button; false for another form.</summary>
+        public static bool AnswerFileDialog(Form csForm, string sPath)
+        {
+            BindingFlags eAny = BindingFlags.NonPublic | BindingFlags.Instance;
+            FieldInfo csOwner = csForm.GetType().GetField("owner", eAny);
+            FileDialog csDialog = (csOwner == null) ? null : csOwner.GetValue(csForm) as FileDialog;
+            if (csDialog == null)
+            {
+                return false;
+            }
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", eAny).GetValue(csDialog)).Text = sPath;
+            csForm.BeginInvoke(new Action(() => typeof(FileDialog).GetMethod("OnClickOpenSaveButton", eAny).Invoke(csDialog, new object[] { null, EventArgs.Empty })));
+            return true;
+        }
+
         /// <summary>Clicks the button of csForm whose text is sText (a message box's Yes, No, OK…).</summary>
         public static void Press(Control csForm, string sText)
         {
@@ -96,14 +136,14 @@ namespace MiteTro.Tests
             Assert.True(Controller.WakeUp());
             m_csTimer.Tick += (s, e) =>
             {
-                foreach (Form csForm in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                // the modal form on top (a message box over a dialog first)
+                foreach (Form csForm in Application.OpenForms.Cast<Form>().Where(f => f.Modal).Reverse().Take(1).ToArray())
                 {
                     if (!Answer(csForm))
                     {
                         Messages.Add(TestProgram.MessageBoxText(csForm) ?? csForm.GetType().Name);
                         csForm.Close();
                     }
-                    break;
                 }
             };
             m_csTimer.Start();
@@ -141,7 +181,7 @@ namespace MiteTro.Tests
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
-            Assert.True(csDone(), "condition not reached in " + iSeconds + " s");
+            Assert.True(csDone(), "condition not reached in " + iSeconds + " s; boxes: " + string.Join(" | ", Messages));
         }
 
         /// <summary>The open form of type T (waits for it).</summary>
@@ -164,6 +204,11 @@ namespace MiteTro.Tests
                 }
             }
             Viewer.GetMainForm().Dispose();
+            // the program's windows outside the main window go with it
+            foreach (Form csForm in Application.OpenForms.Cast<Form>().ToArray())
+            {
+                csForm.Dispose();
+            }
             HySEnvInf.Terminate();
             Home.Dispose();
         }
