@@ -123,6 +123,8 @@ namespace MiteTro.Tests
                 ListViewItem[] csItems = Field<ListView[]>(csLibrary, "m_csModelListViews").SelectMany(v => v.Items.Cast<ListViewItem>()).ToArray();
                 Assert.Equal("", string.Join(",", csItems.GroupBy(i => i.SubItems[1].Text + " " + Kind(i)).Where(g => g.Count() > 1).Select(g => g.Key)));
 
+                // a small main window: the editor window still fits in it
+                csRun.Viewer.GetMainForm().ClientSize = new Size(480, 320);
                 McDotNetModelCtlForm csForm = NewProject(csRun, "Basin", "river");
                 Control csClient = csRun.Viewer.GetMainForm().Controls.OfType<MdiClient>().Single();
                 Assert.True(csForm.Bottom <= csClient.ClientSize.Height && csForm.Right <= csClient.ClientSize.Width);
@@ -130,13 +132,21 @@ namespace MiteTro.Tests
                 Place(csRun, csForm, BASIN, new Point(100, 100));
                 Assert.Equal(BASIN, csForm.GetGraphicsManager().GetElementList()[0].GetModelInfo().GetModelKind().ToString());
 
+                // another project made, then the first one's window activated: Set goes to the first
+                csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
+                csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedModel") == null);
+                McDotNetModelCtlForm csLake = NewProject(csRun, "Basin", "lake");
+                Raise(csForm, "Activated", EventArgs.Empty);
+                Place(csRun, csForm, BASIN, new Point(100, 200));
+                Assert.Equal(0, csLake.GetStructInfo().GetElmCount());
+
                 Mouse(csForm, "MouseDown", new Point(300, 100), MouseButtons.Right);
                 ContextMenuStrip csMenu = csForm.GetLibraryMenu();
                 Assert.True(csMenu.Visible);
                 ToolStripMenuItem csSamples = csMenu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Example.ModelSample.Fctry");
                 csSamples.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text.Contains("KinematicWave")).PerformClick();
                 csMenu.Close();
-                Assert.Equal(2, csForm.GetStructInfo().GetElmCount());
+                Assert.Equal(3, csForm.GetStructInfo().GetElmCount());
 
                 csLibrary.Close();
                 Assert.False(csLibrary.Visible);
@@ -351,57 +361,77 @@ namespace MiteTro.Tests
         }
 
         /// <summary>
-        /// Library > Search database works before any project was made (it opens the project
-        /// screen; nothing found, a message says so); Library > Register in database registers the
-        /// project made, Search database finds it by part of its name, a double click on it shows
-        /// its detail; Database export lists it too and the found list's Export to file... writes
-        /// it to a file.
+        /// A project saved with Project > Save (as a file chosen) is opened at the next start with
+        /// Project > Open, before any project screen exists; Library > Register in database
+        /// registers it (the project screen opens and learns the open project), Search database
+        /// finds it by part of its name and a double click on it shows its detail, a name no
+        /// project has finds nothing; Database export lists it and the found list's Export to
+        /// file... writes it to a file.
         /// </summary>
         [Fact]
         public void SearchFindsTheRegisteredProject()
         {
+            string sFile = Path.Combine(Path.GetTempPath(), "river" + Guid.NewGuid().ToString("N") + ".cmprj");
             using (ProgramRun csRun = new ProgramRun())
             {
-                string sSearch = "iv";
-                string sDetail = null;
-                string sExport = csRun.Home.Path_("Data/river.prjdb");
-                Func<Form, bool> csSearch = f =>
-                {
-                    if (f is McDotNetProjectSearchForm)
-                    {
-                        Field<TextBox>(f, "ProjectNameBox").Text = sSearch;
-                        f.BeginInvoke(new Action(() => Field<Button>(f, "Search_Button").PerformClick()));
-                        return true;
-                    }
-                    if (f is McDotNetProjectDetailForm)
-                    {
-                        sDetail = (string)Field<DataGridView>(f, "ProjectDataGridView").Rows[0].Cells[1].Value;
-                        Field<Button>(f, "CloseButton").PerformClick();
-                        return true;
-                    }
-                    return AnswerFileDialog(f, sExport);
-                };
-                csRun.Answer = csSearch;
-                csRun.Menu(McDefine.BELVOLOR_DB_SEARCH);
-                csRun.Until(() => csRun.Messages.Contains("Nothing was found."));
-
                 NewProject(csRun, "Basin", "river");
-                csRun.Menu(McDefine.BELVOLOR_DB_REGIST);
-                csRun.Until(() => csRun.Messages.Contains("The project data base job is done."));
-                csRun.Answer = csSearch;
-                csRun.Menu(McDefine.BELVOLOR_DB_SEARCH);
-                ListView csFound = Field<ListView>(csRun.Form<McDotNetProjectCtlForm>(), "m_csResultList");
-                csRun.Until(() => csFound.Items.Count > 0);
-                Assert.Equal(new[] { "Basin river" }, csFound.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + " " + i.SubItems[1].Text));
-                csFound.Items[0].Selected = true;
-                Raise(csFound, "DoubleClick", EventArgs.Empty);
-                Assert.Equal("river", sDetail);
+                csRun.Answer = f => AnswerFileDialog(f, sFile);
+                csRun.Menu(McDefine.BELVOLOR_FILE_SAVE);
+                csRun.Until(() => File.Exists(sFile));
+            }
+            try
+            {
+                using (ProgramRun csRun = new ProgramRun())
+                {
+                    McDotNetViewerJob csJob = csRun.Job<McDotNetViewerJob>("BELVOLOR");
+                    csRun.Answer = f => AnswerFileDialog(f, sFile);
+                    csRun.Menu(McDefine.BELVOLOR_FILE_OPEN);
+                    csRun.Until(() => csJob.GetActiveProject() != null);
+                    Assert.Null(csJob.GetScreen(new HySString(McDefine.PROJECTSCREEN_ID)));
+                    csRun.Menu(McDefine.BELVOLOR_DB_REGIST);
+                    csRun.Until(() => csRun.Messages.Contains("The project data base job is done."));
 
-                csFound.Items.Clear();
-                csRun.Menu(McDefine.BELVOLOR_DB_EXPORT);
-                csRun.Until(() => csFound.Items.Count == 1);
-                csFound.ContextMenu.MenuItems[0].PerformClick();
-                csRun.Until(() => File.Exists(sExport) && new FileInfo(sExport).Length > 0);
+                    string sSearch = "iv";
+                    string sDetail = null;
+                    string sExport = csRun.Home.Path_("river.prjdb");
+                    csRun.Answer = f =>
+                    {
+                        if (f is McDotNetProjectSearchForm)
+                        {
+                            Field<TextBox>(f, "ProjectNameBox").Text = sSearch;
+                            f.BeginInvoke(new Action(() => Field<Button>(f, "Search_Button").PerformClick()));
+                            return true;
+                        }
+                        if (f is McDotNetProjectDetailForm)
+                        {
+                            sDetail = (string)Field<DataGridView>(f, "ProjectDataGridView").Rows[0].Cells[1].Value;
+                            Field<Button>(f, "CloseButton").PerformClick();
+                            return true;
+                        }
+                        return AnswerFileDialog(f, sExport);
+                    };
+                    csRun.Menu(McDefine.BELVOLOR_DB_SEARCH);
+                    ListView csFound = Field<ListView>(csRun.Form<McDotNetProjectCtlForm>(), "m_csResultList");
+                    csRun.Until(() => csFound.Items.Count > 0);
+                    Assert.Equal(new[] { "Basin river" }, csFound.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + " " + i.SubItems[1].Text));
+                    csFound.Items[0].Selected = true;
+                    Raise(csFound, "DoubleClick", EventArgs.Empty);
+                    Assert.Equal("river", sDetail);
+
+                    csFound.Items.Clear();
+                    csRun.Menu(McDefine.BELVOLOR_DB_EXPORT);
+                    csRun.Until(() => csFound.Items.Count == 1);
+                    csFound.ContextMenu.MenuItems[0].PerformClick();
+                    csRun.Until(() => File.Exists(sExport) && new FileInfo(sExport).Length > 0);
+
+                    sSearch = "sea";
+                    csRun.Menu(McDefine.BELVOLOR_DB_SEARCH);
+                    csRun.Until(() => csRun.Messages.Contains("Nothing was found.") && csFound.Items.Count == 0);
+                }
+            }
+            finally
+            {
+                File.Delete(sFile);
             }
         }
     }

@@ -301,56 +301,6 @@ namespace MiteTro.Tests
         }
 
         /// <summary>
-        /// Library > Library screen opens the library screen, listing the listed libraries and their
-        /// models. A model screen opened then asks it for the library tree, which comes back as its
-        /// right-click menu (a submenu per library); set sends the chosen model to the model screen
-        /// (HYM_ELEMENT_MODEL_SET with the model), release sends HYM_LIBRARY_DATA_CANCEL; the model
-        /// screen's tab change shows that tab.
-        /// </summary>
-        [Fact]
-        public void LibraryScreen_FromTheMenu_AnswersTheTreeRequest_SetsAndReleases()
-        {
-            using (TestHome csHome = new TestHome(Editor.SETTINGS))
-            {
-                csHome.Write("conf/libs.txt", "TestModelLibrary.dll\n");
-                Directory.CreateDirectory(csHome.Path_("ModelLibrary"));
-                File.Copy(Path.Combine(Path.GetDirectoryName(typeof(LibraryScreenTests).Assembly.Location), "TestModelLibrary.dll"), csHome.Path_("ModelLibrary/TestModelLibrary.dll"));
-                using (Editor csEditor = new Editor(csHome, typeof(McFigureUnityFactory)))
-                {
-                    Assert.Equal(0, csEditor.Menu(McDefine.BELVOLOR_LIBRARY_SET));
-                    McDotNetLibraryCtlScreen csScreen = csEditor.Job.GetScreen(McDefine.SIMULATOR_KIND, new HySID(McDefine.LIBRARYSCREEN_ID)) as McDotNetLibraryCtlScreen;
-                    Assert.NotNull(csScreen);
-                    McDotNetLibraryCtlForm csForm = Field<McDotNetLibraryCtlForm>(csScreen, "m_csForm");
-                    Assert.Equal(new[] { "TestModelLibrary.dll" }, Field<ListBox>(csForm, "Library_ListBox").Items.Cast<object>().Select(o => o.ToString()));
-
-                    HySEventObject csShow = new HySEventObject(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISP_SCREEN);
-                    csShow.SetSuppID(new HySID("P1ID"));
-                    csShow.SetData(new HySObjectKind(McDefine.HYM_MODELCTL_SCREEN));
-                    McDotNetModelCtlScreen csModelScreen = (McDotNetModelCtlScreen)csEditor.Job.CmndShowScreen(csShow);
-                    Application.DoEvents();
-                    Assert.Equal(new[] { McDefine.HYM_MODEL_LIBRARY_TREE_REQUEST }, csEditor.Events.Select(e => e.GetSubEventNo()));
-                    csEditor.Deliver();
-                    ContextMenuStrip csTree = Field<McDotNetModelCtlForm>(csModelScreen, "m_csModelCtlForm").GetLibraryMenu();
-                    ToolStripMenuItem csLibrary = csTree.Items.Cast<ToolStripMenuItem>().Single(i => i.Text == "Test.ModelLibrary");
-                    Assert.Equal(new[] { "Source", "Sink" }, csLibrary.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
-
-                    ListView csModels = Field<ListView[]>(csForm, "m_csModelListViews")[0];
-                    csModels.Items.Cast<ListViewItem>().Single(i => i.SubItems[2].Text == "TestModelLibrary.dll" && i.Text == "Sink").Selected = true;
-                    Assert.Equal(0, csEditor.Menu(McDefine.BELVOLOR_LIBRARY_SET));
-                    Assert.Equal(0, csEditor.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE));
-                    Assert.Equal(new[] { McDefine.HYM_ELEMENT_MODEL_SET, McDefine.HYM_LIBRARY_DATA_CANCEL }, csEditor.Events.Select(e => e.GetSubEventNo()));
-                    Assert.True(csEditor.Events.All(e => e.GetEventNo() == HySEventObject.CMND_DISPLY_COMMON && e.GetSuppID().ToString() == "P1ID"));
-                    Assert.Equal("Sink", ((MiteTro.BELVOLOR.CoreImpl.Data.McModelInfo)csEditor.Events[0].GetData()).GetModelName().ToString());
-                    csEditor.Deliver();
-
-                    csModelScreen.PutEventRequestLibraryTabChange(2);
-                    csEditor.Deliver();
-                    Assert.Equal(2, csForm.GetSelectedTab());
-                }
-            }
-        }
-
-        /// <summary>
         /// Library > Export library runs the tool of CUI_EXECUTE (belvolor.exe -a "project" "zip")
         /// on the project folder browsed to and the zip chosen, and tells its completion; Library >
         /// Import library reserves that zip, which the next start installs (belvolor.exe -i, as

@@ -128,6 +128,13 @@ namespace MiteTro.Tests
                     File.Copy(sFile, sTo, true);
                 }
             }
+            // The program loads its DLLs by path from the home's bin\ and ModelLibrary\, and Mono then
+            // takes them for the tests' own references too: the tests' copies are loaded first, so
+            // that the tests after this one find their assemblies where they were built.
+            foreach (string sDll in Directory.GetFiles(Path.Combine(sRepo, "tests/bin"), "*.dll"))
+            {
+                try { Assembly.LoadFrom(sDll); } catch (BadImageFormatException) { }
+            }
             File.AppendAllText(Home.Path_("conf/MiteTro.cfg"), sSettings);
             Home.Write("conf/MiteTroData.ini", "DATAHOME=" + Home.Path_("Data") + "\n");
             Controller.SetSystemController(Controller);
