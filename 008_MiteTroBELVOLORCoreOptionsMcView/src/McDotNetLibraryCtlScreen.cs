@@ -64,6 +64,12 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             {
                 m_csForm.MdiParent = csViewer.GetMainForm();
                 csViewer.GetMainForm().MdiChildActivate += new EventHandler(MainForm_MdiChildActivate);
+                // a closed library screen is forgotten: Library > Library screen makes a new one
+                m_csForm.FormClosed += (s, e) =>
+                {
+                    csViewer.GetMainForm().MdiChildActivate -= new EventHandler(MainForm_MdiChildActivate);
+                    ((HySDotNetViewerJob)m_csVJob).DeleteScreen(this);
+                };
             }
         }
 

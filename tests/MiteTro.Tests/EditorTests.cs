@@ -108,7 +108,7 @@ namespace MiteTro.Tests
         /// At start the program shows one library screen, inside the main window; a model chosen
         /// there and Set is placed by a click on the canvas of a new project; the canvas's
         /// right-click menu of the libraries places one too; each model is listed once; closed by
-        /// the user, the library screen comes back with Library > Library screen. The model editor
+        /// the user, a library screen comes back with Library > Library screen. The model editor
         /// window fits in the main window (its message list in sight).
         /// </summary>
         [Fact]
@@ -149,9 +149,8 @@ namespace MiteTro.Tests
                 Assert.Equal(3, csForm.GetStructInfo().GetElmCount());
 
                 csLibrary.Close();
-                Assert.False(csLibrary.Visible);
                 csRun.Menu(McDefine.BELVOLOR_LIBRARY_SET);
-                Assert.True(csLibrary.Visible && !csLibrary.IsDisposed);
+                Assert.Same(csRun.Viewer.GetMainForm(), csRun.Form<McDotNetLibraryCtlForm>(f => f != csLibrary).MdiParent);
             }
         }
 
