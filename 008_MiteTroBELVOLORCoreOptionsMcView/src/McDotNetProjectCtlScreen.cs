@@ -41,6 +41,30 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             m_csForm = new McDotNetProjectCtlForm();
             m_csForm.SetScreen(this);
             SetViewForm(m_csForm);
+            // projects opened before this screen: those of the job's model screens
+            McDotNetViewerJob csJob = m_csVJob as McDotNetViewerJob;
+            foreach (McDotNetModelCtlScreen csModel in (csJob == null) ? new List<McDotNetModelCtlScreen>() : csJob.GetModelScreens())
+            {
+                KeepProject(csModel.GetDataContainer(), csModel.IsActive());
+            }
+        }
+
+        /// <summary>Keeps and lists the project of data container csContainer (bActive: as the active project); false without project information.</summary>
+        protected virtual bool KeepProject(HySSimulationDataContainer csContainer, bool bActive)
+        {
+            McProjectInfData csInf = (csContainer == null) ? null : csContainer.GetData(McDefine.HYM_DATA_PROJECT_INFO) as McProjectInfData;
+            if (csInf == null)
+            {
+                return false;
+            }
+            m_csManageProject[Key(csInf)] = csInf;
+            if (bActive)
+            {
+                m_csActivePrjID = csInf.GetProjectID();
+                m_csActiveContainer = csContainer;
+            }
+            m_csForm.SetProject(csInf);
+            return true;
         }
 
         /// <summary>Keeps the sub event of the opening event (BELVOLOR_FILE_NEW / BELVOLOR_PROJECT_NEW: a new project).</summary>
@@ -142,16 +166,10 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             {
                 if (lSubEventNo == McDefine.HYM_ACTIVE_PROJECT_NAME_SETUP_INFORMATION)
                 {
-                    HySSimulationDataContainer csContainer = csEventObj.GetData() as HySSimulationDataContainer;
-                    McProjectInfData csInf = (csContainer == null) ? null : csContainer.GetData(McDefine.HYM_DATA_PROJECT_INFO) as McProjectInfData;
-                    if (csInf == null)
+                    if (!KeepProject(csEventObj.GetData() as HySSimulationDataContainer, true))
                     {
                         return false;
                     }
-                    m_csManageProject[Key(csInf)] = csInf;
-                    m_csActivePrjID = csInf.GetProjectID();
-                    m_csActiveContainer = csContainer;
-                    m_csForm.SetProject(csInf);
                 }
                 else if (lSubEventNo == McDefine.HYM_CLOSED_PROJECT_NAME_SETUP_INFORMATION)
                 {
@@ -215,14 +233,16 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         protected virtual void NewProject()
         {
-            McDotNetProjectFileDialog csDialog = new McDotNetProjectFileDialog(HySEnvInf.GetDataHomeDirectory(), null, null);
-            if (csDialog.ShowDialog() != DialogResult.OK)
-            {
-                return;
-            }
             McProjectInfData csInf = new McProjectInfData(new HySID(Guid.NewGuid().ToString("N")), (HySObjectKind)m_csKindID);
-            csInf.SetProjectGroupName(csDialog.GetProjectGroupName());
-            csInf.SetProjectName(csDialog.GetProjectName());
+            using (McDotNetProjectFileDialog csDialog = new McDotNetProjectFileDialog(HySEnvInf.GetDataHomeDirectory(), null, null))
+            {
+                if (csDialog.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                csInf.SetProjectGroupName(csDialog.GetProjectGroupName());
+                csInf.SetProjectName(csDialog.GetProjectName());
+            }
             if (IsManageProject(Key(csInf)))
             {
                 MessageBox.Show(McMessage.GetString("MC_MSG_WARNING_PROJECT_EXIST"), McMessage.GetString("MC_MSG_TITLE_PROJECT_MANAGEMENT"),
@@ -239,14 +259,18 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// <summary>Asks for a project file of the data home and has the business procedure open it (CMND_SIMULATOR_RESTORE with BELVOLOR_PROJECT_OPEN).</summary>
         protected virtual void OpenProject()
         {
-            McDotNetProjectFileDialog csDialog = new McDotNetProjectFileDialog(HySEnvInf.GetDataHomeDirectory());
-            if (csDialog.ShowDialog() != DialogResult.OK || csDialog.FileName == null)
+            string sFile;
+            using (McDotNetProjectFileDialog csDialog = new McDotNetProjectFileDialog(HySEnvInf.GetDataHomeDirectory()))
             {
-                return;
+                if (csDialog.ShowDialog() != DialogResult.OK || csDialog.FileName == null)
+                {
+                    return;
+                }
+                sFile = csDialog.FileName;
             }
             HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_SIMULATOR_RESTORE, McDefine.BELVOLOR_PROJECT_OPEN);
             csEvent.SetToSimKind(m_csKindID);
-            csEvent.SetData(new HySString(csDialog.FileName));
+            csEvent.SetData(new HySString(sFile));
             PutEvent(csEvent);
         }
 

@@ -20,7 +20,7 @@ namespace MiteTro.Tests
                 string sFile = csRun.Home.Write("Data/sheet.csv", "a,b\n1,2\n");
                 string sRecord = Started.Recorder(csRun.Home, "xdg-open");
                 string sTitle = null;
-                csRun.Answer = csForm => { sTitle = csForm.Text; return Started.AnswerFileDialog(csForm, sFile); };
+                csRun.Answer = csForm => { sTitle = csForm.Text; return TestProgram.AnswerFileDialog(csForm, sFile); };
                 Started.WithEnv("PATH", csRun.Home.Path_("fakebin") + ":" + System.Environment.GetEnvironmentVariable("PATH"), () =>
                 {
                     csRun.Menu(HysAddinExcelDriveJobDefine.SAMPLE_EXCEL_START_UP);

@@ -64,7 +64,7 @@ namespace MiteTro.Tests
                         Field<Button>(csDialog, "Open_button").PerformClick();
                         return true;
                     }
-                    return Started.AnswerFileDialog(csDialog, sFile);
+                    return TestProgram.AnswerFileDialog(csDialog, sFile);
                 };
 
                 Field<Button>(csForm, "Prj01Button").PerformClick();
