@@ -570,10 +570,23 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// <summary>
         /// Before element csElm's property screen opens: its cell model property gets the element's
         /// ID and the connections into and out of it at the level being edited (the model
-        /// information of each line), which the screen lists.
+        /// information of each line), which the screen lists; a line's transfer data property gets
+        /// the model information of its sending (upper) and receiving (lower) elements, whose
+        /// patterns its screen offers.
         /// </summary>
         public void SetConnectionInfo(McGraphicsElement csElm)
         {
+            McCellArrayTranInfoPropertyInfo csTranProp = csElm.GetModelInfo().GetPropertyInfo() as McCellArrayTranInfoPropertyInfo;
+            if (csTranProp != null && csElm.GetViewerConnect() != null)
+            {
+                HySIdentifier csFrom = null, csTo = null;
+                csElm.GetViewerConnect().GetConnectionElement(ref csFrom, ref csTo);
+                foreach (McGraphicsElement csEnd in m_csGraphicsMng.GetElementList())
+                {
+                    if (csEnd.GetID().Equals(csFrom)) csTranProp.SetUpperModelInfo(csEnd.GetModelInfo());
+                    if (csEnd.GetID().Equals(csTo)) csTranProp.SetLowerModelInfo(csEnd.GetModelInfo());
+                }
+            }
             McCellModelPropertyInfo csProp = csElm.GetModelInfo().GetPropertyInfo() as McCellModelPropertyInfo;
             if (csProp == null) return;
             csProp.SetID(csElm.GetID());
