@@ -52,11 +52,14 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             CloseScreen();
         }
 
-        /// <summary>Adds a form (a Form; it learns the screen when it has SetScreen) as the current one.</summary>
+        /// <summary>
+        /// Adds a form (a Form; it learns the screen when it has SetScreen) as the current one;
+        /// while a form of its class is shown the screen keeps that one.
+        /// </summary>
         public override void SetViewForm(HySViewForm csViewForm)
         {
             Form csForm = csViewForm as Form;
-            if (csForm == null || m_csFormList.Contains(csForm))
+            if (csForm == null || m_csFormList.Exists(f => f.GetType() == csForm.GetType()))
             {
                 return;
             }

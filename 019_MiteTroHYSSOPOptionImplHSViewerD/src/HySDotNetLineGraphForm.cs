@@ -637,6 +637,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 {
                     m_WaterLevelMaxY += (m_WaterLevelSepY - (Math.Abs(m_WaterLevelMaxY) % m_WaterLevelSepY));
                 }
+                // the minimum likewise down to a whole step, so the ticks fall on whole steps
+                m_WaterLevelMinY = (float)(Math.Floor(m_WaterLevelMinY / m_WaterLevelSepY) * m_WaterLevelSepY);
 
                 /* 最大値が最小値以下になった場合の補正 */
                 if (m_WaterLevelMaxY <= m_WaterLevelMinY)

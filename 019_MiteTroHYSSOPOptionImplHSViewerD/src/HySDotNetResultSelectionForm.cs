@@ -337,9 +337,10 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 						}
 						if (!bLotInfoFlag)
 						{
-							// LONG_TERM shows unticked; any other period shows ticked.
-							// PermanentButton_Click writes these back as PERMANENT or LONG_TERM.
-							if (m_csStockData.GetPeservedPeriod() == HySStockData.PeservedPeriod.LONG_TERM)
+							// PERMANENT shows ticked; any other period (long term, a calculation
+							// result) shows unticked. PermanentButton_Click writes these back as
+							// PERMANENT or LONG_TERM.
+							if (m_csStockData.GetPeservedPeriod() != HySStockData.PeservedPeriod.PERMANENT)
 							{
 								ResultDataGridView["PermanentRepositoryFlag", iLoop].Value = false;
 							}

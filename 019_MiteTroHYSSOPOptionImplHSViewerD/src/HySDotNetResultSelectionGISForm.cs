@@ -374,7 +374,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                         //永続化フラグ
                         if (bread == false)
                         {
-                            if (m_csStockData.GetPeservedPeriod() == HySStockData.PeservedPeriod.LONG_TERM)
+                            if (m_csStockData.GetPeservedPeriod() != HySStockData.PeservedPeriod.PERMANENT)
                             {
                                 ResultDataGridView["PermanentRepositoryFlag", i].Value = false;
                             }
@@ -1042,9 +1042,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                         {
                             // If the first checked row is of the SEARCHDATA_TYPE entry-1 kind, the
                             // loop ends with FlagSelectedyes still false and the warning below is
-                            // shown. DataKind must be non-null on checked rows, since ToString is
-                            // called on it.
-                            if (ResultDataGridView["DataKind", i].Value.ToString().Equals(HySDispDefine.SEARCHDATA_TYPE[1, 1].ToString()))
+                            // shown. A row whose kind has no name (an empty DataKind cell) goes on.
+                            if (Convert.ToString(ResultDataGridView["DataKind", i].Value).Equals(HySDispDefine.SEARCHDATA_TYPE[1, 1].ToString()))
                             {
                                 break;
                             }

@@ -313,7 +313,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer {
 						if(!blSDFlg){
 
 							// データ保存期間の確認
-							if(m_csStockData.GetPeservedPeriod() == HySStockData.PeservedPeriod.LONG_TERM){
+							if(m_csStockData.GetPeservedPeriod() != HySStockData.PeservedPeriod.PERMANENT){
 								// 移管しない場合
 								RainFallResultDataGridView["RainFallPermanentRepositoryFlag", iCnt].Value = false;
 							} else {
@@ -626,7 +626,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer {
 						if(!blSDFlg){
 
 							// データ保存期間の確認
-							if(m_csStockData.GetPeservedPeriod() == HySStockData.PeservedPeriod.LONG_TERM){
+							if(m_csStockData.GetPeservedPeriod() != HySStockData.PeservedPeriod.PERMANENT){
 								// 移管しない場合
 								WaterFlowResultDataGridView["WaterFlowPermanentRepositoryFlag", iCnt].Value = false;
 							} else {

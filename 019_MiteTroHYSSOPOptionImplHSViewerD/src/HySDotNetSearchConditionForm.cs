@@ -892,13 +892,19 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         {
             m_csScreen.CloseScreen();
         }
+        /// <summary>The search condition file of this form's screen kind: temp\SearchCondition_&lt;kind&gt;.xml.</summary>
+        private string SearchConditionFile()
+        {
+            return SEARCHCONDITIONFILEPASS.Replace(".xml", "_" + m_csDBPCtlInfo.GetParentsScreenKind() + ".xml");
+        }
         /// <summary>
         /// 検索条件読み込み
         /// </summary>
         private void GetFileSerachCondition()
         {
-            // The same path under the home directory is written by SetFileSerachCondition.
-            HySXmlReader csIfReader = new HySXmlReader(new HySString(HySEnvInf.GetHomeDirectory().ToString() + SEARCHCONDITIONFILEPASS));
+            // The same path under the home directory is written by SetFileSerachCondition (one
+            // file a screen kind).
+            HySXmlReader csIfReader = new HySXmlReader(new HySString(HySEnvInf.GetHomeDirectory().ToString() + SearchConditionFile()));
 
             HySXmlNode csNode = csIfReader.GetRootNode() as HySXmlNode;
             // Without a root node nothing is loaded and both lists stay as created.
@@ -996,7 +1002,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         {
             // The file is written anew on each search: one Precondition element, then one
             // QueryCondition element per buffered row.
-            HySXmlWriter csWriter = new HySXmlWriter(new HySString(HySEnvInf.GetHomeDirectory().ToString() + SEARCHCONDITIONFILEPASS));
+            HySXmlWriter csWriter = new HySXmlWriter(new HySString(HySEnvInf.GetHomeDirectory().ToString() + SearchConditionFile()));
             HySXmlNode csRoot = csWriter.CreateRoot((SEARCHCONDITIONKEY));
 
             HySXmlNode csNode = HySXmlNode.CreateElement((PRECONDITIONKEY), csWriter);

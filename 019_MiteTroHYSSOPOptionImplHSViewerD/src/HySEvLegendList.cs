@@ -39,6 +39,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 		//***********************
 		//* Control Variables
 		//***********************
+		/// <summary>default colours of the left axis lines, one a row</summary>
+		private static readonly Color[] LEFT_AXIS_COLORS = { Color.DeepSkyBlue, Color.Blue, Color.Purple, Color.Orange, Color.Brown, Color.Magenta, Color.Navy, Color.Olive };
 		private System.Drawing.Color[] m_COLORLIST;	 // スタイル設定後の色を保管する
 		private int m_iGetCntNum;					 // スタイル設定後の線色を取得するときのカウンター
 		private bool m_bClick;						// スタイル設定後の線色を保管したかどうかの判定（Off：保管しない、On：保管する）
@@ -519,7 +521,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 				//----------------
 				// EV Table
 				//----------------
-				return Color.DeepSkyBlue;
+				// each left axis line its own colour, by its row in the list
+				return LEFT_AXIS_COLORS[Math.Max(0, dgvList.RowCount - 1) % LEFT_AXIS_COLORS.Length];
 			}
 			else if (sGroup.Substring(0, 2) == "RL")
 			{

@@ -681,12 +681,14 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 legends.ReadXMLFile(sLegendFile);
                 legends.SetG2DMeshDispMode(HySGeoLegendInf.G2DMeshDispMode.NORMAL);
 
-                // Water-level kinds load a second legend whose mode makes zero-value cells
-                // transparent.
+                // Water-level kinds (and their GIS forms) load a second legend whose mode makes
+                // zero-value cells transparent.
                 if (HySDataKindDefine.WATER_LEVEL.Equals(
                                   csD2MeshSerialData.GetCellDataCharacteristic().GetDataKind(indexCnt))
                     || HySDataKindDefine.FLOODING_WATER_DEPTH.Equals(
-                                  csD2MeshSerialData.GetCellDataCharacteristic().GetDataKind(indexCnt)))
+                                  csD2MeshSerialData.GetCellDataCharacteristic().GetDataKind(indexCnt))
+                    || HySDataKindDefine.GIS_WATER_LEVEL.Equals(csD2MeshSerialData.GetCellDataCharacteristic().GetDataKind(indexCnt))
+                    || HySDataKindDefine.GIS_FLOODING_WATER_DEPTH.Equals(csD2MeshSerialData.GetCellDataCharacteristic().GetDataKind(indexCnt)))
                 {
                     // 水位表示用の色分け設定を読む
                     sLegendFile = HySEnvInf.GetHomeDirectory().ToString()

@@ -8,8 +8,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
     /// <summary>
     /// A 2-D mesh on the GIS base map: the mesh is written as KML (first value of each cell,
     /// coloured by SystemData\GISLegendInf\GISLegendAny.xml, or GISLegendWaterLevel.xml with dry
-    /// cells transparent for a water level or flood depth) to temp\GIS2DMesh.kml and drawn by the
-    /// GIS viewer.
+    /// cells transparent for a water level or flood depth, or their GIS forms) to
+    /// temp\GIS2DMesh.kml and drawn by the GIS viewer.
     /// </summary>
     public class HySGISDispDim2MeshScreen : HySDispScreenBase
     {
@@ -38,7 +38,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             string sHome = HySEnvInf.GetHomeDirectory().ToString();
             HySGeoLegendInf csLegend = new HySGeoLegendInf();
             HySObjectKind csKind = m_csDispData.GetCellDataCharacteristic().GetDataKind(0);
-            if (HySDataKindDefine.WATER_LEVEL.Equals(csKind) || HySDataKindDefine.FLOODING_WATER_DEPTH.Equals(csKind))
+            if (HySDataKindDefine.WATER_LEVEL.Equals(csKind) || HySDataKindDefine.FLOODING_WATER_DEPTH.Equals(csKind)
+                || HySDataKindDefine.GIS_WATER_LEVEL.Equals(csKind) || HySDataKindDefine.GIS_FLOODING_WATER_DEPTH.Equals(csKind))
             {
                 csLegend.ReadXMLFile(sHome + "\\SystemData\\GISLegendInf\\GISLegendWaterLevel.xml");
                 csLegend.SetG2DMeshDispMode(HySGeoLegendInf.G2DMeshDispMode.ONLY_ZERO_TRANSPARENT);

@@ -11,13 +11,16 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
     /// <summary>
     /// Graph of result data: each line (a time line, the lines of hydro/hyetograph data, the
     /// longitudinal lines of riverbed data by position, the H-Q pairs) scaled together into the
-    /// window, one colour a line, with the X and Y ranges written at the corners.
+    /// window, one colour a line, with the X and Y ranges written at the corners (time lines:
+    /// their first and last date and time).
     /// </summary>
     public class HySReportGraphForm : Form, HySViewForm
     {
         private static readonly Color[] LINE_COLORS = { Color.Blue, Color.Red, Color.Green, Color.Orange, Color.Purple, Color.Brown, Color.Teal, Color.Black };
         /// <summary>the lines as (x, y) points</summary>
         protected List<PointF[]> m_csLines = new List<PointF[]>();
+        /// <summary>time of the first point of the time lines (their X is seconds after it), NaN without time lines</summary>
+        protected double m_dTimeBase = double.NaN;
 
         /// <summary>An empty graph window.</summary>
         public HySReportGraphForm()
@@ -32,6 +35,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         public virtual void SetGraphData(HySDataLinkedList csGraphs)
         {
             m_csLines.Clear();
+            m_dTimeBase = double.NaN;
             for (long i = 0; i < csGraphs.GetCount(); i++)
             {
                 HySDataRoot csData = csGraphs.GetData(i);
@@ -80,11 +84,21 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         private void AddLine(HySGraphLineTimeSeries csLine)
         {
             PointF[] csPoints = new PointF[csLine.GetCount()];
+            if (double.IsNaN(m_dTimeBase) && csPoints.Length > 0)
+            {
+                m_dTimeBase = csLine.GetTime(0).GetTime();
+            }
             for (int k = 0; k < csPoints.Length; k++)
             {
-                csPoints[k] = new PointF((float)csLine.GetTime(k).GetTime(), (float)csLine.GetData(k));
+                csPoints[k] = new PointF((float)(csLine.GetTime(k).GetTime() - m_dTimeBase), (float)csLine.GetData(k));
             }
             m_csLines.Add(csPoints);
+        }
+
+        /// <summary>An X value as written at the axis: the date and time on time lines, else the number.</summary>
+        protected virtual string XText(float fX)
+        {
+            return double.IsNaN(m_dTimeBase) ? fX.ToString("G6") : HySCalendar.Exchange(new HySTime(m_dTimeBase + fX)).ToString("yyyy/MM/dd HH:mm");
         }
 
         /// <summary>Draws the lines scaled to the window.</summary>
@@ -110,8 +124,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             e.Graphics.DrawRectangle(Pens.Gray, MARGIN, MARGIN, fW, fH);
             e.Graphics.DrawString(fYMax.ToString("G6"), Font, Brushes.Black, 2, MARGIN - 14);
             e.Graphics.DrawString(fYMin.ToString("G6"), Font, Brushes.Black, 2, MARGIN + fH);
-            e.Graphics.DrawString(fXMin.ToString("G6"), Font, Brushes.Black, MARGIN, MARGIN + fH + 14);
-            e.Graphics.DrawString(fXMax.ToString("G6"), Font, Brushes.Black, MARGIN + fW - 40, MARGIN + fH + 14);
+            e.Graphics.DrawString(XText(fXMin), Font, Brushes.Black, MARGIN, MARGIN + fH + 14);
+            e.Graphics.DrawString(XText(fXMax), Font, Brushes.Black, MARGIN + fW - 80, MARGIN + fH + 14);
             for (int i = 0; i < m_csLines.Count; i++)
             {
                 PointF[] csScaled = Array.ConvertAll(m_csLines[i], p => new PointF(MARGIN + (p.X - fXMin) / fXSpan * fW, MARGIN + fH - (p.Y - fYMin) / fYSpan * fH));

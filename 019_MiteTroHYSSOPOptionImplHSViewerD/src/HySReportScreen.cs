@@ -1,7 +1,13 @@
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using MiteTro.HYSSOP.CoreImpl.HSBusiProc;
 using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.CoreImpl.HSTools;
+using MiteTro.HYSSOP.CoreImpl.HSTools.Msg;
+using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer.Properties;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.Interface.HSViewer;
 
@@ -10,9 +16,11 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
     /// <summary>
     /// Screen of a result display (line graph, hydro/hyetograph, riverbed, H-Q, table, 2-D mesh):
     /// its search condition form, then its result selection form (each form kind once: a new one
-    /// replaces the old) and the graph of the data chosen (HySReportGraphForm). The events of the
-    /// display business procedure go to its forms; a form it opens (NOTICE_FROM_DISPLAY) starts
-    /// with the screen's data container as a CMND_DISP_SCREEN.
+    /// replaces the old) and the graph of the data chosen (HySReportGraphForm); a table screen
+    /// writes the data chosen as a CSV table instead, a 2-D mesh screen has the GIS viewer draw
+    /// the first mesh chosen (HySGISDispDim2MeshScreen). The events of the display business
+    /// procedure go to its forms; a form it opens (NOTICE_FROM_DISPLAY) starts with the screen's
+    /// data container as a CMND_DISP_SCREEN, and a search that found nothing says so.
     /// </summary>
     public class HySReportScreen : HySDispScreenBase
     {
@@ -20,6 +28,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         protected HashSet<Form> m_csStarted = new HashSet<Form>();
         /// <summary>graph of the chosen data, null until data are chosen</summary>
         protected HySReportGraphForm m_csGraphForm;
+        /// <summary>2-D mesh on the GIS viewer (a 2-D mesh screen), null until a mesh is chosen</summary>
+        protected HySGISDispDim2MeshScreen m_csMeshScreen;
 
         /// <summary>A result screen of kind csViewKind with ID csID.</summary>
         public HySReportScreen(HySKind csViewKind, HySID csID) : base(csViewKind, csID)
@@ -86,6 +96,12 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                     csForm.Show();
                     csForm.Activate();
                 }
+                HySContainer csContainer = csEvent.GetSubData() as HySContainer;
+                HySStockDataList csFound = (csContainer == null) ? null : csContainer.GetData(HySDispDefine.STOCKDATALIST_KEYS) as HySStockDataList;
+                if (csFound != null && csFound.GetCount() == 0)
+                {
+                    MessageBox.Show(HysMessage.GetString("HYS_MSG_INFO_NO_SEARCH_RESULT"), HysMessage.GetString("HYS_MSG_TITLE_OPERATION_RESULT"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
                 return true;
             }
             foreach (Form csForm in m_csFormList.ToArray())
@@ -112,6 +128,16 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             {
                 return;
             }
+            if (HySDefine.DISP_FORM_EXCEL.Equals(m_csViewKind))
+            {
+                WriteTable(csGraphs);
+                return;
+            }
+            if (HySDefine.DISP_FORM_GIS2D_MESH.Equals(m_csViewKind))
+            {
+                ShowMesh(csGraphs);
+                return;
+            }
             if (m_csGraphForm == null || m_csGraphForm.IsDisposed)
             {
                 m_csGraphForm = new HySReportGraphForm();
@@ -121,6 +147,69 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             m_csGraphForm.SetGraphData(csGraphs);
             m_csGraphForm.Show();
             m_csGraphForm.Activate();
+        }
+
+        /// <summary>Has the GIS viewer draw the first 2-D mesh of csGraphs (its commands listed in a GIS form).</summary>
+        protected virtual void ShowMesh(HySDataLinkedList csGraphs)
+        {
+            for (long i = 0; i < csGraphs.GetCount(); i++)
+            {
+                if (csGraphs.GetData(i) is HySGeoDim2MeshSerialData)
+                {
+                    if (m_csMeshScreen == null)
+                    {
+                        m_csMeshScreen = new HySGISDispDim2MeshScreen();
+                        m_csMeshScreen.SetViewForm(new HySGISMapForm());
+                    }
+                    m_csMeshScreen.SetDispData((HySGeoDim2MeshSerialData)csGraphs.GetData(i));
+                    m_csMeshScreen.ShowScreen();
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Writes the time lines of csGraphs as a table to a CSV file chosen in a dialog: a title
+        /// line, "Time" and one column a line, then one row a time (empty where a line has no
+        /// value at that time), as the external data of the result forms is read.
+        /// </summary>
+        protected virtual void WriteTable(HySDataLinkedList csGraphs)
+        {
+            List<HySGraphLineTimeSeries> csLines = new List<HySGraphLineTimeSeries>();
+            for (long i = 0; i < csGraphs.GetCount(); i++)
+            {
+                if (csGraphs.GetData(i) is HySGraphLineTimeSeries)
+                {
+                    csLines.Add((HySGraphLineTimeSeries)csGraphs.GetData(i));
+                }
+            }
+            StringBuilder csText = new StringBuilder(m_csViewKind + "\nTime");
+            SortedDictionary<double, string[]> csRows = new SortedDictionary<double, string[]>();
+            for (int i = 0; i < csLines.Count; i++)
+            {
+                csText.Append("," + csLines[i].GetDataMeaning() + " " + (i + 1));
+                for (long k = 0; k < csLines[i].GetCount(); k++)
+                {
+                    double dTime = csLines[i].GetTime(k).GetTime();
+                    if (!csRows.ContainsKey(dTime))
+                    {
+                        csRows[dTime] = new string[csLines.Count];
+                    }
+                    csRows[dTime][i] = csLines[i].GetData(k).ToString(CultureInfo.InvariantCulture);
+                }
+            }
+            foreach (KeyValuePair<double, string[]> csRow in csRows)
+            {
+                csText.Append("\n" + HySCalendar.Exchange(new HySTime(csRow.Key)).ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) + "," + string.Join(",", csRow.Value));
+            }
+            SaveFileDialog csDialog = new SaveFileDialog();
+            csDialog.InitialDirectory = HySEnvInf.GetHomeDirectory().ToString() + "\\temp\\";
+            csDialog.Filter = HysDotNetViewerResources.FILE_DLG_FILTER_CSV;
+            csDialog.Title = HysDotNetViewerResources.FILE_DLG_TITLE_SAVE;
+            if (csDialog.ShowDialog() == DialogResult.OK && csDialog.FileName.Length > 0)
+            {
+                File.WriteAllText(csDialog.FileName, csText.Append("\n").ToString());
+            }
         }
     }
 }

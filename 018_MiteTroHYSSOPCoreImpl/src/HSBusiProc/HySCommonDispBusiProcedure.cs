@@ -265,7 +265,8 @@ namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
         /// and manager by part of the text, data kind and data type by equality, element count 1
         /// ("1") or other ("!1"); then the run date (or else the register date) must lie in the
         /// row's period (today; from begin to end; from begin; up to end) and at most the row's
-        /// maximum number are taken. An external data row names a CSV file (kept as external data).
+        /// maximum number are taken. An external data row names a CSV file (kept as external data,
+        /// its file name as element name).
         /// </summary>
         protected virtual bool SearchDataList(HySDataContainer csContainer, HySDispBusiProcedureCtlInfo csCtlInfo)
         {
@@ -283,6 +284,9 @@ namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
                         HySStockData csExternal = new HySStockData((HySObjectKind)HySDefine.COMMON_DISP_BUSIPROCEDURE, new HySID(sFields[F_NAME]));
                         csExternal.SetDataKind((HySObjectKind)HySDispDefine.STOCKDATA_KIND_EXTERNAL);
                         csExternal.SetSaveName(new HySString(sFields[F_NAME]));
+                        HySDataHashTable csKeys = new HySDataHashTable();
+                        csKeys.AddObject(HySCalResultDataQueryFieldNames.ELEMENT_NAME, new HySString(System.IO.Path.GetFileName(sFields[F_NAME])));
+                        csExternal.SetKeyInfo(csKeys);
                         csFound.AddLast(csExternal);
                     }
                     continue;
@@ -413,7 +417,8 @@ namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
         /// <summary>
         /// Makes the graph data of the rows chosen for display ("true" in the ID list): each is
         /// read whole from the DB (external data as it is) and converted for the screen's kind
-        /// (HySDispCell1DataDevelopment, with the element chosen for it if any); the list is kept
+        /// (HySDispCell1DataDevelopment, with the element chosen for it if any; a 2-D mesh, which
+        /// it does not convert, as it is); the list is kept
         /// as the screen's own data (SetPeculiarDataList of the screen kind).
         /// </summary>
         protected virtual bool MakeGraphData(HySDataContainer csContainer, HySDispBusiProcedureCtlInfo csCtlInfo)
@@ -437,6 +442,10 @@ namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
                 }
                 HySLong csCellNum = csCtlInfo.GetIDCellConditionList().GetObject(csData.GetID().GetString()) as HySLong;
                 HySDataLinkedList csOne = csConverter.CellDataConversion(csCtlInfo.GetParentsScreenKind(), csData, csCellNum);
+                if (csOne.GetCount() == 0 && csData.GetData() is HySGeoDim2MeshSerialData)
+                {
+                    csOne.AddLast(csData.GetData());
+                }
                 for (long j = 0; j < csOne.GetCount(); j++)
                 {
                     csGraphs.AddLast(csOne.GetData(j));
