@@ -43,6 +43,21 @@ namespace MiteTro.Tests
             return csText == null ? null : (string)csText.GetValue(csForm);
         }
 
+        /// <summary>Answers Mono's open or save file dialog csDialog with the file sPath (false when it is no file dialog).</summary>
+        public static bool FileDialog(Form csDialog, string sPath)
+        {
+            if (csDialog.GetType().Name != "DialogForm")
+            {
+                return false;
+            }
+            object csOwner = Field<object>(csDialog, "owner");
+            object csView = typeof(FileDialog).GetField("mwfFileView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(csOwner);
+            csView.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(csView, new object[] { null, Path.GetDirectoryName(sPath) });
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(csOwner)).Text = Path.GetFileName(sPath);
+            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(csOwner, new object[] { null, EventArgs.Empty });
+            return true;
+        }
+
         /// <summary>Clicks the button of csForm whose text is sText (a message box's Yes, No, OK…).</summary>
         public static void Press(Control csForm, string sText)
         {
@@ -64,7 +79,8 @@ namespace MiteTro.Tests
     /// as bin\ and the data home Data\. The system controller is made, initialized and woken up
     /// and the main window is shown (its start-up notice goes out, its timer delivers the viewer's
     /// events while the test waits in Until). Modal forms are given to Answer; message boxes it
-    /// leaves are closed and their texts (another form: its type name) kept in Messages.
+    /// leaves are closed and their texts (another form: its type name) kept in Messages. Disposing
+    /// it closes every form the run left open.
     /// </summary>
     internal sealed class ProgramRun : IDisposable
     {
@@ -89,6 +105,12 @@ namespace MiteTro.Tests
                 }
             }
             File.AppendAllText(Home.Path_("conf/MiteTro.cfg"), sSettings);
+            // the model libraries the test also has are loaded from the test's bin\ first, so the program's
+            // loads of ModelLibrary\ get these and their types do not point into this run's home once it is gone
+            foreach (string sDll in Directory.GetFiles(Home.Path_("ModelLibrary"), "*.dll").Select(s => Path.Combine(sRepo, "tests/bin", Path.GetFileName(s))).Where(File.Exists))
+            {
+                Assembly.Load(AssemblyName.GetAssemblyName(sDll));
+            }
             Home.Write("conf/MiteTroData.ini", "DATAHOME=" + Home.Path_("Data") + "\n");
             Controller.SetSystemController(Controller);
             Controller.SetConfigureFileName(new HySString("MiteTro.cfg"));
@@ -162,6 +184,7 @@ namespace MiteTro.Tests
                 {
                     csFlg.Invoke(csForm, null);
                 }
+                csForm.Dispose();
             }
             Viewer.GetMainForm().Dispose();
             HySEnvInf.Terminate();
