@@ -78,8 +78,10 @@ namespace MiteTro.Tests
             {
                 return false;
             }
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", eAny).GetValue(csDialog)).Text = sPath;
-            csForm.BeginInvoke(new Action(() => typeof(FileDialog).GetMethod("OnClickOpenSaveButton", eAny).Invoke(csDialog, new object[] { null, EventArgs.Empty })));
+            object csView = typeof(FileDialog).GetField("mwfFileView", eAny).GetValue(csDialog);
+            csView.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(csView, new object[] { null, Path.GetDirectoryName(sPath) });
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", eAny).GetValue(csDialog)).Text = Path.GetFileName(sPath);
+            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", eAny).Invoke(csDialog, new object[] { null, EventArgs.Empty });
             return true;
         }
 
@@ -134,7 +136,8 @@ namespace MiteTro.Tests
     /// as bin\ and the data home Data\. The system controller is made, initialized and woken up
     /// and the main window is shown (its start-up notice goes out, its timer delivers the viewer's
     /// events while the test waits in Until). Modal forms are given to Answer; message boxes it
-    /// leaves are closed and their texts (another form: its type name) kept in Messages.
+    /// leaves are closed and their texts (another form: its type name) kept in Messages. Disposing
+    /// it closes every form the run left open.
     /// </summary>
     internal sealed class ProgramRun : IDisposable
     {
