@@ -337,11 +337,25 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 csLevel.AddConnectionUsedByUndoRedoOnly(csCopy.GetConnection(i));
             }
             McStructGroupElement csGroup = csLevel.MakeGroup(new HySID(""), csMembers, SymbolDrawKind.GENERAL_SYMBOL_NAMATIVE, new HySObjectKind());
+            long lX = 0, lY = 0, lLeft = long.MaxValue, lTop = long.MaxValue;
             if (csGroup != null)
             {
                 csGroup.SetElementName(csProjectName);
+                for (long i = 0; i < csGroup.GetElmCount(); i++)
+                {
+                    csGroup.GetElement(i).GetPosition(ref lX, ref lY);
+                    lLeft = Math.Min(lLeft, lX);
+                    lTop = Math.Min(lTop, lY);
+                }
             }
             ReloadStruct(m_csGraphicsMng.GetStructInfo());
+            // drawn where its members are (the top-left of their places), not at the canvas corner
+            McGraphicsElement csDrawn = (csGroup == null) ? null : m_csGraphicsMng.GetElementList().Find(e => e.Equal(csGroup.GetID()));
+            if (csDrawn != null)
+            {
+                csDrawn.SetPosition(lLeft, lTop);
+                RefreshmentModelCtlForm();
+            }
         }
 
         /// <summary>The structure group of the level being edited.</summary>
@@ -492,7 +506,11 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             if (csNode.GetModelInfo() != null)
             {
                 McModelInfo csModel = csNode.GetModelInfo();
-                csItem.Click += (s, e) => AddModelElement(csModel, PlaceKind.ELEMENT, m_pMouseDown);
+                // a transfer data kind is set as the library screen's Transfer data tab sets it
+                if (McModelLibraryDefine.DIVISION_TRANSINFORMATION.Equals(csModel.GetDivision()))
+                    csItem.Click += (s, e) => TransInfoTypeSet(csModel);
+                else
+                    csItem.Click += (s, e) => AddModelElement(csModel, PlaceKind.ELEMENT, m_pMouseDown);
             }
             return csItem;
         }
