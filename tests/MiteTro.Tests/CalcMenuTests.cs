@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -22,17 +23,15 @@ namespace MiteTro.Tests
 {
     /// <summary>
     /// The Project menu's calculation items and the Model menu of the model editor, in the program
-    /// as Program starts it. A project's model screen becomes the active one through its form's
-    /// Activated event; networks the editor would draw are made by the model generator or handed
-    /// to the business procedure as the project screen hands a new project.
+    /// as Program starts it. Networks are placed in the editor as a user places them (library
+    /// screen, canvas, property and transfer data screens) or made by the model generator.
     /// </summary>
     [Collection("home")]
     public class CalcMenuTests
     {
         private static readonly BindingFlags ANY = BindingFlags.NonPublic | BindingFlags.Instance;
-        private static readonly HySID STD = BelvolorStandardModelDefine.BELVOLOR_STANDARD_MODEL_LIB;
-        /// <summary>2020/01/01 00:00:00 as a HySTime second count</summary>
-        private static readonly double T0 = (new DateTime(2020, 1, 1) - new DateTime(1970, 1, 1)).TotalSeconds;
+        /// <summary>places of the CSV input, the CSV output and the graph monitor on the canvas</summary>
+        private static readonly Point IN = new Point(100, 100), OUT = new Point(400, 100), GRAPH = new Point(400, 250);
 
         private static McDotNetViewerJob Job(ProgramRun csRun)
         {
@@ -56,7 +55,7 @@ namespace MiteTro.Tests
         /// <summary>The model window becomes the active window (its Activated event): its project is the active one.</summary>
         private static void Activate(ProgramRun csRun, McDotNetModelCtlScreen csModel)
         {
-            typeof(HySDotNetForm).GetMethod("HySDotNetForm_Activated", ANY).Invoke(Form(csModel), new object[] { Form(csModel), EventArgs.Empty });
+            Raise(Form(csModel), "Activated", EventArgs.Empty);
             HySID csPrjID = csModel.GetDataContainer().GetID();
             csRun.Until(() => csPrjID.Equals(Job(csRun).GetActiveProject()));
             // the project screen learns it from the broadcast
@@ -65,9 +64,9 @@ namespace MiteTro.Tests
         }
 
         /// <summary>The lines of the model window's message list.</summary>
-        private static string[] Messages(McDotNetModelCtlScreen csModel)
+        private static string[] Messages(McDotNetModelCtlForm csForm)
         {
-            return Field<ListBox>(Form(csModel), "m_csLogList").Items.Cast<object>().Select(o => o.ToString()).ToArray();
+            return Field<ListBox>(csForm, "m_csLogList").Items.Cast<object>().Select(o => o.ToString()).ToArray();
         }
 
         private static string Status(ProgramRun csRun)
@@ -88,31 +87,6 @@ namespace MiteTro.Tests
             return true;
         }
 
-        /// <summary>Answers a file dialog (Mono's dialog form) with sPath; false for another form.</summary>
-        private static bool AnswerFile(Form csForm, string sPath)
-        {
-            FieldInfo csOwner = csForm.GetType().GetField("owner", ANY);
-            FileDialog csDialog = (csOwner == null) ? null : csOwner.GetValue(csForm) as FileDialog;
-            if (csDialog == null)
-            {
-                return false;
-            }
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", ANY).GetValue(csDialog)).Text = sPath;
-            csForm.BeginInvoke(new Action(() => typeof(FileDialog).GetMethod("OnClickOpenSaveButton", ANY).Invoke(csDialog, new object[] { null, EventArgs.Empty })));
-            return true;
-        }
-
-        /// <summary>Project > New (group sGroup, project sName): its model screen, made the active one.</summary>
-        private static McDotNetModelCtlScreen NewProject(ProgramRun csRun, string sGroup, string sName)
-        {
-            csRun.Answer = f => AnswerProject(f, sGroup, sName);
-            csRun.Menu(McDefine.BELVOLOR_PROJECT_NEW);
-            McDotNetModelCtlScreen csModel = Model(csRun, sName);
-            csRun.Answer = f => false;
-            Activate(csRun, csModel);
-            return csModel;
-        }
-
         /// <summary>
         /// Settings > Model generator: the example chain of iElements transfer samples, its
         /// structure file chosen with Open… as sFile; the project it opens, made the active one.
@@ -126,7 +100,7 @@ namespace MiteTro.Tests
             csCombo.SelectedIndex = csCombo.Items.IndexOf("Chain of transfer samples");
             typeof(McDotNetModelGenerateCtlForm).GetMethod("comboBox1_SelectionChangeCommitted", ANY).Invoke(csForm, new object[] { csCombo, EventArgs.Empty });
             Field<DataGridView>(csForm, "FileListGridView").Rows[0].Cells[1].Value = iElements.ToString();
-            csRun.Answer = f => AnswerFile(f, sFile);
+            csRun.Answer = f => AnswerFileDialog(f, sFile);
             Field<Button>(csForm, "Openbutton").PerformClick();
             csRun.Answer = f => false;
             Assert.Equal(sFile, Field<TextBox>(csForm, "textBox1").Text);
@@ -136,70 +110,108 @@ namespace MiteTro.Tests
             return csModel;
         }
 
-        /// <summary>An element of the standard library's kind csKind (its property made by the library, set by csSet).</summary>
-        private static McStructElement Standard(McStructInfo csStruct, string sName, HySObjectKind csKind, Action<McCellModelPropertyInfo> csSet)
+        /// <summary>
+        /// The property screen of the element at pView (a double click), its Details form (of type
+        /// sDetail) filled by csFill and set, then the screen's OK.
+        /// </summary>
+        private static void SetProperty(ProgramRun csRun, McDotNetModelCtlForm csForm, Point pView, string sDetail, Action<Form> csFill)
         {
-            McStructElement csElm = csStruct.AddElement(McDefine.SymbolDrawKind.SYMBOL_KIND_ELEMENT, csKind);
-            csElm.SetElementName(new HySString(sName));
-            McCellModelPropertyInfo csProp = (McCellModelPropertyInfo)McModelFactorySet.g_McModelFactorySet.CreateModelPropertyInfo(STD, csKind);
-            csSet(csProp);
-            csElm.SetModelInfo(new McModelInfo((HySID)csElm.GetID(), csProp, McModelFactorySet.g_McModelFactorySet.CreateModelInitialInfo(STD, csKind)));
-            return csElm;
+            csRun.Answer = f =>
+            {
+                if (f.GetType().Name != sDetail) return false;
+                csFill(f);
+                Field<Button>(f, "ParaSet").PerformClick();
+                return true;
+            };
+            EditorTests.Mouse(csForm, "MouseDoubleClick", pView, MouseButtons.Left, 2);
+            McDotNetModelCellPropertyForm csProperty = csRun.Form<McDotNetModelCellPropertyForm>();
+            Field<Button>(csProperty, "DetailSet").PerformClick();
+            Field<Button>(csProperty, "ParaSet").PerformClick();
+            csRun.Answer = f => false;
         }
 
         /// <summary>
-        /// A project of group G named sName, a CSV input of G\in.csv (sFile) and, with bOutput, a
-        /// 1-D cell series connection (one cell) into a CSV output of G\out.csv, as the editor draws them: the
-        /// connection's property knows its two models and the patterns chosen by their IDs, as the
-        /// transfer data screen sets them; 10-minute steps from 2020/01/01 00:00 for lSteps steps.
-        /// The project screen is opened (Project > New, cancelled), the project is handed to the
-        /// business procedure as the project screen hands a new one, and its screen made active.
+        /// The transfer data screen of the line at pLine (a double click): the upper model's send
+        /// pattern and the lower model's receive pattern chosen (the one each offers), then OK.
         /// </summary>
-        private static McDotNetModelCtlScreen CsvProject(ProgramRun csRun, string sName, bool bOutput, long lSteps)
+        private static void ChoosePatterns(ProgramRun csRun, McDotNetModelCtlForm csForm, Point pLine)
         {
-            csRun.Menu(McDefine.BELVOLOR_PROJECT_NEW);
-            csRun.Until(() => Job(csRun).GetScreen(new HySString(McDefine.PROJECTSCREEN_ID)) != null && !Application.OpenForms.Cast<Form>().Any(f => f.Modal));
-            McStructInfo csStruct = new McStructInfo();
-            ((McFigUnityPropertyInfo)csStruct.GetModelInfo().GetPropertyInfo()).SetTimeStep(new HySTime(600));
-            McStructElement csIn = Standard(csStruct, "in", BelvolorStandardModelDefine.CSV_FILE_IN_KIND, p => p.SetInfo("m_csInFileNameWithPath", "in.csv"));
-            if (bOutput)
-            {
-                McStructElement csOut = Standard(csStruct, "out", BelvolorStandardModelDefine.CSV_FILE_OUT_KIND, p =>
-                {
-                    p.SetInfo("OUTTIME_LAG", 0.0);
-                    p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, "out.csv");
-                });
-                McStructConnection csCon = csStruct.AddInternalConnection(new HySID(""), csIn.GetID(), null, csOut.GetID(), null);
-                McCellArrayTranInfoPropertyInfo csTran = (McCellArrayTranInfoPropertyInfo)McModelFactorySet.g_McModelFactorySet.CreateTranInfoPropertyInfo(McModelLibraryDefine.SYSTEM_MODEL_FACTORY, McTranInfoDefine.D1_CELL_SERIAL);
-                csTran.SetDim(1);
-                csTran.SetUpperModelInfo(csIn.GetModelInfo());
-                csTran.SetLowerModelInfo(csOut.GetModelInfo());
-                csTran.SetUpperConnectionPatternID(BelvolorStandardModelDefine.CSV_IN_SEND_PATTERN);
-                csTran.SetLowerConnectionPatternID(BelvolorStandardModelDefine.CSV_OUT_RECEIVE_PATTERN);
-                csCon.SetTranInfoPropertyInfo(csTran, null);
-            }
-            McProjectInfData csInf = new McProjectInfData(new HySID(Guid.NewGuid().ToString("N")), McDefine.SIMULATOR_KIND);
-            csInf.SetProjectGroupName(new HySString("G"));
-            csInf.SetProjectName(new HySString(sName));
-            HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
-            csContainer.SetID(csInf.GetProjectID());
-            csContainer.SetData(McDefine.HYM_DATA_STRUCT_INFO, csStruct);
-            csContainer.SetStartTime(new HySTime(T0));
-            csContainer.SetGoalTime(new HySTime(T0 + 600 * lSteps));
-            HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_NEW_SIMULATOR_CREATE, McDefine.BELVOLOR_PROJECT_NEW);
-            csEvent.SetToSimKind(McDefine.SIMULATOR_KIND);
-            csEvent.SetSuppID(csInf.GetProjectID());
-            csEvent.SetData(csContainer);
-            csEvent.SetSubData(csInf);
-            Assert.True(csRun.Viewer.PutEvent(csEvent));
-            McDotNetModelCtlScreen csModel = Model(csRun, sName);
-            Activate(csRun, csModel);
-            return csModel;
+            EditorTests.Mouse(csForm, "MouseDoubleClick", pLine, MouseButtons.Left, 2);
+            McDotNetTranInfoCellPropertyForm csTran = csRun.Form<McDotNetTranInfoCellPropertyForm>();
+            Field<ComboBox>(csTran, "UpperModelPattern").SelectedIndex = 1;
+            Field<ComboBox>(csTran, "LowerModelPattern").SelectedIndex = 1;
+            Field<Button>(csTran, "ParaSet").PerformClick();
+            csRun.Until(() => csTran.IsDisposed);
         }
 
-        private static McSimulationStatus.CalculationStatus Calc(McDotNetModelCtlScreen csModel)
+        /// <summary>
+        /// Project > New (group G, project sName) and a network placed there as a user places it: a
+        /// CSV input of in.csv into a CSV output of out.csv (every record: lag 600 s) and, with
+        /// bMonitor, into a graph monitor (line graph output) below it; the files set on the
+        /// property screens, the first line given its transfer data kind on the library screen's
+        /// Transfer data tab, the second in the canvas's right-click library menu, and the patterns
+        /// of each chosen on its transfer data screen. Its canvas form.
+        /// </summary>
+        private static McDotNetModelCtlForm CsvNetwork(ProgramRun csRun, string sName, bool bMonitor)
         {
-            return csModel.GetSimulationStatusData().GetCalcStatus();
+            McDotNetModelCtlForm csForm = EditorTests.NewProject(csRun, "G", sName);
+            EditorTests.Place(csRun, csForm, BelvolorStandardModelDefine.CSV_FILE_IN_KIND.ToString(), IN);
+            EditorTests.Place(csRun, csForm, BelvolorStandardModelDefine.CSV_FILE_OUT_KIND.ToString(), OUT);
+            if (bMonitor)
+            {
+                EditorTests.Place(csRun, csForm, McModelLibraryDefine.MODEL_SCREEN_OUT_LINES.ToString(), GRAPH);
+            }
+            csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
+            csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedModel") == null);
+            SetProperty(csRun, csForm, IN, "McDotNetCSVFileINPropertyDetailForm", f => Field<TextBox>(f, "FileName_TextBox").Text = "in.csv");
+            SetProperty(csRun, csForm, OUT, "McDotNetCSVFileOUTPropertyDetailForm", f =>
+            {
+                Field<NumericUpDown>(f, "Interval_UpDown").Value = 600;
+                Field<TextBox>(f, "OverWriteFileName_TextBox").Text = "out.csv";
+            });
+            EditorTests.Connect(csForm, IN, OUT);
+            Point pLine = new Point((IN.X + OUT.X) / 2, IN.Y);
+            EditorTests.Click(csForm, pLine);
+            EditorTests.SetOnLibraryScreen(csRun, McTranInfoDefine.D1_CELL_SERIAL.ToString());
+            csRun.Until(() => csForm.GetGraphicsManager().GetLineList()[0].GetViewerConnect().GetTranInfoPropertyInfo() != null);
+            ChoosePatterns(csRun, csForm, pLine);
+            if (bMonitor)
+            {
+                csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
+                EditorTests.Connect(csForm, IN, GRAPH);
+                pLine = new Point((IN.X + GRAPH.X) / 2, (IN.Y + GRAPH.Y) / 2);
+                EditorTests.Click(csForm, pLine);
+                // the right-click menu's transfer data kind goes to the selected line; nothing is placed
+                csRun.Until(() => csForm.GetLibraryMenu().Items.Count > 0);
+                EditorTests.Mouse(csForm, "MouseDown", new Point(500, 400), MouseButtons.Right);
+                csForm.GetLibraryMenu().Items.OfType<ToolStripMenuItem>().Single(i => i.Text == McModelLibraryDefine.SYSTEM_MODEL_FACTORY.ToString())
+                    .DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == McTranInfoDefine.NAME_D1_CELL_SERIAL.ToString()).PerformClick();
+                csForm.GetLibraryMenu().Close();
+                Assert.Equal(3, csForm.GetStructInfo().GetElmCount());
+                Assert.NotNull(csForm.GetGraphicsManager().GetLineList()[1].GetViewerConnect().GetTranInfoPropertyInfo());
+                ChoosePatterns(csRun, csForm, pLine);
+            }
+            return csForm;
+        }
+
+        /// <summary>The input file G\in.csv: iRecords records 10 minutes apart from the 10 minutes the project starts in, value 1.5 (i + 1); its lines.</summary>
+        private static string[] WriteInput(ProgramRun csRun, int iRecords)
+        {
+            DateTime csNow = DateTime.Now;
+            DateTime csT0 = new DateTime(csNow.Year, csNow.Month, csNow.Day, csNow.Hour, csNow.Minute / 10 * 10, 0);
+            string[] sRecords = Enumerable.Range(0, iRecords).Select(i => csT0.AddMinutes(10 * i).ToString("yyyy/MM/dd HH:mm:ss") + "," + 1.5 * (i + 1)).ToArray();
+            File.WriteAllText(csRun.Home.Path_("Data/G/in.csv"), "HySCSVFileData,Ver1.0\nDataType, TimeSeries\nTime, V0\n" + string.Join("\n", sRecords) + "\n");
+            return sRecords;
+        }
+
+        private static McDotNetModelCtlScreen Screen(McDotNetModelCtlForm csForm)
+        {
+            return (McDotNetModelCtlScreen)csForm.GetScreen();
+        }
+
+        private static McSimulationStatus.CalculationStatus Calc(McDotNetModelCtlForm csForm)
+        {
+            return Screen(csForm).GetSimulationStatusData().GetCalcStatus();
         }
 
         /// <summary>The library screen's Transfer data tab lists the system factory's transfer kinds (the GIS series too); the calculation models tab none of them.</summary>
@@ -245,7 +257,7 @@ namespace MiteTro.Tests
         {
             using (ProgramRun csRun = new ProgramRun())
             {
-                McDotNetModelCtlScreen csModel = NewProject(csRun, "Basin", "river");
+                McDotNetModelCtlScreen csModel = Screen(EditorTests.NewProject(csRun, "Basin", "river"));
                 HySSimulationDataContainer csContainer = csModel.GetDataContainer();
                 Assert.Equal(6 * 3600.0, csContainer.GetGoalTime().GetTime() - csContainer.GetStartTime().GetTime());
                 Assert.Equal(6 * 3600.0, csModel.GetTimeStepMaxValue());
@@ -267,72 +279,102 @@ namespace MiteTro.Tests
                 .GetProperty(sKey, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
         }
 
-        /// <summary>Model > Check model: a CSV input sending to nothing is reported in the message list.</summary>
+        /// <summary>Model > Check model: a CSV input placed alone, sending to nothing, is reported in the message list.</summary>
         [Fact]
         public void CheckModelReportsAnInputThatSendsNowhere()
         {
             using (ProgramRun csRun = new ProgramRun())
             {
-                McDotNetModelCtlScreen csModel = CsvProject(csRun, "lone", false, 4);
+                McDotNetModelCtlForm csForm = EditorTests.NewProject(csRun, "G", "lone");
+                EditorTests.Place(csRun, csForm, BelvolorStandardModelDefine.CSV_FILE_IN_KIND.ToString(), IN);
                 csRun.Menu(McDefine.BELVOLOR_MODEL_CHECK);
-                string sInput = ((McStructInfo)csModel.GetDataContainer().GetData(McDefine.HYM_DATA_STRUCT_INFO)).GetElementByUserName(new HySString("in")).GetID().ToString();
-                csRun.Until(() => Messages(csModel).Any(s => s.StartsWith("Error " + sInput)));
+                string sInput = csForm.GetStructInfo().GetElement(0).GetID().ToString();
+                csRun.Until(() => Messages(csForm).Any(s => s.StartsWith("Error " + sInput)));
                 Assert.Equal("lone:Model could not be built", Status(csRun));
             }
         }
 
         /// <summary>
-        /// Project > Build model and Start calculation on a CSV input connected to a CSV output by
-        /// the patterns chosen for the connection: a missing input file is reported in the message
-        /// list and the status bar, then with the file the output holds the input's values; the
-        /// status bar and the log follow the calculation.
+        /// Project > Build model and Start calculation on a CSV input placed and connected to a CSV
+        /// output in the editor: a missing input file is reported in the message list and the status
+        /// bar, then with the file the output holds the input's records; the status bar and the log
+        /// follow the calculation.
         /// </summary>
         [Fact]
         public void BuildAndStart_CsvInputIntoCsvOutput_MissingInputIsReported()
         {
             using (ProgramRun csRun = new ProgramRun())
             {
-                McDotNetModelCtlScreen csModel = CsvProject(csRun, "csv", true, 4);
+                McDotNetModelCtlForm csForm = CsvNetwork(csRun, "csv", false);
                 csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_BUILD);
                 csRun.Until(() => Status(csRun) == "csv:Model built");
-                Assert.Empty(Messages(csModel));
+                Assert.Empty(Messages(csForm));
 
                 csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_START);
                 csRun.Until(() => Status(csRun) == "csv:Calculation could not start");
-                Assert.Contains(Messages(csModel), s => s.Contains("in.csv"));
+                Assert.Contains(Messages(csForm), s => s.Contains("in.csv"));
 
-                File.WriteAllText(csRun.Home.Path_("Data/G/in.csv"), "HySCSVFileData,Ver1.0\nDataType, TimeSeries\nTime, V0\n"
-                    + string.Join("", Enumerable.Range(0, 5).Select(i => "2020/01/01 00:" + (i * 10).ToString("00") + ":00," + (i + 1) * 1.5 + "\n")));
-                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_BUILD);
-                csRun.Until(() => Status(csRun) == "csv:Model built");
+                string[] sInput = WriteInput(csRun, 5);
                 csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_START);
-                csRun.Until(() => Calc(csModel) == McSimulationStatus.CalculationStatus.FINISHED && Status(csRun) == "csv:Calculation complete");
-                Assert.Equal(new[] { "2020/01/01 00:00:00,1.5", "2020/01/01 00:10:00,3", "2020/01/01 00:20:00,4.5", "2020/01/01 00:30:00,6", "2020/01/01 00:40:00,7.5" },
-                    File.ReadAllLines(csRun.Home.Path_("Data/G/out.csv")).Skip(3));
+                csRun.Until(() => Calc(csForm) == McSimulationStatus.CalculationStatus.FINISHED && Status(csRun) == "csv:Calculation complete");
+                Assert.Equal(sInput, File.ReadAllLines(csRun.Home.Path_("Data/G/out.csv")).Skip(3).Select(l => string.Join(",", l.Split(',').Take(2))));
                 Assert.Contains("csv:Calculation complete", File.ReadAllText(Directory.GetFiles(csRun.Home.Path_("log"), "*.log").Single()));
             }
         }
 
-        /// <summary>Pause, Start again, Stop and Reset of a long run: each changes the calculation state and the status bar.</summary>
+        /// <summary>
+        /// Pause right after Start, Start again, Stop right after Start and Reset: each changes the
+        /// calculation state and the status bar. A double click on the graph monitor element of the
+        /// paused run opens its monitor window, which follows the run on to its end (its table lists
+        /// the input as received, a rising line up to the input's last value).
+        /// </summary>
         [Fact]
-        public void PauseStartStopReset_ChangeTheStateShown()
+        public void PauseStartStopReset_ChangeTheStateShown_TheMonitorFollowsTheRun()
         {
             using (ProgramRun csRun = new ProgramRun())
             {
-                McDotNetModelCtlScreen csModel = CsvProject(csRun, "long", true, 2000000);
-                File.WriteAllText(csRun.Home.Path_("Data/G/in.csv"), "HySCSVFileData,Ver1.0\nDataType, TimeSeries\nTime, V0\n2020/01/01 00:00:00,1\n");
+                McDotNetModelCtlForm csForm = CsvNetwork(csRun, "long", true);
+                WriteInput(csRun, 5);
                 csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_BUILD);
                 csRun.Until(() => Status(csRun) == "long:Model built");
                 csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_START);
-                csRun.Until(() => Status(csRun) == "long:Calculation running");
                 csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_PAUSE);
-                csRun.Until(() => Calc(csModel) == McSimulationStatus.CalculationStatus.INTERRUPTED && Status(csRun) == "long:Calculation paused");
+                csRun.Until(() => Calc(csForm) == McSimulationStatus.CalculationStatus.INTERRUPTED && Status(csRun) == "long:Calculation paused");
+
+                EditorTests.Mouse(csForm, "MouseDoubleClick", GRAPH, MouseButtons.Left, 2);
+                HySDotNetMoniterForm csMonitor = csRun.Form<HySDotNetMoniterForm>();
+                Field<Button>(csMonitor, "TableChange").PerformClick();
+                DataGridView csTable = Field<DataGridView>(csMonitor, "LineTableDataGridView");
+                Assert.True(csTable.RowCount < 5);
+
                 csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_START);
-                csRun.Until(() => Calc(csModel) == McSimulationStatus.CalculationStatus.CALCULATING && Status(csRun) == "long:Calculation running");
+                csRun.Until(() => Calc(csForm) == McSimulationStatus.CalculationStatus.FINISHED && Status(csRun) == "long:Calculation complete");
+                // a row a minute from the start, the input interpolated up to its last record (7.5, at most 40 minutes on)
+                csRun.Until(() => csTable.RowCount > 20);
+                double[] dValues = Enumerable.Range(0, csTable.RowCount).Select(r => Convert.ToDouble(csTable[1, r].Value)).ToArray();
+                Assert.True(dValues.Zip(dValues.Skip(1), (d, e) => e > d).All(b => b) && dValues[0] >= 1.5 && dValues.Last() > 7.0 && dValues.Last() <= 7.5, string.Join(";", dValues));
+
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_START);
                 csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_STOP);
-                csRun.Until(() => Calc(csModel) == McSimulationStatus.CalculationStatus.FINISHED_STOP && Status(csRun) == "long:Calculation stopped");
+                csRun.Until(() => Calc(csForm) == McSimulationStatus.CalculationStatus.FINISHED_STOP && Status(csRun) == "long:Calculation stopped");
                 csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_RESET);
-                csRun.Until(() => Calc(csModel) == McSimulationStatus.CalculationStatus.INITIAL && Status(csRun).StartsWith("long:Initialized"));
+                csRun.Until(() => Calc(csForm) == McSimulationStatus.CalculationStatus.INITIAL && Status(csRun).StartsWith("long:Initialized"));
+            }
+        }
+
+        /// <summary>Model > Show IDs and Show names (check items) switch what the canvas writes by its elements, names first shown.</summary>
+        [Fact]
+        public void ShowIDsAndShowNamesSwitchTheLabels()
+        {
+            using (ProgramRun csRun = new ProgramRun())
+            {
+                McDotNetModelCtlForm csForm = EditorTests.NewProject(csRun, "G", "labels");
+                Assert.True(Field<bool>(csForm, "m_bDispName") && !Field<bool>(csForm, "m_bDispID"));
+                csRun.Menu(McDefine.BELVOLOR_MODEL_DISP_ID_ON);
+                csRun.Menu(McDefine.BELVOLOR_MODEL_DISP_NAME_ON);
+                Assert.True(!Field<bool>(csForm, "m_bDispName") && Field<bool>(csForm, "m_bDispID"));
+                csRun.Menu(McDefine.BELVOLOR_MODEL_DISP_ID_ON);
+                Assert.False(Field<bool>(csForm, "m_bDispID"));
             }
         }
 
@@ -344,12 +386,12 @@ namespace MiteTro.Tests
             {
                 McDotNetModelCtlScreen csChain = GeneratedChain(csRun, csRun.Home.Path_("Data/Gen/chain.xml"));
                 string sFile = csRun.Home.Path_("Data/chain.str");
-                csRun.Answer = f => AnswerFile(f, sFile);
+                csRun.Answer = f => AnswerFileDialog(f, sFile);
                 csRun.Menu(McDefine.BELVOLOR_MODEL_STRUCTINFO_WRITE_ALL);
                 csRun.Until(() => File.Exists(sFile) && new FileInfo(sFile).Length > 0);
 
-                McDotNetModelCtlScreen csOther = NewProject(csRun, "Basin", "other");
-                csRun.Answer = f => AnswerFile(f, sFile);
+                McDotNetModelCtlScreen csOther = Screen(EditorTests.NewProject(csRun, "Basin", "other"));
+                csRun.Answer = f => AnswerFileDialog(f, sFile);
                 csRun.Menu(McDefine.BELVOLOR_MODEL_STRUCTINFO_READ);
                 csRun.Until(() => Form(csOther).GetStructInfo().GetElmCount() == 4);
                 McStructInfo csRead = Form(csOther).GetStructInfo();
@@ -372,7 +414,7 @@ namespace MiteTro.Tests
                 csRun.Menu(McDefine.BELVOLOR_PROJECT_SAVE);
                 csRun.Until(() => File.Exists(csRun.Home.Path_("Data/Gen/chain.cmprj")));
 
-                McDotNetModelCtlScreen csModel = NewProject(csRun, "Basin", "lower");
+                McDotNetModelCtlScreen csModel = Screen(EditorTests.NewProject(csRun, "Basin", "lower"));
                 csRun.Answer = f => AnswerProject(f, "Gen", "chain");
                 csRun.Menu(McDefine.BELVOLOR_MODEL_LOAD_PROJECT);
                 csRun.Until(() => Form(csModel).GetStructInfo().GetElmCount() == 1);
@@ -380,6 +422,16 @@ namespace MiteTro.Tests
                 Assert.Equal("chain", csGroup.GetElementName().ToString());
                 Assert.Equal(4, csGroup.GetElmCount());
                 Assert.Equal("sample1", csGroup.GetElement(0).GetElementName().ToString());
+                // drawn where its members are: at the top-left of their places
+                long lX = 0, lY = 0, lLeft = long.MaxValue, lTop = long.MaxValue;
+                for (long i = 0; i < csGroup.GetElmCount(); i++)
+                {
+                    csGroup.GetElement(i).GetPosition(ref lX, ref lY);
+                    lLeft = Math.Min(lLeft, lX);
+                    lTop = Math.Min(lTop, lY);
+                }
+                csGroup.GetPosition(ref lX, ref lY);
+                Assert.Equal(new[] { lLeft, lTop }, new[] { lX, lY });
             }
         }
 
@@ -389,7 +441,7 @@ namespace MiteTro.Tests
         {
             using (ProgramRun csRun = new ProgramRun())
             {
-                McDotNetModelCtlScreen csModel = CsvProject(csRun, "opt", true, 4);
+                McDotNetModelCtlScreen csModel = Screen(CsvNetwork(csRun, "opt", false));
                 McStructInfo csStruct = (McStructInfo)csModel.GetDataContainer().GetData(McDefine.HYM_DATA_STRUCT_INFO);
                 McCellArrayTranInfoPropertyInfo csTran = (McCellArrayTranInfoPropertyInfo)csStruct.GetConnection(0).GetTranInfoPropertyInfo();
                 Assert.Equal(McTranInfoDefine.MAX_NUM_96, csTran.GetMaxRecordDataNum());
@@ -424,7 +476,7 @@ namespace MiteTro.Tests
                 Assert.Equal("ready", csStub.StandardOutput.ReadLine());
                 try
                 {
-                    NewProject(csRun, "Basin", "river");
+                    EditorTests.NewProject(csRun, "Basin", "river");
                     csRun.Menu(McDefine.BELVOLOR_MODEL_CALCRESULT_VIEWERDISP);
                     csRun.Until(() => File.Exists(sRecord) && File.ReadAllText(sRecord).Contains("BASEMAP"));
                 }
@@ -444,7 +496,7 @@ namespace MiteTro.Tests
             using (ProgramRun csRun = new ProgramRun())
             {
                 string sProgram = csRun.Home.Path_("bin/GisViewerStub.exe");
-                csRun.Answer = f => AnswerFile(f, sProgram);
+                csRun.Answer = f => AnswerFileDialog(f, sProgram);
                 csRun.Menu(McDefine.BELVOLOR_SETTING_GISPATH);
                 csRun.Answer = f => false;
                 csRun.Until(() => csRun.Messages.Contains(McMessageText("MC_MSG_INFO_COMPLETE_GISPATH")));
