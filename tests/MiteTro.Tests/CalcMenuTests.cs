@@ -345,12 +345,13 @@ namespace MiteTro.Tests
                 HySDotNetMoniterForm csMonitor = csRun.Form<HySDotNetMoniterForm>();
                 Field<Button>(csMonitor, "TableChange").PerformClick();
                 DataGridView csTable = Field<DataGridView>(csMonitor, "LineTableDataGridView");
-                Assert.True(csTable.RowCount < 5);
+                // the rows so far (how far the run got before the pause depends on the machine's speed)
+                int iAtPause = csTable.RowCount;
 
                 csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_START);
                 csRun.Until(() => Calc(csForm) == McSimulationStatus.CalculationStatus.FINISHED && Status(csRun) == "long:Calculation complete");
                 // a row a minute from the start, the input interpolated up to its last record (7.5, at most 40 minutes on)
-                csRun.Until(() => csTable.RowCount > 20);
+                csRun.Until(() => csTable.RowCount > 20 && csTable.RowCount > iAtPause);
                 double[] dValues = Enumerable.Range(0, csTable.RowCount).Select(r => Convert.ToDouble(csTable[1, r].Value)).ToArray();
                 Assert.True(dValues.Zip(dValues.Skip(1), (d, e) => e > d).All(b => b) && dValues[0] >= 1.5 && dValues.Last() > 7.0 && dValues.Last() <= 7.5, string.Join(";", dValues));
 
