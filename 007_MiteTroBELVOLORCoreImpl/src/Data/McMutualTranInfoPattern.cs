@@ -40,6 +40,16 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             return m_csUpPattern;
         }
 
+        /// <summary>
+        /// The values in a cell: those set on this pattern, else those of the downstream
+        /// sub-pattern (what the connection sends down), as the two-way transfer screen sizes its
+        /// cell connections by them.
+        /// </summary>
+        public override HySDataCharacteristicInCell GetCellDataCharacteristic()
+        {
+            return base.GetCellDataCharacteristic() ?? m_csDownPattern?.GetCellDataCharacteristic();
+        }
+
         /// <summary>A copy (the sub-patterns are copied too).</summary>
         public override McTranInfoPattern Clone()
         {

@@ -12,10 +12,18 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
     [Serializable]
     public class McMutualTranInfoProperty : McCellArrayTranInfoPropertyInfo
     {
+        /// <summary>
+        /// The property has a cell data getter of CELL_NUM cells from the start, as the two-way
+        /// transfer screen sets its cells before it sizes them by the patterns chosen.
+        /// </summary>
         public McMutualTranInfoProperty(HySID csLibraryID, HySObjectKind csTranInfoKind)
             : base(csLibraryID, csTranInfoKind)
         {
+            m_csCellDataGetter = new HySCellDataGetter(CELL_NUM);
         }
+
+        /// <summary>cells of a getter before a pattern gives their number (the two-way transfer screen's)</summary>
+        protected const long CELL_NUM = 8;
 
         public override McPropertyInfoRoot Clone()
         {
@@ -26,8 +34,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 
         /// <summary>
         /// The properties of the downstream half (upper to lower model, the down sub-patterns) and of
-        /// the upstream half (lower to upper model, the up sub-patterns), with this property's sizes;
-        /// a half is null when the patterns have no sub-pattern for it.
+        /// the upstream half (lower to upper model, the up sub-patterns), with this property's sizes.
         /// </summary>
         public virtual (McCellArrayTranInfoPropertyInfo csDownProperty, McCellArrayTranInfoPropertyInfo csUpProperty) GetTranInfoProperty()
         {
@@ -61,7 +68,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 
         /// <summary>
         /// The downstream half (upper to lower model): the one set or edited, else made from the
-        /// patterns (null when they have no down sub-pattern).
+        /// patterns.
         /// </summary>
         public virtual McCellArrayTranInfoPropertyInfo GetDownstreamTranInfoProperty()
         {
@@ -74,7 +81,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 
         /// <summary>
         /// The upstream half (lower to upper model): the one set or edited, else made from the
-        /// patterns (null when they have no up sub-pattern).
+        /// patterns.
         /// </summary>
         public virtual McCellArrayTranInfoPropertyInfo GetUpstreamTranInfoProperty()
         {
@@ -140,19 +147,22 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             m_csUpstreamPrpty = (csOrg.m_csUpstreamPrpty == null) ? null : (McCellArrayTranInfoPropertyInfo)csOrg.m_csUpstreamPrpty.Clone();
         }
 
-        /// <summary>The property of one half, or null without a sub-pattern.</summary>
+        /// <summary>
+        /// The property of one half, of its sub-patterns' kind; without a sub-pattern (no pattern
+        /// chosen yet) of this property's kind, as the two-way transfer screen and the factory take
+        /// both halves; its cell data getter has the cells of the receive sub-pattern (CELL_NUM
+        /// without one).
+        /// </summary>
         protected virtual McCellArrayTranInfoPropertyInfo Half(McTranInfoPattern csSend, McTranInfoPattern csRecv, McModelInfo csUpper, McModelInfo csLower)
         {
             McTranInfoPattern csAny = csSend ?? csRecv;
-            if (csAny == null)
-            {
-                return null;
-            }
-            McCellArrayTranInfoPropertyInfo csRet = new McCellArrayTranInfoPropertyInfo(m_csLibraryID, csAny.GetTranInfoKind());
+            McCellArrayTranInfoPropertyInfo csRet = new McCellArrayTranInfoPropertyInfo(m_csLibraryID, (csAny == null) ? m_csModelKind : csAny.GetTranInfoKind());
             csRet.SetDim(m_lDim1, m_lDim2, m_lDim3);
             csRet.SetMaxRecordDataNum(m_lMaxRecordDataNum);
             csRet.SetSendTranInfoPattern(csSend);
             csRet.SetReceiveTranInfoPattern(csRecv);
+            HySDataCharacteristicInCell csChara = (csRecv == null) ? null : csRecv.GetCellDataCharacteristic();
+            csRet.SetCellDataGetter(new HySCellDataGetter((csChara == null) ? CELL_NUM : csChara.GetDataNumber()));
             csRet.SetUpperModelInfo(csUpper);
             csRet.SetLowerModelInfo(csLower);
             csRet.SetID(m_csID);
