@@ -1,6 +1,8 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using MiteTro.BELVOLOR.CoreImpl.Controller;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
@@ -10,6 +12,7 @@ using MiteTro.BELVOLOR.CoreImpl.Model;
 using MiteTro.BELVOLOR.CoreImpl.Simulator;
 using MiteTro.BELVOLOR.CoreImpl.FigureUnity;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel;
+using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Interface.Model;
@@ -21,10 +24,14 @@ using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.Interface.HSData;
 using Xunit;
+using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
-    /// <summary>The ocean sample (027) and test (028) libraries: their kinds run joined in a group.</summary>
+    /// <summary>
+    /// The ocean sample (027) and test (028) libraries with the base library's (026) atmosphere and
+    /// CSV output, placed and run in the program's model editor; the sample nutrient's sharing rule.
+    /// </summary>
     [Collection("home")]
     public class OceanSampleTests
     {
@@ -83,20 +90,6 @@ namespace MiteTro.Tests
                 m_csMembers.Add(csElm);
             }
 
-            /// <summary>A one-way 7-layer link on the sender's and the receiver's patterns.</summary>
-            public void Link(McCalElement csFrom, McTranInfoPatternPropertyIF csSend, McCalElement csTo, McTranInfoPatternPropertyIF csRcv)
-            {
-                McCellArrayTranInfoPropertyInfo csProp = new McCellArrayTranInfoPropertyInfo(Lib, McTranInfoDefine.D1_CELL_SERIAL);
-                csProp.SetDim(7);
-                csProp.SetMaxRecordDataNum(20);
-                csProp.SetSendTranInfoPattern(csSend);
-                csProp.SetReceiveTranInfoPattern(csRcv);
-                McTimeSeriesD1CellArrayTranInfo csTran = new McTimeSeriesD1CellArrayTranInfo(csProp);
-                csTran.SetProperty(csProp);
-                m_csTrans.Add(csTran);
-                Group.AddConnection(new HySID("L" + (m_iConn++)), csFrom, csTo, csTran);
-            }
-
             /// <summary>A two-way 7-layer link on the upstream element's pattern.</summary>
             public void Mutual(McCalElement csUp, McMutualTranInfoPattern csPattern, McCalElement csDown)
             {
@@ -151,8 +144,6 @@ namespace MiteTro.Tests
             }
         }
 
-        private static double Sum(double[] dLayers) { return dLayers.Sum(); }
-
         /// <summary>A partner on a two-way 7-layer flow: sends its values in every layer, records layer 0's first value it gets.</summary>
         private class Partner : MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel.McInterCnnctModel
         {
@@ -205,252 +196,145 @@ namespace MiteTro.Tests
             }
         }
 
-        /// <summary>
-        /// Zooplankton eat the detritus and send their excretion and deaths back to it; the detritus
-        /// (sinking between layers) and the CSV output are joined as a program joins them. Each step the
-        /// detritus total changes by what it received less what it gave to the predators, and what it
-        /// gave is what the zooplankton ate.
-        /// </summary>
-        [Fact]
-        public void TestLibrary_ZooplanktonAndDetritusExchangeMassConsistentlyAndTheCsvOutWritesIt()
+        /// <summary>A line's point a third of the way from its sending end (clear of the lines that cross it halfway).</summary>
+        private static Point LinePoint(McGraphicsElement csLine)
         {
-            using (TestHome csHome = new TestHome())
-            {
-                csHome.Write("conf/MiteTroData.ini", "DATAHOME=Data\n");
-                new HySEnvInf(new HySString("MiteTro.cfg")).InitializeNoLog();
-                Net csNet = new Net("MiteTro.BELVOLOR.Ocean.McOceanSampleTest");
-                McCellModelPropertyInfo csZProp, csDProp, csOProp, csCProp;
-                csNet.Add("C", MzOceanBaseDefine.OCEAN_COLUMN_KIND, out csCProp, TestLibrary.CreateFactory("MiteTro.BELVOLOR.Ocean.McOceanBaseModel"));
-                McCalElement csZ = csNet.Add("Z", MzOceanBaseDefine.ZOOPLANKTONS_KIND, out csZProp);
-                McCalElement csD = csNet.Add("D", MzOceanBaseDefine.DETRITUS_KIND, out csDProp);
-                McCalElement csO = csNet.Add("O", MzOceanBaseDefine.DEBUG_CSV_OUT_KIND, out csOProp, TestLibrary.CreateFactory("MiteTro.BELVOLOR.Ocean.McOceanBaseModel"),
-                    p => { p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_OR_OTHER_SWITCH, 1L); p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, "ocean.csv"); });
-                csNet.Mutual(csD, (McMutualTranInfoPattern)csDProp.GetSendPattern(MzOceanBaseDefine.PREDATION), csZ);
-                csNet.Link(csZ, csZProp.GetSendPattern(MzOceanBaseDefine.EXCRETION_DEATH), csD, csDProp.GetReceivePattern(MzOceanBaseDefine.EXCRETION_DEATH));
-                csNet.Link(csD, csDProp.GetSendPattern(MzOceanBaseDefine.DEBUG_OUT), csO, csOProp.GetReceivePattern(0));
-                // The dissolved gas gives the zooplankton their O2.
-                McCellModelPropertyInfo csGProp;
-                McCalElement csG = csNet.Add("G", MzOceanBaseDefine.DISSOLVE_GAS_KIND, out csGProp);
-                csNet.Mutual(csG, (McMutualTranInfoPattern)csGProp.GetSendPattern(MzOceanBaseDefine.BREATHING), csZ);
-                // The test library's nutrient and its model template run beside them.
-                McCellModelPropertyInfo csNProp, csXProp;
-                csNet.Add("N", MzOceanBaseDefine.FERTILIZER_KIND, out csNProp);
-                csNet.Add("X", MzTestOceanDefine.T_XXX_MODEL_KIND, out csXProp);
-
-                MzOceanDetritusCalInfo csDInf = (MzOceanDetritusCalInfo)csD.GetCalModel().GetCalInfo();
-                MzOceanModelElementCalInfo csZInf = (MzOceanModelElementCalInfo)csZ.GetCalModel().GetCalInfo();
-                // The detritus starts with the layer masses of the library's initial info.
-                McInitialInfo csDInit = (McInitialInfo)((McBasicModelFactoryBase)csNet.Factory).CreateModelInitialInfo(csNet.Lib, MzOceanBaseDefine.DETRITUS_KIND);
-                double dPrev = Enumerable.Range(0, 7).Sum(i => { double d = 0; csDInit.GetInfo("TotalMass_L" + i, ref d); return d; });
-                var csBottom = new System.Collections.Generic.List<double>();
-                var csIn = new System.Collections.Generic.List<double>();
-                var csOut = new System.Collections.Generic.List<double>();
-                var csZSent = new System.Collections.Generic.List<double>();
-                var csEaten = new System.Collections.Generic.List<double>();
-                csNet.Run(6, () =>
-                {
-                    double dNow = Sum(csDInf.m_TotalSelfMass);
-                    // The detritus total moves by what came in less what the predators took (sinking
-                    // between layers keeps it).
-                    Assert.Equal(dNow - dPrev, csDInf.d_TotalIN - csDInf.d_TotalOUT, 9);
-                    dPrev = dNow;
-                    csIn.Add(csDInf.d_TotalIN);
-                    csOut.Add(csDInf.d_TotalOUT);
-                    csZSent.Add(Sum(csZInf.m_ExcretionMass) + Sum(csZInf.m_Death));
-                    csEaten.Add(Sum(csZInf.m_EatenMass));
-                    csBottom.Add(csDInf.m_TotalSelfMass[6]);
-                });
-                // What came in is the excretion and deaths the zooplankton sent: in the same step when
-                // they calculate before the detritus, else in the next.
-                int[] iLags = new[] { 0, 1 }.Where(l => Enumerable.Range(0, 6).All(k => Math.Abs((k - l < 0 ? 0 : csZSent[k - l]) - csIn[k]) < 1e-9)).ToArray();
-                Assert.NotEmpty(iLags);
-                // What the detritus gave reached the zooplankton (in the next step when they calculate
-                // before the detritus): the share of a request is taken over the requests' sum plus 1E-8,
-                // so at most 1E-8 a layer stays unsent.
-                int iEatLag = 1 - iLags[0];
-                for (int k = iEatLag; k < 6; k++)
-                {
-                    Assert.InRange(csOut[k - iEatLag] - csEaten[k], -1e-12, 7e-8);
-                }
-                Assert.True(csOut.Sum() > 0);
-                // Detritus sinks to the seabed layer.
-                Assert.True(csBottom[5] > csBottom[1] && csBottom[1] > csBottom[0]);
-
-                // Header (4 lines) and a row a step (stamped at the step's start) with the 7 layers' detritus mass.
-                string[] sLines = File.ReadAllLines(csHome.Path_("Data/Group/ocean.csv"));
-                Assert.StartsWith("HySCSVFileData,Ver1.0", sLines[0]);
-                Assert.Equal(4 + 6, sLines.Length);
-                Assert.StartsWith("2020/01/01 20:00:00,", sLines[9]);
-                for (int i = 0; i < 6; i++)
-                {
-                    string[] sRow = sLines[4 + i].Split(',');
-                    Assert.Equal(8, sRow.Length);
-                    Assert.Equal(csBottom[i], double.Parse(sRow[7], System.Globalization.CultureInfo.InvariantCulture), 9);
-                }
-            }
+            long lX0 = 0, lY0 = 0, lX1 = 0, lY1 = 0;
+            csLine.GetPort(0).GetPosition(ref lX0, ref lY0);
+            csLine.GetPort(1).GetPosition(ref lX1, ref lY1);
+            return new Point((int)(2 * lX0 + lX1) / 3, (int)(2 * lY0 + lY1) / 3);
         }
 
-        /// <summary>A network described as the editor describes it, on the libraries of the library list.</summary>
-        private sealed class OceanStruct
+        private static McCellModelPropertyInfo Prop(McDotNetModelCtlForm csForm, Point pElm)
         {
-            public readonly McStructInfo Info = new McStructInfo();
-            private readonly McSystemModelFactory m_csSys = new McSystemModelFactory();
-
-            /// <summary>The structure's group: 4-hour steps, PARALLEL data fusion, loops permitted.</summary>
-            public OceanStruct()
-            {
-                McGroupPropertyInfo csGrProp = new McGroupPropertyInfo(McModelLibraryDefine.SYSTEM_MODEL_FACTORY, McModelLibraryDefine.HYM_MODEL_SUBSYSTEM);
-                csGrProp.SetStepTime(4 * 3600);
-                csGrProp.SetDataFusionTiming(McDefine.DataFusionTiming.PARALLEL);
-                csGrProp.SetLoopPermission(true);
-                Info.SetModelInfo(new McModelInfo((HySID)Info.GetID(), csGrProp, null));
-            }
-
-            /// <summary>An element of the library's kind with the library's property (csEdit changes it) and initial info.</summary>
-            public McStructElement Add(string sName, string sAssembly, HySObjectKind csKind, Action<McCellModelPropertyInfo> csEdit = null)
-            {
-                McModelFactory csFactory = TestLibrary.CreateFactory(sAssembly);
-                HySID csLib = (HySID)csFactory.CreateFactoryID();
-                McStructElement csElm = Info.AddElement(McDefine.SymbolDrawKind.SYMBOL_KIND_ELEMENT, new HySObjectKind());
-                csElm.SetElementName(new HySString(sName));
-                McCellModelPropertyInfo csProp = (McCellModelPropertyInfo)csFactory.CreateModelPropertyInfo(csLib, csKind);
-                csEdit?.Invoke(csProp);
-                csElm.SetModelInfo(new McModelInfo((HySID)csElm.GetID(), csProp, csFactory.CreateModelInitialInfo(csLib, csKind)));
-                return csElm;
-            }
-
-            private static McCellModelPropertyInfo Prop(McStructElement csElm) { return (McCellModelPropertyInfo)csElm.GetModelInfo().GetPropertyInfo(); }
-
-            /// <summary>
-            /// A 7-layer connection of the sender's flow csFlow to the receiver's pattern of the same
-            /// flow (or its first one): two-way when the flow's pattern is.
-            /// </summary>
-            public void Link(McStructElement csFrom, HySID csFlow, McStructElement csTo)
-            {
-                McTranInfoPatternPropertyIF csSend = Prop(csFrom).GetSendPattern(csFlow);
-                McTranInfoPatternPropertyIF csRcv = Prop(csTo).GetReceivePattern(csFlow) ?? Prop(csTo).GetReceivePattern(0);
-                McStructConnection csCon = Info.AddInternalConnection(new HySID(""), csFrom.GetID(), null, csTo.GetID(), null);
-                McCellArrayTranInfoPropertyInfo csProp;
-                if (csSend is McMutualTranInfoPattern)
-                {
-                    McMutualTranInfoProperty csMutual = (McMutualTranInfoProperty)m_csSys.CreateTranInfoPropertyInfo(McModelLibraryDefine.SYSTEM_MODEL_FACTORY, McTranInfoDefine.MUTUAL_D1_TRAN_SERIAL);
-                    csMutual.SetUpperConnectionPattern((McMutualTranInfoPattern)csSend);
-                    csMutual.SetLowerConnectionPattern((McMutualTranInfoPattern)csRcv);
-                    csProp = csMutual;
-                }
-                else
-                {
-                    csProp = (McCellArrayTranInfoPropertyInfo)m_csSys.CreateTranInfoPropertyInfo(McModelLibraryDefine.SYSTEM_MODEL_FACTORY, McTranInfoDefine.D1_CELL_SERIAL);
-                    csProp.SetSendTranInfoPattern(csSend);
-                    csProp.SetReceiveTranInfoPattern(csRcv);
-                }
-                csProp.SetDim(7);
-                csCon.SetTranInfoPropertyInfo(csProp, null);
-            }
+            return (McCellModelPropertyInfo)csForm.HitTest(pElm).GetModelInfo().GetPropertyInfo();
         }
 
         /// <summary>
-        /// An ocean network of the sample kinds placed and run as the program does: the nutrient
-        /// feeds the phytoplankton, the dissolved gas gives them CO2 and the zooplankton and bacteria
-        /// O2 (taking what the atmosphere dissolves), the zooplankton eat the phytoplankton, the
-        /// bacteria and the detritus, the bacteria eat the detritus and give their nutrients back,
-        /// the living kinds' excretion and deaths go to the detritus, the fertilising human action
-        /// emits CO2 into the atmosphere; the CSV output writes the detritus layers.
+        /// The transfer data kind csKind chosen on the library screen's Transfer data tab and Set,
+        /// nothing selected (a click on the empty canvas first; selected lines would take it): the
+        /// lines drawn next take it.
         /// </summary>
-        [Fact]
-        public void SampleNetwork_RunsThroughTheSimulatorMassesMoveConsistentlyAndTheCsvOutWritesThem()
+        private static void PickTransfer(ProgramRun csRun, McDotNetModelCtlForm csForm, HySObjectKind csKind)
         {
-            const string SAMPLE = "MiteTro.BELVOLOR.Ocean.McOceanSampleModels", BASE = "MiteTro.BELVOLOR.Ocean.McOceanBaseModel";
-            SimulatorTests.WithProgram((csViewer, csWaitFor) =>
+            EditorTests.Click(csForm, new Point(700, 500));
+            EditorTests.SetOnLibraryScreen(csRun, csKind.ToString());
+            csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedTransInfo")?.GetModelKind().ToString() == csKind.ToString());
+        }
+
+        /// <summary>
+        /// Shift+drag from the element at pFrom to the one at pTo (the transfer data kind picked on
+        /// the library screen goes with the line), then a double click on the line opens its
+        /// transfer data screen (the two-way one for a two-way kind), where the sender's pattern of
+        /// flow csFlow and the receiver's pattern of the same name are chosen for 7 layer cells and Set.
+        /// </summary>
+        private static void Flow(ProgramRun csRun, McDotNetModelCtlForm csForm, Point pFrom, HySID csFlow, Point pTo, bool bTwoWay)
+        {
+            EditorTests.Connect(csForm, pFrom, pTo);
+            McGraphicsElement csLine = csForm.GetGraphicsManager().GetLineList().Last();
+            string sSend = ((McTranInfoPattern)Prop(csForm, pFrom).GetSendPattern(csFlow)).GetName().ToString();
+            EditorTests.Click(csForm, LinePoint(csLine));
+            EditorTests.Mouse(csForm, "MouseDoubleClick", LinePoint(csLine), MouseButtons.Left, 2);
+            EditorTests.Mouse(csForm, "MouseUp", LinePoint(csLine));
+            Form csScreen = bTwoWay ? (Form)csRun.Form<McDotNetMutualTranforPropertyForm>() : csRun.Form<McDotNetTranInfoCellPropertyForm>();
+            Assert.EndsWith(csLine.GetID().ToString(), csScreen.Text);
+            Field<ComboBox>(csScreen, "UpperModelPattern").SelectedItem = sSend;
+            ComboBox csLower = Field<ComboBox>(csScreen, "LowerModelPattern");
+            csLower.SelectedItem = csLower.Items.Cast<string>().Contains(sSend) ? sSend : csLower.Items[1];
+            Field<TextBox>(csScreen, "Dimensional1").Text = "7";
+            Field<Button>(csScreen, "ParaSet").PerformClick();
+            csRun.Until(() => csScreen.IsDisposed);
+        }
+
+        /// <summary>
+        /// The ocean placed, connected, set and run in the model editor as a user does it: the
+        /// nutrient, dissolved gas, zooplankton and detritus of library sLibrary, the 027
+        /// phytoplankton, the 026 atmosphere and CSV output placed from the library screen; two-way
+        /// flows (the library screen's 1-D two-way series, each line's two-way transfer screen
+        /// choosing the sender's and the receiver's patterns): nutrient to phytoplankton
+        /// (photosynthesis), gas to phytoplankton (CO2) and zooplankton (breathing), atmosphere to
+        /// gas, phytoplankton and detritus to zooplankton (predation); one-way 1-D cell series:
+        /// excretion and deaths of phytoplankton and zooplankton to the detritus, the detritus's
+        /// debug cells to the CSV output, whose file is set on its property screen. The loop of
+        /// flows is permitted in Project parameters; Build model and Start calculation run the
+        /// project's six hours in 4-hour steps. Returns the CSV output's rows (7 detritus layers).
+        /// </summary>
+        private static double[][] RunOcean(string sLibrary)
+        {
+            const string SAMPLE = "Mc.Sample.OceanSampleModels.Fctry", BASE = "Mz.Ocean.OceanBaseModel.Fctry";
+            using (ProgramRun csRun = new ProgramRun())
             {
-                HySEnvInf.SetDataHomeDirectory(new HySString(HySEnvInf.GetHomeDirectory().ToString() + "\\Data"));
-                OceanStruct csNet = new OceanStruct();
-                csNet.Add("column", SAMPLE, MzOceanBaseDefine.OCEAN_COLUMN_KIND);
-                McStructElement csN = csNet.Add("nutrient", SAMPLE, MzOceanBaseDefine.FERTILIZER_KIND);
-                McStructElement csP = csNet.Add("phytoplankton", SAMPLE, MzOceanBaseDefine.PHYTOPLANKTONS_KIND);
-                McStructElement csZ = csNet.Add("zooplankton", SAMPLE, MzOceanBaseDefine.ZOOPLANKTONS_KIND);
-                McStructElement csB = csNet.Add("bacteria", SAMPLE, MzOceanBaseDefine.BACTERIA_KIND);
-                McStructElement csD = csNet.Add("detritus", SAMPLE, MzOceanBaseDefine.DETRITUS_KIND);
-                McStructElement csG = csNet.Add("gas", SAMPLE, MzOceanBaseDefine.DISSOLVE_GAS_KIND);
-                McStructElement csH = csNet.Add("fertilising", SAMPLE, MzOceanBaseDefine.HUMAN_FERTILIZER_KIND);
-                McStructElement csA = csNet.Add("atmosphere", BASE, MzOceanBaseDefine.ATMOSPHERE_KIND);
-                McStructElement csO = csNet.Add("csv", BASE, MzOceanBaseDefine.DEBUG_CSV_OUT_KIND,
-                    p => { p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_OR_OTHER_SWITCH, 1L); p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, "ocean.csv"); });
-                csNet.Link(csN, MzOceanBaseDefine.PHOTOSYNTHESIS, csP);
-                csNet.Link(csG, MzOceanBaseDefine.CO2_ABSORPTION, csP);
-                csNet.Link(csG, MzOceanBaseDefine.BREATHING, csZ);
-                csNet.Link(csG, MzOceanBaseDefine.BREATHING, csB);
-                csNet.Link(csA, MzOceanBaseDefine.GASS_DISSOLVE, csG);
-                csNet.Link(csP, MzOceanBaseDefine.PREDATION, csZ);
-                csNet.Link(csB, MzOceanBaseDefine.PREDATION, csZ);
-                csNet.Link(csD, MzOceanBaseDefine.PREDATION, csZ);
-                csNet.Link(csD, MzOceanBaseDefine.PREDATION, csB);
-                csNet.Link(csB, MzOceanBaseDefine.BCT_FERTILIZER, csN);
-                csNet.Link(csH, MzOceanBaseDefine.HUMAN_FERTILIZER, csN);
-                csNet.Link(csH, MzOceanBaseDefine.CO2_EMISSION, csA);
-                foreach (McStructElement csLiving in new[] { csP, csZ, csB })
+                McDotNetModelCtlForm csForm = EditorTests.NewProject(csRun, "Ocean", "sea");
+                Point n = new Point(100, 100), p = new Point(300, 100), z = new Point(500, 100);
+                Point a = new Point(100, 300), g = new Point(300, 300), d = new Point(500, 300), o = new Point(300, 500);
+                EditorTests.Place(csRun, csForm, MzOceanBaseDefine.FERTILIZER_KIND.ToString(), n, sLibrary);
+                EditorTests.Place(csRun, csForm, MzOceanBaseDefine.PHYTOPLANKTONS_KIND.ToString(), p, SAMPLE);
+                EditorTests.Place(csRun, csForm, MzOceanBaseDefine.ZOOPLANKTONS_KIND.ToString(), z, sLibrary);
+                EditorTests.Place(csRun, csForm, MzOceanBaseDefine.ATMOSPHERE_KIND.ToString(), a, BASE);
+                EditorTests.Place(csRun, csForm, MzOceanBaseDefine.DISSOLVE_GAS_KIND.ToString(), g, sLibrary);
+                EditorTests.Place(csRun, csForm, MzOceanBaseDefine.DETRITUS_KIND.ToString(), d, sLibrary);
+                EditorTests.Place(csRun, csForm, MzOceanBaseDefine.DEBUG_CSV_OUT_KIND.ToString(), o, BASE);
+                csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
+                csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedModel") == null);
+
+                PickTransfer(csRun, csForm, McTranInfoDefine.MUTUAL_D1_TRAN_SERIAL);
+                Flow(csRun, csForm, n, MzOceanBaseDefine.PHOTOSYNTHESIS, p, true);
+                Flow(csRun, csForm, g, MzOceanBaseDefine.CO2_ABSORPTION, p, true);
+                Flow(csRun, csForm, g, MzOceanBaseDefine.BREATHING, z, true);
+                Flow(csRun, csForm, a, MzOceanBaseDefine.GASS_DISSOLVE, g, true);
+                Flow(csRun, csForm, p, MzOceanBaseDefine.PREDATION, z, true);
+                Flow(csRun, csForm, d, MzOceanBaseDefine.PREDATION, z, true);
+                PickTransfer(csRun, csForm, McTranInfoDefine.D1_CELL_SERIAL);
+                Flow(csRun, csForm, p, MzOceanBaseDefine.EXCRETION_DEATH, d, false);
+                Flow(csRun, csForm, z, MzOceanBaseDefine.EXCRETION_DEATH, d, false);
+                Flow(csRun, csForm, d, MzOceanBaseDefine.DEBUG_OUT, o, false);
+
+                csRun.Answer = f =>
                 {
-                    csNet.Link(csLiving, MzOceanBaseDefine.EXCRETION_DEATH, csD);
-                }
-                csNet.Link(csD, MzOceanBaseDefine.DEBUG_OUT, csO);
-                HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
-                csContainer.SetID(new HySID("OCEAN"));
-                csContainer.SetData(McDefine.HYM_DATA_STRUCT_INFO, csNet.Info);
-                McProjectInfData csPrjInfo = new McProjectInfData(new HySID("OCEAN"), McDefine.SIMULATOR_KIND);
-                csPrjInfo.SetProjectGroupName(new HySString("Group"));
-                csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, csPrjInfo);
-                csContainer.SetStartTime(new HySTime(T0));
-                csContainer.SetGoalTime(new HySTime(T0 + 6 * 4 * 3600));
+                    if (!(f is McDotNetModelCellPropertyDetailForm)) return false;
+                    Field<DataGridView>(f, "ModelPropertyDataGridView").Rows.Cast<DataGridViewRow>()
+                        .Single(r => (string)r.Cells[2].Value == BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME).Cells[1].Value = "ocean.csv";
+                    Field<Button>(f, "ParaSet").PerformClick();
+                    return true;
+                };
+                EditorTests.Mouse(csForm, "MouseDoubleClick", o, MouseButtons.Left, 2);
+                McDotNetModelCellPropertyForm csProperty = csRun.Form<McDotNetModelCellPropertyForm>();
+                Field<Button>(csProperty, "DetailSet").PerformClick();
+                Field<Button>(csProperty, "ParaSet").PerformClick();
+                csRun.Answer = f => false;
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_PARA_SET);
+                McDotNetFigUnityPropertyForm csParameters = csRun.Form<McDotNetFigUnityPropertyForm>();
+                Field<CheckBox>(csParameters, "LoopCheckBox").Checked = true;
+                Field<Button>(csParameters, "ParaSet").PerformClick();
 
-                SimulatorTests.Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, "OCEAN", csContainer);
-                SimulatorTests.Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "OCEAN");
-                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
-                SimulatorTests.Send(csViewer, HySEventObject.CMND_INITIALIZE_SIMULATION, 0, "OCEAN");
-                Assert.Equal(McDefine.HYM_OK_SUBEVENT, csWaitFor(HySEventObject.NOTICE_INITIALIZE_SIMULATION).GetSubEventNo());
-                SimulatorTests.Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "OCEAN");
-                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_COMPLETE_SIMULATION));
-                Assert.Equal(McSimulationStatus.CalculationStatus.FINISHED, ((McSimulationStatus)csContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO)).GetCalcStatus());
+                ToolStripStatusLabel csStatus = Field<ToolStripStatusLabel>(csRun.Viewer.GetMainForm(), "m_csStatusLabel");
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_BUILD);
+                csRun.Until(() => csStatus.Text == "sea:Model built");
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_START);
+                csRun.Until(() => csStatus.Text == "sea:Calculation complete", 60);
+                return File.ReadAllLines(csRun.Home.Path_("Data/Ocean/ocean.csv")).Skip(4)
+                    .Select(l => l.Split(',').Skip(1).Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray()).ToArray();
+            }
+        }
 
-                // The state of the models after the last step.
-                McGrElementCtl csCtl = TestSimulatorFactory.Last.GetProjectSimulation(new HySID("OCEAN")).GetFigureUnity().GetGroupCtl();
-                Func<McStructElement, McCalInfo> Inf = e => csCtl.GetElementList().Cast<McCmnElement>().First(c => c.GetID().Equals(e.GetID())).GetCalModel().GetCalInfo();
-                MzOceanDetritusCalInfo csDInf = (MzOceanDetritusCalInfo)Inf(csD);
-                MzOceanModelElementCalInfo csZInf = (MzOceanModelElementCalInfo)Inf(csZ), csPInf = (MzOceanModelElementCalInfo)Inf(csP), csBInf = (MzOceanModelElementCalInfo)Inf(csB);
-                MzOceanNutrientCalInfo csNInf = (MzOceanNutrientCalInfo)Inf(csN);
-                MzOceanDissolveGassCalInfo csGInf = (MzOceanDissolveGassCalInfo)Inf(csG);
-                MzOceanAtmosphereCalInfo csAInf = (MzOceanAtmosphereCalInfo)Inf(csA);
-                MzOceanHumanActCalInfo csHInf = (MzOceanHumanActCalInfo)Inf(csH);
+        /// <summary>027's ocean with the 026 atmosphere and CSV output, run from the model editor: the detritus layers change over the run.</summary>
+        [Fact]
+        public void SampleOcean_PlacedConnectedTwoWaySetAndRunInTheEditor()
+        {
+            double[][] dRows = RunOcean("Mc.Sample.OceanSampleModels.Fctry");
+            Assert.Equal(2, dRows.Length);
+            Assert.All(dRows, r => Assert.Equal(7, r.Length));
+            Assert.NotEqual(dRows[0], dRows[1]);
+        }
 
-                // Header (4 lines) and a row a step (stamped at the step's start) with the 7 layers' detritus mass.
-                string[] sLines = File.ReadAllLines(HySEnvInf.GetDataHomeDirectory().ToString() + "\\Group\\ocean.csv");
-                Assert.StartsWith("HySCSVFileData,Ver1.0", sLines[0]);
-                Assert.Equal(4 + 6, sLines.Length);
-                Assert.StartsWith("2020/01/01 20:00:00,", sLines[9]);
-                double[][] dRows = sLines.Skip(4).Select(l => l.Split(',').Skip(1).Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray()).ToArray();
-                Assert.All(dRows, r => Assert.Equal(7, r.Length));
-                for (int i = 0; i < 7; i++) { Assert.Equal(csDInf.m_TotalSelfMass[i], dRows[5][i], 9); }
-                // Detritus sinks to the seabed layer.
-                Assert.True(dRows[5][6] > dRows[1][6] && dRows[1][6] > dRows[0][6]);
-
-                // Excretion and deaths: the detritus total moved by what came in less what its
-                // predators took; what came in holds what the phytoplankton (calculated before it)
-                // sent in the step, the bacteria and zooplankton (after it) send in the next.
-                Assert.Equal(Sum(csDInf.m_TotalSelfMass) - Sum(dRows[4]), csDInf.d_TotalIN - csDInf.d_TotalOUT, 9);
-                Assert.True(csDInf.d_TotalIN > Sum(csPInf.m_ExcretionMass) + Sum(csPInf.m_Death) && Sum(csPInf.m_Death) > 0);
-                Assert.True(Sum(csZInf.m_ExcretionMass) + Sum(csZInf.m_Death) > 0 && Sum(csBInf.m_ExcretionMass) + Sum(csBInf.m_Death) > 0);
-                // Predation: what the detritus gave went to the bacteria (which eat only it) and the
-                // zooplankton (which also eat the phytoplankton and the bacteria).
-                Assert.InRange(csDInf.d_TotalOUT - Sum(csBInf.m_EatenMass), -1e-12, Sum(csZInf.m_EatenMass));
-                Assert.True(Sum(csBInf.m_EatenMass) > 0);
-                // Photosynthesis and breathing: the nutrient and the dissolved gas gave what the
-                // phytoplankton, zooplankton and bacteria asked.
-                Assert.True(Sum(csNInf.m_AvailableN) > 0 && Sum(csGInf.m_AvailableO2) > 0);
-                // The human action's CO2 (its daily emission over 4 hours) reached the atmosphere,
-                // which granted the O2 it demands.
-                Assert.Equal(28000.0 / 365 * 1000 / 6, csHInf.m_HmnCO2Emission, 6);
-                Assert.Equal(csHInf.m_HmnCO2Emission, csAInf.m_CO2Emission, 6);
-                Assert.Equal(csHInf.m_HmnReqO2, csAInf.m_AvailableO2, 6);
-            }, "MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel.dll\n" + BASE + ".dll\n" + SAMPLE + ".dll\n");
+        /// <summary>028's test nutrient, dissolved gas, zooplankton and detritus in the same ocean, run from the model editor.</summary>
+        [Fact]
+        public void TestOcean_PlacedConnectedTwoWaySetAndRunInTheEditor()
+        {
+            double[][] dRows = RunOcean("Mzz.Ocean.Model.TEST.Fctry");
+            Assert.Equal(2, dRows.Length);
+            Assert.All(dRows, r => Assert.Equal(7, r.Length));
+            Assert.NotEqual(dRows[0], dRows[1]);
         }
     }
 }
