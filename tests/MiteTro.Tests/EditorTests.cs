@@ -54,14 +54,15 @@ namespace MiteTro.Tests
             return true;
         }
 
-        /// <summary>The model of kind sKind chosen on its tab of the library screen and Set.</summary>
-        internal static void SetOnLibraryScreen(ProgramRun csRun, string sKind)
+        /// <summary>The model of kind sKind (of library sLibrary when given) chosen on its tab of the library screen and Set.</summary>
+        internal static void SetOnLibraryScreen(ProgramRun csRun, string sKind, string sLibrary = null)
         {
             McDotNetLibraryCtlForm csLibrary = csRun.Form<McDotNetLibraryCtlForm>();
             ListView[] csViews = Field<ListView[]>(csLibrary, "m_csModelListViews");
-            int iTab = Array.FindIndex(csViews, v => v.Items.Cast<ListViewItem>().Any(i => Kind(i) == sKind));
+            Func<ListViewItem, bool> csIs = i => Kind(i) == sKind && (sLibrary == null || ((McModelInfo)i.Tag).GetLibraryID().ToString() == sLibrary);
+            int iTab = Array.FindIndex(csViews, v => v.Items.Cast<ListViewItem>().Any(csIs));
             Field<TabControl>(csLibrary, "Model_TabControl").SelectedIndex = iTab;
-            csViews[iTab].Items.Cast<ListViewItem>().First(i => Kind(i) == sKind).Selected = true;
+            csViews[iTab].Items.Cast<ListViewItem>().First(csIs).Selected = true;
             Press(csLibrary, "Set");
         }
 
@@ -83,11 +84,11 @@ namespace MiteTro.Tests
             Mouse(csForm, "MouseUp", pView);
         }
 
-        /// <summary>Places a model of kind sKind at pView: Set on the library screen, then a click on the canvas.</summary>
-        internal static void Place(ProgramRun csRun, McDotNetModelCtlForm csForm, string sKind, Point pView)
+        /// <summary>Places a model of kind sKind (of library sLibrary when given) at pView: Set on the library screen, then a click on the canvas.</summary>
+        internal static void Place(ProgramRun csRun, McDotNetModelCtlForm csForm, string sKind, Point pView, string sLibrary = null)
         {
             long lCount = csForm.GetStructInfo().GetElmCount();
-            SetOnLibraryScreen(csRun, sKind);
+            SetOnLibraryScreen(csRun, sKind, sLibrary);
             csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedModel") != null && Field<McModelInfo>(csForm, "m_csPickedModel").GetModelKind().ToString() == sKind);
             Click(csForm, pView);
             Assert.Equal(lCount + 1, csForm.GetStructInfo().GetElmCount());

@@ -171,6 +171,8 @@ namespace MiteTro.Tests
             File.AppendAllText(Home.Path_("conf/MiteTro.cfg"), sSettings);
             Home.Write("conf/MiteTroData.ini", "DATAHOME=" + Home.Path_("Data") + "\n");
             csPrepare?.Invoke(Home);
+            // a new process has no property screen factories yet (the editor loads them on first use)
+            MiteTro.BELVOLOR.CoreImpl.Model.McPropertyScreenFactorySet.g_McPropertyScreenFactorySet = null;
             Controller.SetSystemController(Controller);
             Controller.SetConfigureFileName(new HySString("MiteTro.cfg"));
             Assert.True(Controller.Initialize());
