@@ -23,9 +23,10 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
     /// tree) is placed by a click on the canvas; a click selects (Ctrl adds), a drag moves the
     /// selection, a drag with Shift from one element to another connects them; a double click on
     /// a group opens it, on the empty canvas of an opened group goes back out. The edit menu
-    /// (MenuCallBack) deletes, groups, disbands, undoes and redoes. An overview map and an element
-    /// tree show the network; the list at the bottom shows the structure check messages. A double
-    /// click on an element opens its property screen, on a line its transfer data screen.
+    /// (MenuCallBack) deletes, groups, disbands, undoes and redoes, cuts, copies and pastes. An
+    /// overview map and an element tree show the network; the list at the bottom shows the
+    /// structure check messages. A double click on an element opens its property screen, on a
+    /// line its transfer data screen.
     /// </summary>
     public class McDotNetModelCtlForm : HySDotNetForm
     {
@@ -75,6 +76,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         private McDotNetModelCtlSimpleMapForm m_csSimpleMapForm;
         /// <summary>element tree (null until shown)</summary>
         private McDotNetModelTreeForm m_csTreeForm;
+        /// <summary>copies of the elements last copied or cut and of the connections between them (null until then), which Paste places again</summary>
+        private object[] m_csPasteData;
         /// <summary>mouse state</summary>
         private Point m_pMouseDown;
         private Point m_pMouseLast;
@@ -644,7 +647,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         {
             bool bEdit = lCallBackNumber == BELVOLOR_EDIT_DELETE || lCallBackNumber == BELVOLOR_EDIT_PART_GROUP
                 || lCallBackNumber == BELVOLOR_EDIT_CONVEGENT_CALC_GROUP || lCallBackNumber == BELVOLOR_EDIT_DISBAND
-                || lCallBackNumber == BELVOLOR_EDIT_UNDO || lCallBackNumber == BELVOLOR_EDIT_REDO;
+                || lCallBackNumber == BELVOLOR_EDIT_UNDO || lCallBackNumber == BELVOLOR_EDIT_REDO
+                || lCallBackNumber == BELVOLOR_EDIT_CUT || lCallBackNumber == BELVOLOR_EDIT_PASTE;
             if (bEdit && m_bEditLock) return false;
             if (lCallBackNumber == BELVOLOR_EDIT_UNDO) return Undo();
             if (lCallBackNumber == BELVOLOR_EDIT_REDO) return Redo();
@@ -660,6 +664,39 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 PushStructPoint();
                 m_csGraphicsMng.DelElement(m_csGraphicsMng.GetElementList(), m_csGraphicsMng.GetLineList(), m_csGraphicsMng.GetPossessionElement() as McGraphicsGroupElement);
                 m_csGraphicsMng.ClearSelectionList();
+            }
+            else if (lCallBackNumber == BELVOLOR_EDIT_COPY || lCallBackNumber == BELVOLOR_EDIT_CUT)
+            {
+                // the selected elements (not lines or ports) and the connections between them, as they are now; Cut then deletes the selection
+                List<McGraphicsElement> csSelected = m_csGraphicsMng.GetSelectionList().FindAll(e => e.GetViewerElm() != null);
+                if (csSelected.Count == 0) return false;
+                List<McStructConnection> csLines = new List<McStructConnection>();
+                McStructGroupElement csLevel = CurrentStruct();
+                for (long i = 0; i < csLevel.GetConnectionCount(); i++)
+                {
+                    HySIdentifier csFrom = null, csTo = null;
+                    csLevel.GetConnection(i).GetConnectionElement(ref csFrom, ref csTo);
+                    if (csSelected.Exists(e => e.Equal(csFrom)) && csSelected.Exists(e => e.Equal(csTo))) csLines.Add(csLevel.GetConnection(i));
+                }
+                m_csPasteData = (object[])HySDataDuplicate.DupliCateData(new object[] { csSelected.ConvertAll(e => e.GetViewerElm()), csLines });
+                if (lCallBackNumber == BELVOLOR_EDIT_CUT) return MenuCallBack(BELVOLOR_EDIT_DELETE);
+            }
+            else if (lCallBackNumber == BELVOLOR_EDIT_PASTE)
+            {
+                if (m_csPasteData == null) return false;
+                object[] csData = (object[])HySDataDuplicate.DupliCateData(m_csPasteData);
+                List<McStructConnection> csLines = (List<McStructConnection>)csData[1];
+                Dictionary<string, HySID> csIDs = new Dictionary<string, HySID>();
+                PushStructPoint();
+                ((List<McStructElement>)csData[0]).ForEach(e => PasteStructElement(CurrentStruct(), e, csLines, csIDs));
+                PasteConnections(csLines, CurrentStruct(), csIDs);
+                ReloadStruct(m_csGraphicsMng.GetStructInfo());
+                // the new elements are selected and keep their layout: its smallest centre X and Y go to the last click on the canvas
+                HySDataLinkedList csPasted = new HySDataLinkedList();
+                m_csGraphicsMng.GetElementList().FindAll(e => csIDs.ContainsValue(e.GetID() as HySID)).ForEach(e => { csPasted.AddLast(e); m_csGraphicsMng.AddSelectionList(e); });
+                long lX = 0, lY = 0;
+                McViewTransFormer.PasteMinimumXYCheck(csPasted, ref lX, ref lY);
+                m_csGraphicsMng.MoveObject((int)((m_pMouseDown.X + m_pDispPoint.X) * 100 / m_lDispScale - lX), (int)((m_pMouseDown.Y + m_pDispPoint.Y) * 100 / m_lDispScale - lY));
             }
             else if (lCallBackNumber == BELVOLOR_EDIT_PART_GROUP || lCallBackNumber == BELVOLOR_EDIT_CONVEGENT_CALC_GROUP)
             {
@@ -719,6 +756,78 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             }
             RefreshmentModelCtlForm();
             return true;
+        }
+
+        /// <summary>
+        /// Adds to group csTo a copy of element csFrom (of a copy taken by Copy or Cut) with new IDs:
+        /// its name, model information, place, size, rotation and ports (a plain port when a
+        /// connection of csLines, those pasted with it, uses it); a group's members and connections
+        /// too. csIDs maps the old element and port IDs to the new ones.
+        /// </summary>
+        private static void PasteStructElement(McStructGroupElement csTo, McStructElement csFrom, List<McStructConnection> csLines, Dictionary<string, HySID> csIDs)
+        {
+            McStructElement csNew = csTo.AddElement(csFrom.GetSymbolDrawKind(), csFrom.GetDrawSubKind());
+            csIDs[csFrom.GetID().ToString()] = (HySID)csNew.GetID();
+            csNew.SetElementName(csFrom.GetElementName());
+            csNew.SetModelInfo(csFrom.GetModelInfo());
+            long lX = 0, lY = 0;
+            csFrom.GetPosition(ref lX, ref lY);
+            csNew.SetPosition(lX, lY);
+            csFrom.GetElementSize(ref lX, ref lY);
+            csNew.SetElementSize(lX, lY);
+            csNew.SetRotate(csFrom.GetRotate());
+            for (long i = 0; i < csFrom.GetPortCount(); i++)
+            {
+                McStructPort csPort = csFrom.GetPort(i);
+                McStructTransPort csRelay = csPort as McStructTransPort;
+                if (csRelay == null && !csLines.Exists(c => PortOf(c, csPort.GetID()))) continue;
+                McStructPort csNewPort = (csRelay == null) ? csNew.AddPort(csPort.GetSymbolDrawKind(), null) : ((McStructGroupElement)csNew).AddRelayPort(csPort.GetSymbolDrawKind(), null);
+                csIDs[csPort.GetID().ToString()] = (HySID)csNewPort.GetID();
+                csPort.GetPosition(ref lX, ref lY);
+                csNewPort.SetPosition(lX, lY);
+                csNewPort.SetRotate(csPort.GetRotate());
+                if (csRelay == null) continue;
+                csRelay.GetInnerPosition(ref lX, ref lY);
+                ((McStructTransPort)csNewPort).SetInnerPosition(lX, lY);
+            }
+            McStructGroupElement csGroup = csFrom as McStructGroupElement;
+            if (csGroup == null) return;
+            List<McStructConnection> csInner = new List<McStructConnection>();
+            for (long i = 0; i < csGroup.GetConnectionCount(); i++) csInner.Add(csGroup.GetConnection(i));
+            for (long i = 0; i < csGroup.GetElmCount(); i++) PasteStructElement((McStructGroupElement)csNew, csGroup.GetElement(i), csInner, csIDs);
+            PasteConnections(csInner, (McStructGroupElement)csNew, csIDs);
+        }
+
+        /// <summary>True when connection csLine starts or ends at port csPortID.</summary>
+        private static bool PortOf(McStructConnection csLine, HySIdentifier csPortID)
+        {
+            HySIdentifier csFromPort = null, csToPort = null;
+            csLine.GetConnectionPort(ref csFromPort, ref csToPort);
+            return csPortID.Equals(csFromPort) || csPortID.Equals(csToPort);
+        }
+
+        /// <summary>Adds to group csTo a copy (a new ID, its name and transfer data) of each connection of csLines whose ends were pasted (csIDs: old IDs to new).</summary>
+        private static void PasteConnections(List<McStructConnection> csLines, McStructGroupElement csTo, Dictionary<string, HySID> csIDs)
+        {
+            foreach (McStructConnection csLine in csLines)
+            {
+                HySIdentifier csFrom = null, csToElm = null, csFromPort = null, csToPort = null;
+                csLine.GetConnectionElement(ref csFrom, ref csToElm);
+                csLine.GetConnectionPort(ref csFromPort, ref csToPort);
+                if (!Array.TrueForAll(new[] { csFrom, csToElm, csFromPort, csToPort }, e => csIDs.ContainsKey(e.ToString()))) continue;
+                HySID csF = csIDs[csFrom.ToString()], csFP = csIDs[csFromPort.ToString()], csT = csIDs[csToElm.ToString()], csTP = csIDs[csToPort.ToString()];
+                McStructConnection csNew = new McStructConnection(McStructGroupElement.CreateNewID("C"), csF, csFP, csT, csTP);
+                // a relay port of a pasted member group keeps the ports of its outside connection, as MakeGroup gives them
+                foreach (McStructElement csEnd in new[] { csTo.GetElement(csF), csTo.GetElement(csT) })
+                {
+                    McStructTransPort csRelay = (csEnd == null) ? null : (csEnd.GetPort(csFP) ?? csEnd.GetPort(csTP)) as McStructTransPort;
+                    if (csRelay != null) csRelay.SetRelayPortPair(csFP, csTP);
+                }
+                csNew.SetConnectionName(csLine.GetConnectionName());
+                csNew.SetTranInfoPropertyInfo(csLine.GetTranInfoPropertyInfo(), null);
+                csNew.SetTranInfoInitialInfo(csLine.GetTranInfoInitialInfo());
+                csTo.AddConnectionUsedByUndoRedoOnly(csNew);
+            }
         }
 
         /// <summary>

@@ -156,7 +156,7 @@ namespace MiteTro.Tests
 
         /// <summary>
         /// Three elements connected by Shift+drags, one moved; the Delete key, Edit > Undo and Redo;
-        /// Select all and Group; the group opened by a double click and left by one on the empty
+        /// Edit > Copy, Cut and Paste; Select all and Group; the group opened by a double click and left by one on the empty
         /// canvas; the overview map and the element tree of the Model menu.
         /// </summary>
         [Fact]
@@ -191,6 +191,35 @@ namespace MiteTro.Tests
                 csRun.Menu(McDefine.BELVOLOR_EDIT_REDO);
                 Assert.Equal(2, csForm.GetStructInfo().GetElmCount());
                 csRun.Menu(McDefine.BELVOLOR_EDIT_UNDO);
+
+                // a and b copied, pasted where the canvas was clicked: new elements with copies of
+                // their model information, joined by a copy of their line; Cut and Paste; Undo
+                Click(csForm, a);
+                Hold(Keys.Control, () => Click(csForm, b));
+                csRun.Menu(McDefine.BELVOLOR_EDIT_COPY);
+                Click(csForm, new Point(100, 300));
+                csRun.Menu(McDefine.BELVOLOR_EDIT_PASTE);
+                Assert.Equal(5, csForm.GetStructInfo().GetElmCount());
+                Assert.Equal(3, csForm.GetStructInfo().GetConnectionCount());
+                McGraphicsElement csA = csMng.GetElementList()[0], csCopy = csForm.HitTest(new Point(100, 300));
+                Assert.NotEqual(csA.GetID(), csCopy.GetID());
+                Assert.Equal(csCopy.GetID(), csCopy.GetModelInfo().GetElementID());
+                Assert.Equal(BASIN, csCopy.GetModelInfo().GetModelKind().ToString());
+                Assert.NotSame(csA.GetModelInfo().GetPropertyInfo(), csCopy.GetModelInfo().GetPropertyInfo());
+                Assert.Equal(2, csMng.GetSelectionList().Count);
+                Assert.NotNull(csForm.HitTest(new Point(300, 300)));
+                Assert.Contains(csMng.GetLineList(), l => l.GetPort(0).GetParentElm() == csCopy);
+                csRun.Menu(McDefine.BELVOLOR_EDIT_CUT);
+                Assert.Equal(3, csForm.GetStructInfo().GetElmCount());
+                Assert.Equal(2, csForm.GetStructInfo().GetConnectionCount());
+                Click(csForm, new Point(100, 400));
+                csRun.Menu(McDefine.BELVOLOR_EDIT_PASTE);
+                Assert.Equal(5, csForm.GetStructInfo().GetElmCount());
+                Assert.Equal(3, csForm.GetStructInfo().GetConnectionCount());
+                Assert.NotNull(csForm.HitTest(new Point(300, 400)));
+                csRun.Menu(McDefine.BELVOLOR_EDIT_UNDO);
+                Assert.Equal(3, csForm.GetStructInfo().GetElmCount());
+                Assert.Equal(2, csForm.GetStructInfo().GetConnectionCount());
 
                 csRun.Menu(McDefine.BELVOLOR_EDIT_SELECTALL);
                 Assert.Equal(5, csMng.GetSelectionList().Count);
