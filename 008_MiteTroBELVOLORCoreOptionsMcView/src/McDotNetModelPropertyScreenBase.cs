@@ -145,11 +145,12 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         public virtual void GetRelativePathBasedOnProjectGroup(HySString csFullPath, ref HySString csRelativePath)
         {
-            String sGroupDir = GetProjectGroupDirectory().ToString() + "\\";
+            // a '/' path (Mono's file dialog) is compared, and kept, in the '\\' form of the group folder
+            String sGroupDir = GetProjectGroupDirectory().ToString().Replace('/', '\\') + "\\";
             String sFullPath = csFullPath.ToString();
-            if (sFullPath.StartsWith(sGroupDir, StringComparison.OrdinalIgnoreCase))
+            if (sFullPath.Replace('/', '\\').StartsWith(sGroupDir, StringComparison.OrdinalIgnoreCase))
             {
-                csRelativePath = new HySString(sFullPath.Substring(sGroupDir.Length));
+                csRelativePath = new HySString(sFullPath.Substring(sGroupDir.Length).Replace('/', '\\'));
             }
             else
             {
