@@ -329,6 +329,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                 csGroup.AddElement(csElement);
                 m_csElementList.Add(csElement);
                 csMade[csID.ToString()] = csElement;
+                // the model's settings may name files of the project group (GetProjectGroupDirectory)
+                csElement.SetSimDataContainer(m_csDataContainer);
                 if (csModelInfo != null)
                 {
                     // the initial information is only preset: an element given it with its settings
