@@ -57,10 +57,10 @@ namespace MiteTro.Stubs.NativeModel
             return csProperty;
         }
 
-        /// <summary>no initial values</summary>
+        /// <summary>no initial values (an empty initial info, which the property screens show)</summary>
         public override McPropertyInfoRoot CreateModelInitialInfo(HySID csLibraryID, HySObjectKind csModelKind)
         {
-            return null;
+            return NATIVE_EXAMPLE.Equals(csModelKind) ? new McInitialInfo(LIBRARY_ID, csModelKind) : null;
         }
 
         /// <summary>the one kind offered</summary>
