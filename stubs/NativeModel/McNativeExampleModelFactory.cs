@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorModelDLLWrapper;
@@ -6,6 +5,7 @@ using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.HYSSOP.CoreImpl.HSData;
+using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.Interface.HSData;
 
 namespace MiteTro.Stubs.NativeModel
@@ -71,10 +71,10 @@ namespace MiteTro.Stubs.NativeModel
             return csList;
         }
 
-        /// <summary>a relative library name taken in the program's folder</summary>
+        /// <summary>a relative library name taken in the program's folder (home\bin)</summary>
         public static string FullPath(string sPath)
         {
-            return Path.IsPathRooted(sPath) ? sPath : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, sPath);
+            return Path.IsPathRooted(sPath) ? sPath : Path.Combine(HySEnvInf.GetHomeDirectory().ToString(), "bin", sPath);
         }
     }
 }

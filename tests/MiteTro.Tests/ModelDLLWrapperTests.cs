@@ -1,5 +1,9 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.Interface.Controller;
 using MiteTro.BELVOLOR.Interface.Data;
@@ -16,7 +20,8 @@ namespace MiteTro.Tests
 {
     /// <summary>
     /// The 64-bit model library wrapper (012) through the example model and the native stand-in
-    /// (stubs/NativeModel, built into bin/ by build-and-test).
+    /// (stubs/NativeModel, built into bin/ by build-and-test): placed and run in the program, and
+    /// the wrapper's rules for failure codes, missing exports and the reanalysis step.
     /// </summary>
     [Collection("home")]
     public class ModelDLLWrapperTests
@@ -51,34 +56,49 @@ namespace MiteTro.Tests
             return csModel;
         }
 
+        /// <summary>
+        /// The example placed from the library screen of the program as Program starts it, built
+        /// and started from the Project menu, runs to the goal on the native stand-in (the wrapper
+        /// asks the library whether the target is reached: the run ends only if it steps); with
+        /// DLL_PATH set on its property screen to a library that does not exist, the start is
+        /// refused at the initialisation, which the message list and the log tell.
+        /// </summary>
         [Fact]
-        public void ExampleModel_StepsThroughTheNativeLibrary_UntilItReportsTheTarget()
+        public void ExamplePlacedAndRun_RunsToTheGoal_AMissingLibraryIsRefused()
         {
-            bool bInit;
-            McNativeExampleModel csModel = Start(new McNativeExampleModel(LIB), 10.0, out bInit);
-            HySDataLinkedList csIn = new HySDataLinkedList();
-            HySDataLinkedList csOut = new HySDataLinkedList();
-            Assert.True(bInit);
-            Assert.True(csModel.ReadyCalculation());
-            int iSteps = 0;
-            foreach (double dTarget in new[] { 1030.0, 1060.0 })
+            using (ProgramRun csRun = new ProgramRun("", h => File.Copy(LIB, h.Path_("bin/libnative_model.so"))))
             {
-                csModel.SetTargetTime(new HySTime(dTarget));
-                // the library's own time decides: the model's time is not compared in forecast mode
-                for (int i = 0; i < 100 && !csModel.IsConverged(); i++)
+                McDotNetModelCtlForm csForm = EditorTests.NewProject(csRun, "Native", "native");
+                Point p = new Point(100, 100);
+                EditorTests.Place(csRun, csForm, McNativeExampleModelFactory.NATIVE_EXAMPLE.ToString(), p);
+                Func<string> csStatus = () => TestProgram.Field<ToolStripStatusLabel>(csRun.Viewer.GetMainForm(), "m_csStatusLabel").Text;
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_BUILD);
+                csRun.Until(() => csStatus() == "native:Model built");
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_START);
+                csRun.Until(() => csStatus() == "native:Calculation complete");
+
+                csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
+                csRun.Answer = f =>
                 {
-                    Assert.Equal(0, csModel.Calculate(ref csIn));
-                    Assert.Equal(0, csModel.DataFusion(ref csOut));
-                    csModel.GainSimulationTime();
-                    iSteps++;
-                }
-                Assert.True(csModel.IsConverged());
-                Assert.Equal(dTarget, csModel.GetSimulationTime().GetTime());
+                    if (!(f is McDotNetModelCellPropertyDetailForm)) return false;
+                    TestProgram.Field<DataGridView>(f, "ModelPropertyDataGridView").Rows.Cast<DataGridViewRow>()
+                        .Single(r => (string)r.Cells[2].Value == McNativeExampleModelFactory.DLL_PATH).Cells[1].Value = "libnosuch_model.so";
+                    f.BeginInvoke(new Action(() => TestProgram.Field<Button>(f, "ParaSet").PerformClick()));
+                    return true;
+                };
+                EditorTests.Mouse(csForm, "MouseDoubleClick", p, MouseButtons.Left, 2);
+                McDotNetModelCellPropertyForm csProperty = csRun.Form<McDotNetModelCellPropertyForm>();
+                TestProgram.Field<Button>(csProperty, "DetailSet").PerformClick();
+                TestProgram.Field<Button>(csProperty, "ParaSet").PerformClick();
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_BUILD);
+                csRun.Until(() => csStatus() == "native:Model built");
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_START);
+                csRun.Until(() => csStatus() == "native:Calculation could not start");
+                ListBox csList = TestProgram.Field<ListBox>(csForm, "m_csLogList");
+                Assert.Contains(csList.Items.Cast<object>(), o => o.ToString().Contains("McNativeExampleModel.Initialize"));
+                Assert.Contains("model library not usable: " + Path.Combine(csRun.Home.Path_("bin"), "libnosuch_model.so"),
+                    File.ReadAllText(Directory.GetFiles(csRun.Home.Path_("log"), "*.log").Single()));
             }
-            Assert.Equal(6, iSteps);
-            Assert.True(csModel.CompleteCalculation());
-            // the library has ended its run: a second completion is its failure code
-            Assert.False(csModel.CompleteCalculation());
         }
 
         [Fact]

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using MiteTro.BELVOLOR.CoreImpl.Controller;
 using MiteTro.BELVOLOR.CoreImpl.Data;
 using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
@@ -14,14 +13,14 @@ using Xunit;
 
 namespace MiteTro.Tests
 {
-    /// <summary>The developer sample library (024) made through its factory and run in a subsystem.</summary>
+    /// <summary>The developer sample library's (024) calculation models made through its factory and run in a subsystem (its CSV and transfer data models: DeveloperSampleTests).</summary>
     public class SampleModelTests
     {
         private static readonly HySID LIB = McModelSampleDefine.SAMPLE_MODEL_LIB;
         private static readonly McModelFactory Factory = TestLibrary.CreateFactory("MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper");
 
         /// <summary>An element with the factory's model, state, (edited) property and initial values.</summary>
-        private static McCalElement Element(string sID, HySObjectKind csKind, Action<McCellModelPropertyInfo> csEdit = null, Action<McInitialInfo> csInit = null)
+        private static McCalElement Element(string sID, HySObjectKind csKind, Action<McCellModelPropertyInfo> csEdit = null)
         {
             McCalElement csElm = new McCalElement(new HySID(sID));
             csElm.SetCalModel(Factory.CreateCalModel(LIB, csKind, new HySID(sID)));
@@ -29,43 +28,28 @@ namespace MiteTro.Tests
             McCellModelPropertyInfo csProp = (McCellModelPropertyInfo)Factory.CreateModelPropertyInfo(LIB, csKind);
             csEdit?.Invoke(csProp);
             csElm.GetCalModel().SetProperty(csProp);
-            McInitialInfo csInitial = (McInitialInfo)Factory.CreateModelInitialInfo(LIB, csKind);
-            csInit?.Invoke(csInitial);
-            csElm.PresetInitializeData(csInitial);
+            csElm.PresetInitializeData(Factory.CreateModelInitialInfo(LIB, csKind));
             return csElm;
         }
 
-        /// <summary>Transfer data from pattern csSend of csUpperKind to pattern csRecv of csLowerKind (lDim x lDim2 x lDim3 cells).</summary>
-        private static McTranInfo Tran(HySObjectKind csUpperKind, HySID csSend, HySObjectKind csLowerKind, HySID csRecv, long lDim, long lDim2 = 0, long lDim3 = 0)
+        /// <summary>Transfer data from pattern csSend of csUpperKind to pattern csRecv of csLowerKind (lDim cells).</summary>
+        private static McTranInfo Tran(HySObjectKind csUpperKind, HySID csSend, HySObjectKind csLowerKind, HySID csRecv, long lDim)
         {
             McCellModelPropertyInfo csUp = (McCellModelPropertyInfo)Factory.CreateModelPropertyInfo(LIB, csUpperKind);
             McCellModelPropertyInfo csLow = (McCellModelPropertyInfo)Factory.CreateModelPropertyInfo(LIB, csLowerKind);
             McTranInfoPattern csSendPtn = (McTranInfoPattern)csUp.GetSendPattern(csSend);
             McCellArrayTranInfoPropertyInfo csProp = new McCellArrayTranInfoPropertyInfo(LIB, csSendPtn.GetTranInfoKind());
-            if (lDim3 > 0)
-            {
-                csProp.SetDim(lDim, lDim2, lDim3);
-            }
-            else if (lDim2 > 0)
-            {
-                csProp.SetDim(lDim, lDim2);
-            }
-            else
-            {
-                csProp.SetDim(lDim);
-            }
+            csProp.SetDim(lDim);
             csProp.SetMaxRecordDataNum(10);
             csProp.SetSendTranInfoPattern(csSendPtn);
             csProp.SetReceiveTranInfoPattern(csLow.GetReceivePattern(csRecv));
-            McTranInfo csTran = (lDim3 > 0) ? new McTimeSeriesD3CellArrayTranInfo(csProp)
-                : (lDim2 > 0) ? new McTimeSeriesD2CellArrayTranInfo(csProp)
-                : McTranInfoDefine.SINGLE_CELL_SERIAL.Equals(csSendPtn.GetTranInfoKind())
+            McTranInfo csTran = McTranInfoDefine.SINGLE_CELL_SERIAL.Equals(csSendPtn.GetTranInfoKind())
                 ? (McTranInfo)new McTimeSeriesSingleCellTranInfo(csProp) : new McTimeSeriesD1CellArrayTranInfo(csProp);
             csTran.SetProperty(csProp);
             return csTran;
         }
 
-        /// <summary>Runs csUpper -> csLower over csTran for iSteps steps of dStep seconds from dStart; false when a check fails.</summary>
+        /// <summary>Runs csUpper -> csLower over csTran for iSteps steps of dStep seconds; false when a check fails.</summary>
         private static bool Run(McCalElement csUpper, McCalElement csLower, McTranInfo csTran, double dStep, int iSteps, double dStart = 0)
         {
             McGrElement csGroup = new McGrElement(new HySID("G"));
@@ -89,18 +73,7 @@ namespace MiteTro.Tests
                 return false;
             }
             McTranInfoDataPool.SetSimInfo("", new HySTime(dStart), new HySTime(dStart + dStep * iSteps), csStep);
-            if (csTran is McTimeSeriesD3CellArrayTranInfo csD3)
-            {
-                csD3.SetUpperElmTimeStep();
-            }
-            else if (csTran is McTimeSeriesD2CellArrayTranInfo csD2)
-            {
-                csD2.SetUpperElmTimeStep();
-            }
-            else
-            {
-                ((McTimeSeriesD1CellArrayTranInfo)csTran).SetUpperElmTimeStep();
-            }
+            ((McTimeSeriesD1CellArrayTranInfo)csTran).SetUpperElmTimeStep();
             McTranInfoDataPool.RegisterDataType("");
             if (!csGroup.IsAbleToCalculate(ref csErrors) || !csGroup.SimInitialize())
             {
@@ -176,81 +149,6 @@ namespace MiteTro.Tests
             Assert.True(csAlone.Prepare(ref csErrors));
             Assert.False(csAlone.IsAbleToCalculate(ref csErrors));
             Assert.True(((McStructCheckData)csErrors).GetCheckDataCount(McDefine.MessageLevel.Error) > 0);
-        }
-
-        /// <summary>The text a test output model writes for record i (minutes 10 i) of the 1-, 2- or 3-D test file.</summary>
-        private static string Record(int iDim, int i)
-        {
-            string sTime = "2020/01/01 00:" + (i * 10).ToString("00") + ":00";
-            switch (iDim)
-            {
-                case 1: return sTime + "," + (i + 1) + "," + (i + 1) * 10;
-                case 2: return sTime + "\n," + (i + 1) + "," + (i + 2) + "\n," + (i + 3) + "," + (i + 4);
-                default: return sTime + "\n,Layer1," + (i + 1) + "," + (i + 2) + "\n,Layer2," + (i + 3) + "," + (i + 4);
-            }
-        }
-
-        [Theory]
-        [InlineData(1)]
-        [InlineData(2)]
-        [InlineData(3)]
-        public void FileModels_TheInputSendsTheFileRecordsAndTheOutputWritesThemThinnedByTheLag(int iDim)
-        {
-            string[] sHeads = { "HySCSVFileData,Ver1.0\nDataType, TimeSeries\nTime, Data0, Data1",
-                "HySCSVFileDim2Data,Ver1.0\nDataType, TimeSeries\nArray,2,x,2\nTime, Data",
-                "HySCSVFileDim3Data,Ver1.0\nDataType, TimeSeries\nArray,2,x,1,x,2\nTime, Data" };
-            HySObjectKind[] csInKinds = { McModelSampleDefine.TEST_FILE_IN_KIND, McModelSampleDefine.TEST_2DCSV_FILE_IN_KIND, McModelSampleDefine.TEST_D3CSV_FILE_IN_KIND };
-            HySObjectKind csOutKind = (iDim == 3) ? McModelSampleDefine.TEST_D3CSV_FILE_OUT_KIND : McModelSampleDefine.TEST_FILE_OUT_KIND;
-            HySID csPattern = (iDim == 1) ? McModelSampleDefine.IN_OUT_PATTERN_ANY : (iDim == 2) ? McModelSampleDefine.IN_OUT_PATTERN_ANY_D2 : McModelSampleDefine.IN_OUT_PATTERN_ANY_D3;
-            string sDir = Path.Combine(Path.GetTempPath(), "mitetro-sample-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(sDir);
-            string sIn = Path.Combine(sDir, "in.csv"), sOut = Path.Combine(sDir, "out.csv");
-            string sRecords = "";
-            for (int i = 0; i < 5; i++)
-            {
-                sRecords += "\n" + Record(iDim, i);
-            }
-            File.WriteAllText(sIn, sHeads[iDim - 1] + sRecords + "\n");
-
-            McCalElement csIn = Element("I", csInKinds[iDim - 1], p =>
-            {
-                p.SetInfo("sVer", "");
-                p.SetInfo("m_csInFileNameWithPath", sIn);
-                p.SetInfo("m_lSeriesNum", 2L);
-                p.SetInfo("m_lDim1", 2L);
-                p.SetInfo("m_lDim2", iDim == 3 ? 1L : 2L);
-                p.SetInfo("m_lDim3", 2L);
-            });
-            McCalElement csOut = Element("O", csOutKind, p => { p.SetInfo("sVer", ""); p.SetInfo("m_csOutFileNameWithPath", sOut); },
-                i => i.SetInfo("OUTTIME_LAG", 1200.0));
-            McTranInfo csTran = Tran(csInKinds[iDim - 1], csPattern, csOutKind, csPattern, 2, iDim == 1 ? 0 : iDim == 2 ? 2 : 1, iDim == 3 ? 2 : 0);
-            double dT0 = (new DateTime(2020, 1, 1) - new DateTime(1970, 1, 1)).TotalSeconds;
-            Assert.True(Run(csIn, csOut, csTran, 600, 5, dT0));
-
-            // Records at 0, 10, … 40 minutes; with a lag of 20 minutes those at 0, 20 and 40 are written.
-            string sExpected = sHeads[iDim - 1] + "\n" + Record(iDim, 0) + "\n" + Record(iDim, 2) + "\n" + Record(iDim, 4) + "\n";
-            Assert.Equal(sExpected, File.ReadAllText(sOut).Replace("\r\n", "\n"));
-            Directory.Delete(sDir, true);
-        }
-
-        [Fact]
-        public void TransferSample_SendsItsCountOnEveryCellAndTheLowerSampleReceivesIt()
-        {
-            McCalElement csA = Element("A", McModelSampleDefine.TEST_TRANINFO_KIND);
-            McCalElement csB = Element("B", McModelSampleDefine.TEST_TRANINFO_KIND);
-            McTranInfo csTran = Tran(McModelSampleDefine.TEST_TRANINFO_KIND, new HySID("D1_CELL_SERIAL_Out"),
-                McModelSampleDefine.TEST_TRANINFO_KIND, new HySID("D1_CELL_SERIAL_IN"), 3);
-            Assert.True(Run(csA, csB, csTran, 60, 3));
-
-            // The initial send counts too, so at 180 s the count is 4: cell i holds
-            // (i + 4, (4 + 1) * 2 * cos(i degrees, as 3.14 / 180), i).
-            McReceiveCellData csRecv = (McReceiveCellData)((McTimeSeriesD1CellArrayTranInfo)csTran).GetReceiveCellData();
-            csRecv.SetCurrentTime(new HySTime(180));
-            HySCellData csCell = csRecv.GetInterpolatedCell(2);
-            Assert.Equal(6.0, csRecv.Data(csCell, 0), 9);
-            Assert.Equal(10.0 * Math.Cos(3.14 * 2.0 / 360.0 * 2), csRecv.Data(csCell, 1), 9);
-            Assert.Equal(2.0, csRecv.Data(csCell, 2), 9);
-            Assert.Equal(4.0, ((TranInfoInOutSampleCalInfo)csA.GetCalInfo()).dTtlCnt);
         }
     }
 }

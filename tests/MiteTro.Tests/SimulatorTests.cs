@@ -19,7 +19,6 @@ using MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.Interface.HSData;
-using MiteTro.Stubs.NativeModel;
 using Xunit;
 using static MiteTro.Tests.TestProgram;
 
@@ -426,44 +425,6 @@ namespace MiteTro.Tests
                 Assert.Null(csSet.CreateCalModel(LIB, new HySObjectKind("NoSuchKind"), new HySID("x")));
                 Assert.Null(csInit.LoadLibrary(typeof(HySID).Assembly.Location));
             }
-        }
-
-        [Fact]
-        public void NativeExampleModel_RunsThroughItsLibrary_AMissingExportFailsTheInitialization()
-        {
-            WithProgram((csViewer, csWaitFor) =>
-            {
-                foreach (string sLib in new[] { ModelDLLWrapperTests.LIB, ModelDLLWrapperTests.PARTIAL_LIB })
-                {
-                    McStructInfo csStruct = new McStructInfo();
-                    McStructElement csElm = csStruct.AddElement(McDefine.SymbolDrawKind.SYMBOL_KIND_ELEMENT, new HySObjectKind());
-                    McCellModelPropertyInfo csProp = new McCellModelPropertyInfo(McNativeExampleModelFactory.LIBRARY_ID, McNativeExampleModelFactory.NATIVE_EXAMPLE);
-                    csProp.SetInfo(McNativeExampleModelFactory.DLL_PATH, sLib);
-                    csElm.SetModelInfo(new McModelInfo((HySID)csElm.GetID(), csProp, null));
-                    HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
-                    string sPrj = Path.GetFileNameWithoutExtension(sLib);
-                    csContainer.SetID(new HySID(sPrj));
-                    csContainer.SetData(McDefine.HYM_DATA_STRUCT_INFO, csStruct);
-                    csContainer.SetStartTime(new HySTime(0));
-                    csContainer.SetGoalTime(new HySTime(300));
-                    Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, sPrj, csContainer);
-                    Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, sPrj);
-                    Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
-                    Send(csViewer, HySEventObject.CMND_INITIALIZE_SIMULATION, 0, sPrj);
-                    long lInit = csWaitFor(HySEventObject.NOTICE_INITIALIZE_SIMULATION).GetSubEventNo();
-                    if (sLib == ModelDLLWrapperTests.PARTIAL_LIB)
-                    {
-                        Assert.NotEqual(McDefine.HYM_OK_SUBEVENT, lInit);
-                        continue;
-                    }
-                    Assert.Equal(McDefine.HYM_OK_SUBEVENT, lInit);
-                    // the wrapper asks the native library whether the target is reached: the run ends only if it steps
-                    Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, sPrj);
-                    Assert.NotNull(csWaitFor(HySEventObject.NOTICE_COMPLETE_SIMULATION));
-                    McSimulationStatus csStatus = (McSimulationStatus)csContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
-                    Assert.Equal(McSimulationStatus.CalculationStatus.FINISHED, csStatus.GetCalcStatus());
-                }
-            }, "NativeExampleModel.dll\n");
         }
 
         [Fact]
