@@ -491,6 +491,10 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                         {
                             base2 = new McDotNetTranInfoGeoPropertyScreen();
                         }
+                        else if (propertyInfo is McMutualTranInfoProperty)
+                        {
+                            base2 = new McDotNetMutualTranforPropertyScreen();
+                        }
                         else if (propertyInfo is McCellArrayTranInfoPropertyInfo)
                         {
                             base2 = new McDotNetTranInfoCellPropertyScreen();
