@@ -343,7 +343,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 				{
 					UpperModelSelectPattern.ScrollBars = ScrollBars.Both;
 				}
-				pattern = m_csDownstreamPrpty.GetSendTranInfoPattern() as McTranInfoPattern;
+				pattern = m_csDownstreamPrpty?.GetSendTranInfoPattern() as McTranInfoPattern;
 				// For a mutual pattern the text is built from its downstream part.
 				if (pattern is McMutualTranInfoPattern)
 				{
@@ -365,7 +365,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 				{
 					LowerModelSelectPattern.ScrollBars = ScrollBars.Both;
 				}
-				pattern = m_csUpstreamPrpty.GetSendTranInfoPattern() as McTranInfoPattern;
+				pattern = m_csUpstreamPrpty?.GetSendTranInfoPattern() as McTranInfoPattern;
 				if (pattern is McMutualTranInfoPattern)
 				{
 					pattern = ((McMutualTranInfoPattern)pattern).GetDwnPattern();
@@ -833,7 +833,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 		/// <returns>なし</returns>
 		private void ConnectionDataInitial(int iInitSW)
 		{
-			// 8 is the cell count used whenever no pattern gives a data number.
+			// 8 is the cell count used whenever no pattern gives a data number. A half, its getter
+			// or a two-way pattern's characteristic not made yet (no pattern chosen on that side) is skipped.
 			long maxCell = 8;
 			long maxData = 0;
 
@@ -844,7 +845,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 				{
 					// The getter is sized from the receive pattern's data number, or 8 if there is
 					// none.
-					maxCell = ((McTranInfoPattern)m_csTempPropertyInfo.GetReceiveTranInfoPattern()).GetCellDataCharacteristic().GetDataNumber();
+					maxCell = ((McTranInfoPattern)m_csTempPropertyInfo.GetReceiveTranInfoPattern()).GetCellDataCharacteristic()?.GetDataNumber() ?? maxCell;
 				}
 				m_csTempPropertyInfo.SetCellDataGetter(new HySCellDataGetter(maxCell));
 				
@@ -859,7 +860,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 				//（直結による）初期設定
 				//データ部のデータ取得先のインデックスを初期化
 				maxData = 0;
-				if (m_csUpstreamPrpty.GetSendTranInfoPattern() != null)
+				if (m_csUpstreamPrpty?.GetSendTranInfoPattern() != null)
 				{
 					maxData = ((McTranInfoPattern)m_csUpstreamPrpty.GetSendTranInfoPattern()).GetCellDataCharacteristic().GetDataNumber();
 				}
@@ -867,7 +868,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 				// example, maxData=3 and maxCell=5 give 0,1,2,-1,-2.
 				for (long i = 0; i < maxData; i++)
 				{
-					m_csUpstreamPrpty.GetCellDataGetter().SetIdx(i, i);
+					m_csUpstreamPrpty?.GetCellDataGetter()?.SetIdx(i, i);
 				}
 				//有効でないインデックスを初期化
 				long j = -1;
@@ -875,7 +876,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 				// one.
 				for (long i = maxData; i < maxCell; i++)
 				{
-					m_csUpstreamPrpty.GetCellDataGetter().SetIdx(i, j);
+					m_csUpstreamPrpty?.GetCellDataGetter()?.SetIdx(i, j);
 					j--;
 				}
 			}
@@ -888,28 +889,28 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 				{
 					// maxData keeps 0 when there is no send pattern, so every slot from 0 up to 8
 					// gets a negative index.
-					maxData = ((McTranInfoPattern)m_csTempPropertyInfo.GetSendTranInfoPattern()).GetCellDataCharacteristic().GetDataNumber();
+					maxData = ((McTranInfoPattern)m_csTempPropertyInfo.GetSendTranInfoPattern()).GetCellDataCharacteristic()?.GetDataNumber() ?? 0;
 				}
 				long j = -1;
 				for (long i = maxData; i < maxCell; i++)
 				{
-					m_csTempPropertyInfo.GetCellDataGetter().SetIdx(i, j);
+					m_csTempPropertyInfo.GetCellDataGetter()?.SetIdx(i, j);
 					j--;
 				}
 				// 受信リスト設定（直結モデルにあわせている為、初期化なし）
 				maxData = 0;
-				if (m_csDownstreamPrpty.GetSendTranInfoPattern() != null)
+				if (m_csDownstreamPrpty?.GetSendTranInfoPattern() != null)
 				{
 					maxData = ((McTranInfoPattern)m_csDownstreamPrpty.GetSendTranInfoPattern()).GetCellDataCharacteristic().GetDataNumber();
 				}
 				for (long i = 0; i < maxData; i++)
 				{
-					m_csDownstreamPrpty.GetCellDataGetter().SetIdx(i, i);
+					m_csDownstreamPrpty?.GetCellDataGetter()?.SetIdx(i, i);
 				} 
 				j = -1;
 				for (long i = maxData; i < maxCell; i++)
 				{
-					m_csDownstreamPrpty.GetCellDataGetter().SetIdx(i, j);
+					m_csDownstreamPrpty?.GetCellDataGetter()?.SetIdx(i, j);
 					j--;
 				}
 				// 上流
