@@ -36,9 +36,10 @@ namespace MiteTro.Tests
         /// <summary>
         /// A line of the canvas between pFrom and pTo: selected, given the transfer data kind csKind
         /// on the library screen's Transfer data tab, then on its transfer data screen (a double
-        /// click) its sizes (text boxes by name) and the first send and receive patterns.
+        /// click) its sizes (text boxes by name) and the send and receive patterns of the
+        /// lists' places iPatterns (the first ones when not given).
         /// </summary>
-        private static void Transfer(ProgramRun csRun, McDotNetModelCtlForm csForm, Point pFrom, Point pTo, HySObjectKind csKind, params string[] sSizes)
+        internal static void Transfer(ProgramRun csRun, McDotNetModelCtlForm csForm, Point pFrom, Point pTo, HySObjectKind csKind, string[] sSizes, params int[] iPatterns)
         {
             Point pLine = new Point((pFrom.X + pTo.X) / 2, (pFrom.Y + pTo.Y) / 2);
             Func<int> csKinds = () => csForm.GetGraphicsManager().GetLineList().Count(l => l.GetViewerConnect().GetTranInfoPropertyInfo() != null);
@@ -49,7 +50,7 @@ namespace MiteTro.Tests
             Form csScreen = null;
             Func<Form, bool> csFill = f =>
             {
-                if (!(f is McDotNetTranInfoCellPropertyForm || f is McDotNetTranInfoGeoPropertyForm) || csScreen != null)
+                if (!(f is McDotNetTranInfoCellPropertyForm || f is McDotNetTranInfoGeoPropertyForm || f is McDotNetMutualTranforPropertyForm) || csScreen != null)
                 {
                     return csScreen == f;
                 }
@@ -58,21 +59,21 @@ namespace MiteTro.Tests
                 {
                     Field<TextBox>(f, sSizes[i]).Text = sSizes[i + 1];
                 }
-                Field<ComboBox>(f, "UpperModelPattern").SelectedIndex = 1;
-                Field<ComboBox>(f, "LowerModelPattern").SelectedIndex = 1;
+                Field<ComboBox>(f, "UpperModelPattern").SelectedIndex = (iPatterns.Length > 0) ? iPatterns[0] : 1;
+                Field<ComboBox>(f, "LowerModelPattern").SelectedIndex = (iPatterns.Length > 0) ? iPatterns[1] : 1;
                 f.BeginInvoke(new Action(() => Field<Button>(f, "ParaSet").PerformClick()));
                 return true;
             };
-            // the mesh kinds' screen is modal, the cell arrays' not
+            // the mesh kinds' screen is modal, the cell arrays' and the two-way one's not
             csRun.Answer = csFill;
             EditorTests.Mouse(csForm, "MouseDoubleClick", pLine, MouseButtons.Left, 2);
-            csFill(csScreen ?? csRun.Form<Form>(f => f is McDotNetTranInfoCellPropertyForm));
+            csFill(csScreen ?? csRun.Form<Form>(f => f is McDotNetTranInfoCellPropertyForm || f is McDotNetMutualTranforPropertyForm));
             csRun.Until(() => !csScreen.Visible);
             csRun.Answer = f => false;
         }
 
         /// <summary>The element at p: its property screen (a double click), Details (answered by csAnswer), OK.</summary>
-        private static void Settings(ProgramRun csRun, McDotNetModelCtlForm csForm, Point p, Func<Form, bool> csAnswer)
+        internal static void Settings(ProgramRun csRun, McDotNetModelCtlForm csForm, Point p, Func<Form, bool> csAnswer)
         {
             csRun.Answer = csAnswer;
             EditorTests.Mouse(csForm, "MouseDoubleClick", p, MouseButtons.Left, 2);
@@ -116,7 +117,7 @@ namespace MiteTro.Tests
         }
 
         /// <summary>Answers the editor's generic detail form: the values of the rows of the given keys, then OK.</summary>
-        private static Func<Form, bool> Rows(params string[] sKeyValues)
+        internal static Func<Form, bool> Rows(params string[] sKeyValues)
         {
             return f =>
             {
@@ -182,11 +183,11 @@ namespace MiteTro.Tests
                 {
                     EditorTests.Connect(csForm, pIn[i], pOut[i]);
                 }
-                Transfer(csRun, csForm, pIn[0], pOut[0], McTranInfoDefine.D1_CELL_SERIAL, "Dimensional1", "2");
-                Transfer(csRun, csForm, pIn[1], pOut[1], McTranInfoDefine.D2_CELL_SERIAL, "Dimensional1", "3", "Dimensional2", "2");
-                Transfer(csRun, csForm, pIn[2], pOut[2], McTranInfoDefine.D3_CELL_SERIAL, "Dimensional1", "2", "Dimensional2", "2", "Dimensional3", "2");
-                Transfer(csRun, csForm, pIn[3], pOut[3], McTranInfoDefine.D1_CELL_SERIAL, "Dimensional1", "3");
-                Transfer(csRun, csForm, pIn[4], pOut[4], McTranInfoDefine.D2_GIS_MESH_SERIAL, "Longitude", "2", "Latitude", "3");
+                Transfer(csRun, csForm, pIn[0], pOut[0], McTranInfoDefine.D1_CELL_SERIAL, new[] { "Dimensional1", "2" });
+                Transfer(csRun, csForm, pIn[1], pOut[1], McTranInfoDefine.D2_CELL_SERIAL, new[] { "Dimensional1", "3", "Dimensional2", "2" });
+                Transfer(csRun, csForm, pIn[2], pOut[2], McTranInfoDefine.D3_CELL_SERIAL, new[] { "Dimensional1", "2", "Dimensional2", "2", "Dimensional3", "2" });
+                Transfer(csRun, csForm, pIn[3], pOut[3], McTranInfoDefine.D1_CELL_SERIAL, new[] { "Dimensional1", "3" });
+                Transfer(csRun, csForm, pIn[4], pOut[4], McTranInfoDefine.D2_GIS_MESH_SERIAL, new[] { "Longitude", "2", "Latitude", "3" });
 
                 string[][] sDims = { new[] { "2" }, new[] { "3", "2" }, new[] { "2", "2", "2" } };
                 for (int i = 0; i < 3; i++)
@@ -231,7 +232,7 @@ namespace MiteTro.Tests
             }
         }
 
-        private static string Status(ProgramRun csRun)
+        internal static string Status(ProgramRun csRun)
         {
             return Field<ToolStripStatusLabel>(csRun.Viewer.GetMainForm(), "m_csStatusLabel").Text;
         }

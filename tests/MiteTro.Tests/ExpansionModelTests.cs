@@ -1,132 +1,66 @@
-using System.Collections.Generic;
-using MiteTro.BELVOLOR.CoreImpl.Controller;
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel;
+using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
+using MiteTro.BELVOLOR.Ocean.McOceanBaseModel;
 using MiteTro.BELVOLOR.CoreImpl.Data;
-using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
-using MiteTro.BELVOLOR.CoreImpl.Data.TranInfo;
 using MiteTro.BELVOLOR.CoreImpl.Model;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.Interface.Data;
-using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using Xunit;
 
 namespace MiteTro.Tests
 {
-    /// <summary>Shares the process-wide transfer data pool (McTranInfoDataPool), so not run beside the other classes using it.</summary>
-    [Collection("transfer data pool")]
+    /// <summary>The expansion model library (009): two-way links in the program, and its pattern rules.</summary>
+    [Collection("home")]
     public class ExpansionModelTests
     {
-        private static readonly HySID LIB = new HySID("Test.Lib");
-
         /// <summary>
-        /// A two-way model: each step it records what the partner sent, adds one to its level and
-        /// sends the level back on every two-way connection.
+        /// A two-way link placed in the program as Program starts it: the ocean sample nutrient and
+        /// phytoplankton (027, models on McInterCnnctModel) joined by a 1-D two-way connection,
+        /// its patterns (photosynthesis nutrient use) chosen on the two-way transfer data screen,
+        /// the nutrient sending its layers to a debug CSV output (026); built and run to the goal:
+        /// the phytoplankton's requests reached the nutrient.
         /// </summary>
-        private class Tank : McInterCnnctModel
-        {
-            public double Level;
-            public readonly List<double> Received = new List<double>();
-            public Tank(double dLevel) { Level = dLevel; SetCalInfo(new McInterCnnctModelCalInfo()); }
-            protected override bool Initialize(ref McPropertyInfoRoot csInitialData, long lInputDataNum, ref McReceiveCellDataIF[] csInputCellData) { return true; }
-            protected override bool SendInitData(long lOnlySendDataNum, ref McSendOnlyTranInfo[] csOnlySelDataCellData, long lRcvSndDataNum, ref McRdvSndTranInfoPair[] csRcvSndCelDataCellData)
-            {
-                SendData();
-                return true;
-            }
-            protected override void ReceiveData()
-            {
-                foreach (McRdvSndTranInfoPair csPair in m_csSndRcvCellData)
-                {
-                    Received.Add(csPair.m_csRcvInf.GetInterpolatedCellD1()[0].m_dData[0]);
-                }
-            }
-            protected override void SendData()
-            {
-                foreach (McRdvSndTranInfoPair csPair in m_csSndRcvCellData)
-                {
-                    csPair.m_csSndInf.PrepareSendCellD1()[0].m_dData[0] = Level;
-                }
-            }
-            protected override long Calculate(long lOnlyReceveDataNum, ref McReceiveOnlyTranInfo[] csOnlyReceiveCellData, long lOnlySendDataNum, ref McSendOnlyTranInfo[] csOnlySelDataCellData, long lRcvSndDataNum, ref McRdvSndTranInfoPair[] csRcvSndCelDataCellData)
-            {
-                Level += 1;
-                return 0;
-            }
-        }
-
-        /// <summary>A two-way transfer data joined as the system factory joins them: one D1 cell series per direction.</summary>
-        private static McTimeSeriesMutualCellTranInfor Mutual(McMutualTranInfoPattern csPattern)
-        {
-            foreach (McTranInfoPattern csSub in new[] { csPattern.GetDwnPattern(), csPattern.GetUpPattern() })
-            {
-                csSub.SetCellDataCharacteristic(csSub.CreateCellDataCharacteristic(1));
-            }
-            McMutualTranInfoProperty csProp = new McMutualTranInfoProperty(LIB, McTranInfoDefine.MUTUAL_D1_TRAN_SERIAL);
-            csProp.SetDim(1);
-            csProp.SetMaxRecordDataNum(10);
-            csProp.SetSendTranInfoPattern(csPattern);
-            csProp.SetReceiveTranInfoPattern(csPattern);
-            var (csDownProp, csUpProp) = csProp.GetTranInfoProperty();
-            McTimeSeriesD1CellArrayTranInfo csDown = new McTimeSeriesD1CellArrayTranInfo(csDownProp);
-            McTimeSeriesD1CellArrayTranInfo csUp = new McTimeSeriesD1CellArrayTranInfo(csUpProp);
-            csDown.SetProperty(csDownProp);
-            csUp.SetProperty(csUpProp);
-            McTimeSeriesMutualCellTranInfor csMutual = new McTimeSeriesMutualCellTranInfor(csProp);
-            csMutual.SetTranInfo(csDown, csUp);
-            return csMutual;
-        }
-
         [Fact]
-        public void LinkedBothWays_TheModelsExchangeTheirLevelsEachStep()
+        public void TwoWayLinkPlacedAndRun()
         {
-            McModelFactory csFactory = TestLibrary.CreateFactory("MiteTro.BELVOLOR.CoreOptionl.BelvolorExpansionModel");
-            Assert.Equal(McExpansionModelDefine.EXPANSION_MODEL_LIB, csFactory.CreateFactoryID());
-            McMutualTranInfoPattern csPattern = McExpansionModelFactory.CreateMutualTranInfo(
-                "heat", new HySID("HEAT"), McTranInfoDefine.MUTUAL_D1_TRAN_SERIAL, "heat down", "heat up");
-            McTimeSeriesMutualCellTranInfor csMutual = Mutual(csPattern);
-
-            McGrElement csGroup = new McGrElement(new HySID("G"));
-            McSubSystemCtl csCtl = new McSubSystemCtl();
-            csGroup.SetCalModel(csCtl);
-            McGroupPropertyInfo csGrProp = new McGroupPropertyInfo(LIB, McModelLibraryDefine.HYM_MODEL_SUBSYSTEM);
-            csGrProp.SetDataFusionTiming(McDefine.DataFusionTiming.SYNCHRONOUS);
-            csCtl.SetProperty(csGrProp);
-            McCalElement csA = new McCalElement(new HySID("A")), csB = new McCalElement(new HySID("B"));
-            Tank csTankA = new Tank(10), csTankB = new Tank(100);
-            csA.SetCalModel(csTankA);
-            csB.SetCalModel(csTankB);
-            csGroup.AddElement(csB);
-            csGroup.AddElement(csA);
-            csGroup.AddConnection(new HySID("AB"), csA, csB, csMutual);
-
-            HySTime csStep = new HySTime(60);
-            foreach (McCmnElement csElm in new McCmnElement[] { csGroup, csA, csB })
+            using (ProgramRun csRun = new ProgramRun())
             {
-                csElm.SetDeltaTime(csStep);
-            }
-            csGroup.SetStartTime(new HySTime(0));
-            csGroup.SetSimulationTime(new HySTime(0));
-            csGroup.SetSimuGoalTime(new HySTime(120));
-            McStructErrorInfo csErrors = new McStructCheckData();
-            Assert.True(csGroup.Prepare(ref csErrors) && csA.Prepare(ref csErrors) && csB.Prepare(ref csErrors));
-            McTranInfoDataPool.SetSimInfo("", new HySTime(0), new HySTime(120), csStep);
-            ((McTimeSeriesD1CellArrayTranInfo)csMutual.GetDownstream()).SetUpperElmTimeStep();
-            ((McTimeSeriesD1CellArrayTranInfo)csMutual.GetUpstream()).SetUpperElmTimeStep();
-            McTranInfoDataPool.RegisterDataType("");
-            Assert.True(csGroup.IsAbleToCalculate(ref csErrors));
-            Assert.True(csGroup.SimInitialize());
+                McDotNetModelCtlForm csForm = EditorTests.NewProject(csRun, "Ocean", "link");
+                Point pN = new Point(100, 100), pP = new Point(400, 100), pNOut = new Point(100, 300);
+                EditorTests.Place(csRun, csForm, MzOceanBaseDefine.FERTILIZER_KIND.ToString(), pN);
+                EditorTests.Place(csRun, csForm, MzOceanBaseDefine.PHYTOPLANKTONS_KIND.ToString(), pP);
+                EditorTests.Place(csRun, csForm, MzOceanBaseDefine.DEBUG_CSV_OUT_KIND.ToString(), pNOut);
+                csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
+                csRun.Until(() => TestProgram.Field<McModelInfo>(csForm, "m_csPickedModel") == null);
+                EditorTests.Connect(csForm, pN, pP);
+                EditorTests.Connect(csForm, pN, pNOut);
+                // the phytoplankton receives two two-way flows: photosynthesis CO2 absorption, then nutrient use
+                DeveloperSampleTests.Transfer(csRun, csForm, pN, pP, McTranInfoDefine.MUTUAL_D1_TRAN_SERIAL, new[] { "Dimensional1", "7" }, 1, 2);
+                DeveloperSampleTests.Transfer(csRun, csForm, pN, pNOut, McTranInfoDefine.D1_CELL_SERIAL, new[] { "Dimensional1", "7" });
+                DeveloperSampleTests.Settings(csRun, csForm, pNOut, DeveloperSampleTests.Rows(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, "nutrient.csv"));
 
-            for (int i = 0; i < 2; i++)
-            {
-                HySTime csNow = csGroup.GetCalModel().GetSimulationTime().Clone();
-                csGroup.SetNextTargetTime(ref csNow, ref csStep);
-                Assert.Equal(McDefine.CALCULATION_NORMAL_RETURN, csGroup.Calculate());
-                csGroup.GainSimulationTime();
-            }
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_BUILD);
+                csRun.Until(() => DeveloperSampleTests.Status(csRun) == "link:Model built");
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_START);
+                csRun.Until(() => DeveloperSampleTests.Status(csRun) == "link:Calculation complete");
 
-            Assert.Equal(new[] { 100.0, 101.0 }, csTankA.Received);
-            Assert.Equal(new[] { 11.0, 12.0 }, csTankB.Received);
+                // the nutrient's N of each layer, after each 4-hour step: it gives what is asked of
+                // it (asked 1e-8 of its own in every layer), so it loses only that where there are
+                // no phytoplankton (layers 3 to 6) and more where their requests came up the link
+                double[][] dN = File.ReadAllLines(csRun.Home.Path_("Data/Ocean/nutrient.csv")).Skip(4).Take(2)
+                    .Select(l => l.Split(',').Skip(1).Take(7).Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray()).ToArray();
+                for (int i = 3; i < 7; i++)
+                {
+                    Assert.Equal(1e-8, dN[0][i] - dN[1][i], 12);
+                }
+                Assert.True(dN[0][1] - dN[1][1] > 1e-7, "requests of the phytoplankton reached the nutrient");
+            }
         }
 
         [Fact]
