@@ -100,7 +100,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer.Properties {
         }
         
         /// <summary>
-        ///   「2DGIS ファイル (*.bmp)|*.bmp」 に類似しているローカライズされた文字列を検索します。
+        ///   「2DGIS ファイル (*.d2gis)|*.d2gis」 に類似しているローカライズされた文字列を検索します。
         /// </summary>
         internal static string FILE_DLG_FILTER_D2GIS {
             get {
