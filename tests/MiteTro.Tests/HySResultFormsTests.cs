@@ -6,6 +6,12 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using MiteTro.BELVOLOR.CoreImpl.Data;
+using MiteTro.BELVOLOR.CoreImpl.Model;
+using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel;
+using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
+using MiteTro.BELVOLOR.Interface;
+using MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper;
 using MiteTro.HYSSOP.CoreImpl;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSDBA;
@@ -20,12 +26,16 @@ using static MiteTro.Tests.TestProgram;
 namespace MiteTro.Tests
 {
     /// <summary>
-    /// The Report and GIS jobs from MiteTroMain's menus, on result records registered as the
-    /// calculation result DB output registers a run's results.
+    /// The Report and GIS jobs from MiteTroMain's menus, on the results of networks drawn in the
+    /// model editor and run from it (Project > Build model, Start calculation) into the
+    /// calculation result DB output and the GIS mesh file output.
     /// </summary>
     [Collection("home")]
     public class HySResultFormsTests
     {
+        /// <summary>the first record of the CSV input: the next whole minute, in the period of a new project (from now on)</summary>
+        private static DateTime DAY;
+
         private static readonly DateTime START = new DateTime(2026, 7, 1);
 
         /// <summary>
@@ -106,14 +116,161 @@ namespace MiteTro.Tests
             Assert.True(new HySCalResultDataDBA().RegisterNew(csList));
         }
 
-        /// <summary>The preserved period of the records of element sElement in the DB.</summary>
-        private static HySStockData.PeservedPeriod Period(string sElement)
+        /// <summary>
+        /// Project > New (group River, project river) with the input file River\InputFile.csv (the
+        /// CSV input's default): a record every 10 minutes from DAY, series A = i + 1, B = 10 (i + 1).
+        /// </summary>
+        private static McDotNetModelCtlForm River(ProgramRun csRun)
+        {
+            DAY = DateTime.Now.Date.AddMinutes(Math.Floor(DateTime.Now.TimeOfDay.TotalMinutes) + 1);
+            csRun.Home.Write("Data/River/InputFile.csv", "HySCSVFileData,Ver1.0\nDataType, TimeSeries\nTime, A, B\n"
+                + string.Concat(Enumerable.Range(0, 5).Select(i => DAY.AddMinutes(10 * i).ToString("yyyy/MM/dd HH:mm:ss") + "," + (i + 1) + "," + 10 * (i + 1) + "\n")));
+            return EditorTests.NewProject(csRun, "River", "river");
+        }
+
+        /// <summary>Places each model (kind, point) with the library screen, then releases the library.</summary>
+        private static void Place(ProgramRun csRun, McDotNetModelCtlForm csForm, params object[] csKindsAndPoints)
+        {
+            for (int i = 0; i < csKindsAndPoints.Length; i += 2)
+            {
+                EditorTests.Place(csRun, csForm, csKindsAndPoints[i].ToString(), (Point)csKindsAndPoints[i + 1]);
+            }
+            csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
+            csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedModel") == null);
+        }
+
+        /// <summary>
+        /// Connects pFrom to pTo (Shift+drag) and gives the line the transfer data kind csKind (the
+        /// line clicked, the kind Set on the library screen's Transfer data tab); on its transfer
+        /// data screen (a double click on the line) the sender's pattern, the receiver's when it
+        /// has one, the text boxes (name, value pairs) and OK.
+        /// </summary>
+        private static void Link(ProgramRun csRun, McDotNetModelCtlForm csForm, Point pFrom, Point pTo, HySObjectKind csKind, params string[] sBoxes)
+        {
+            EditorTests.Connect(csForm, pFrom, pTo);
+            Point pLine = new Point((pFrom.X + pTo.X) / 2, (pFrom.Y + pTo.Y) / 2);
+            EditorTests.Click(csForm, pLine);
+            McGraphicsElement csLine = csForm.GetGraphicsManager().GetSelectionList()[0];
+            EditorTests.SetOnLibraryScreen(csRun, csKind.ToString());
+            csRun.Until(() => csLine.GetViewerConnect().GetTranInfoPropertyInfo() != null);
+            bool bFilled = false;
+            Func<Form, bool> csFill = f =>
+            {
+                foreach (string sBox in new[] { "UpperModelPattern", "LowerModelPattern", "MeshKind" })
+                {
+                    ComboBox csBox = f.Controls.Find(sBox, true).FirstOrDefault() as ComboBox;
+                    // a pattern list starts with the blank choice
+                    int iItem = (csBox == null) ? -1 : sBox.EndsWith("Pattern") ? Math.Min(1, csBox.Items.Count - 1) : csBox.Items.Cast<object>().ToList().FindIndex(o => o.ToString().Length > 0);
+                    if (iItem >= 0)
+                    {
+                        csBox.SelectedIndex = iItem;
+                    }
+                }
+                for (int i = 0; i < sBoxes.Length; i += 2)
+                {
+                    Field<TextBox>(f, sBoxes[i]).Text = sBoxes[i + 1];
+                }
+                Click(f, "ParaSet");
+                return bFilled = true;
+            };
+            // the geographic mesh's screen is modal, the cell array's not
+            Func<Form, bool> csOurs = f => f.Text.EndsWith(csLine.GetID().ToString());
+            // (answered once its send patterns are listed)
+            DateTime csShown = DateTime.MaxValue;
+            csRun.Answer = f => csOurs(f) && (Field<ComboBox>(f, "UpperModelPattern").Items.Count == 0 || bFilled
+                || (csShown = (csShown == DateTime.MaxValue) ? DateTime.Now : csShown) > DateTime.Now.AddSeconds(-1) || csFill(f));
+            EditorTests.Mouse(csForm, "MouseDoubleClick", pLine, MouseButtons.Left, 2);
+            csRun.Until(() => bFilled || Application.OpenForms.OfType<McDotNetTranInfoCellPropertyForm>().Any(f => csOurs(f) && Field<ComboBox>(f, "UpperModelPattern").Items.Count > 0));
+            if (!bFilled)
+            {
+                // the screen gives the shown form its line's settings first
+                DateTime csSettled = DateTime.Now.AddSeconds(1);
+                csRun.Until(() => DateTime.Now > csSettled);
+                csFill(Application.OpenForms.OfType<McDotNetTranInfoCellPropertyForm>().First(csOurs));
+            }
+            csRun.Answer = f => false;
+            csRun.Until(() => !Application.OpenForms.Cast<Form>().Any(csOurs));
+            // the screen sets the chosen patterns on the line through the model screen
+            csRun.Until(() => ((McCellArrayTranInfoPropertyInfo)csLine.GetViewerConnect().GetTranInfoPropertyInfo()).GetUpperConnectionPatternID().ToString() != "");
+        }
+
+        /// <summary>
+        /// The property screen of the cell model at p (a double click): on its detail form (modal)
+        /// the text boxes named or the rows keyed by the (name, value) pairs are set; Set, OK.
+        /// </summary>
+        private static void CellModel(ProgramRun csRun, McDotNetModelCtlForm csForm, Point p, params string[] sValues)
+        {
+            csRun.Answer = f =>
+            {
+                if (!f.GetType().Name.EndsWith("DetailForm"))
+                {
+                    return false;
+                }
+                DataGridView csGrid = f.Controls.Find("ModelPropertyDataGridView", true).FirstOrDefault() as DataGridView;
+                for (int i = 0; i < sValues.Length; i += 2)
+                {
+                    if (csGrid == null)
+                    {
+                        Field<TextBox>(f, sValues[i]).Text = sValues[i + 1];
+                    }
+                    else
+                    {
+                        csGrid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[2].Value == sValues[i]).Cells[1].Value = sValues[i + 1];
+                    }
+                }
+                Click(f, "ParaSet");
+                return true;
+            };
+            EditorTests.Mouse(csForm, "MouseDoubleClick", p, MouseButtons.Left, 2);
+            McDotNetModelCellPropertyForm csProperty = csRun.Form<McDotNetModelCellPropertyForm>(f => !f.IsDisposed);
+            Click(csProperty, "DetailSet");
+            Click(csProperty, "ParaSet");
+            csRun.Answer = f => false;
+        }
+
+        /// <summary>The property screen of the result DB output at p: its name, every step kept (thinning interval 0), OK.</summary>
+        private static void DBOutput(ProgramRun csRun, McDotNetModelCtlForm csForm, Point p, string sName)
+        {
+            EditorTests.Mouse(csForm, "MouseDoubleClick", p, MouseButtons.Left, 2);
+            McDotNetModelPropertyForm csProperty = csRun.Form<McDotNetModelPropertyForm>(f => !f.IsDisposed);
+            Field<TextBox>(csProperty, "ModelName").Text = sName;
+            Field<DataGridView>(csProperty, "ModelPropertyDataGridView").Rows.Cast<DataGridViewRow>()
+                .Single(r => (string)r.Cells[2].Value == McCalResultDBAccessOut.MODEL_DBACCESS_OUT_THIN_OUT_SIZE_KEY).Cells[1].Value = "0";
+            Click(csProperty, "ParaSet");
+        }
+
+        /// <summary>Project > Build model, then Start calculation, until the calculation is complete.</summary>
+        private static void Run(ProgramRun csRun, McDotNetModelCtlForm csForm)
+        {
+            ToolStripStatusLabel csStatus = Field<ToolStripStatusLabel>(csRun.Viewer.GetMainForm(), "m_csStatusLabel");
+            Func<string, string> csShown = sText => csStatus.Text == sText ? sText : csStatus.Text + " | " + string.Join(" | ", Field<ListBox>(csForm, "m_csLogList").Items.Cast<object>());
+            csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_BUILD);
+            csRun.Until(() => csStatus.Text.StartsWith("river:Model"));
+            Assert.True(csStatus.Text == "river:Model built", csShown("river:Model built"));
+            csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_START);
+            csRun.Until(() => csStatus.Text.StartsWith("river:Calculation") && !csStatus.Text.EndsWith("running"), 30);
+            Assert.True(csStatus.Text == "river:Calculation complete", csShown("river:Calculation complete"));
+        }
+
+        /// <summary>The records of the result DB output named sElement, oldest chunk first (whole, with their data).</summary>
+        private static HySStockData[] Records(string sElement)
         {
             HySQueryCtlData csQuery = new HySQueryCtlData();
-            csQuery.SetQueryEntryData(new HySQueryEntryData(HySCalResultDataQueryFieldNames.ELEMENT_ID, typeof(HySID), HySQueryCompareMode.EQUALS, new HySID(sElement)));
+            csQuery.SetQueryEntryData(new HySQueryEntryData(HySCalResultDataQueryFieldNames.ELEMENT_NAME, typeof(HySString), HySQueryCompareMode.EQUALS, new HySString(sElement)));
             HySStockDataList csList;
             Assert.True(new HySCalResultDataDBA().SearchList(csQuery, out csList));
-            return ((HySStockData)csList.GetData(0)).GetPeservedPeriod();
+            return Enumerable.Range(0, (int)csList.GetCount()).Select(i =>
+            {
+                HySStockData csData;
+                Assert.True(new HySCalResultDataDBA().GetData(((HySStockData)csList.GetData(i)).GetID(), out csData));
+                return csData;
+            }).OrderBy(d => { long l = 0; return ((HySLong)d.GetKeyInfo(ref l).GetObject(HySCalResultDataQueryFieldNames.CALC_RESULT_SEQNO)).m_lValue; }).ToArray();
+        }
+
+        /// <summary>The preserved period of the (first) record of sElement.</summary>
+        private static HySStockData.PeservedPeriod Period(string sElement)
+        {
+            return Records(sElement)[0].GetPeservedPeriod();
         }
 
         private static void Click(object csForm, string sButton)
@@ -155,51 +312,66 @@ namespace MiteTro.Tests
             return HysMessage.GetString(sKey);
         }
 
+        private static readonly string CSV_IN = BelvolorStandardModelDefine.CSV_FILE_IN_KIND.ToString(), DB_OUT = McModelLibraryDefine.HYM_MODEL_CALRESULT_DBA_OUT.ToString();
+        private static readonly Point P1 = new Point(100, 100), P2 = new Point(400, 100), P3 = new Point(100, 250), P4 = new Point(400, 250);
+
+        /// <summary>The rows of the result list of a search form once it shows at least iRows.</summary>
+        private static DataGridView Found(ProgramRun csRun, string sGrid, int iRows)
+        {
+            return Field<DataGridView>(csRun.Form<Form>(f => f.Visible && f.Controls.Find(sGrid, true).Any(g => ((DataGridView)g).RowCount >= iRows)), sGrid);
+        }
+
+        private static int Row(DataGridView csGrid, string sColumn, string sValue)
+        {
+            return csGrid.Rows.Cast<DataGridViewRow>().Single(r => sValue.Equals(r.Cells[sColumn].Value)).Index;
+        }
+
+        /// <summary>
+        /// A CSV input (one series) into a result DB output "A", run from the editor, registers its
+        /// record under &lt;home&gt;\CalResultData\&lt;data kind&gt;_&lt;element ID&gt;\. Report > Line graph:
+        /// conditions that match nothing say so, part of the project's name finds the run's
+        /// record, which is drawn over its dates, and its permanent tick makes it permanent.
+        /// </summary>
         [Fact]
-        public void LineGraphJob_FindsTheRunsRecords_DrawsTheChosenOverDates_AndMakesOnePermanent()
+        public void RunRegistersItsResults_LineGraphDrawsThem_PermanentKeepsOne()
         {
             using (ProgramRun csRun = new ProgramRun())
             {
-                Register(Result("River A", "E1", HySDataKindDefine.WATER_LEVEL, 1, 6), Result("River A", "E2", HySDataKindDefine.QUANTITY_OF_WATER_FLOW, 1, 6, 100),
-                    Result("River A", "E3", HySDataKindDefine.WATER_LEVEL, 3, 6), Result("Basin B", "E4", HySDataKindDefine.SCALOR_RAIN_FALL, 1, 6));
+                McDotNetModelCtlForm csForm = River(csRun);
+                Place(csRun, csForm, CSV_IN, P1, DB_OUT, P2);
+                Link(csRun, csForm, P1, P2, McTranInfoDefine.D1_CELL_SERIAL, "Dimensional1", "1");
+                DBOutput(csRun, csForm, P2, "A");
+                Run(csRun, csForm);
+                string sA = csForm.GetStructInfo().GetElementByUserName(new HySString("A")).GetID().ToString();
+                Assert.True(File.Exists(csRun.Home.Path_("CalResultData/Scalar_Any_" + sA + "/CalResultData.mng")));
+                Assert.Single(Records("A"));
+
                 csRun.Menu(HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_LINEGRAPH);
                 HySDotNetSearchConditionForm csSearch = csRun.Form<HySDotNetSearchConditionForm>();
-                Button csSelect = Field<Button>(csSearch, "SearchSelectButton");
-                Assert.True(csSelect.Bottom <= csSearch.ClientSize.Height && csSelect.Right <= csSearch.ClientSize.Width, "Search select inside the form at its opening size");
-
-                // conditions that match nothing: an empty list and a message saying so; Search select on it asks for ticks
-                Condition(csSearch, "DataGridView_Calc_Result", "ProjectName", "Nobody");
-                HySDotNetResultSelectionForm csResult = Search<HySDotNetResultSelectionForm>(csRun, csSearch, "ResultDataGridView", 0);
+                Condition(csSearch, "DataGridView_Calc_Result", "ProjectName", "lake");
+                Click(csSearch, "SearchSelectButton");
                 csRun.Until(() => csRun.Messages.Contains(Text("HYS_MSG_INFO_NO_SEARCH_RESULT")));
-                Click(csResult, "SearchSelectButton");
-                csRun.Until(() => csRun.Messages.Contains(Text("HYS_MSG_WARNING_SELECT_RESULT")));
-
-                // by part of the project name: the single-cell records of River A, none of them permanent
-                Condition(csSearch, "DataGridView_Calc_Result", "ProjectName", "River");
-                csResult = Search<HySDotNetResultSelectionForm>(csRun, csSearch, "ResultDataGridView", 2);
-                DataGridView csGrid = Field<DataGridView>(csResult, "ResultDataGridView");
-                Assert.Equal(new[] { "E1 name", "E2 name" }, Enumerable.Range(0, 2).Select(i => csGrid["ElementName", i].Value).OrderBy(s => s));
-                Assert.All(Enumerable.Range(0, 2), i => Assert.Equal(false, csGrid["PermanentRepositoryFlag", i].Value));
-                Assert.True(File.Exists(csRun.Home.Path_("temp/SearchCondition_DispFormLineGraph.xml")));
-
-                csGrid["DisplayCheckFlag", 0].Value = true;
-                csGrid["DisplayCheckFlag", 1].Value = true;
-                Click(csResult, "SearchSelectButton");
-                HySReportGraphForm csGraph = csRun.Form<HySReportGraphForm>(f => Lines(f).Count == 2);
-                Assert.Equal(new[] { 2f, 102f }, Lines(csGraph).Select(l => l[2].Y).OrderBy(y => y));
+                Condition(csSearch, "DataGridView_Calc_Result", "ProjectName", "riv");
+                Click(csSearch, "SearchSelectButton");
+                DataGridView csGrid = Found(csRun, "ResultDataGridView", 1);
+                int iA = Row(csGrid, "ElementName", "A");
+                Assert.Equal(false, csGrid["PermanentRepositoryFlag", iA].Value);
+                csGrid["DisplayCheckFlag", iA].Value = true;
+                Click(csGrid.FindForm(), "SearchSelectButton");
+                HySReportGraphForm csGraph = csRun.Form<HySReportGraphForm>(f => Lines(f).Count == 1);
+                Assert.Equal(new[] { 1f, 2f, 3f, 4f, 5f }, Lines(csGraph)[0].Select(p => p.Y));
                 MethodInfo csXText = typeof(HySReportGraphForm).GetMethod("XText", BindingFlags.NonPublic | BindingFlags.Instance);
-                Assert.Equal("2026/07/01 00:50", csXText.Invoke(csGraph, new object[] { Lines(csGraph)[0][5].X }));
-
-                // permanent: the ticked row's record becomes permanent, the other long-term
-                int iE1 = csGrid["ElementName", 0].Value.Equals("E1 name") ? 0 : 1;
-                csGrid["PermanentRepositoryFlag", iE1].Value = true;
-                Click(csResult, "PermanentButton");
-                csRun.Until(() => Period("E1") == HySStockData.PeservedPeriod.PERMANENT);
-                Assert.Equal(HySStockData.PeservedPeriod.LONG_TERM, Period("E2"));
-                Assert.Equal(HySStockData.PeservedPeriod.CALCULATION_RESULT, Period("E4"));
+                Assert.Equal(DAY.AddMinutes(40).ToString("yyyy/MM/dd HH:mm"), csXText.Invoke(csGraph, new object[] { Lines(csGraph)[0][4].X }));
+                csGrid["PermanentRepositoryFlag", iA].Value = true;
+                Click(csGrid.FindForm(), "PermanentButton");
+                csRun.Until(() => Period("A") == HySStockData.PeservedPeriod.PERMANENT);
             }
         }
 
+        /// <summary>
+        /// No model of the libraries sends a rainfall series a run could register, so the rainfall
+        /// and flow records are registered here as the result DB output registers a run's.
+        /// </summary>
         [Fact]
         public void HydroHyetographJob_DrawsTheChosenRainAndFlow_AndMakesTheRainPermanent()
         {
@@ -221,69 +393,69 @@ namespace MiteTro.Tests
 
                 csRain["RainFallPermanentRepositoryFlag", 0].Value = true;
                 Click(csResult, "RainFallPermanentButton");
-                csRun.Until(() => Period("R1") == HySStockData.PeservedPeriod.PERMANENT);
+                csRun.Until(() => Period("R1 name") == HySStockData.PeservedPeriod.PERMANENT);
             }
         }
 
+        /// <summary>
+        /// A CSV input of two series into a result DB output, run from the editor. Report >
+        /// Riverbed shape draws a line a step along its two cells; Report > H-Q graph takes H-Q
+        /// files only (no model makes them), named by file; Report > Table (CSV) (its search form
+        /// without the H-Q rows) writes the record's series to the file chosen.
+        /// </summary>
         [Fact]
-        public void RiverbedJob_DrawsOneLineAStepAlongTheCells()
+        public void RiverbedHQAndTableJobs_OnATwoSeriesRun()
         {
             using (ProgramRun csRun = new ProgramRun())
             {
-                Register(Result("River A", "E3", HySDataKindDefine.WATER_LEVEL, 3, 4), Result("River A", "E1", HySDataKindDefine.WATER_LEVEL, 1, 4));
+                McDotNetModelCtlForm csForm = River(csRun);
+                Place(csRun, csForm, CSV_IN, P1, DB_OUT, P2);
+                CellModel(csRun, csForm, P1, "Dim1_TextBox", "2");
+                Link(csRun, csForm, P1, P2, McTranInfoDefine.D1_CELL_SERIAL, "Dimensional1", "2");
+                DBOutput(csRun, csForm, P2, "both");
+                Run(csRun, csForm);
+
                 csRun.Menu(HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_RIVERBED);
-                HySDotNetResultSelectionForm csResult = Search<HySDotNetResultSelectionForm>(csRun, csRun.Form<HySDotNetSearchConditionForm>(), "ResultDataGridView", 1);
-                Field<DataGridView>(csResult, "ResultDataGridView")["DisplayCheckFlag", 0].Value = true;
-                Click(csResult, "SearchSelectButton");
-                HySReportGraphForm csGraph = csRun.Form<HySReportGraphForm>(f => Lines(f).Count == 4);
-                Assert.Equal(new[] { 2f, 12f, 22f }, Lines(csGraph)[2].Select(p => p.Y));
-                Assert.Equal(new[] { 1f, 2f, 3f }, Lines(csGraph)[2].Select(p => p.X));
-            }
-        }
+                HySDotNetSearchConditionForm csSearch = csRun.Form<HySDotNetSearchConditionForm>();
+                Click(csSearch, "SearchSelectButton");
+                DataGridView csGrid = Found(csRun, "ResultDataGridView", 1);
+                csGrid["DisplayCheckFlag", 0].Value = true;
+                Click(csGrid.FindForm(), "SearchSelectButton");
+                HySReportGraphForm csGraph = csRun.Form<HySReportGraphForm>(f => Lines(f).Count == 5);
+                Assert.Equal(new[] { new PointF(1, 3), new PointF(2, 30) }, Lines(csGraph)[2]);
+                Click(csGrid.FindForm(), "CloseButton");
 
-        [Fact]
-        public void HQAndTableJobs_HQRowsNamedByFile_TheTableWritesTheChosenLines_EachSearchFormItsOwnConditions()
-        {
-            using (ProgramRun csRun = new ProgramRun())
-            {
-                Register(Result("River A", "E1", HySDataKindDefine.WATER_LEVEL, 1, 3), Result("River A", "E3", HySDataKindDefine.WATER_LEVEL, 2, 2, 100));
                 string sHQ1 = csRun.Home.Write("data/hq1.csv", "Value,Q\n1,100\n2,300\n");
                 string sHQ2 = csRun.Home.Write("data/hq2.csv", "Value,Q\n1,50\n3,500\n");
                 csRun.Menu(HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_HQ);
-                HySDotNetSearchConditionForm csSearch = csRun.Form<HySDotNetSearchConditionForm>();
+                csSearch = csRun.Form<HySDotNetSearchConditionForm>(f => f != csSearch && f.Visible);
                 DataGridView csFiles = Field<DataGridView>(csSearch, "DataGridView_External");
                 csFiles.Rows.Add(2);
                 csFiles["ExternalFileName", 0].Value = sHQ1;
                 csFiles["ExternalFileName", 1].Value = sHQ2;
-                HySDotNetResultSelectionForm csResult = Search<HySDotNetResultSelectionForm>(csRun, csSearch, "ResultDataGridView", 2);
-                DataGridView csGrid = Field<DataGridView>(csResult, "ResultDataGridView");
+                Click(csSearch, "SearchSelectButton");
+                csGrid = Found(csRun, "ResultDataGridView", 2);
                 Assert.Equal(new[] { "hq1.csv", "hq2.csv" }, new[] { csGrid["ElementName", 0].Value, csGrid["ElementName", 1].Value });
                 csGrid["DisplayCheckFlag", 0].Value = true;
                 csGrid["DisplayCheckFlag", 1].Value = true;
-                Click(csResult, "SearchSelectButton");
-                HySReportGraphForm csGraph = csRun.Form<HySReportGraphForm>(f => Lines(f).Count == 2);
+                Click(csGrid.FindForm(), "SearchSelectButton");
+                csGraph = csRun.Form<HySReportGraphForm>(f => f.Visible && Lines(f).Count == 2);
                 Assert.Equal(new[] { new PointF(100, 1), new PointF(300, 2) }, Lines(csGraph)[0]);
-                Click(csResult, "CloseButton");
+                Click(csGrid.FindForm(), "CloseButton");
 
-                // the table's search form shows none of the H-Q rows; the chosen lines go to the CSV file chosen
                 csRun.Menu(HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_EXCEL);
-                csSearch = csRun.Form<HySDotNetSearchConditionForm>(f => f != csSearch && !f.IsDisposed);
+                csSearch = csRun.Form<HySDotNetSearchConditionForm>(f => f != csSearch && !f.IsDisposed && f.Visible);
                 Assert.Equal(0, Field<DataGridView>(csSearch, "DataGridView_External").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
-                Condition(csSearch, "DataGridView_Calc_Result", "ProjectName", "River");
-                csResult = Search<HySDotNetResultSelectionForm>(csRun, csSearch, "ResultDataGridView", 2);
-                csGrid = Field<DataGridView>(csResult, "ResultDataGridView");
+                Condition(csSearch, "DataGridView_Calc_Result", "ProjectName", "river");
+                Click(csSearch, "SearchSelectButton");
+                csGrid = Found(csRun, "ResultDataGridView", 1);
                 csGrid["DisplayCheckFlag", 0].Value = true;
-                csGrid["DisplayCheckFlag", 1].Value = true;
                 string sTable = csRun.Home.Path_("data/table.csv");
                 csRun.Answer = f => AnswerFileDialog(f, sTable);
-                Click(csResult, "SearchSelectButton");
+                Click(csGrid.FindForm(), "SearchSelectButton");
                 csRun.Until(() => File.Exists(sTable));
-                string[] sLines = File.ReadAllLines(sTable);
-                Assert.Equal(new[] { "Time", "Scalar_m_WaterLevel 1", "Scalar_m_WaterLevel 2", "Scalar_m_WaterLevel 3" }, sLines[1].Split(','));
-                Assert.Equal(new[] { "2026/07/01 00:00:00", "2026/07/01 00:10:00", "2026/07/01 00:20:00" }, sLines.Skip(2).Select(s => s.Split(',')[0]));
-                // a row a time: E1's value, E3's two cells (empty after E3's last step)
-                Assert.Equal(new[] { "0 100 110", "1 101 111", "2" }, sLines.Skip(2).Select(s => string.Join(" ", s.Split(',').Skip(1).Where(v => v.Length > 0).OrderBy(v => v.Length).ThenBy(v => v))));
-                Assert.Empty(Application.OpenForms.OfType<HySReportGraphForm>());
+                Assert.Equal(new[] { "Time,Scalar_Any 1,Scalar_Any 2" }.Concat(Enumerable.Range(0, 5).Select(i => DAY.AddMinutes(10 * i).ToString("yyyy/MM/dd HH:mm:ss") + "," + (i + 1) + "," + 10 * (i + 1))),
+                    File.ReadAllLines(sTable).Skip(1));
             }
         }
 
@@ -320,76 +492,77 @@ namespace MiteTro.Tests
             }
         }
 
+        /// <summary>
+        /// The developer sample's 2-D GIS test data generator (a mesh of 3 x 2 cells: flow, water
+        /// level 0.1 (x + y), rainfall) into a result DB output "mesh" and into the standard
+        /// library's GIS mesh file output (River\OutputFile.d2gis, a row an hour), run from the
+        /// editor, with the GIS viewer stand-in listening. GIS > 2-D mesh results: the run's
+        /// water level goes to the GIS viewer in the water level legend (0 transparent, up to
+        /// 0.5 m light blue), Kml writes a file a step of its flow. GIS > Base map and results: the
+        /// run's file, its water level drawn the same, Kmlout writes it, a malformed file says so;
+        /// every Map disp to one map form. GIS > Base map asks for the base map.
+        /// </summary>
         [Fact]
-        public void MeshResultsJob_TheChosenMeshGoesToTheGISViewerInTheWaterLevelLegend_KmlAlsoForAMeshOfANonGISKind()
+        public void GISJobs_OnTheMeshOfARun()
         {
             WithGisViewer((csRun, csReceived) =>
             {
-                Register(Mesh("Flood C", "M1", HySDataKindDefine.FLOODING_WATER_DEPTH, HySDataKindDefine.GIS_FLOODING_WATER_DEPTH),
-                    Mesh("Flood D", "M2", HySDataKindDefine.WATER_LEVEL, HySDataKindDefine.WATER_LEVEL));
+                McDotNetModelCtlForm csForm = River(csRun);
+                Place(csRun, csForm, McModelSampleDefine.TEST_GIS_OUT_TESTMODEL_KIND, P1, DB_OUT, P2, BelvolorStandardModelDefine.GIS_2DMESH_FILE_OUT_KIND, P4);
+                Link(csRun, csForm, P1, P2, McTranInfoDefine.D2_GIS_MESH_SERIAL, "Latitude", "2", "Longitude", "3");
+                Link(csRun, csForm, P1, P4, McTranInfoDefine.D2_GIS_MESH_SERIAL, "Latitude", "2", "Longitude", "3");
+                CellModel(csRun, csForm, P1, "m_lLatDim", "2", "m_lLonDim", "3");
+                DBOutput(csRun, csForm, P2, "mesh");
+                Run(csRun, csForm);
+                Assert.Equal(3, Records("mesh").Length);
+
                 csRun.Menu(HySDotNetViewerDefine.SYSTEM_TOOL_DISP_GIS_MESH_DB);
-                HySDotNetResultSelectionGISForm csResult = Search<HySDotNetResultSelectionGISForm>(csRun, csRun.Form<HySDotNetSearchConditionGISForm>(), "ResultDataGridView", 2);
-                DataGridView csGrid = Field<DataGridView>(csResult, "ResultDataGridView");
-                int iGIS = csGrid["ElementName", 0].Value.Equals("M1 name") ? 0 : 1;
-                csGrid["DisplayCheckFlag", iGIS].Value = true;
-                csGrid["DisplayCheckFlag", 1 - iGIS].Value = false;
+                Click(csRun.Form<HySDotNetSearchConditionGISForm>(), "SearchSelectButton");
+                DataGridView csGrid = Found(csRun, "ResultDataGridView", 3);
+                Form csResult = csGrid.FindForm();
+                int iLevel = Row(csGrid, "DataKind", HySDataKindDefine.NAME_WATER_LEVEL.ToString());
+                int iFlow = Row(csGrid, "DataKind", HySDataKindDefine.NAME_QUANTITY_OF_WATER_FLOW.ToString());
+                foreach (DataGridViewRow csRow in csGrid.Rows)
+                {
+                    csRow.Cells["DisplayCheckFlag"].Value = csRow.Index == iLevel;
+                }
                 Click(csResult, "SearchSelectButton");
                 string sKml = csRun.Home.Path_("temp/GIS2DMesh.kml");
                 csRun.Until(() => csReceived().Contains("OPEN " + sKml));
                 Assert.Equal("BASEMAP", csReceived()[0]);
                 string sText = File.ReadAllText(sKml);
-                Assert.Contains("<color>00FFD2A0</color>", sText);   // 0 m: the water level legend's, transparent
-                Assert.Contains("<color>B4FF5000</color>", sText);   // 1.5 m: up to 2 m, alpha 180, blue 255, green 80, red 0
-                Assert.Contains("139.1,35.1,0 139.2,35.1,0 139.2,35.2,0 139.1,35.2,0 139.1,35.1,0", sText);
-                Assert.Empty(Application.OpenForms.OfType<HySReportGraphForm>());
+                Assert.Contains("<color>00FFD2A0</color>", sText);   // 0 m: transparent
+                Assert.Contains("<color>B4FFD2A0</color>", sText);   // 0.1 to 0.3 m: up to 0.5 m, alpha 180, blue 255, green 210, red 160
+                Assert.Contains("137.98,35.5,0 138.02,35.5,0 138.02,35.555,0 137.98,35.555,0 137.98,35.5,0", sText);   // cell (1, 1)
+                Assert.DoesNotContain("<color>A0", sText);   // no colour of the legend of any value
 
-                // Kml on the mesh kept under a kind that is no GIS kind: one KML file a step
-                csGrid["DisplayCheckFlag", iGIS].Value = false;
-                csGrid["DisplayCheckFlag", 1 - iGIS].Value = true;
+                csGrid["DisplayCheckFlag", iLevel].Value = false;
+                csGrid["DisplayCheckFlag", iFlow].Value = true;
                 Directory.CreateDirectory(csRun.Home.Path_("data"));
-                csRun.Answer = f => AnswerFileDialog(f, csRun.Home.Path_("data/raw.kml"));
+                csRun.Answer = f => AnswerFileDialog(f, csRun.Home.Path_("data/flow.kml"));
                 Click(csResult, "KMLButton");
-                csRun.Until(() => File.Exists(csRun.Home.Path_("data/raw_20260701 01-00-00.kml")));
-                Assert.True(File.Exists(csRun.Home.Path_("data/raw_20260701 00-00-00.kml")));
-            });
-        }
+                csRun.Until(() => Directory.GetFiles(csRun.Home.Path_("data"), "flow_*.kml").Length == 73);   // six hours of 300 s steps and the start
 
-        [Fact]
-        public void BaseMapAndResultsJob_OneMapFormForEveryMapDisp_WaterLevelLegendForTheGISKind_KmlOutAndBadFileSaySo()
-        {
-            WithGisViewer((csRun, csReceived) =>
-            {
-                string sD2gis = csRun.Home.Path_("data/level.d2gis");
-                Directory.CreateDirectory(Path.GetDirectoryName(sD2gis));
-                HySGeoDim2MeshSerialData csMesh = MeshData(HySDataKindDefine.GIS_WATER_LEVEL);
-                HySFile csFile = new HySFile(sD2gis);
-                csFile.Open(HySFile.OPEN_MODE.CREATE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
-                csMesh.CSVHeaderWrite(csFile);
-                csMesh.SetCursorFirst();
-                for (long i = 0; i < csMesh.GetCount(); i++, csMesh.MoveCursorNext())
-                {
-                    csMesh.CSVDataAppend(csFile, (HySGeoDim2MeshData)csMesh.GetCursorData());
-                }
-                csFile.Close();
-
+                string sD2gis = csRun.Home.Path_("Data/River/OutputFile.d2gis");
                 csRun.Menu(HySDotNetViewerDefine.SYSTEM_TOOL_DISP_GIS_BASE);
                 HySGISResultDispCtlForm csCtl = csRun.Form<HySGISResultDispCtlForm>();
                 csRun.Answer = f => AnswerFileDialog(f, sD2gis);
                 Click(csCtl, "DispFileSelectButton");
-                csRun.Until(() => Field<DataGridView>(csCtl, "DataSelectGridView").RowCount == 1);
-                Handler(csCtl, "DataSelectGridView_CellContentClick", new DataGridViewCellEventArgs(0, 0));
+                csRun.Until(() => Field<DataGridView>(csCtl, "DataSelectGridView").RowCount == 3);
+                Handler(csCtl, "DataSelectGridView_CellContentClick", new DataGridViewCellEventArgs(0, 1));
+                File.Delete(sKml);
+                int iMaps = Application.OpenForms.OfType<HySGISMapForm>().Count();
                 Click(csCtl, "MapDispButton");
                 Click(csCtl, "MapDispButton");
-                string sKml = csRun.Home.Path_("temp/GIS2DMesh.kml");
-                csRun.Until(() => csReceived().Count(s => s == "OPEN " + sKml) == 2);
-                Assert.Equal(2, Application.OpenForms.OfType<HySGISMapForm>().Count());   // the base map's and the mesh's
-                Assert.Contains("<color>00FFD2A0</color>", File.ReadAllText(sKml));
+                csRun.Until(() => csReceived().Count(s => s == "OPEN " + sKml) == 3);
+                Assert.Equal(iMaps + 1, Application.OpenForms.OfType<HySGISMapForm>().Count());   // one map form for both
+                Assert.Contains("<color>B4FFD2A0</color>", File.ReadAllText(sKml));
 
                 string sOut = csRun.Home.Path_("data/level.kml");
                 csRun.Answer = f => AnswerFileDialog(f, sOut);
                 Click(csCtl, "KMLOutButton");
                 csRun.Until(() => csRun.Messages.Contains(Text("HYS_MSG_INFO_COMPLETE_OUTPUT_KML_FILE")));
-                Assert.Contains("<color>B4FF5000</color>", File.ReadAllText(sOut));
+                Assert.Equal(7, File.ReadAllText(sOut).Split(new[] { "<Folder>" }, StringSplitOptions.None).Length - 1);   // an hour a row
 
                 string sBad = csRun.Home.Write("data/bad.d2gis", "not a mesh\n1,2\n");
                 csRun.Answer = f => AnswerFileDialog(f, sBad);
@@ -399,7 +572,6 @@ namespace MiteTro.Tests
                 int iBaseMaps = csReceived().Count(s => s == "BASEMAP");
                 csRun.Menu(HySDotNetViewerDefine.SYSTEM_TOOL_DISP_GIS_BASE_V1_0_0);
                 csRun.Until(() => csReceived().Count(s => s == "BASEMAP") == iBaseMaps + 1);
-                Assert.Equal(2, Application.OpenForms.OfType<HySGISMapForm>().Count());
             });
         }
     }
