@@ -596,6 +596,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 HySIdentifier csFrom = null, csTo = null;
                 if (csLine.GetViewerConnect() == null) continue;
                 csLine.GetViewerConnect().GetConnectionElement(ref csFrom, ref csTo);
+                // the screen reads the sending and receiving models of the lines it lists
+                if (csElm.GetID().Equals(csTo) || csElm.GetID().Equals(csFrom)) SetConnectionInfo(csLine);
                 if (csElm.GetID().Equals(csTo)) csInput.AddLast(csLine.GetModelInfo());
                 if (csElm.GetID().Equals(csFrom)) csOutput.AddLast(csLine.GetModelInfo());
             }

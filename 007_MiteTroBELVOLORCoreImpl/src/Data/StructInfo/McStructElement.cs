@@ -58,6 +58,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
         public virtual void SetElementName(HySString csName)
         {
             m_csElementName = csName;
+            if (m_csModelInfo != null)
+            {
+                m_csModelInfo.SetUserName(csName);
+            }
         }
 
         /// <summary>Name the user gave the element.</summary>
@@ -66,13 +70,14 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
             return m_csElementName;
         }
 
-        /// <summary>Sets the model of the element; its element ID becomes this element's.</summary>
+        /// <summary>Sets the model of the element; its element ID and user name become this element's.</summary>
         public virtual void SetModelInfo(McModelInfo csModelInfo)
         {
             m_csModelInfo = csModelInfo;
             if (csModelInfo != null)
             {
                 csModelInfo.SetElementID(m_csID);
+                csModelInfo.SetUserName(m_csElementName);
             }
         }
 

@@ -25,10 +25,15 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.StructInfo
         {
         }
 
-        /// <summary>A new ID, unique in the program: csPrefix, '-' and 32 hex digits (the views show the part before the '-' as the short form).</summary>
+        /// <summary>
+        /// A new ID, unique in the program: csPrefix and 32 hex digits, a '-' after the first 8 (the
+        /// views and the merged CSV output take the part before the '-' as the short form, which
+        /// tells the elements apart).
+        /// </summary>
         public static HySID CreateNewID(string sPrefix)
         {
-            return new HySID(sPrefix + "-" + Guid.NewGuid().ToString("N"));
+            string sHex = Guid.NewGuid().ToString("N");
+            return new HySID(sPrefix + sHex.Substring(0, 8) + "-" + sHex.Substring(8));
         }
 
         /// <summary>
