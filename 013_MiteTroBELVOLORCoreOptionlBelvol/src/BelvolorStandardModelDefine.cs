@@ -47,8 +47,14 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
 
         /// <summary>send pattern of the CSV file input</summary>
         public static readonly HySID CSV_IN_SEND_PATTERN = new HySID("CSV_IN_SEND_PATTERN");
+        /// <summary>send pattern of the CSV file input, 2-D series</summary>
+        public static readonly HySID CSV_IN_SEND_PATTERN_D2 = new HySID("CSV_IN_SEND_PATTERN_D2");
+        /// <summary>send pattern of the CSV file input, 3-D series</summary>
+        public static readonly HySID CSV_IN_SEND_PATTERN_D3 = new HySID("CSV_IN_SEND_PATTERN_D3");
         /// <summary>receive pattern of the CSV file outputs</summary>
         public static readonly HySID CSV_OUT_RECEIVE_PATTERN = new HySID("CSV_OUT_RECEIVE_PATTERN");
+        /// <summary>receive pattern of the CSV file output, 2-D series</summary>
+        public static readonly HySID CSV_OUT_RECEIVE_PATTERN_D2 = new HySID("CSV_OUT_RECEIVE_PATTERN_D2");
         /// <summary>receive pattern of the GIS mesh file output</summary>
         public static readonly HySID GIS_OUT_RECEIVE_PATTERN = new HySID("GIS_OUT_RECEIVE_PATTERN");
 

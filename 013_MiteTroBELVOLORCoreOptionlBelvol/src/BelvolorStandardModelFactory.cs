@@ -62,8 +62,9 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
 
         /// <summary>
         /// Properties and transfer patterns of the kind: the CSV input's file, dimension count and
-        /// sizes and its send pattern; the outputs' lag, overwrite switch, file names and receive
-        /// pattern. Null for another library or kind.
+        /// sizes and its send patterns (1-, 2- and 3-D series); the outputs' lag, overwrite switch,
+        /// file names and receive patterns (1-D series, the CSV output also 2-D). Null for another
+        /// library or kind.
         /// </summary>
         public override McCellModelPropertyIF CreateModelProperty(HySID csLibraryID, HySObjectKind csModelKind)
         {
@@ -85,7 +86,12 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
                 csProperty.SetInfo("m_lDim2", 1L);
                 csProperty.AddInfoType("m_lDim3", BelvolorStandardModelPrjResources.MODEL_PROPERTY_3D_DATA_ARRAY, McDefine.ValKind.LONG);
                 csProperty.SetInfo("m_lDim3", 1L);
+                // one send pattern per series kind its file may hold (a connection offers those of its kind)
                 csProperty.AddSendPattern(AnyValuePattern(csProperty, BelvolorStandardModelDefine.CSV_IN_SEND_PATTERN, McTranInfoDefine.D1_CELL_SERIAL,
+                    BelvolorStandardModelPrjResources.MODEL_ARBITRARY_OUTPUT_PATTERN));
+                csProperty.AddSendPattern(AnyValuePattern(csProperty, BelvolorStandardModelDefine.CSV_IN_SEND_PATTERN_D2, McTranInfoDefine.D2_CELL_SERIAL,
+                    BelvolorStandardModelPrjResources.MODEL_ARBITRARY_OUTPUT_PATTERN));
+                csProperty.AddSendPattern(AnyValuePattern(csProperty, BelvolorStandardModelDefine.CSV_IN_SEND_PATTERN_D3, McTranInfoDefine.D3_CELL_SERIAL,
                     BelvolorStandardModelPrjResources.MODEL_ARBITRARY_OUTPUT_PATTERN));
             }
             else if (csModelKind.Equals(BelvolorStandardModelDefine.CSV_FILE_OUT_KIND) || csModelKind.Equals(BelvolorStandardModelDefine.CSV_FILE_OUT_MERGE_KIND))
@@ -94,6 +100,12 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
                 AddOutputFileInfo(csProperty, "OutputFile.csv");
                 csProperty.AddReceivePattern(AnyValuePattern(csProperty, BelvolorStandardModelDefine.CSV_OUT_RECEIVE_PATTERN, McTranInfoDefine.D1_CELL_SERIAL,
                     BelvolorStandardModelPrjResources.MODEL_ARBITRARY_INPUT_PATTERN));
+                if (csModelKind.Equals(BelvolorStandardModelDefine.CSV_FILE_OUT_KIND))
+                {
+                    // the CSV output writes 2-D series too
+                    csProperty.AddReceivePattern(AnyValuePattern(csProperty, BelvolorStandardModelDefine.CSV_OUT_RECEIVE_PATTERN_D2, McTranInfoDefine.D2_CELL_SERIAL,
+                        BelvolorStandardModelPrjResources.MODEL_ARBITRARY_INPUT_PATTERN));
+                }
             }
             CreateGISModelProperty(csLibraryID, csModelKind, ref csProperty);
             return csProperty;
