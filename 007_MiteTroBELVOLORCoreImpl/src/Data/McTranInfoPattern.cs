@@ -1,4 +1,5 @@
 using System;
+using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.Interface.Data;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSData;
@@ -78,14 +79,20 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         }
 
         /// <summary>
-        /// A pattern fixes only the values in a cell, not the cell counts: the counts go to 0, the
+        /// A pattern fixes only the values in a cell, not the cell counts (the connection sets
+        /// them): the counts of the second and third dimensions go to 1 where its transfer kind
+        /// has them (the transfer data screens offer those sizes then), the others to 0, the
         /// number of values in a cell to lDataDimInCell (0 without a characteristic); returns 0.
         /// </summary>
         public virtual long GetDimension(ref long lDim1, ref long lDim2, ref long lDim3, ref long lDataDimInCell)
         {
+            bool bD3 = Array.Exists(new[] { McTranInfoDefine.D3_CELL, McTranInfoDefine.D3_CELL_SERIAL, McTranInfoDefine.D3_GIS_MESH,
+                McTranInfoDefine.D3_GIS_MESH_SERIAL, McTranInfoDefine.MUTUAL_D3_TRAN_SERIAL }, k => k.Equals(m_csTranInfoKind));
+            bool bD2 = bD3 || Array.Exists(new[] { McTranInfoDefine.D2_CELL, McTranInfoDefine.D2_CELL_SERIAL, McTranInfoDefine.D2_GIS_MESH,
+                McTranInfoDefine.D2_GIS_MESH_SERIAL, McTranInfoDefine.MUTUAL_D2_TRAN_SERIAL }, k => k.Equals(m_csTranInfoKind));
             lDim1 = 0;
-            lDim2 = 0;
-            lDim3 = 0;
+            lDim2 = bD2 ? 1 : 0;
+            lDim3 = bD3 ? 1 : 0;
             lDataDimInCell = (m_csCellDataChara == null) ? 0 : m_csCellDataChara.GetDataNumber();
             return 0;
         }
