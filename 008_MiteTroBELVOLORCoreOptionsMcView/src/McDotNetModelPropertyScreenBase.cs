@@ -145,15 +145,16 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         public virtual void GetRelativePathBasedOnProjectGroup(HySString csFullPath, ref HySString csRelativePath)
         {
-            String sGroupDir = GetProjectGroupDirectory().ToString() + "\\";
-            String sFullPath = csFullPath.ToString();
+            // '/' and '\' alike (under Mono the data home and a dialog's file have '/')
+            String sGroupDir = (GetProjectGroupDirectory().ToString() + "\\").Replace('/', '\\');
+            String sFullPath = csFullPath.ToString().Replace('/', '\\');
             if (sFullPath.StartsWith(sGroupDir, StringComparison.OrdinalIgnoreCase))
             {
                 csRelativePath = new HySString(sFullPath.Substring(sGroupDir.Length));
             }
             else
             {
-                csRelativePath = new HySString(sFullPath);
+                csRelativePath = new HySString(csFullPath.ToString());
             }
         }
 
