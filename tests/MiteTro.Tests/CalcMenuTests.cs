@@ -40,7 +40,7 @@ namespace MiteTro.Tests
         }
 
         /// <summary>The model screen of project sName once it has its data container.</summary>
-        private static McDotNetModelCtlScreen Model(ProgramRun csRun, string sName)
+        internal static McDotNetModelCtlScreen Model(ProgramRun csRun, string sName)
         {
             McDotNetModelCtlScreen csModel = null;
             csRun.Until(() => (csModel = McDotNetProjectJobTests.Models(Job(csRun)).FirstOrDefault(
@@ -70,7 +70,7 @@ namespace MiteTro.Tests
             return Field<ListBox>(Form(csModel), "m_csLogList").Items.Cast<object>().Select(o => o.ToString()).ToArray();
         }
 
-        private static string Status(ProgramRun csRun)
+        internal static string Status(ProgramRun csRun)
         {
             return Field<ToolStripStatusLabel>(csRun.Viewer.GetMainForm(), "m_csStatusLabel").Text;
         }

@@ -25,7 +25,7 @@ namespace MiteTro.Tests
         private const string KINEMATIC = "KinematicWave_Sample";
 
         /// <summary>Project > New, the dialog answered with group and project (once with no project name first: refused).</summary>
-        private static McDotNetModelCtlForm NewProject(ProgramRun csRun, string sGroup, string sProject)
+        internal static McDotNetModelCtlForm NewProject(ProgramRun csRun, string sGroup, string sProject)
         {
             int iTry = 0;
             csRun.Answer = f => f is McDotNetProjectFileDialog && AnswerProjectDialog(f, sGroup, (iTry++ == 0) ? "" : sProject, null);
@@ -55,7 +55,7 @@ namespace MiteTro.Tests
         }
 
         /// <summary>The model of kind sKind chosen on its tab of the library screen and Set.</summary>
-        private static void SetOnLibraryScreen(ProgramRun csRun, string sKind)
+        internal static void SetOnLibraryScreen(ProgramRun csRun, string sKind)
         {
             McDotNetLibraryCtlForm csLibrary = csRun.Form<McDotNetLibraryCtlForm>();
             ListView[] csViews = Field<ListView[]>(csLibrary, "m_csModelListViews");
@@ -71,7 +71,7 @@ namespace MiteTro.Tests
         }
 
         /// <summary>A mouse event on the canvas of csForm at pView (clicks: 2 for a double click).</summary>
-        private static void Mouse(McDotNetModelCtlForm csForm, string sEvent, Point pView, MouseButtons eButton = MouseButtons.Left, int iClicks = 1)
+        internal static void Mouse(McDotNetModelCtlForm csForm, string sEvent, Point pView, MouseButtons eButton = MouseButtons.Left, int iClicks = 1)
         {
             Raise(Field<Panel>(csForm, "m_csCanvas"), sEvent, new MouseEventArgs(eButton, iClicks, pView.X, pView.Y, 0));
         }
@@ -84,7 +84,7 @@ namespace MiteTro.Tests
         }
 
         /// <summary>Places a model of kind sKind at pView: Set on the library screen, then a click on the canvas.</summary>
-        private static void Place(ProgramRun csRun, McDotNetModelCtlForm csForm, string sKind, Point pView)
+        internal static void Place(ProgramRun csRun, McDotNetModelCtlForm csForm, string sKind, Point pView)
         {
             long lCount = csForm.GetStructInfo().GetElmCount();
             SetOnLibraryScreen(csRun, sKind);
@@ -94,7 +94,7 @@ namespace MiteTro.Tests
         }
 
         /// <summary>A drag with Shift held from pFrom to pTo (connects the elements there).</summary>
-        private static void Connect(McDotNetModelCtlForm csForm, Point pFrom, Point pTo)
+        internal static void Connect(McDotNetModelCtlForm csForm, Point pFrom, Point pTo)
         {
             Hold(Keys.Shift, () =>
             {

@@ -1,296 +1,243 @@
 using System;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using MiteTro.BELVOLOR.CoreImpl.Controller;
+using System.Windows.Forms;
 using MiteTro.BELVOLOR.CoreImpl.Data;
-using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
-using MiteTro.BELVOLOR.CoreImpl.Data.TranInfo;
-using MiteTro.BELVOLOR.CoreImpl.Model;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel;
+using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper;
-using MiteTro.BELVOLOR.Interface.Data;
-using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.HYSSOP.CoreImpl.HSData;
-using MiteTro.HYSSOP.CoreImpl.HSTools;
 using MiteTro.HYSSOP.Interface.HSData;
-using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
 using Xunit;
+using static MiteTro.Tests.TestProgram;
 
 namespace MiteTro.Tests
 {
-    /// <summary>The standard model library (013): CSV input, CSV output and merged CSV output run in a group.</summary>
+    /// <summary>
+    /// The standard model library (013) and its property screens (014) in the program as Program
+    /// starts it: its models placed from the library screen, set on their own screens, connected
+    /// with the transfer data kinds and patterns a user chooses, run through the Project menu.
+    /// </summary>
     [Collection("home")]
     public class StandardModelTests
     {
-        private static readonly HySID LIB = BelvolorStandardModelDefine.BELVOLOR_STANDARD_MODEL_LIB;
-        private static readonly BelvolorStandardModelFactory Factory = new BelvolorStandardModelFactory();
-        /// <summary>2020/01/01 00:00:00 as a HySTime second count</summary>
-        private static readonly double T0 = (new DateTime(2020, 1, 1) - new DateTime(1970, 1, 1)).TotalSeconds;
+        private static readonly Point IN_A = new Point(100, 100), IN_B = new Point(100, 250), IN_C = new Point(100, 400), GEN = new Point(100, 550);
+        private static readonly Point OUT_A = new Point(400, 100), MERGED = new Point(400, 250), OUT_C = new Point(400, 400), MESH = new Point(400, 550);
 
-        private class ProjectInfo : HySDataRoot, McProjectInfDataIF
+        /// <summary>A CSV time series file of five records, every ten minutes from csStart, sValues(i) the values of record i.</summary>
+        private static string Csv(string sHeader, DateTime csStart, Func<int, string> sValues)
         {
-            public HySString GetProjectGroupName() { return new HySString("Group"); }
+            return sHeader + string.Concat(Enumerable.Range(0, 5).Select(i => csStart.AddMinutes(10 * i).ToString("yyyy/MM/dd HH:mm:ss") + sValues(i) + "\n"));
         }
 
-        /// <summary>Five records at 00:00, 00:10, … 00:40 with the values (i+1, 10(i+1), …) in lDim columns.</summary>
-        private static string InputCsv(int lDim, double dScale)
+        /// <summary>The transfer data kind csKind Set on the library screen: the lines drawn then take it.</summary>
+        private static void PickTransfer(ProgramRun csRun, McDotNetModelCtlForm csForm, HySObjectKind csKind)
         {
-            string sText = "HySCSVFileData,Ver1.0\nDataType, TimeSeries\nTime";
-            for (int j = 0; j < lDim; j++) { sText += ", V" + j; }
-            for (int i = 0; i < 5; i++)
+            EditorTests.SetOnLibraryScreen(csRun, csKind.ToString());
+            csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedTransInfo")?.GetModelKind().Equals(csKind) == true);
+        }
+
+        /// <summary>The property screen of the element at pElm: its name set, its Detail form answered by csDetail (a modal form), then OK.</summary>
+        private static void SetElement(ProgramRun csRun, McDotNetModelCtlForm csForm, Point pElm, string sName, Action<Form> csDetail)
+        {
+            csRun.Answer = f => { csDetail(f); return true; };
+            EditorTests.Mouse(csForm, "MouseDoubleClick", pElm, MouseButtons.Left, 2);
+            McDotNetModelCellPropertyForm csProperty = csRun.Form<McDotNetModelCellPropertyForm>();
+            if (sName != null)
             {
-                sText += "\n2020/01/01 00:" + (i * 10).ToString("00") + ":00";
-                for (int j = 0; j < lDim; j++) { sText += "," + (i + 1) * Math.Pow(10, j) * dScale; }
+                Field<TextBox>(csProperty, "ModelName").Text = sName;
             }
-            return sText + "\n";
+            Field<Button>(csProperty, "DetailSet").PerformClick();
+            csRun.Answer = f => false;
+            Field<Button>(csProperty, "ParaSet").PerformClick();
+            Assert.True(csProperty.IsDisposed);
         }
 
-        /// <summary>An element of the library's kind, made and set up through the factory.</summary>
-        private static McCalElement Element(string sID, HySObjectKind csKind, Action<McCellModelPropertyInfo> csSetProperty, out McCellModelPropertyInfo csProp)
+        /// <summary>The output detail form: lag, and the overwrite file or (sFile null) the directory and file name.</summary>
+        private static void SetOutput(Form csDetail, int iLag, string sFile, string sDir = null, string sDirFile = null)
         {
-            McCalElement csElm = new McCalElement(new HySID(sID));
-            McCalModel csModel = Factory.CreateCalModel(csKind);
-            csModel.SetCalInfo(Factory.CreateCalInfo(csKind));
-            csProp = (McCellModelPropertyInfo)Factory.CreateModelProperty(LIB, csKind);
-            csSetProperty(csProp);
-            csElm.SetCalModel(csModel);
-            Assert.True(csModel.SetProperty(csProp));
-            return csElm;
-        }
-
-        private static McCalElement Input(string sID, string sFile, long lDim)
-        {
-            McCellModelPropertyInfo csProp;
-            return Element(sID, BelvolorStandardModelDefine.CSV_FILE_IN_KIND, p => { p.SetInfo("m_csInFileNameWithPath", sFile); p.SetInfo("m_lDim1", lDim); }, out csProp);
-        }
-
-        /// <summary>A connection from the CSV input's send pattern to the output's receive pattern, lDim cells.</summary>
-        private static McTimeSeriesD1CellArrayTranInfo Tran(McCellModelPropertyInfo csOutProp, long lDim)
-        {
-            McCellModelPropertyInfo csInProp = (McCellModelPropertyInfo)Factory.CreateModelProperty(LIB, BelvolorStandardModelDefine.CSV_FILE_IN_KIND);
-            McCellArrayTranInfoPropertyInfo csProp = new McCellArrayTranInfoPropertyInfo(LIB, McTranInfoDefine.D1_CELL_SERIAL);
-            csProp.SetDim(lDim);
-            csProp.SetMaxRecordDataNum(100);
-            csProp.SetSendTranInfoPattern(csInProp.GetSendPattern(0));
-            csProp.SetReceiveTranInfoPattern(csOutProp.GetReceivePattern(0));
-            McTimeSeriesD1CellArrayTranInfo csTran = new McTimeSeriesD1CellArrayTranInfo(csProp);
-            csTran.SetProperty(csProp);
-            return csTran;
-        }
-
-        /// <summary>Runs the group from 00:00 to 00:40 in 10-minute steps (lot LOT1, project group "Group").</summary>
-        private static void Run(McGrElement csGroup, McCmnElement[] csMembers, McTimeSeriesD1CellArrayTranInfo[] csTrans)
-        {
-            Run(csGroup, csMembers, () => { foreach (McTimeSeriesD1CellArrayTranInfo csTran in csTrans) { csTran.SetUpperElmTimeStep(); } });
-        }
-
-        /// <summary>As above; csSetTimeSteps gives the transfer data the time step of their senders.</summary>
-        private static void Run(McGrElement csGroup, McCmnElement[] csMembers, Action csSetTimeSteps)
-        {
-            HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
-            csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, new ProjectInfo());
-            csContainer.SetData(HySCalcLotInfo.DATA_KEY_CALC_LOT, new HySCalcLotInfo(new HySID("LOT1"), new HySTime(0)));
-            HySTime csStep = new HySTime(600);
-            HySTime csStart = new HySTime(T0), csGoal = new HySTime(T0 + 2400);
-            csGroup.SetDeltaTime(csStep);
-            foreach (McCmnElement csElm in csMembers) { csElm.SetDeltaTime(csStep); }
-            csGroup.SetStartTime(csStart);
-            csGroup.SetSimulationTime(csStart);
-            csGroup.SetSimuGoalTime(csGoal);
-            csGroup.SetSimDataContainer(csContainer);
-            McStructErrorInfo csErrors = new McStructCheckData();
-            Assert.True(csGroup.Prepare(ref csErrors), "prepare");
-            foreach (McCmnElement csElm in csMembers) { Assert.True(csElm.Prepare(ref csErrors), "prepare member"); }
-            McTranInfoDataPool.SetSimInfo("", csStart, csGoal, csStep);
-            csSetTimeSteps();
-            McTranInfoDataPool.RegisterDataType("");
-            Assert.True(csGroup.IsAbleToCalculate(ref csErrors), "check " + Describe(csErrors));
-            Assert.True(csGroup.SimInitialize(), "initialize");
-            Assert.True(csGroup.ReadyCalculation(), "ready");
-            for (int i = 0; i < 4; i++)
+            Field<NumericUpDown>(csDetail, "Interval_UpDown").Value = iLag;
+            Field<RadioButton>(csDetail, sFile != null ? "UpDate_RadioButton" : "Auto_RadioButton").Checked = true;
+            if (sFile != null)
             {
-                HySTime csNow = csGroup.GetCalModel().GetSimulationTime().Clone();
-                csGroup.SetNextTargetTime(ref csNow, ref csStep);
-                Assert.Equal(McDefine.CALCULATION_NORMAL_RETURN, csGroup.Calculate());
-                csGroup.GainSimulationTime();
+                Field<TextBox>(csDetail, "OverWriteFileName_TextBox").Text = sFile;
+            }
+            else
+            {
+                Field<TextBox>(csDetail, "WriteDirectory_TextBox").Text = sDir;
+                Field<TextBox>(csDetail, "WriteFileName_TextBox").Text = sDirFile;
             }
         }
 
-        private static string Describe(McStructErrorInfo csErrors)
+        /// <summary>The CSV input detail form: file, dimension count and sizes.</summary>
+        private static void SetInput(Form csDetail, string sFile, params long[] lSizes)
         {
-            McStructCheckData csCheck = (McStructCheckData)csErrors;
-            string sText = "";
-            for (long i = 0; i < csCheck.GetCheckDataCount(); i++) { sText += csCheck.GetCheckData(i).m_sMessage + ";"; }
-            return sText;
-        }
-
-        private static McGrElement Group()
-        {
-            McGrElement csGroup = new McGrElement(new HySID("G"));
-            McSubSystemCtl csCtl = new McSubSystemCtl();
-            csGroup.SetCalModel(csCtl);
-            csCtl.SetProperty(new McGroupPropertyInfo(LIB, McModelLibraryDefine.HYM_MODEL_SUBSYSTEM));
-            return csGroup;
-        }
-
-        private static TestHome Home()
-        {
-            TestHome csHome = new TestHome();
-            csHome.Write("conf/MiteTroData.ini", "DATAHOME=Data\n");
-            new HySEnvInf(new HySString("MiteTro.cfg")).InitializeNoLog();
-            return csHome;
-        }
-
-        /// <summary>CSV input -> CSV output with switch, names and lag; the written file's lines.</summary>
-        private static string[] RunInOut(TestHome csHome, long lSwitch, double dLag)
-        {
-            csHome.Write("Data/Group/in.csv", InputCsv(2, 1));
-            McCalElement csIn = Input("A", "in.csv", 2);
-            McCellModelPropertyInfo csOutProp;
-            McCalElement csOut = Element("B", BelvolorStandardModelDefine.CSV_FILE_OUT_KIND, p =>
+            Field<TextBox>(csDetail, "FileName_TextBox").Text = sFile;
+            Field<RadioButton>(csDetail, "Dim" + lSizes.Length + "_RadioButton").Checked = true;
+            for (int i = 0; i < lSizes.Length; i++)
             {
-                p.SetInfo("OUTTIME_LAG", dLag);
-                p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_OR_OTHER_SWITCH, lSwitch);
-                p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, "out.csv");
-                p.SetInfo(BelvolorStandardModelDefine.WRITE_DIRECTORY_NAME, "res");
-                p.SetInfo(BelvolorStandardModelDefine.WRITE_FILE_NAME, "r.csv");
-            }, out csOutProp);
-            McTimeSeriesD1CellArrayTranInfo csTran = Tran(csOutProp, 2);
-            McGrElement csGroup = Group();
-            csGroup.AddElement(csOut);
-            csGroup.AddElement(csIn);
-            csGroup.AddConnection(new HySID("AB"), csIn, csOut, csTran);
-            Run(csGroup, new McCmnElement[] { csIn, csOut }, new[] { csTran });
-            string sFile = csHome.Path_(lSwitch == 1 ? "Data/Group/out.csv" : "Data/Group/res/LOT1/r.csv");
-            Assert.True(File.Exists(sFile));
-            return File.ReadAllLines(sFile);
-        }
-
-        [Fact]
-        public void CsvInToCsvOut_WritesTheRecordsThinnedByTheLagToTheOverwriteFile()
-        {
-            using (TestHome csHome = Home())
-            {
-                csHome.Write("Data/Group/out.csv", "left from an earlier run\n");
-                string[] sLines = RunInOut(csHome, 1, 1200);
-                Assert.Equal(new[] { "HySCSVFileData,Ver1.0", "DataType, TimeSeries", "Time, Data0, Data1",
-                    "2020/01/01 00:00:00,1,10", "2020/01/01 00:20:00,3,30", "2020/01/01 00:40:00,5,50" }, sLines);
+                Field<TextBox>(csDetail, "Dim" + (i + 1) + "_TextBox").Text = lSizes[i].ToString();
             }
         }
 
-        [Fact]
-        public void CsvOut_WithoutOverwriteWritesEveryRecordUnderDirectoryAndCalculationLot()
+        /// <summary>The transfer data screen of the line from pFrom to pTo (a double click on it): the first send and receive patterns its kind offers, then csSet (sizes), OK.</summary>
+        private static void SetLine<T>(ProgramRun csRun, McDotNetModelCtlForm csForm, Point pFrom, Point pTo, Action<T> csSet) where T : Form
         {
-            using (TestHome csHome = Home())
+            HySIdentifier csFromID = csForm.HitTest(pFrom).GetID(), csToID = csForm.HitTest(pTo).GetID();
+            McGraphicsElement csLine = csForm.GetGraphicsManager().GetLineList().Single(l =>
             {
-                string[] sLines = RunInOut(csHome, 2, 0);
-                Assert.Equal(8, sLines.Length);
-                Assert.Equal("2020/01/01 00:10:00,2,20", sLines[4]);
-                Assert.False(File.Exists(csHome.Path_("Data/Group/out.csv")));
+                HySIdentifier csFrom = null, csTo = null;
+                l.GetViewerConnect().GetConnectionElement(ref csFrom, ref csTo);
+                return csFrom.Equals(csFromID) && csTo.Equals(csToID);
+            });
+            long lXa = 0, lYa = 0, lXb = 0, lYb = 0;
+            csLine.GetPort(0).GetPosition(ref lXa, ref lYa);
+            csLine.GetPort(1).GetPosition(ref lXb, ref lYb);
+            bool bDone = false;
+            Action<T> csFill = t =>
+            {
+                Field<ComboBox>(t, "UpperModelPattern").SelectedIndex = 1;
+                Field<ComboBox>(t, "LowerModelPattern").SelectedIndex = 1;
+                csSet(t);
+                Field<Button>(t, "ParaSet").PerformClick();
+                bDone = true;
+            };
+            Func<Form, bool> csMine = f => f is T && f.Text.EndsWith(csLine.GetID().ToString());
+            // the GIS mesh kind's screen is modal, the cell array kinds' is not
+            csRun.Answer = f => { if (!csMine(f)) return false; csFill((T)f); return true; };
+            EditorTests.Mouse(csForm, "MouseDoubleClick", new Point((int)(lXa + lXb) / 2, (int)(lYa + lYb) / 2), MouseButtons.Left, 2);
+            if (!bDone)
+            {
+                csFill(csRun.Form<T>(f => csMine(f)));
             }
-        }
-
-        /// <summary>An element of a listed library's kind with its (edited) property and initial info.</summary>
-        private static McStructElement Place(McStructInfo csStruct, string sAssembly, HySObjectKind csKind, Action<McCellModelPropertyInfo> csEdit, out McCellModelPropertyInfo csProp)
-        {
-            McModelFactory csFactory = TestLibrary.CreateFactory(sAssembly);
-            HySID csLib = (HySID)csFactory.CreateFactoryID();
-            McStructElement csElm = csStruct.AddElement(McDefine.SymbolDrawKind.SYMBOL_KIND_ELEMENT, new HySObjectKind());
-            csProp = (McCellModelPropertyInfo)csFactory.CreateModelPropertyInfo(csLib, csKind);
-            csEdit(csProp);
-            csElm.SetModelInfo(new McModelInfo((HySID)csElm.GetID(), csProp, csFactory.CreateModelInitialInfo(csLib, csKind)));
-            return csElm;
+            csRun.Answer = f => false;
         }
 
         /// <summary>
-        /// The 2-D mesh table output fed by the developer sample's GIS mesh generator (3 x 2 cells,
-        /// 5-minute steps), placed and run as the program does: the header, then a row per record the
-        /// lag of 20 minutes lets through.
+        /// In a new project: three CSV inputs (1-D of three and two values, 2-D of 3 x 2), a CSV
+        /// output of the first (overwrite file, 20-minute lag), a merged CSV output of the two 1-D
+        /// inputs (the second input's columns moved first), a CSV output of the 2-D input (new file
+        /// names in a directory per calculation lot), and the developer sample's 2-D GIS mesh
+        /// generator into the GIS mesh output; a size that is not a number and a file name with ':'
+        /// are refused in red. Build model and Start calculation: each output holds its inputs'
+        /// values.
         /// </summary>
         [Fact]
-        public void GisMeshOut_FedByTheSampleGenerator_WritesTheMeshTableFileWithItsHeaderThinnedByTheLag()
+        public void StandardModelsPlacedSetAndRunFromTheEditor()
         {
-            SimulatorTests.WithProgram((csViewer, csWaitFor) =>
+            using (ProgramRun csRun = new ProgramRun())
             {
-                McStructInfo csStruct = new McStructInfo();
-                McGroupPropertyInfo csGrProp = new McGroupPropertyInfo(McModelLibraryDefine.SYSTEM_MODEL_FACTORY, McModelLibraryDefine.HYM_MODEL_SUBSYSTEM);
-                csGrProp.SetStepTime(300);
-                csStruct.SetModelInfo(new McModelInfo((HySID)csStruct.GetID(), csGrProp, null));
-                McCellModelPropertyInfo csGenProp, csOutProp;
-                McStructElement csGen = Place(csStruct, "MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper", McModelSampleDefine.TEST_GIS_OUT_TESTMODEL_KIND,
-                    p => { p.SetInfo("m_lLonDim", 3L); p.SetInfo("m_lLatDim", 2L); }, out csGenProp);
-                McStructElement csOut = Place(csStruct, "MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel", BelvolorStandardModelDefine.GIS_2DMESH_FILE_OUT_KIND,
-                    p => { p.SetInfo("OUTTIME_LAG", 1200.0); p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, "mesh.d2gis"); }, out csOutProp);
-                McGeoMeshTranInfoPropertyInfo csTranProp = (McGeoMeshTranInfoPropertyInfo)new McSystemModelFactory().CreateTranInfoPropertyInfo(McModelLibraryDefine.SYSTEM_MODEL_FACTORY, McTranInfoDefine.D2_GIS_MESH_SERIAL);
-                csTranProp.SetDim(3, 2);
-                csTranProp.SetSendTranInfoPattern(csGenProp.GetSendPattern(0));
-                csTranProp.SetReceiveTranInfoPattern(csOutProp.GetReceivePattern(0));
-                csStruct.AddInternalConnection(new HySID(""), csGen.GetID(), null, csOut.GetID(), null).SetTranInfoPropertyInfo(csTranProp, null);
-                HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
-                csContainer.SetID(new HySID("GIS"));
-                csContainer.SetData(McDefine.HYM_DATA_STRUCT_INFO, csStruct);
-                McProjectInfData csPrjInfo = new McProjectInfData(new HySID("GIS"), McDefine.SIMULATOR_KIND);
-                csPrjInfo.SetProjectGroupName(new HySString("Group"));
-                csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, csPrjInfo);
-                csContainer.SetStartTime(new HySTime(T0));
-                csContainer.SetGoalTime(new HySTime(T0 + 2400));
+                McDotNetModelCtlForm csForm = EditorTests.NewProject(csRun, "Std", "std");
+                DateTime csStart = new DateTime(1970, 1, 1).AddSeconds(Math.Ceiling(CalcMenuTests.Model(csRun, "std").GetDataContainer().GetStartTime().GetTime()) + 60);
+                string sTime = csStart.ToString("yyyy/MM/dd HH:mm:ss");
+                csRun.Home.Write("Data/Std/a.csv", Csv("HySCSVFileData,Ver1.0\nDataType, TimeSeries\nTime, A0, A1, A2\n", csStart, i => "," + 1.5 * (i + 1) + "," + (10 * i + 0.25) + "," + -i));
+                csRun.Home.Write("Data/Std/b.csv", Csv("HySCSVFileData,Ver1.0\nDataType, TimeSeries\nTime, B0, B1\n", csStart, i => "," + 7 * (i + 1) + "," + 0.5 * i));
+                string sC = Csv("HySCSVFileDim2Data,Ver1.0\nDataType, TimeSeries\nArray,3,x,2\nTime, Data\n", csStart, i => "\n,1" + i + "0,1" + i + "1,1" + i + "2\n,2" + i + "0,2" + i + "1,2" + i + "2");
+                csRun.Home.Write("Data/Std/c.csv", sC);
 
-                SimulatorTests.Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, "GIS", csContainer);
-                SimulatorTests.Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "GIS");
-                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
-                SimulatorTests.Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "GIS");
-                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_COMPLETE_SIMULATION));
-
-                string[] sLines = File.ReadAllLines(HySEnvInf.GetDataHomeDirectory().ToString() + "\\Group\\mesh.d2gis");
-                // the area the generator set on the series (centre 138, 35.5; 0.12 x 0.11 degrees)
-                Assert.Equal(new[] { "MeshKind,XY_COORDINATES_VALUES_SERIAL", "Array,3,X,2", "Location,137.94,138.06,35.445,35.555" }, sLines.Skip(1).Take(3));
-                Assert.Equal("Time,Data", sLines[8]);
-                // steps every 5 minutes, the lag of 20 minutes lets through those at 0, 20 and 40 minutes
-                // (the 1st, 5th and 9th send); cells latitude by latitude, longitude inside, three values
-                // each (flow = sends + lon + lat, stage, rain in the column lon = (sends - 1) mod 3)
-                Assert.Equal(12, sLines.Length);
-                Assert.StartsWith(T0.ToString(CultureInfo.InvariantCulture) + ",1,0,10,2,0.1,0,3,0.2,0,2,0.1,10,", sLines[9]);
-                Assert.StartsWith((T0 + 1200).ToString(CultureInfo.InvariantCulture) + ",5,0,0,6,0.1,10,7,0.2,0,", sLines[10]);
-                Assert.StartsWith((T0 + 2400).ToString(CultureInfo.InvariantCulture) + ",9,0,0,10,0.1,0,11,0.2,10,", sLines[11]);
-            }, "MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel.dll\nMiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper.dll\n");
-        }
-
-        [Fact]
-        public void MergedCsvOut_WritesTheInputsSideBySideInThePropertyOrder()
-        {
-            using (TestHome csHome = Home())
-            {
-                csHome.Write("Data/Group/a.csv", InputCsv(1, 1));
-                csHome.Write("Data/Group/b.csv", InputCsv(2, 2));
-                McCalElement csA = Input("A", "a.csv", 1), csB = Input("B", "b.csv", 2);
-                McCellModelPropertyInfo csOutProp;
-                McCalElement csM = Element("M", BelvolorStandardModelDefine.CSV_FILE_OUT_MERGE_KIND, p =>
+                foreach (Point p in new[] { IN_A, IN_B, IN_C })
                 {
-                    p.SetInfo("OUTTIME_LAG", 0.0);
-                    p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, "merged.csv");
-                    p.AddInfoType(BelvolorStandardModelDefine.INPUT_LINE_NUM, "Line", McDefine.ValKind.TEXT);
-                    p.SetInfo(BelvolorStandardModelDefine.INPUT_LINE_NUM, "2");
-                    p.AddInfoType("0", "Item", McDefine.ValKind.TEXT);
-                    p.SetInfo("0", "B");
-                    p.AddInfoType("1", "Item", McDefine.ValKind.TEXT);
-                    p.SetInfo("1", "A");
-                }, out csOutProp);
-                McTimeSeriesD1CellArrayTranInfo csAM = Tran(csOutProp, 1), csBM = Tran(csOutProp, 2);
-                McGrElement csGroup = Group();
-                csGroup.AddElement(csM);
-                csGroup.AddElement(csA);
-                csGroup.AddElement(csB);
-                csGroup.AddConnection(new HySID("AM"), csA, csM, csAM);
-                csGroup.AddConnection(new HySID("BM"), csB, csM, csBM);
-                Run(csGroup, new McCmnElement[] { csA, csB, csM }, new[] { csAM, csBM });
+                    EditorTests.Place(csRun, csForm, BelvolorStandardModelDefine.CSV_FILE_IN_KIND.ToString(), p);
+                }
+                EditorTests.Place(csRun, csForm, BelvolorStandardModelDefine.CSV_FILE_OUT_KIND.ToString(), OUT_A);
+                EditorTests.Place(csRun, csForm, BelvolorStandardModelDefine.CSV_FILE_OUT_MERGE_KIND.ToString(), MERGED);
+                EditorTests.Place(csRun, csForm, BelvolorStandardModelDefine.CSV_FILE_OUT_KIND.ToString(), OUT_C);
+                EditorTests.Place(csRun, csForm, McModelSampleDefine.TEST_GIS_OUT_TESTMODEL_KIND.ToString(), GEN);
+                EditorTests.Place(csRun, csForm, BelvolorStandardModelDefine.GIS_2DMESH_FILE_OUT_KIND.ToString(), MESH);
+                csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
+                PickTransfer(csRun, csForm, McTranInfoDefine.D1_CELL_SERIAL);
+                EditorTests.Connect(csForm, IN_A, OUT_A);
+                EditorTests.Connect(csForm, IN_A, MERGED);
+                EditorTests.Connect(csForm, IN_B, MERGED);
+                PickTransfer(csRun, csForm, McTranInfoDefine.D2_CELL_SERIAL);
+                EditorTests.Connect(csForm, IN_C, OUT_C);
+                PickTransfer(csRun, csForm, McTranInfoDefine.D2_GIS_MESH_SERIAL);
+                EditorTests.Connect(csForm, GEN, MESH);
+                csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
+                Assert.Equal(5, csForm.GetStructInfo().GetConnectionCount());
 
-                string[] sLines = File.ReadAllLines(csHome.Path_("Data/Group/merged.csv"));
-                Assert.Equal("Time, B_0, B_1, A_0", sLines[2]);
-                Assert.Equal("2020/01/01 00:00:00,2,20,1", sLines[3]);
-                Assert.Equal("2020/01/01 00:40:00,10,100,5", sLines[7]);
-                Assert.Equal(8, sLines.Length);
+                Color csRefused = Color.Empty;
+                SetElement(csRun, csForm, IN_A, "inA", f =>
+                {
+                    SetInput(f, "a.csv", 1);
+                    Field<TextBox>(f, "Dim1_TextBox").Text = "x";
+                    Field<Button>(f, "ParaSet").PerformClick();
+                    csRefused = f.Visible ? Field<TextBox>(f, "Dim1_TextBox").BackColor : Color.Empty;
+                    Field<TextBox>(f, "Dim1_TextBox").Text = "3";
+                    Field<Button>(f, "ParaSet").PerformClick();
+                });
+                Assert.Equal(Color.Red, csRefused);
+                SetElement(csRun, csForm, IN_B, "inB", f => { SetInput(f, "b.csv", 2); Field<Button>(f, "ParaSet").PerformClick(); });
+                SetElement(csRun, csForm, IN_C, null, f => { SetInput(f, "c.csv", 3, 2); Field<Button>(f, "ParaSet").PerformClick(); });
+                SetElement(csRun, csForm, OUT_A, null, f => { SetOutput(f, 1200, "outA.csv"); Field<Button>(f, "ParaSet").PerformClick(); });
+                SetElement(csRun, csForm, OUT_C, null, f => { SetOutput(f, 1, null, "res", "r.csv"); Field<Button>(f, "ParaSet").PerformClick(); });
+                string[] sOrder = null;
+                SetElement(csRun, csForm, MERGED, null, f =>
+                {
+                    SetOutput(f, 600, "merged.csv");
+                    ListBox csList = Field<ListBox>(f, "InputElementList");
+                    csList.SelectedIndex = csList.Items.Cast<string>().ToList().FindIndex(s => s.EndsWith("[inB]"));
+                    Field<Button>(f, "UpButton").PerformClick();
+                    sOrder = csList.Items.Cast<string>().ToArray();
+                    Field<Button>(f, "ParaSet").PerformClick();
+                });
+                Assert.Equal(new[] { "[inB]", "[inA]" }, sOrder.Select(s => s.Substring(s.IndexOf('['))));
+
+                SetLine<McDotNetTranInfoCellPropertyForm>(csRun, csForm, IN_A, OUT_A, f => Field<TextBox>(f, "Dimensional1").Text = "3");
+                SetLine<McDotNetTranInfoCellPropertyForm>(csRun, csForm, IN_A, MERGED, f => Field<TextBox>(f, "Dimensional1").Text = "3");
+                SetLine<McDotNetTranInfoCellPropertyForm>(csRun, csForm, IN_B, MERGED, f => Field<TextBox>(f, "Dimensional1").Text = "2");
+                SetLine<McDotNetTranInfoCellPropertyForm>(csRun, csForm, IN_C, OUT_C, f =>
+                {
+                    Assert.True(Field<TextBox>(f, "Dimensional2").Enabled);
+                    Field<TextBox>(f, "Dimensional1").Text = "3";
+                    Field<TextBox>(f, "Dimensional2").Text = "2";
+                });
+                // the generator's mesh of 40 x 30 cells
+                SetLine<McDotNetTranInfoGeoPropertyForm>(csRun, csForm, GEN, MESH, f =>
+                {
+                    ComboBox csKind = Field<ComboBox>(f, "MeshKind");
+                    csKind.SelectedIndex = csKind.Items.Count - 1;
+                    Field<TextBox>(f, "Longitude").Text = "40";
+                    Field<TextBox>(f, "Latitude").Text = "30";
+                });
+
+                EditorTests.Mouse(csForm, "MouseDoubleClick", MESH, MouseButtons.Left, 2);
+                Form csMesh = csRun.Form<Form>(f => f.GetType().Name == "McDotNetGISFileOUTPropertyDetailForm");
+                SetOutput(csMesh, 1200, "bad:name");
+                Field<Button>(csMesh, "ParaSet").PerformClick();
+                Assert.Equal(Color.Red, Field<TextBox>(csMesh, "OverWriteFileName_TextBox").BackColor);
+                Field<TextBox>(csMesh, "OverWriteFileName_TextBox").Text = "mesh.d2gis";
+                Field<Button>(csMesh, "ParaSet").PerformClick();
+                Assert.True(csMesh.IsDisposed);
+
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_BUILD);
+                csRun.Until(() => CalcMenuTests.Status(csRun) == "std:Model built");
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_START);
+                csRun.Until(() => CalcMenuTests.Status(csRun) == "std:Calculation complete", 60);
+
+                Func<string, string[]> csLines = s => File.ReadAllLines(csRun.Home.Path_("Data/Std/" + s));
+                Func<int, string> csAt = i => csStart.AddMinutes(10 * i).ToString("yyyy/MM/dd HH:mm:ss");
+                // the records the 20-minute lag lets through
+                Assert.Equal(new[] { "HySCSVFileData,Ver1.0", "DataType, TimeSeries", "Time, Data0, Data1, Data2",
+                    csAt(0) + ",1.5,0.25,0", csAt(2) + ",4.5,20.25,-2", csAt(4) + ",7.5,40.25,-4" }, csLines("outA.csv"));
+                string[] sMerged = csLines("merged.csv");
+                Assert.Matches("^Time, E[0-9a-f]{8}\\[inB\\]_0, E[0-9a-f]{8}\\[inB\\]_1, E[0-9a-f]{8}\\[inA\\]_0, E[0-9a-f]{8}\\[inA\\]_1, E[0-9a-f]{8}\\[inA\\]_2$", sMerged[2]);
+                Assert.Equal(new[] { csAt(0) + ",7,0,1.5,0.25,0", csAt(1) + ",14,0.5,3,10.25,-1", csAt(4) + ",35,2,7.5,40.25,-4" }, new[] { sMerged[3], sMerged[4], sMerged[7] });
+                Assert.Equal(8, sMerged.Length);
+                // the 2-D series as read, under res\<calculation lot>\r.csv
+                string sLot = Assert.Single(Directory.GetFiles(csRun.Home.Path_("Data/Std/res"), "r.csv", SearchOption.AllDirectories));
+                Assert.Equal(sC.TrimEnd('\n').Split('\n'), File.ReadAllLines(sLot));
+                Assert.False(File.Exists(csRun.Home.Path_("Data/Std/OutputFile.csv")));
+                // the mesh table: the generator's header, then a row every 20 minutes (every 4th of its 5-minute sends);
+                // cells latitude by latitude, three values each: flow = sends + lon + lat, stage, rain 10 where lon = sends - 1
+                string[] sMesh = csLines("mesh.d2gis");
+                Assert.Equal(new[] { "MeshKind,XY_COORDINATES_VALUES_SERIAL", "Array,40,X,30" }, sMesh.Skip(1).Take(2));
+                Assert.StartsWith(",1,0,10,2,0.1,0,3,0.2,0,", sMesh[9].Substring(sMesh[9].IndexOf(',')));
+                Assert.StartsWith(",5,0,0,6,0.1,0,7,0.2,0,8,0.3", sMesh[10].Substring(sMesh[10].IndexOf(',')));
+                Assert.Equal(1200.0, double.Parse(sMesh[10].Split(',')[0], CultureInfo.InvariantCulture) - double.Parse(sMesh[9].Split(',')[0], CultureInfo.InvariantCulture), 3);
             }
         }
     }
