@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using MiteTro.BELVOLOR.CoreImpl.Data;
+using MiteTro.BELVOLOR.CoreImpl.Model;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel;
 using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
 using MiteTro.BELVOLOR.Interface;
@@ -43,7 +44,8 @@ namespace MiteTro.Tests
         /// <summary>The property screen of the element at pElm: its name set, its Detail form answered by csDetail (a modal form), then OK.</summary>
         private static void SetElement(ProgramRun csRun, McDotNetModelCtlForm csForm, Point pElm, string sName, Action<Form> csDetail)
         {
-            csRun.Answer = f => { csDetail(f); return true; };
+            // the library's own detail form (014's forms are in 013's namespace); another form (a message box) is closed
+            csRun.Answer = f => { if (f.GetType().Namespace != typeof(BelvolorStandardModelDefine).Namespace) return false; csDetail(f); return true; };
             EditorTests.Mouse(csForm, "MouseDoubleClick", pElm, MouseButtons.Left, 2);
             McDotNetModelCellPropertyForm csProperty = csRun.Form<McDotNetModelCellPropertyForm>();
             if (sName != null)
@@ -128,6 +130,8 @@ namespace MiteTro.Tests
         [Fact]
         public void StandardModelsPlacedSetAndRunFromTheEditor()
         {
+            // the property screen libraries are loaded afresh from this home (another test may have loaded them from its own)
+            McPropertyScreenFactorySet.g_McPropertyScreenFactorySet = null;
             using (ProgramRun csRun = new ProgramRun())
             {
                 McDotNetModelCtlForm csForm = EditorTests.NewProject(csRun, "Std", "std");
