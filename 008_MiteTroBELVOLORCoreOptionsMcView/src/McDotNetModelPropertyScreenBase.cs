@@ -145,16 +145,16 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         public virtual void GetRelativePathBasedOnProjectGroup(HySString csFullPath, ref HySString csRelativePath)
         {
-            // a '/' path (Mono's file dialog) is compared, and kept, in the '\\' form of the group folder
-            String sGroupDir = GetProjectGroupDirectory().ToString().Replace('/', '\\') + "\\";
-            String sFullPath = csFullPath.ToString();
-            if (sFullPath.Replace('/', '\\').StartsWith(sGroupDir, StringComparison.OrdinalIgnoreCase))
+            // '/' and '\' alike (under Mono the data home and a dialog's file have '/')
+            String sGroupDir = (GetProjectGroupDirectory().ToString() + "\\").Replace('/', '\\');
+            String sFullPath = csFullPath.ToString().Replace('/', '\\');
+            if (sFullPath.StartsWith(sGroupDir, StringComparison.OrdinalIgnoreCase))
             {
-                csRelativePath = new HySString(sFullPath.Substring(sGroupDir.Length).Replace('/', '\\'));
+                csRelativePath = new HySString(sFullPath.Substring(sGroupDir.Length));
             }
             else
             {
-                csRelativePath = new HySString(sFullPath);
+                csRelativePath = new HySString(csFullPath.ToString());
             }
         }
 
