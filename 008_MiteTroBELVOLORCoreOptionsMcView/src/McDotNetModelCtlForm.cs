@@ -546,6 +546,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             {
                 csInfo.SetPropertyInfo(csFactorySet.CreateModelPropertyInfo(csInfo.GetLibraryID(), csInfo.GetModelKind()));
                 csInfo.SetInitialInfo(csFactorySet.CreateModelInitialInfo(csInfo.GetLibraryID(), csInfo.GetModelKind()));
+                // the property screens show the model's name from its property (Model kind, upstream/downstream model)
+                (csInfo.GetPropertyInfo() as McPropertyInfoBase)?.SetModelName(csInfo.GetModelName());
             }
             csElm.GetViewerElm().SetModelInfo(csInfo);
             if (csInfo.GetModelName() != null && csInfo.GetModelName().ToString() != "")
@@ -565,6 +567,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             McModelFactorySet csFactorySet = McModelFactorySet.g_McModelFactorySet;
             if (m_csPickedTransInfo == null || csFactorySet == null || csConnect == null) return;
             csConnect.SetTranInfoPropertyInfo(csFactorySet.CreateTranInfoPropertyInfo(m_csPickedTransInfo.GetLibraryID(), m_csPickedTransInfo.GetModelKind()), null);
+            (csConnect.GetTranInfoPropertyInfo() as McPropertyInfoBase)?.SetModelName(m_csPickedTransInfo.GetModelName());
             csConnect.SetTranInfoInitialInfo(csFactorySet.CreateTranInfoInitialInfo(m_csPickedTransInfo.GetLibraryID(), m_csPickedTransInfo.GetModelKind()));
         }
 
@@ -1179,6 +1182,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 
         private void Canvas_MouseDown(object sender, MouseEventArgs e)
         {
+            // keys (Delete) reach the form again after another window, such as a property screen, had them
+            if (!ContainsFocus) Activate();
             m_pMouseDown = e.Location;
             m_pMouseLast = e.Location;
             m_bMoved = false;

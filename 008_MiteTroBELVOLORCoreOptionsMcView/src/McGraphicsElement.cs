@@ -408,6 +408,13 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 GetElementSize(ref lW, ref lH);
                 string sIcon = (GetModelInfo() == null) ? null : GetModelInfo().GetIconName();
                 McSymbolDraw csDraw = GetSymbolDraw();
+                if (csDraw is McJunctionSymbolDraw && (string.IsNullOrEmpty(sIcon) || !System.IO.File.Exists(sIcon)))
+                {
+                    // a data merge without an icon: its circle only
+                    csGraphics.FillEllipse(csBrush, csRect);
+                    csGraphics.DrawEllipse(Pens.Black, csRect);
+                    return;
+                }
                 if (csDraw is McFreeSymbolDraw && (string.IsNullOrEmpty(sIcon) || !System.IO.File.Exists(sIcon)))
                 {
                     // a user element without an icon, or a group: a framed box

@@ -169,7 +169,7 @@ namespace MiteTro.Tests
                 Point a = new Point(100, 100), b = new Point(300, 100), c = new Point(500, 100);
                 Place(csRun, csForm, BASIN, a);
                 Click(csForm, b);
-                Click(csForm, c);
+                Place(csRun, csForm, McModelLibraryDefine.HYM_MODEL_DATA_MERGE.ToString(), c);
                 csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
                 csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedModel") == null);
                 Connect(csForm, a, b);
@@ -289,6 +289,9 @@ namespace MiteTro.Tests
                 Assert.Equal(Color.Red, csMark);
                 Field<Button>(csProperty, "ParaSet").PerformClick();
                 Assert.True(csProperty.IsDisposed && csDetail.IsDisposed);
+                // a click on the canvas takes the keys (Delete) back from the closed screen
+                Click(csForm, b);
+                Assert.True(csForm.ContainsFocus);
 
                 Mouse(csForm, "MouseDoubleClick", b, MouseButtons.Left, 2);
                 csRun.Until(() => Application.OpenForms.OfType<McDotNetModelCellPropertyForm>().Any(f => f.Text.EndsWith(csForm.GetGraphicsManager().GetElementList()[1].GetID().ToString())));
@@ -314,7 +317,9 @@ namespace MiteTro.Tests
                 McGraphicsElement csLine = csForm.GetGraphicsManager().GetLineList()[0];
                 csRun.Until(() => csLine.GetViewerConnect().GetTranInfoPropertyInfo() != null);
                 Mouse(csForm, "MouseDoubleClick", pLine, MouseButtons.Left, 2);
-                Assert.EndsWith(csLine.GetID().ToString(), csRun.Form<McDotNetTranInfoCellPropertyForm>().Text);
+                McDotNetTranInfoCellPropertyForm csTran = csRun.Form<McDotNetTranInfoCellPropertyForm>();
+                Assert.EndsWith(csLine.GetID().ToString(), csTran.Text);
+                Assert.Equal(csForm.GetGraphicsManager().GetElementList()[0].GetModelInfo().GetModelName().ToString(), Field<TextBox>(csTran, "UpperModelKind").Text);
             }
         }
 
