@@ -297,8 +297,8 @@ namespace MiteTro.Tests
         /// <summary>
         /// Project > Build model and Start calculation on a CSV input placed and connected to a CSV
         /// output in the editor: a missing input file is reported in the message list and the status
-        /// bar, then with the file the output holds the input's records; the status bar and the log
-        /// follow the calculation.
+        /// bar, then with the file the output holds the input's records and the message is gone; the
+        /// status bar and the log follow the calculation.
         /// </summary>
         [Fact]
         public void BuildAndStart_CsvInputIntoCsvOutput_MissingInputIsReported()
@@ -318,6 +318,8 @@ namespace MiteTro.Tests
                 csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_START);
                 csRun.Until(() => Calc(csForm) == McSimulationStatus.CalculationStatus.FINISHED && Status(csRun) == "csv:Calculation complete");
                 Assert.Equal(sInput, File.ReadAllLines(csRun.Home.Path_("Data/G/out.csv")).Skip(3).Select(l => string.Join(",", l.Split(',').Take(2))));
+                // the refused start's messages are gone
+                Assert.DoesNotContain(Messages(csForm), s => s.Contains("in.csv"));
                 Assert.Contains("csv:Calculation complete", File.ReadAllText(Directory.GetFiles(csRun.Home.Path_("log"), "*.log").Single()));
             }
         }

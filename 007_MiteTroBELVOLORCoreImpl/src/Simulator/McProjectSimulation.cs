@@ -484,8 +484,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
         /// <summary>
         /// Makes the built network ready to run from the container's simulation time (its start time
         /// when not set) to its goal time: times set on every element, transfer data emptied and
-        /// pooled for the run, the network checked and initialised. False (recorded in the check
-        /// data) when nothing is built, a run is alive, a time is missing or a model fails.
+        /// pooled for the run, the network checked and initialised (the check data cleared first). False
+        /// (recorded in the check data) when nothing is built, a run is alive, a time is missing or a model fails.
         /// </summary>
         public virtual bool Initialize()
         {
@@ -495,6 +495,11 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                 return false;
             }
             McStructCheckData csCheck = GetCheckData();
+            // cleared first, as the build does (the checks below record the build's messages again)
+            for (long i = csCheck.GetCheckDataCount() - 1; i >= 0; i--)
+            {
+                csCheck.RemoveCheckData(i);
+            }
             McStructErrorInfo csErrors = csCheck;
             HySTime csStart = m_csDataContainer.GetStartTime();
             HySTime csGoal = m_csDataContainer.GetGoalTime();
