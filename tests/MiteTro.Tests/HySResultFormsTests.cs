@@ -425,7 +425,7 @@ namespace MiteTro.Tests
                 Assert.Equal(new[] { new PointF(1, 3), new PointF(2, 30) }, Lines(csGraph)[2]);
                 Click(csGrid.FindForm(), "CloseButton");
 
-                string sHQ1 = csRun.Home.Write("data/hq1.csv", "Value,Q\n1,100\n2,300\n");
+                string sHQ1 = csRun.Home.Write("data/hq1.csv", "Value,Q\n0.5,100\n2,300\n");
                 string sHQ2 = csRun.Home.Write("data/hq2.csv", "Value,Q\n1,50\n3,500\n");
                 csRun.Menu(HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_HQ);
                 csSearch = csRun.Form<HySDotNetSearchConditionForm>(f => f != csSearch && f.Visible);
@@ -440,7 +440,7 @@ namespace MiteTro.Tests
                 csGrid["DisplayCheckFlag", 1].Value = true;
                 Click(csGrid.FindForm(), "SearchSelectButton");
                 csGraph = csRun.Form<HySReportGraphForm>(f => f.Visible && Lines(f).Count == 2);
-                Assert.Equal(new[] { new PointF(100, 1), new PointF(300, 2) }, Lines(csGraph)[0]);
+                Assert.Equal(new[] { new PointF(100, 0.5f), new PointF(300, 2) }, Lines(csGraph)[0]);
                 Click(csGrid.FindForm(), "CloseButton");
 
                 csRun.Menu(HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_EXCEL);

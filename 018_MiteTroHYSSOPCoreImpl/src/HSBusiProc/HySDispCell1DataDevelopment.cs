@@ -451,10 +451,10 @@ namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
                         }
                         else {
                             csTime = HySTime.DEFAULT_TIME.Clone();
-                            // In "Value" mode the first column is read as a number and truncated
-                            // toward zero, so 12.7 becomes time 12.
+                            // In "Value" mode the first column is read as a number (an H-Q file's
+                            // water level, fraction kept).
                             double dTime = Double.Parse(sLine[0]);
-                            csTime.SetTime( (long)dTime );
+                            csTime.SetTime( dTime );
                             ( (HySGraphLineTimeSeries)csGraphLineTS[ lCnt ] ).AddData( csTime.Clone(), dData );
                         }
 
