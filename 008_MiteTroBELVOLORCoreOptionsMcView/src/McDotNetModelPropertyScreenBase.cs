@@ -140,22 +140,15 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         }
 
         /// <summary>
-        /// csRelativePath: csFullPath relative to the project group folder when it lies in it
-        /// (e.g. InputData\a.csv), else csFullPath itself.
+        /// csRelativePath: csFullPath relative to the project group folder (e.g. InputData\a.csv,
+        /// or ..\..\Other\a.csv outside it; the models put the group folder before it).
         /// </summary>
         public virtual void GetRelativePathBasedOnProjectGroup(HySString csFullPath, ref HySString csRelativePath)
         {
             // '/' and '\' alike (under Mono the data home and a dialog's file have '/')
-            String sGroupDir = (GetProjectGroupDirectory().ToString() + "\\").Replace('/', '\\');
-            String sFullPath = csFullPath.ToString().Replace('/', '\\');
-            if (sFullPath.StartsWith(sGroupDir, StringComparison.OrdinalIgnoreCase))
-            {
-                csRelativePath = new HySString(sFullPath.Substring(sGroupDir.Length));
-            }
-            else
-            {
-                csRelativePath = new HySString(csFullPath.ToString());
-            }
+            String sRelativePath = csFullPath.ToString().Replace('/', '\\');
+            HySCommonInfoHash.DirectoryPathExchange(GetProjectGroupDirectory().ToString().Replace('/', '\\'), sRelativePath, ref sRelativePath);
+            csRelativePath = new HySString(sRelativePath);
         }
 
         /// <summary>Length of the simulation period of the project (the longest time step).</summary>

@@ -137,7 +137,8 @@ namespace MiteTro.Tests
 
         /// <summary>
         /// The 1-D, 2-D and 3-D test CSV inputs, each into a test CSV output (output interval 20
-        /// minutes; a value that is not a number is not taken), the transfer data example into a
+        /// minutes; a value that is not a number is not taken; the 3-D one's file outside the project
+        /// group folder), the transfer data example into a
         /// 1-D output and the GIS mesh test data generator (2 x 3 cells) into another transfer data
         /// example: placed, set and run to the goal. Each output file holds its input's header and
         /// the records at least 20 minutes apart; the example's file its data fusion count plus the
@@ -166,6 +167,9 @@ namespace MiteTro.Tests
                     sOut[i] = csRun.Home.Path_("Data/Samples/OutputData/out" + (i + 1) + ".csv");
                 }
                 sOut[3] = csRun.Home.Path_("Data/Samples/OutputData/count.csv");
+                // the 3-D output outside the project group folder
+                sOut[2] = csRun.Home.Path_("Out/out3.csv");
+                Directory.CreateDirectory(Path.GetDirectoryName(sOut[2]));
 
                 Point[] pIn = Enumerable.Range(0, 5).Select(i => new Point(100, 60 + 80 * i)).ToArray();
                 Point[] pOut = pIn.Select(p => new Point(400, p.Y)).ToArray();
