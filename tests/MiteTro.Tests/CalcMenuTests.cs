@@ -161,8 +161,7 @@ namespace MiteTro.Tests
             {
                 EditorTests.Place(csRun, csForm, McModelLibraryDefine.MODEL_SCREEN_OUT_LINES.ToString(), GRAPH);
             }
-            csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
-            csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedModel") == null);
+            EditorTests.Release(csRun, csForm);
             SetProperty(csRun, csForm, IN, "McDotNetCSVFileINPropertyDetailForm", f => Field<TextBox>(f, "FileName_TextBox").Text = "in.csv");
             SetProperty(csRun, csForm, OUT, "McDotNetCSVFileOUTPropertyDetailForm", f =>
             {

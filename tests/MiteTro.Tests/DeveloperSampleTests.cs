@@ -181,8 +181,7 @@ namespace MiteTro.Tests
                 {
                     EditorTests.Place(csRun, csForm, csKinds[i].ToString(), (i < 5) ? pIn[i] : pOut[i - 5]);
                 }
-                csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
-                csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedModel") == null);
+                EditorTests.Release(csRun, csForm);
                 for (int i = 0; i < 5; i++)
                 {
                     EditorTests.Connect(csForm, pIn[i], pOut[i]);

@@ -94,6 +94,13 @@ namespace MiteTro.Tests
             Assert.Equal(lCount + 1, csForm.GetStructInfo().GetElmCount());
         }
 
+        /// <summary>Library > Release library: the canvas no longer places the model picked last.</summary>
+        internal static void Release(ProgramRun csRun, McDotNetModelCtlForm csForm)
+        {
+            csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
+            csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedModel") == null);
+        }
+
         /// <summary>A drag with Shift held from pFrom to pTo (connects the elements there).</summary>
         internal static void Connect(McDotNetModelCtlForm csForm, Point pFrom, Point pTo)
         {
@@ -134,8 +141,7 @@ namespace MiteTro.Tests
                 Assert.Equal(BASIN, csForm.GetGraphicsManager().GetElementList()[0].GetModelInfo().GetModelKind().ToString());
 
                 // another project made, then the first one's window activated: Set goes to the first
-                csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
-                csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedModel") == null);
+                Release(csRun, csForm);
                 McDotNetModelCtlForm csLake = NewProject(csRun, "Basin", "lake");
                 Raise(csForm, "Activated", EventArgs.Empty);
                 Place(csRun, csForm, BASIN, new Point(100, 200));
@@ -170,8 +176,7 @@ namespace MiteTro.Tests
                 Place(csRun, csForm, BASIN, a);
                 Click(csForm, b);
                 Place(csRun, csForm, McModelLibraryDefine.HYM_MODEL_DATA_MERGE.ToString(), c);
-                csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
-                csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedModel") == null);
+                Release(csRun, csForm);
                 Connect(csForm, a, b);
                 Connect(csForm, b, c);
                 McGraphicsManager csMng = csForm.GetGraphicsManager();
@@ -259,8 +264,7 @@ namespace MiteTro.Tests
                 Point a = new Point(100, 100), b = new Point(300, 100);
                 Place(csRun, csForm, KINEMATIC, a);
                 Place(csRun, csForm, BASIN, b);
-                csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
-                csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedModel") == null);
+                Release(csRun, csForm);
                 Connect(csForm, a, b);
 
                 McDotNetModelCellPropertyDetailForm csDetail = null;
@@ -338,8 +342,7 @@ namespace MiteTro.Tests
                 Point a = new Point(100, 100), b = new Point(300, 250);
                 Place(csRun, csForm, KINEMATIC, a);
                 Place(csRun, csForm, BASIN, b);
-                csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
-                csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedModel") == null);
+                Release(csRun, csForm);
                 Connect(csForm, a, b);
                 Click(csForm, b);
                 Raise(csForm, "KeyDown", new KeyEventArgs(Keys.Delete));

@@ -36,8 +36,7 @@ namespace MiteTro.Tests
                 EditorTests.Place(csRun, csForm, MzOceanBaseDefine.FERTILIZER_KIND.ToString(), pN);
                 EditorTests.Place(csRun, csForm, MzOceanBaseDefine.PHYTOPLANKTONS_KIND.ToString(), pP);
                 EditorTests.Place(csRun, csForm, MzOceanBaseDefine.DEBUG_CSV_OUT_KIND.ToString(), pNOut);
-                csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
-                csRun.Until(() => TestProgram.Field<McModelInfo>(csForm, "m_csPickedModel") == null);
+                EditorTests.Release(csRun, csForm);
                 EditorTests.Connect(csForm, pN, pP);
                 EditorTests.Connect(csForm, pN, pNOut);
                 // the phytoplankton receives two two-way flows: photosynthesis CO2 absorption, then nutrient use

@@ -135,8 +135,7 @@ namespace MiteTro.Tests
             {
                 EditorTests.Place(csRun, csForm, csKindsAndPoints[i].ToString(), (Point)csKindsAndPoints[i + 1]);
             }
-            csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
-            csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedModel") == null);
+            EditorTests.Release(csRun, csForm);
         }
 
         /// <summary>

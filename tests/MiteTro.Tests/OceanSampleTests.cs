@@ -274,8 +274,7 @@ namespace MiteTro.Tests
                 EditorTests.Place(csRun, csForm, MzOceanBaseDefine.DISSOLVE_GAS_KIND.ToString(), g, sLibrary);
                 EditorTests.Place(csRun, csForm, MzOceanBaseDefine.DETRITUS_KIND.ToString(), d, sLibrary);
                 EditorTests.Place(csRun, csForm, MzOceanBaseDefine.DEBUG_CSV_OUT_KIND.ToString(), o, BASE);
-                csRun.Menu(McDefine.BELVOLOR_LIBRARY_RELEASE);
-                csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedModel") == null);
+                EditorTests.Release(csRun, csForm);
 
                 PickTransfer(csRun, csForm, McTranInfoDefine.MUTUAL_D1_TRAN_SERIAL);
                 Flow(csRun, csForm, n, MzOceanBaseDefine.PHOTOSYNTHESIS, p, true);
