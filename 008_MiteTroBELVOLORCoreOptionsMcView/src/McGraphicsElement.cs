@@ -408,14 +408,15 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 GetElementSize(ref lW, ref lH);
                 string sIcon = (GetModelInfo() == null) ? null : GetModelInfo().GetIconName();
                 McSymbolDraw csDraw = GetSymbolDraw();
-                if (csDraw is McJunctionSymbolDraw && (string.IsNullOrEmpty(sIcon) || !System.IO.File.Exists(sIcon)))
+                bool bNoIcon = string.IsNullOrEmpty(sIcon) || !System.IO.File.Exists(sIcon);
+                if (csDraw is McJunctionSymbolDraw && bNoIcon)
                 {
                     // a data merge without an icon: its circle only
                     csGraphics.FillEllipse(csBrush, csRect);
                     csGraphics.DrawEllipse(Pens.Black, csRect);
                     return;
                 }
-                if (csDraw is McFreeSymbolDraw && (string.IsNullOrEmpty(sIcon) || !System.IO.File.Exists(sIcon)))
+                if (csDraw is McFreeSymbolDraw && bNoIcon)
                 {
                     // a user element without an icon, or a group: a framed box
                     csGraphics.FillRectangle(csBrush, csRect);

@@ -160,10 +160,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
                 return false;
             }
             McStructCheckData csCheck = GetCheckData();
-            for (long i = csCheck.GetCheckDataCount() - 1; i >= 0; i--)
-            {
-                csCheck.RemoveCheckData(i);
-            }
+            ClearCheckData(csCheck);
             HySCommonInfoHash.SetCorrespondData(McDefine.CALCULATION_ERROR_INF, m_csProjectID.ToString(), csCheck);
             m_csFigureUnity = null;
             m_bInitialized = false;
@@ -481,6 +478,15 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
             m_csRelayParts.Remove(sKey);
         }
 
+        /// <summary>Removes every entry of csCheck.</summary>
+        private static void ClearCheckData(McStructCheckData csCheck)
+        {
+            for (long i = csCheck.GetCheckDataCount() - 1; i >= 0; i--)
+            {
+                csCheck.RemoveCheckData(i);
+            }
+        }
+
         /// <summary>
         /// Makes the built network ready to run from the container's simulation time (its start time
         /// when not set) to its goal time: times set on every element, transfer data emptied and
@@ -496,10 +502,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Simulator
             }
             McStructCheckData csCheck = GetCheckData();
             // cleared first, as the build does (the checks below record the build's messages again)
-            for (long i = csCheck.GetCheckDataCount() - 1; i >= 0; i--)
-            {
-                csCheck.RemoveCheckData(i);
-            }
+            ClearCheckData(csCheck);
             McStructErrorInfo csErrors = csCheck;
             HySTime csStart = m_csDataContainer.GetStartTime();
             HySTime csGoal = m_csDataContainer.GetGoalTime();
