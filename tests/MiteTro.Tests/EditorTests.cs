@@ -164,7 +164,7 @@ namespace MiteTro.Tests
         /// <summary>
         /// Three elements connected by Shift+drags, one moved; the Delete key, Edit > Undo and Redo;
         /// Edit > Copy, Cut and Paste; Select all and Group; the group opened by a double click and left by one on the empty
-        /// canvas; the overview map and the element tree of the Model menu.
+        /// canvas; the overview map and the element tree of the Model menu (the group's members under its node).
         /// </summary>
         [Fact]
         public void CanvasEditsTheNetwork()
@@ -243,7 +243,7 @@ namespace MiteTro.Tests
                 Assert.False(csForm.GetSimpleMapForm().Visible);
                 csRun.Menu(McDefine.BELVOLOR_MODEL_PART_DISPLAY);
                 TreeView csTree = (TreeView)csRun.Form<McDotNetModelTreeForm>().Controls.Find("TreeView1", true)[0];
-                Assert.Single(csTree.Nodes[0].Nodes);
+                Assert.Equal(3, Assert.Single(csTree.Nodes[0].Nodes.Cast<TreeNode>()).Nodes.Count);
             }
         }
 
