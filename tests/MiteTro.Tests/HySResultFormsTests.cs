@@ -347,6 +347,8 @@ namespace MiteTro.Tests
 
                 csRun.Menu(HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_LINEGRAPH);
                 HySDotNetSearchConditionForm csSearch = csRun.Form<HySDotNetSearchConditionForm>();
+                Button csSelect = Field<Button>(csSearch, "SearchSelectButton");
+                Assert.True(csSearch.ClientRectangle.Contains(csSearch.RectangleToClient(csSelect.RectangleToScreen(csSelect.ClientRectangle))), "Search select in sight at the opening size");
                 Condition(csSearch, "DataGridView_Calc_Result", "ProjectName", "lake");
                 Click(csSearch, "SearchSelectButton");
                 csRun.Until(() => csRun.Messages.Contains(Text("HYS_MSG_INFO_NO_SEARCH_RESULT")));
@@ -355,6 +357,8 @@ namespace MiteTro.Tests
                 DataGridView csGrid = Found(csRun, "ResultDataGridView", 1);
                 int iA = Row(csGrid, "ElementName", "A");
                 Assert.Equal(false, csGrid["PermanentRepositoryFlag", iA].Value);
+                Click(csGrid.FindForm(), "SearchSelectButton");
+                csRun.Until(() => csRun.Messages.Contains(Text("HYS_MSG_WARNING_SELECT_RESULT")));   // nothing ticked yet
                 csGrid["DisplayCheckFlag", iA].Value = true;
                 Click(csGrid.FindForm(), "SearchSelectButton");
                 HySReportGraphForm csGraph = csRun.Form<HySReportGraphForm>(f => Lines(f).Count == 1);
