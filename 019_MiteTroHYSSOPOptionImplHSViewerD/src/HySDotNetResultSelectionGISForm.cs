@@ -621,6 +621,9 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             ClonResultDataGridView.CurrentCell = null;
             ClonResultDataGridView.ScrollBars = ScrollBars.Both;
             ClonResultDataGridView.ResumeLayout(true);
+            // A resize makes Mono's grid repaint from its first visible row.
+            ClonResultDataGridView.Height += 1;
+            ClonResultDataGridView.Height -= 1;
         }
         #endregion
 

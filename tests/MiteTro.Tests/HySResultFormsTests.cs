@@ -503,7 +503,8 @@ namespace MiteTro.Tests
         /// water level goes to the GIS viewer in the water level legend (0 transparent, up to
         /// 0.5 m light blue), Kml writes a file a step of its flow. GIS > Base map and results: the
         /// run's file, its water level drawn the same, Kmlout writes it, a malformed file says so;
-        /// every Map disp to one map form. GIS > Base map asks for the base map.
+        /// every Map disp to one map form. GIS > Base map asks for the base map. After a second run,
+        /// ticking its row in 2-D mesh results shows its three kinds below, each drawn.
         /// </summary>
         [Fact]
         public void GISJobs_OnTheMeshOfARun()
@@ -575,6 +576,15 @@ namespace MiteTro.Tests
                 int iBaseMaps = csReceived().Count(s => s == "BASEMAP");
                 csRun.Menu(HySDotNetViewerDefine.SYSTEM_TOOL_DISP_GIS_BASE_V1_0_0);
                 csRun.Until(() => csReceived().Count(s => s == "BASEMAP") == iBaseMaps + 1);
+
+                string sLot = (string)csGrid["LotID", iLevel].Value;
+                Run(csRun, csForm);
+                csRun.Menu(HySDotNetViewerDefine.SYSTEM_TOOL_DISP_GIS_MESH_DB);
+                Click(csRun.Form<HySDotNetSearchConditionGISForm>(f => f.Visible), "SearchSelectButton");
+                csGrid = Found(csRun, "ResultDataGridView", 6);
+                Handler(csGrid.FindForm(), "ResultDataGridView_CellContentClick", new DataGridViewCellEventArgs(0, csGrid.Rows.Cast<DataGridViewRow>().First(r => r.Visible && !sLot.Equals(r.Cells["LotID"].Value)).Index));
+                DataGridView csKinds = Field<DataGridView>(csGrid.FindForm(), "ClonResultDataGridView");
+                Assert.Equal(3, Enumerable.Range(0, csKinds.RowCount).Count(j => csKinds.Rows[j].Visible && csKinds.GetRowDisplayRectangle(j, false).Height > 0));
             });
         }
     }
