@@ -259,14 +259,10 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// <summary>Asks for a project file of the data home and has the business procedure open it (CMND_SIMULATOR_RESTORE with BELVOLOR_PROJECT_OPEN).</summary>
         protected virtual void OpenProject()
         {
-            string sFile;
-            using (McDotNetProjectFileDialog csDialog = new McDotNetProjectFileDialog(HySEnvInf.GetDataHomeDirectory()))
+            string sFile = AskProjectFile();
+            if (sFile == null)
             {
-                if (csDialog.ShowDialog() != DialogResult.OK || csDialog.FileName == null)
-                {
-                    return;
-                }
-                sFile = csDialog.FileName;
+                return;
             }
             HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_SIMULATOR_RESTORE, McDefine.BELVOLOR_PROJECT_OPEN);
             csEvent.SetToSimKind(m_csKindID);
@@ -286,16 +282,25 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             {
                 return;
             }
-            McDotNetProjectFileDialog csDialog = new McDotNetProjectFileDialog(HySEnvInf.GetDataHomeDirectory());
-            if (csDialog.ShowDialog() != DialogResult.OK || csDialog.FileName == null)
+            string sFile = AskProjectFile();
+            if (sFile == null)
             {
                 return;
             }
             HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_DISPLY_COMMON, McDefine.HYM_INCORPORATE_PROJECT);
             csEvent.SetToSimKind(m_csKindID);
             csEvent.SetSuppID(m_csActivePrjID);
-            csEvent.SetData(new HySString(csDialog.FileName));
+            csEvent.SetData(new HySString(sFile));
             PutEvent(csEvent);
+        }
+
+        /// <summary>The project file of the data home the user chooses in the project file dialog; null when none is chosen.</summary>
+        protected virtual string AskProjectFile()
+        {
+            using (McDotNetProjectFileDialog csDialog = new McDotNetProjectFileDialog(HySEnvInf.GetDataHomeDirectory()))
+            {
+                return (csDialog.ShowDialog() == DialogResult.OK) ? csDialog.FileName : null;
+            }
         }
 
         /// <summary>
