@@ -139,9 +139,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         }
 
         /// <summary>
-        /// Moves the members of a group that is being disbanded so that their frame is centred on
-        /// the group's place. The lists are replaced by the moved IDs with their places before and
-        /// after (for undo).
+        /// Moves the members of a group that is being disbanded by the group's move since grouping
+        /// (their frame's top-left back at the group's place less half its size). The lists are
+        /// replaced by the moved IDs with their places before and after (for undo).
         /// </summary>
         private void ReSetElementPosition(McGraphicsGroupElement csGroupElement, ref List<HySIdentifier> csMoveElmIDList,
             ref List<Point> csBeforePointList, ref List<Point> csAfterPointList)
@@ -155,10 +155,11 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             {
                 return;
             }
-            long lGX = 0, lGY = 0;
+            long lGX = 0, lGY = 0, lGW = 0, lGH = 0;
             csGroupElement.GetPosition(ref lGX, ref lGY);
-            long lDX = lGX - (csLeftTop.X + csRightBottom.X) / 2;
-            long lDY = lGY - (csLeftTop.Y + csRightBottom.Y) / 2;
+            csGroupElement.GetElementSize(ref lGW, ref lGH);
+            long lDX = lGX - lGW / 2 - csLeftTop.X;
+            long lDY = lGY - lGH / 2 - csLeftTop.Y;
             for (long i = 0; i < csGroupElement.GetElmCount(); i++)
             {
                 McGraphicsElement csElement = csGroupElement.GetElement(i);

@@ -164,7 +164,8 @@ namespace MiteTro.Tests
         /// <summary>
         /// Three elements connected by Shift+drags, one moved; the Delete key, Edit > Undo and Redo;
         /// Edit > Copy, Cut and Paste; Select all and Group; the group opened by a double click and left by one on the empty
-        /// canvas; the overview map and the element tree of the Model menu (the group's members under its node).
+        /// canvas; the overview map and the element tree of the Model menu (the group's members under its node); Disband
+        /// group at once and after the group is dragged.
         /// </summary>
         [Fact]
         public void CanvasEditsTheNetwork()
@@ -227,6 +228,15 @@ namespace MiteTro.Tests
                 Assert.Equal(3, csForm.GetStructInfo().GetElmCount());
                 Assert.Equal(2, csForm.GetStructInfo().GetConnectionCount());
 
+                // grouped and disbanded at once: the elements stay where they were
+                Func<int, int, string> csPlaces = (iDX, iDY) => string.Join(" ", csMng.GetElementList().OrderBy(e => e.GetID().ToString())
+                    .Select(e => { long x = 0, y = 0; e.GetPosition(ref x, ref y); return e.GetID() + ":" + (x + iDX) + "," + (y + iDY); }));
+                string sWere = csPlaces(0, 0), sMoved = csPlaces(60, 40);
+                csRun.Menu(McDefine.BELVOLOR_EDIT_SELECTALL);
+                csRun.Menu(McDefine.BELVOLOR_EDIT_PART_GROUP);
+                csRun.Menu(McDefine.BELVOLOR_EDIT_DISBAND);
+                Assert.Equal(sWere, csPlaces(0, 0));
+
                 csRun.Menu(McDefine.BELVOLOR_EDIT_SELECTALL);
                 Assert.Equal(5, csMng.GetSelectionList().Count);
                 csRun.Menu(McDefine.BELVOLOR_EDIT_PART_GROUP);
@@ -244,6 +254,13 @@ namespace MiteTro.Tests
                 csRun.Menu(McDefine.BELVOLOR_MODEL_PART_DISPLAY);
                 TreeView csTree = (TreeView)csRun.Form<McDotNetModelTreeForm>().Controls.Find("TreeView1", true)[0];
                 Assert.Equal(3, Assert.Single(csTree.Nodes[0].Nodes.Cast<TreeNode>()).Nodes.Count);
+
+                // the group dragged by (60, 40), then disbanded: its elements move by as much
+                Mouse(csForm, "MouseDown", new Point((int)lX, (int)lY));
+                Mouse(csForm, "MouseMove", new Point((int)lX + 60, (int)lY + 40));
+                Mouse(csForm, "MouseUp", new Point((int)lX + 60, (int)lY + 40));
+                csRun.Menu(McDefine.BELVOLOR_EDIT_DISBAND);
+                Assert.Equal(sMoved, csPlaces(0, 0));
             }
         }
 
