@@ -320,7 +320,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// <summary>
         /// Puts the network of project csProjectName (structure csStructInfo) into the drawn one
         /// as a new group named after the project, at the level being edited; its elements keep
-        /// their model information.
+        /// their model information and get new IDs.
         /// </summary>
         public void ProjectIncorporateProjectLoad(HySString csProjectName, McStructInfo csStructInfo, McModelFactorySet csFactorySet)
         {
@@ -329,16 +329,16 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             McStructInfo csCopy = (McStructInfo)HySDataDuplicate.DupliCateData(csStructInfo);
             McStructGroupElement csLevel = CurrentStruct();
             HySDataLinkedList csMembers = new HySDataLinkedList();
+            // pasted with new IDs, as Paste does, so a network whose IDs are already drawn loads too
+            List<McStructConnection> csLines = new List<McStructConnection>();
+            Dictionary<string, HySID> csIDs = new Dictionary<string, HySID>();
+            for (long i = 0; i < csCopy.GetConnectionCount(); i++) csLines.Add(csCopy.GetConnection(i));
             for (long i = 0; i < csCopy.GetElmCount(); i++)
             {
-                McStructElement csElement = csCopy.GetElement(i);
-                csLevel.AddElement(csElement);
-                csMembers.AddLast(csElement);
+                PasteStructElement(csLevel, csCopy.GetElement(i), csLines, csIDs);
+                csMembers.AddLast(csLevel.GetElement(csIDs[csCopy.GetElement(i).GetID().ToString()]));
             }
-            for (long i = 0; i < csCopy.GetConnectionCount(); i++)
-            {
-                csLevel.AddConnectionUsedByUndoRedoOnly(csCopy.GetConnection(i));
-            }
+            PasteConnections(csLines, csLevel, csIDs);
             McStructGroupElement csGroup = csLevel.MakeGroup(new HySID(""), csMembers, SymbolDrawKind.GENERAL_SYMBOL_NAMATIVE, new HySObjectKind());
             long lX = 0, lY = 0, lLeft = long.MaxValue, lTop = long.MaxValue;
             if (csGroup != null)

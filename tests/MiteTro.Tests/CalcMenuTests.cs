@@ -406,13 +406,13 @@ namespace MiteTro.Tests
             }
         }
 
-        /// <summary>Model > Load project into model: a saved project chosen in the project dialog becomes a group of the active project's network.</summary>
+        /// <summary>Model > Load project into model: a saved project chosen in the project dialog becomes a group of the active project's network (with new IDs: into itself too).</summary>
         [Fact]
         public void LoadProjectIntoModelAddsItsNetworkAsAGroup()
         {
             using (ProgramRun csRun = new ProgramRun())
             {
-                GeneratedChain(csRun, csRun.Home.Path_("Data/Gen/chain.xml"));
+                McDotNetModelCtlScreen csChain = GeneratedChain(csRun, csRun.Home.Path_("Data/Gen/chain.xml"));
                 csRun.Menu(McDefine.BELVOLOR_PROJECT_SAVE);
                 csRun.Until(() => File.Exists(csRun.Home.Path_("Data/Gen/chain.cmprj")));
 
@@ -434,6 +434,19 @@ namespace MiteTro.Tests
                 }
                 csGroup.GetPosition(ref lX, ref lY);
                 Assert.Equal(new[] { lLeft, lTop }, new[] { lX, lY });
+
+                // loaded into itself, its IDs already drawn: a group with new IDs, and the network builds and runs
+                Activate(csRun, csChain);
+                csRun.Answer = f => AnswerProject(f, "Gen", "chain");
+                csRun.Menu(McDefine.BELVOLOR_MODEL_LOAD_PROJECT);
+                csRun.Until(() => Form(csChain).GetStructInfo().GetElmCount() == 5);
+                McStructGroupElement csSelf = (McStructGroupElement)Form(csChain).GetStructInfo().GetElement(4);
+                Assert.Equal(new long[] { 4, 3 }, new[] { csSelf.GetElmCount(), csSelf.GetConnectionCount() });
+                csRun.Answer = f => false;
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_BUILD);
+                csRun.Until(() => Status(csRun) == "chain:Model built");
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_START);
+                csRun.Until(() => Status(csRun) == "chain:Calculation complete");
             }
         }
 
