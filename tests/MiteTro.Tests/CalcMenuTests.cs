@@ -13,6 +13,7 @@ using MiteTro.BELVOLOR.CoreImpl.Model;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel;
 using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
 using MiteTro.BELVOLOR.Interface;
+using MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
@@ -361,6 +362,39 @@ namespace MiteTro.Tests
                 csRun.Until(() => Calc(csForm) == McSimulationStatus.CalculationStatus.FINISHED_STOP && Status(csRun) == "long:Calculation stopped");
                 csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_RESET);
                 csRun.Until(() => Calc(csForm) == McSimulationStatus.CalculationStatus.INITIAL && Status(csRun).StartsWith("long:Initialized"));
+            }
+        }
+
+        /// <summary>
+        /// The developer transfer data sample (three values a cell) into a graph monitor ("Any
+        /// information", one value a cell): the run reaches its goal and the monitor keeps each
+        /// cell's first value (the sample's cell number plus its step count).
+        /// </summary>
+        [Fact]
+        public void GraphMonitorOfTheTransferSampleKeepsTheValueItReceives()
+        {
+            using (ProgramRun csRun = new ProgramRun())
+            {
+                McDotNetModelCtlForm csForm = EditorTests.NewProject(csRun, "G", "sample");
+                EditorTests.Place(csRun, csForm, McModelSampleDefine.TEST_TRANINFO_KIND.ToString(), IN);
+                EditorTests.Place(csRun, csForm, McModelLibraryDefine.MODEL_SCREEN_OUT_LINES.ToString(), GRAPH);
+                EditorTests.Release(csRun, csForm);
+                EditorTests.Connect(csForm, IN, GRAPH);
+                Point pLine = new Point((IN.X + GRAPH.X) / 2, (IN.Y + GRAPH.Y) / 2);
+                EditorTests.Click(csForm, pLine);
+                EditorTests.SetOnLibraryScreen(csRun, McTranInfoDefine.D1_CELL_SERIAL.ToString());
+                csRun.Until(() => csForm.GetGraphicsManager().GetLineList()[0].GetViewerConnect().GetTranInfoPropertyInfo() != null);
+                ChoosePatterns(csRun, csForm, pLine);
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_BUILD);
+                csRun.Until(() => Status(csRun) == "sample:Model built");
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_START);
+                csRun.Until(() => Status(csRun).StartsWith("sample:Calculation") && !Status(csRun).EndsWith("running"), 60);
+                Assert.Equal("sample:Calculation complete", Status(csRun));
+                HySDataLinkedList csList = (HySDataLinkedList)Screen(csForm).GetDataContainer().GetData(new HySString(csForm.GetStructInfo().GetElement(1).GetID().ToString()));
+                HySTimeSeriesD1CellArrayData csSeries = (HySTimeSeriesD1CellArrayData)csList.GetFirstData();
+                HySCellData[] csLast = ((HySD1CellArrayData)csSeries.GetData(csSeries.GetCount() - 1)).GetCellData();
+                Assert.Equal(1, csSeries.GetDataDimentionInCell());
+                Assert.Equal(csLast[0].m_dData[0] + 2, csLast[2].m_dData[0]);
             }
         }
 

@@ -330,8 +330,9 @@ namespace MiteTro.Tests
         /// <summary>
         /// Project > Save project writes the project (after an undo, what is drawn) to
         /// &lt;data home&gt;\&lt;group&gt;\&lt;project&gt;.cmprj; Project > Close closes it and the project
-        /// screen no longer lists it; Project > Open in project screen brings it back as it was
-        /// drawn, with its property values.
+        /// screen no longer lists it (after an edit it asks first, naming the project); Project > Open
+        /// in project screen brings it back as it was drawn, with its property values; opened again,
+        /// a box says it is already open.
         /// </summary>
         [Fact]
         public void SaveCloseOpenBringsTheNetworkBack()
@@ -374,7 +375,7 @@ namespace MiteTro.Tests
                 bool bAsked = false;
                 csRun.Answer = f =>
                 {
-                    bAsked = MessageBoxText(f) != null && MessageBoxText(f).StartsWith("Save the changes?");
+                    bAsked = MessageBoxText(f) == "The project has unsaved changes. Save them? Project: river";
                     f.BeginInvoke(new Action(() => Press(f, "No")));
                     return true;
                 };
@@ -394,6 +395,9 @@ namespace MiteTro.Tests
                 double dRough = 0;
                 ((McCellModelPropertyInfo)csForm.GetGraphicsManager().GetElementList().Single(e => e != csB).GetModelInfo().GetPropertyInfo()).GetInfo("m_dRough", ref dRough);
                 Assert.Equal(0.07, dRough);
+                // opened again while open: the box says so
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_OPEN);
+                csRun.Until(() => csRun.Messages.Contains("The project is already open: river"));
             }
         }
 

@@ -90,13 +90,14 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             {
                 long lDim1 = 0, lDim2 = 0, lDim3 = 0, lDataDim = 0;
                 csInputCellData[i].GetDimension(ref lDim1, ref lDim2, ref lDim3, ref lDataDim);
-                csInfo.AddSeries(new HySTimeSeriesD1CellArrayData(Math.Max(lDim1, 1), Math.Max(lDataDim, 1)));
                 McTranInfoPatternPropertyIF csPattern = csInputCellData[i].GetReceiveTranInfoPattern();
                 if (csPattern != null)
                 {
                     csPatterns.AddLast(csPattern.GetPatternID());
                     m_csDataChara[i] = csPattern.GetCellDataCharacteristic();
                 }
+                // a cell keeps the values the receive pattern takes (the sender's cells may hold more)
+                csInfo.AddSeries(new HySTimeSeriesD1CellArrayData(Math.Max(lDim1, 1), Math.Max((m_csDataChara[i] != null) ? m_csDataChara[i].GetDataNumber() : lDataDim, 1)));
             }
             m_csGraphKind = HySMoniterScreen.GetViewFormID(csPatterns);
             if (m_bDispFlag)
