@@ -274,9 +274,9 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
             }
             else if (lEventNo == McSTGSysDefine.EVNO_NOTICE_STG_CAL_START)
             {
-                // Only the start-OK notice sets the flag; a rejected start, stop, initialize and
-                // the construction failures leave it false or clear it. A completion notice leaves
-                // it as it was.
+                // Only the start-OK notice sets the flag; a rejected start, stop, initialize,
+                // the construction failures and the completion of a round (not Repeat) leave it
+                // false or clear it.
                 m_bCalStartFlg = true;
 
                 ChangeMenuStatus(csEvent);
@@ -312,6 +312,14 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
             }
             else if (lEventNo == McSTGSysDefine.EVNO_NOTICE_STG_CAL_COMPLETE)
             {
+                // one round (not Repeat, whose rounds go on) completed: as after a stop
+                McSTGSysManageData csSTGMngData = csHySEvent.GetSubData() as McSTGSysManageData;
+                if (csSTGMngData == null || csSTGMngData.GetSTGCalType() != McSTGSysManageData.STGCalType.Repeat)
+                {
+                    m_bCalStartFlg = false;
+                    ChangeMenuStatus(csEvent);
+                }
+
                 // 再生終了 通知イベント
                 McSTGCalCtlScreen csScreen = GetScreen(GetSimKind(), McSTGSysDefine.STG_CAL_CTL_SCREEN_ID) as McSTGCalCtlScreen;
                 if (csScreen != null)
@@ -381,6 +389,12 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
                 //-- イベント受け取り時の処理
                 ((HySDotNetViewer)m_csViewer).GetMainForm().DispStatus((HySEventObject)csEvent);
             }
+            else if (lCallBackNo == McSTGSysDefine.EVNO_NOTICE_STG_CAL_COMPLETE)
+            {
+                //--シミュレーション完了 (the menu as after a stop; the status bar says completed)
+                ((HySDotNetViewer)m_csViewer).GetMainForm().SetMaskPatern(HySDotNetViewerDefine.EventKind.COMPLETE_SIMULATION);
+                ((HySDotNetViewer)m_csViewer).GetMainForm().DispStatus(new HySEventObject(HySSysEvent.OBJID_VIEWER, HySEventObject.NOTICE_COMPLETE_SIMULATION));
+            }
         }
         //==========================================================
         /// <summary>
@@ -388,8 +402,8 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
         /// </summary>
         public override bool GetCalculationFlg()
         {
-            // This reflects only the start and stop notices seen by EventCallback, not the engine
-            // state queried directly.
+            // This reflects only the start, stop and completion notices seen by EventCallback, not
+            // the engine state queried directly.
             return m_bCalStartFlg;
         }
 

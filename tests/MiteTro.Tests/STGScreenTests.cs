@@ -9,6 +9,7 @@ using MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase;
 using MiteTro.Examples.STGSample;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
+using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using Xunit;
 using static MiteTro.Tests.TestProgram;
 
@@ -96,6 +97,11 @@ namespace MiteTro.Tests
                 Assert.Equal("2020/01/01 00:03:00,1577836980", File.ReadAllLines(csRun.Home.Path_("Data/Group/out1.csv")).Last());
                 Assert.Equal("2020/01/01 00:03:00,3155673960", File.ReadAllLines(csRun.Home.Path_("Data/Group/out2.csv")).Last());
                 csRun.Until(() => Log(csRun).Contains("STG group Basin runs completed"));
+                // the menu as after Stop (Exit, Start, Reset on, Stop off), nothing counts as calculating for Exit; the status bar says completed
+                Assert.Equal(new[] { true, true, true, false }, new[] { HySDotNetViewerDefine.SYSTEM_EXIT, McSTGSysDefine.EVNO_CMND_STG_CAL_START,
+                    McSTGSysDefine.EVNO_CMND_STG_CAL_RESET, McSTGSysDefine.EVNO_CMND_STG_CAL_STOP }.Select(csRun.MenuEnabled));
+                Assert.False(csRun.Viewer.GetCalculationFlg());
+                Assert.Equal("Calculation complete", CalcMenuTests.Status(csRun));
 
                 // a long round (500 min) is stopped while it calculates, then the group is reset
                 csTabs.SelectedIndex = 0;

@@ -210,6 +210,12 @@ namespace MiteTro.Tests
             csItem.PerformClick();
         }
 
+        /// <summary>Whether the main window's menu item of callback number lNo is enabled.</summary>
+        public bool MenuEnabled(long lNo)
+        {
+            return Viewer.GetMainForm().MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(Items).First(i => i.Name == lNo.ToString()).Enabled;
+        }
+
         private static IEnumerable<ToolStripMenuItem> Items(ToolStripMenuItem csItem)
         {
             return new[] { csItem }.Concat(csItem.DropDownItems.OfType<ToolStripMenuItem>().SelectMany(Items));
