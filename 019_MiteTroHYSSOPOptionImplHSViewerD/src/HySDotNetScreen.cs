@@ -146,7 +146,12 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             Form csForm = m_csHysFormObj as Form;
             if (csForm != null)
             {
+                // Mono gives a minimized MDI child its icon's bounds on Normal (Bounds still reads its
+                // own while minimized); they are set again, as Cascade sets a size after Normal
+                System.Drawing.Rectangle csBounds = csForm.Bounds;
+                bool bMinimized = csForm.WindowState == FormWindowState.Minimized;
                 csForm.WindowState = FormWindowState.Normal;
+                if (bMinimized) csForm.Bounds = csBounds;
             }
         }
 

@@ -119,13 +119,18 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             return true;
         }
 
-        /// <summary>Shows the graph data the display business procedure made for this screen (if any).</summary>
+        /// <summary>Shows the graph data the display business procedure made for this screen (if any; none made: a message).</summary>
         protected virtual void ShowGraph(HySContainer csContainer)
         {
             HySDispBusiProcedureCtlInfo csCtlInfo = (csContainer == null) ? null : csContainer.GetData(HySDispDefine.DISPCTL_INFO_KEYS) as HySDispBusiProcedureCtlInfo;
             HySDataLinkedList csGraphs = (csCtlInfo == null) ? null : csCtlInfo.GetPeculiarDataList(m_csViewKind) as HySDataLinkedList;
             if (csGraphs == null)
             {
+                return;
+            }
+            if (csGraphs.GetCount() == 0)
+            {
+                MessageBox.Show(HysMessage.GetString("HYS_MSG_ERR_READ_RESULT"), HysMessage.GetString("HYS_MSG_TITLE_OPERATION_RESULT"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             if (HySDefine.DISP_FORM_EXCEL.Equals(m_csViewKind))

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
 using MiteTro.HYSSOP.CoreImpl.HSBusiProc;
 using MiteTro.HYSSOP.CoreImpl.HSController;
 using MiteTro.HYSSOP.CoreImpl.HSData;
@@ -134,6 +135,25 @@ namespace MiteTro.Tests
                         System.Diagnostics.Process.GetProcessById(iId).Kill();
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Window > Initial layout puts a minimized window (the library screen) back to its own
+        /// size and place.
+        /// </summary>
+        [Fact]
+        public void WindowMenu_InitialLayoutRestoresAMinimizedWindow()
+        {
+            using (ProgramRun csRun = new ProgramRun())
+            {
+                McDotNetLibraryCtlForm csLibrary = csRun.Form<McDotNetLibraryCtlForm>(f => f.Visible);
+                csLibrary.Location = new System.Drawing.Point(70, 40);
+                System.Drawing.Rectangle csBounds = csLibrary.Bounds;
+                csLibrary.WindowState = FormWindowState.Minimized;   // as its minimize button does
+                csRun.Menu(HySDotNetViewerDefine.SYSTEM_WINDOW_INITIATE);
+                csRun.Until(() => csLibrary.WindowState == FormWindowState.Normal);
+                Assert.Equal(csBounds, csLibrary.Bounds);
             }
         }
 

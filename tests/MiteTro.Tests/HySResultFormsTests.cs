@@ -403,7 +403,8 @@ namespace MiteTro.Tests
         /// <summary>
         /// A CSV input of two series into a result DB output, run from the editor. Report >
         /// Riverbed shape draws a line a step along its two cells; Report > H-Q graph takes H-Q
-        /// files only (no model makes them), named by file; Report > Table (CSV) (its search form
+        /// files only (no model makes them), named by file (one without a Time/Value header among the
+        /// ticked: a message, no graph); Report > Table (CSV) (its search form
         /// without the H-Q rows) writes the record's series to the file chosen.
         /// </summary>
         [Fact]
@@ -430,16 +431,24 @@ namespace MiteTro.Tests
 
                 string sHQ1 = csRun.Home.Write("data/hq1.csv", "Value,Q\n0.5,100\n2,300\n");
                 string sHQ2 = csRun.Home.Write("data/hq2.csv", "Value,Q\n1,50\n3,500\n");
+                string sHQ3 = csRun.Home.Write("data/hq3.csv", "Level,Q\n1,50\n");
                 csRun.Menu(HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_HQ);
                 csSearch = csRun.Form<HySDotNetSearchConditionForm>(f => f != csSearch && f.Visible);
                 DataGridView csFiles = Field<DataGridView>(csSearch, "DataGridView_External");
-                csFiles.Rows.Add(2);
+                csFiles.Rows.Add(3);
                 csFiles["ExternalFileName", 0].Value = sHQ1;
                 csFiles["ExternalFileName", 1].Value = sHQ2;
+                csFiles["ExternalFileName", 2].Value = sHQ3;
                 Click(csSearch, "SearchSelectButton");
-                csGrid = Found(csRun, "ResultDataGridView", 2);
+                csGrid = Found(csRun, "ResultDataGridView", 3);
                 Assert.Equal(new[] { "hq1.csv", "hq2.csv" }, new[] { csGrid["ElementName", 0].Value, csGrid["ElementName", 1].Value });
+                // a file without a Time/Value header among the ticked: a message, no graph window
                 csGrid["DisplayCheckFlag", 0].Value = true;
+                csGrid["DisplayCheckFlag", 2].Value = true;
+                Click(csGrid.FindForm(), "SearchSelectButton");
+                csRun.Until(() => csRun.Messages.Contains(Text("HYS_MSG_ERR_READ_RESULT")));
+                Assert.DoesNotContain(Application.OpenForms.OfType<HySReportGraphForm>(), f => f.Text == HySDefine.DISP_FORM_HQ_GRAPH.ToString());
+                csGrid["DisplayCheckFlag", 2].Value = false;
                 csGrid["DisplayCheckFlag", 1].Value = true;
                 Click(csGrid.FindForm(), "SearchSelectButton");
                 csGraph = csRun.Form<HySReportGraphForm>(f => f.Visible && Lines(f).Count == 2);

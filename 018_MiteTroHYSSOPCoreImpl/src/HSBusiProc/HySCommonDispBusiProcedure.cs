@@ -419,7 +419,8 @@ namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
         /// read whole from the DB (external data as it is) and converted for the screen's kind
         /// (HySDispCell1DataDevelopment, with the element chosen for it if any; a 2-D mesh, which
         /// it does not convert, as it is); the list is kept
-        /// as the screen's own data (SetPeculiarDataList of the screen kind).
+        /// as the screen's own data (SetPeculiarDataList of the screen kind), empty and false when a
+        /// row can't be read or an external file gives no graph data.
         /// </summary>
         protected virtual bool MakeGraphData(HySDataContainer csContainer, HySDispBusiProcedureCtlInfo csCtlInfo)
         {
@@ -446,12 +447,14 @@ namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
                 {
                     csOne.AddLast(csData.GetData());
                 }
+                // an external file without graph data (no Time/Value header) fails as a record that can't be read
+                bRet &= csOne.GetCount() > 0 || !HySDispDefine.STOCKDATA_KIND_EXTERNAL.Equals(csData.GetDataKind());
                 for (long j = 0; j < csOne.GetCount(); j++)
                 {
                     csGraphs.AddLast(csOne.GetData(j));
                 }
             }
-            csCtlInfo.SetPeculiarDataList(csCtlInfo.GetParentsScreenKind(), csGraphs);
+            csCtlInfo.SetPeculiarDataList(csCtlInfo.GetParentsScreenKind(), bRet ? csGraphs : new HySDataLinkedList());
             return bRet;
         }
 
