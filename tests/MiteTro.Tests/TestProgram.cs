@@ -204,8 +204,7 @@ namespace MiteTro.Tests
         /// <summary>Clicks the main window's menu item of callback number lNo (it must be there and enabled).</summary>
         public void Menu(long lNo)
         {
-            ToolStripMenuItem csItem = Viewer.GetMainForm().MainMenuStrip.Items.OfType<ToolStripMenuItem>()
-                .SelectMany(Items).FirstOrDefault(i => i.Name == lNo.ToString());
+            ToolStripMenuItem csItem = MenuItem(lNo);
             Assert.True(csItem != null && csItem.Enabled, "menu item " + lNo + " there and enabled");
             csItem.PerformClick();
         }
@@ -213,7 +212,14 @@ namespace MiteTro.Tests
         /// <summary>Whether the main window's menu item of callback number lNo is enabled.</summary>
         public bool MenuEnabled(long lNo)
         {
-            return Viewer.GetMainForm().MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(Items).First(i => i.Name == lNo.ToString()).Enabled;
+            return MenuItem(lNo).Enabled;
+        }
+
+        /// <summary>The main window's menu item of callback number lNo (null when there is none).</summary>
+        private ToolStripMenuItem MenuItem(long lNo)
+        {
+            return Viewer.GetMainForm().MainMenuStrip.Items.OfType<ToolStripMenuItem>()
+                .SelectMany(Items).FirstOrDefault(i => i.Name == lNo.ToString());
         }
 
         private static IEnumerable<ToolStripMenuItem> Items(ToolStripMenuItem csItem)
