@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Threading;
+using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools.HSExecutor;
 
 namespace MiteTro.HYSSOP.OptionImpl.HSTools.HSExecutor
@@ -20,7 +21,10 @@ namespace MiteTro.HYSSOP.OptionImpl.HSTools.HSExecutor
                     if (Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length <= 1)
                     {
                         HySExcecutor hysEx = new HySExcecutor();
-                        hysEx.MakeSuiteList(sArgs);
+                        if (hysEx.MakeSuiteList(sArgs) != HySDefine.RTN_OK)
+                        {
+                            Environment.ExitCode = 1;
+                        }
                         hysEx.Work();
                         break;
                     }
@@ -28,7 +32,11 @@ namespace MiteTro.HYSSOP.OptionImpl.HSTools.HSExecutor
                     Thread.Sleep(300);
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Console.Error.WriteLine(ex);
+                Environment.ExitCode = 1;
+            }
         }
     }
 }
