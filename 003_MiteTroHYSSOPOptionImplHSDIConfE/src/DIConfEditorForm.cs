@@ -241,6 +241,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSDIConfEditor
                     if (csXmlWriter.Save() == false)
                     {
                         HSDIConfEditorProgram.ErrorLOG("DIConfEditorForm.Register_Button_Click", "DICONファイル保存失敗");
+                        return;
                     }
                 }
 
