@@ -98,8 +98,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSMenuEditor
                     // メニュー格納情報から表示テキストを取得
                     HySViewerMenuItem csMenuItem = m_csEditorCtl.GetMainMenuItem(index);
 
-                    // Items without text are left out of the list, so a list row equals the
-                    // controller index only while every main item has text.
+                    // Items without text are listed with empty text, so a list row always equals
+                    // the controller index.
                     if (null != csMenuItem.GetMenuText())
                     {
                         // メニュー格納情報から表示／非表示をチェック
@@ -107,6 +107,10 @@ namespace MiteTro.HYSSOP.OptionImpl.HSMenuEditor
 
                         // メニュー格納情報から表示テキストを格納
                         checkedMenuItemList.Items.Add(csMenuItem.GetMenuText().ToString(), bMenuDisp);
+                    }
+                    else
+                    {
+                        checkedMenuItemList.Items.Add(string.Empty, csMenuItem.GetMenuDisp());
                     }
             }
 
@@ -576,7 +580,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSMenuEditor
         private void checkedMenuItemList_ItemCheck(object sender, ItemCheckEventArgs e)
         {
             // 選択しているメニューのインデックスを格納
-            int nSelectColumn = checkedMenuItemList.SelectedIndex;
+            int nSelectColumn = e.Index;
 
             // 選択しているメニューが無い場合
             if (nSelectColumn == -1)
@@ -616,7 +620,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSMenuEditor
                 if (e.NewValue == System.Windows.Forms.CheckState.Checked)
                 {
                     // ItemCheck is raised before the box changes, so the coming state is read from
-                    // e.NewValue. The item is found by the selected row, not by e.Index.
+                    // e.NewValue. The item is found by e.Index, the row being changed.
                     csMenuItem.SetMenuDisp(true);
                 }
                 else
@@ -647,20 +651,24 @@ namespace MiteTro.HYSSOP.OptionImpl.HSMenuEditor
         {
             string strTargetFile = null;
             string strTargetBackUpFile = null;
+            bool bMenuRead = false;
 
-            // Any exception ends the read without a message; state set before the failure, such as
-            // the file name, stays.
+            // Any exception ends the read with an error message; the file name is taken only once
+            // the menu has been read.
             try
             {
                 if (openFileDialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    m_csXmlFileName = new HySString(this.openFileDialog.FileName);
+                    HySString csFileName = new HySString(this.openFileDialog.FileName);
 
                     //バックアップファイル準備
-                    m_csEditorCtl.CheckMenu(m_csXmlFileName);
+                    m_csEditorCtl.CheckMenu(csFileName);
 
                     // 読み込みデータをペイン情報へ
                     m_csEditorCtl.GenerateMenu();
+
+                    bMenuRead = true;
+                    m_csXmlFileName = csFileName;
 
                     // サブメニューのセレクト番号初期化
                     m_csSelectNo = 0;
@@ -691,8 +699,17 @@ namespace MiteTro.HYSSOP.OptionImpl.HSMenuEditor
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(this, ex.Message, Properties.HSMenuMsgResource.MENU_CAPTION,
+                    MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                // A menu read only in part replaces the one shown, so the list is emptied and
+                // editing stays off until a read succeeds; no save can write it.
+                if (!bMenuRead)
+                {
+                    checkedMenuItemList.Items.Clear();
+                    Initialize();
+                }
                 // 読み込み設定にかかわるメニュー内にエラーが存在しているとき（findダイアログ以外）に
                 //readButtonを押した際に、読み込み作業を中止させるために、エラーが発生した際のエラーハンドリング実装
 
