@@ -889,8 +889,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data {
 				{
 					csNode = HySXmlNode.CreateElement(HySDefine.xml_INDEX, csXmlWriter);
 					csNode.SetAttribute(HySDefine.xml_INDEX_NO, i.ToString());
-					// The receive port index is not written, so after XmlIN it reads back as 0 for
-					// every slot.
+					// The receive port index is written with each slot so that XmlIN restores it.
+					csNode.SetAttribute(xml_INPORT_INDEX, m_InCnctIdx[i].ToString());
 					csNode.SetAttribute(xml_INPUT_ELEMENTID, m_csInElementID[i].ToString());
 					csNode.SetAttribute(HySDefine.xml_INDEX_VALUE, this.m_lIdx[i].ToString());
 
@@ -950,6 +950,12 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data {
 
 					sWork = csNode.GetAttribute(xml_INPUT_ELEMENTID);
 					m_csInElementID[lIndexNo] = new HySID(sWork);
+
+					sWork = csNode.GetAttribute(xml_INPORT_INDEX);
+					if (!string.IsNullOrEmpty(sWork))
+					{
+						m_InCnctIdx[lIndexNo] = System.Convert.ToInt64(sWork);
+					}
 
 
 					sWork = csNode.GetAttribute(HySDefine.xml_INDEX_VALUE);
