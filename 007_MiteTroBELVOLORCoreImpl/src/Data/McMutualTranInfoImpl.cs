@@ -127,11 +127,13 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         /// <returns>クローン情報</returns>
         public virtual McTranInfo Clone()
         {
-            return new McMutualTranInfoImpl()
+            McMutualTranInfoImpl csClone = new McMutualTranInfoImpl()
             {
                 m_csDownStreamTranInfo = m_csDownStreamTranInfo.Clone(),
                 m_csUpStreamTranInfo = m_csUpStreamTranInfo.Clone()
             };
+            csClone.m_csCommonInfo.CopyInfo(m_csCommonInfo);
+            return csClone;
         }
 
         /// <summary>
