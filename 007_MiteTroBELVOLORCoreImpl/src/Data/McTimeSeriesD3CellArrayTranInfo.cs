@@ -295,6 +295,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 			//データ構造のコピー
 			m_csRecordKind = new HySObjectKind(csOrgArrayTran.m_csRecordKind.GetString());
 
+			m_lDim1 = csOrgArrayTran.m_lDim1;
+			m_lDim2 = csOrgArrayTran.m_lDim2;
+			m_lDim3 = csOrgArrayTran.m_lDim3;
+
 			m_lMaxDataNum = csOrgArrayTran.m_lMaxDataNum;
 			m_bCallFlg = csOrgArrayTran.m_bCallFlg;
 			m_sPrjID = csOrgArrayTran.m_sPrjID;
@@ -302,6 +306,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 			//データ自体のコピー
 			McD3CellArrayTranInfo csSrc = null;
 			McD3CellArrayTranInfo csNew = null;
+
+			Clear();
 
 			long lNum = csOrgArrayTran.GetCount();
 			HySDataLinkedList csDataList = csOrgArrayTran.m_csDataList;
