@@ -301,10 +301,13 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                 {
                     list2.Clear();
                 }
+                m_csDataListTable.Remove(key);
+                m_csDataTypeTable.Remove(key);
+                m_csDataNumTable.Remove(key);
             }
             list.Clear();
-            // key holds only the last kind from the loop, so only that kind's entries are removed
-            // from the list, type and count tables.
+            // Each kind's entries were removed from the list, type and count tables in the loop
+            // above.
             m_csDataListTable.Remove(key);
             for (int j = 0; j < m_csClearObjNameList.Count; j++)
             {
@@ -405,10 +408,9 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                         string str4 = csCommonInfo.GetSendCellData().GetSendPatternID().ToString() + csDataKind.GetString().ToString() + str3;
                         if (m_csCommonInstOKTable.Contains(csCommonInfo.GetUpperElementID().ToString() + sPrjID))
                         {
-                            // This throws when the OK table holds the element but the project's
-                            // signature table is missing.
-                            string str5 = (string) hashtable[csCommonInfo.GetUpperElementID().ToString() + sPrjID];
-                            if (str5.Equals(str4))
+                            // A missing signature table or entry counts as no match.
+                            string str5 = (hashtable == null) ? null : (string) hashtable[csCommonInfo.GetUpperElementID().ToString() + sPrjID];
+                            if (str4.Equals(str5))
                             {
                                 string str6 = csCommonInfo.GetUpperElementID().ToString() + sPrjID + csCommonInfo.GetSendCellData().GetSendPatternID().ToString();
                                 if (m_csCommonTable[str6] == null)
