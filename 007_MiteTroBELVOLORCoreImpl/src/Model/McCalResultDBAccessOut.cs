@@ -287,7 +287,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
 				HySTimeRecordIF csRecord = GetReceiveData(m_csInputData[0]);
 
 				// 間引き回数が、間引く回数と同じだったら
-				if (m_lThinOutDataCount == m_lThinOutDataSize)
+				if (m_lThinOutDataCount >= m_lThinOutDataSize)
 				{
 					// データ保存域に記録を追加する
 					AddStoreData(csRecord);
@@ -543,7 +543,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
 			// and still reports success.
 			bool bRet = true;
 			// データ保存域に残っていたら
-			if (m_csStoreData.GetCount() > 0)
+			if (m_csStoreData != null && m_csStoreData.GetCount() > 0)
 			{
 				// DBに強制登録する
 				bRet =  RegisterData();
