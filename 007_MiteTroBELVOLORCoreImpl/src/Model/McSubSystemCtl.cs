@@ -543,7 +543,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
 			if( m_eDtFusionTiming == DataFusionTiming.IMMEDIATE && ret == 0 && McGrElementCtl.CALCULATION_STATE == m_lStatus )
 			{
 				m_csElmNode = m_csElementList.First;
-				for(int i = m_iNodeItemNo; i < size; i++)
+				for(int i = 0; i < size; i++)
 				{
 					m_csElementWork = m_csElmNode.Value;
 
