@@ -1579,7 +1579,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
       }
 
       // コネクトを初期化する
-      for (int i = 0; i < m_lConnect.GetLength(0); i++)
+      for (int i = 0; null != m_lConnect && i < m_lConnect.GetLength(0); i++)
       {
         // Only the in-memory links are cleared. The working copy changes when ParaSet applies
         // them.
@@ -2120,6 +2120,14 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 
       // 出力タイムステップを設定する
       double setTime = double.Parse(MergeSpan.Text);
+      if ((int)MergeSpanUnitComboBox.SelectedIndex >= 2)
+      {
+        setTime = setTime * 60;
+      }
+      if ((int)MergeSpanUnitComboBox.SelectedIndex >= 1)
+      {
+        setTime = setTime * 60;
+      }
       this.m_csTempPropertyInfo.SetStepTime(setTime);
 
       // ファイル選択ダイアログ
