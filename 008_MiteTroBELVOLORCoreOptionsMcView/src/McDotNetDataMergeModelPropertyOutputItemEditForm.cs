@@ -99,6 +99,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 
             // A combo box index is later used to index m_DataKindList or m_GISDataKindList, so
             // positions in this name list must line up with both lists.
+            KindComboBox.Items.Clear();
             for (int i = 0; i < HySDataKindDefine.m_DataKindNameList.Length; i++)
             {
                 KindComboBox.Items.Add(HySDataKindDefine.m_DataKindNameList[i].ToString());
