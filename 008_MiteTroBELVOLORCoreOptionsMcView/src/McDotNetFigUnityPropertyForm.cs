@@ -70,8 +70,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
     {
       McStructInfo  csMcStructureInfo = (McStructInfo)((McDotNetModelPropertyScreenBase)m_csScreen).GetPropertyDispElement();
       // The result is in seconds, so the unit is forced to index 0. For example, a recommended 30
-      // gives 60.
-      this.TimeStep.Text = (((double)csMcStructureInfo.RecommendDeltaTime().GetTime()) * 2.0d).ToString();
+      // gives 30.
+      this.TimeStep.Text = ((double)csMcStructureInfo.RecommendDeltaTime().GetTime()).ToString();
       this.UnitComboBox.SelectedIndex = 0;
     }
     private void Cancel_Click(object sender, System.EventArgs e)
