@@ -348,8 +348,10 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 //プロセスを起動します
                 System.Diagnostics.Process process = System.Diagnostics.Process.Start(CreateProcessStartInfo(archiveFileFullPath));
                 //ライブラリー書き出しツールからのアウトプットを取得します
+                System.Text.StringBuilder standardErrOut = new System.Text.StringBuilder();
+                process.ErrorDataReceived += (s, a) => { if (a.Data != null) { lock (standardErrOut) { standardErrOut.AppendLine(a.Data); } } };
+                process.BeginErrorReadLine();
                 System.Text.StringBuilder standardOutput = new System.Text.StringBuilder(process.StandardOutput.ReadToEnd());
-                System.Text.StringBuilder standardErrOut = new System.Text.StringBuilder(process.StandardError.ReadToEnd());
                 //プロセスの終了まで待機します
                 process.WaitForExit();
                 //プロセスの戻り値を取得します
