@@ -602,7 +602,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                             HySXmlNodeList l_csNodeList = null;
                             l_csNodeList = l_csNode.GetChildNodeListByTagName(McDefine.xml_PROPERTY);
 
-                            if (l_csNodeList.GetCount() > 0)
+                            if ((null != m_csPropertyInfo) && (l_csNodeList.GetCount() > 0))
                             {
                                 HySString l_csKey = new HySString();
                                 HySString l_csName = new HySString();
