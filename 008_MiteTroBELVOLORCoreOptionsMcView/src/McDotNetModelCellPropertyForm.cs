@@ -661,6 +661,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer {
                                                MessageBoxIcon.Error);
           // Any failure while setting up drops the instance so it is rebuilt on the next click.
           m_csPropertyDetailForm = null;
+
+          return;
         }
       }
 
