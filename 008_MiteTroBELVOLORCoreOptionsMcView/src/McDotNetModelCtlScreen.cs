@@ -779,9 +779,12 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             {
                 str = (HySString)this.m_csScreenKeyList[num];
                 ((McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str]).CloseScreen();
-                this.m_csScreenKeyList.Remove(str);
-                this.m_csScreenTbl.Remove(str);
-                this.m_lScreenNum -= 1L;
+                if (this.m_csScreenKeyList.Contains(str))
+                {
+                    this.m_csScreenKeyList.Remove(str);
+                    this.m_csScreenTbl.Remove(str);
+                    this.m_lScreenNum -= 1L;
+                }
                 str = null;
             }
             HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_BROADCAST_SCREEN);
