@@ -825,7 +825,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     csNodeList = csSummaryNode.GetChildNodeListByTagName(McDefine.xml_PROPERTY);
                     // Only the first node with this tag is read. A file without it leaves the
                     // parameter grid unchanged.
-                    if (csNodeList.GetCount() >= 1)
+                    if (csNodeList.GetCount() >= 1 && m_csPropertyInfo != null)
                     {
                         HySString csGuideName = new HySString();
                         HySString csLabel = new HySString();
@@ -1034,7 +1034,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 csSummaryNode.AppendChild(csPropertyInfo.XmlOUT(ref csXmlWriter));
             }
 
-            if (ModelInitialDataGridView.Rows.Count > 0)
+            if (ModelInitialDataGridView.Rows.Count > 0 && m_csInitialInfo != null)
             {
                 McInitialInfo csInitialInfo = new McInitialInfo(m_csInitialInfo.GetFactoryID(), (HySObjectKind)m_csInitialInfo.GetModelKind());
 
