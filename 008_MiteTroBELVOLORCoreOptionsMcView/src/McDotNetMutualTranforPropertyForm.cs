@@ -74,9 +74,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 			m_csPropertyInfo = csInfo as McMutualTranInfoProperty;
 			if (null != m_csPropertyInfo)
 			{
-				// All edits are made on this clone. The caller's object changes only when
-				// ParaSet_Click copies the clone back with CopyData, so Cancel or closing the form
-				// leaves the original untouched.
+				// All edits are made on this clone. The caller's object changes only when the
+				// clone is copied back with CopyData (ParaSet_Click, or a confirmed upper/lower
+				// model button), so Cancel or closing the form leaves the original untouched.
 				m_csTempPropertyInfo = (McMutualTranInfoProperty)m_csPropertyInfo.Clone();
 				(m_csDownstreamPrpty, m_csUpstreamPrpty) = m_csTempPropertyInfo.GetTranInfoProperty();
 				// Either side may be absent. Its receive and send patterns are cached only when
@@ -335,15 +335,15 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 			McTranInfoPattern pattern;
 			HySDataCharacteristicInCell csCell;
 			// Index 0 shows m_csDownstreamPrpty, the forward direction, in the upper box. Any
-			// other value shows m_csUpstreamPrpty in the lower box. Both properties must be
-			// non-null at this point.
+			// other value shows m_csUpstreamPrpty in the lower box. A missing property shows an
+			// empty box.
 			if (iUpDownSW == 0)
 			{
 				if (UpperModelSelectPattern.ScrollBars != ScrollBars.Both)
 				{
 					UpperModelSelectPattern.ScrollBars = ScrollBars.Both;
 				}
-				pattern = m_csDownstreamPrpty.GetSendTranInfoPattern() as McTranInfoPattern;
+				pattern = m_csDownstreamPrpty?.GetSendTranInfoPattern() as McTranInfoPattern;
 				// For a mutual pattern the text is built from its downstream part.
 				if (pattern is McMutualTranInfoPattern)
 				{
@@ -365,7 +365,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 				{
 					LowerModelSelectPattern.ScrollBars = ScrollBars.Both;
 				}
-				pattern = m_csUpstreamPrpty.GetSendTranInfoPattern() as McTranInfoPattern;
+				pattern = m_csUpstreamPrpty?.GetSendTranInfoPattern() as McTranInfoPattern;
 				if (pattern is McMutualTranInfoPattern)
 				{
 					pattern = ((McMutualTranInfoPattern)pattern).GetDwnPattern();
@@ -606,6 +606,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 					System.Windows.Forms.DialogResult.Yes) {
 					//各パラメータの設定確認
 					ParaModify_Check(true, ref lFlg, ref flag);
+					m_csPropertyInfo.CopyData(m_csTempPropertyInfo);
 					if (flag)
 					{
 						
@@ -653,6 +654,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 					System.Windows.Forms.DialogResult.Yes) {
 					//各パラメータの設定確認
 					ParaModify_Check(true, ref lFlg, ref flag);
+					m_csPropertyInfo.CopyData(m_csTempPropertyInfo);
 					if (flag)
 					{
 						
