@@ -178,6 +178,14 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer {
 				DeleteFile(csFileFullPath);
 				HySLog.LogOut(HySLog.ONLINE, CLASS_NAME, "MakePortableData", McDotNetViewerResources.STATEMENT_PORTAL_EXCEP + e.ToString() + " csFileFullPath:" + csFileFullPath.ToString());
 				return -2;
+			} catch (IOException e) {
+				DeleteFile(csFileFullPath);
+				HySLog.LogOut(HySLog.ONLINE, CLASS_NAME, "MakePortableData", McDotNetViewerResources.STATEMENT_PORTAL_EXCEP + e.ToString() + " csFileFullPath:" + csFileFullPath.ToString());
+				return -2;
+			} catch (UnauthorizedAccessException e) {
+				DeleteFile(csFileFullPath);
+				HySLog.LogOut(HySLog.ONLINE, CLASS_NAME, "MakePortableData", McDotNetViewerResources.STATEMENT_PORTAL_EXCEP + e.ToString() + " csFileFullPath:" + csFileFullPath.ToString());
+				return -2;
 			}
 			return 0;
 		}
