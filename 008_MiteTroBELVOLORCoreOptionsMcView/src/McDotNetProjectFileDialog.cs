@@ -122,8 +122,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 		{
 			InitializeComponent();
 			Init(csFilePath);
-			// Left null here, so deleting a project that holds a data container would dereference
-			// a null table; only the Hashtable constructor supplies one.
+			// Left null here, so deletion skips the loaded-project lookup; only the Hashtable
+			// constructor supplies a table.
 			m_csDataContainerTbl = null;
 		}
 
@@ -572,7 +572,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 
 					// Shows a warning and returns before the confirmation prompt, so a loaded
 					// project's file is never deleted from here.
-					if (m_csDataContainerTbl[wPjKey.ToString()] != null)
+					if (m_csDataContainerTbl != null && m_csDataContainerTbl[wPjKey.ToString()] != null)
 					{
 						MessageBox.Show(MSG_NOT_DELETE_FILE,
 										MSGBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
