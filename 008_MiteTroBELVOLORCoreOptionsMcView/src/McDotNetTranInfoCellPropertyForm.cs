@@ -443,7 +443,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     csInfo = (McCellArrayTranInfoPropertyInfo)csInfo.Clone();
                 }
 
-                if (csInfo.GetSendTranInfoPattern() == null)
+                if (csInfo.GetReceiveTranInfoPattern() == null)
                 {
                     this.LowerModelSelectPattern.Text = "";
                     return;
