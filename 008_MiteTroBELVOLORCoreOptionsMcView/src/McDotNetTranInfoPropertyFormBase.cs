@@ -923,7 +923,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                             rootNodeList = rootNode.GetChildNodeListByTagName(McDefine.xml_PROPERTY);
 
                             // 物性値ﾉｰﾄﾞの取得
-                            if (rootNodeList.GetCount() > 0)
+                            if ((rootNodeList.GetCount() > 0) && (m_csPropertyInfo != null))
                             {
                                 // The file is loaded into a fresh object built with the factory ID
                                 // and model kind of the current info, so the data held by this
@@ -985,7 +985,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                             rootNodeList = rootNode.GetChildNodeListByTagName(McDefine.xml_INITIAL_SET);
 
                             // 初期値ﾉｰﾄﾞの取得
-                            if (rootNodeList.GetCount() > 0)
+                            if ((rootNodeList.GetCount() > 0) && (m_csInitialInfo != null))
                             {
                                 HySString wordName = new HySString();
                                 HySString wordTypeI = new HySString();
@@ -1091,7 +1091,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     McPropertyInfoBase.SetXmlOutFlg(McDefine.BELVOLOR_MODEL_STRUCTINFO_WRITE_ALL);
 
                     // 物性値
-                    if (ModelPropertyDataGridView.Rows.Count > 0)
+                    if ((ModelPropertyDataGridView.Rows.Count > 0) && (m_csPropertyInfo != null))
                     {
                         // 保存する物性値ｸﾗｽを作成
                         McPropertyInfo csSaveInfo = new McPropertyInfo(m_csPropertyInfo.GetFactoryID(), (HySObjectKind)m_csPropertyInfo.GetModelKind());
@@ -1156,7 +1156,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     }
 
                     // 初期値
-                    if (ModelInitialDataGridView.Rows.Count > 0)
+                    if ((ModelInitialDataGridView.Rows.Count > 0) && (m_csInitialInfo != null))
                     {
                         // 保存する初期値ｸﾗｽを作成
                         McInitialInfo csSaveInfo = new McInitialInfo(m_csInitialInfo.GetFactoryID(), (HySObjectKind)m_csInitialInfo.GetModelKind());
