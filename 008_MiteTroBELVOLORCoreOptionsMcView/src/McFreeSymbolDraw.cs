@@ -142,7 +142,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             int iIconWidth;
             int iIconHeight;
             // Only exactly 0 and 180 degrees count as unrotated. At other angles width and height
-            // swap roles. For example, 40 x 20 gives a 16 x 16 icon unrotated and an 8 x 32 icon
+            // swap roles. For example, 40 x 20 gives a 16 x 16 icon both unrotated and
             // otherwise.
             if (dRotate == 0 || dRotate == 180)
             {
@@ -151,8 +151,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             }
             else
             {
-                iIconWidth = iHeight * 2 / 5;
-                iIconHeight = iWidth * 4 / 5;
+                iIconWidth = iHeight * 4 / 5;
+                iIconHeight = iWidth * 2 / 5;
             }
 
             // 表示位置(左上座標)
