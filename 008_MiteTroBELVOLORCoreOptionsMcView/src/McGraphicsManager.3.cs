@@ -47,7 +47,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     }
                     else if (dTempRotate >= McDefine.HYM_DRAW_ANGLE_360)
                     {
-                        dTempRotate = McDefine.HYM_DRAW_ANGLE_360 - dTempRotate;
+                        dTempRotate = dTempRotate - McDefine.HYM_DRAW_ANGLE_360;
                     }
                     m_csSelectionList[i].SetRotate(dTempRotate);
 
@@ -76,7 +76,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                         }
                         else if (dTempRotate >= McDefine.HYM_DRAW_ANGLE_360)
                         {
-                            dTempRotate = McDefine.HYM_DRAW_ANGLE_360 - dTempRotate;
+                            dTempRotate = dTempRotate - McDefine.HYM_DRAW_ANGLE_360;
                         }
                         m_csSelectionList[i].GetPort(j).SetRotate(dTempRotate);
 
