@@ -243,16 +243,16 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 
                                             if (csPort != null)
                                             {
-                                                // For DepositoryData the port IDs are set, for other
-                                                // kinds the trans IDs. The mirrored branch below
-                                                // makes the opposite choice.
+                                                // For DepositoryData the trans IDs are set, for other
+                                                // kinds the port IDs. The mirrored branch below
+                                                // makes the same choice.
                                                 if (csPort.GetSymbolDrawKind() == SymbolDrawKind.DepositoryData)
                                                 {
-                                                    csPort.SetPortID(csFromPortID, csToPortID);
+                                                    ((McGraphicsTransElement)csPort).SetTransID(csFromPortID, csToPortID);
                                                 }
                                                 else
                                                 {
-                                                    ((McGraphicsTransElement)csPort).SetTransID(csFromPortID, csToPortID);
+                                                    csPort.SetPortID(csFromPortID, csToPortID);
                                                 }
                                                 csDelPort = csPort;
                                                 break;
@@ -519,20 +519,23 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     }
                     csContainingList[i].SetRotate(dPortAngle);
 
-                    // The port's owner is turned once for each entry in the list whose parent it
-                    // is.
-                    dPortAngle = csContainingList[i].GetParentElm().GetRotate();
+                    // The port's owner is shared by every entry in the list, so it is turned
+                    // once, with the first entry.
+                    if (i == 0)
+                    {
+                        dPortAngle = csContainingList[i].GetParentElm().GetRotate();
 
-                    dPortAngle = dPortAngle + dRotate;
-                    if (dPortAngle < McDefine.HYM_DRAW_ANGLE_0)
-                    {
-                        dPortAngle = McDefine.HYM_DRAW_ANGLE_360 + dPortAngle;
+                        dPortAngle = dPortAngle + dRotate;
+                        if (dPortAngle < McDefine.HYM_DRAW_ANGLE_0)
+                        {
+                            dPortAngle = McDefine.HYM_DRAW_ANGLE_360 + dPortAngle;
+                        }
+                        else if (dPortAngle >= McDefine.HYM_DRAW_ANGLE_360)
+                        {
+                            dPortAngle = McDefine.HYM_DRAW_ANGLE_360 - dPortAngle;
+                        }
+                        csContainingList[i].GetParentElm().SetRotate(dPortAngle);
                     }
-                    else if (dPortAngle >= McDefine.HYM_DRAW_ANGLE_360)
-                    {
-                        dPortAngle = McDefine.HYM_DRAW_ANGLE_360 - dPortAngle;
-                    }
-                    csContainingList[i].GetParentElm().SetRotate(dPortAngle);
 
                 }
             }
