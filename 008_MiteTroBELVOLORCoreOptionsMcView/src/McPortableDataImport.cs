@@ -215,6 +215,10 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     csZipExp.EditExpand(HySEnvInf.GetDataHomeDirectory());
                     csZipExp.Dispose();
                 }
+                else
+                {
+                    return -1;
+                }
 
                 // プロジェクトグループハッシュ情報更新
                 csNewProjectGroups.ClearAllObject();
