@@ -71,10 +71,14 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 // Hymco実行処理
                 for(int i = 0; i < libraryImportInfo.Count; i++) 
                 {
-                    // retBelvolor is overwritten on every pass, so the message shown below reflects
-                    // only the exit code of the last command line run. With an empty list it stays
-                    // 0 and the completion message is shown.
-                    retBelvolor = ExecuteLibraryImport(libraryImportInfo[i]);
+                    // retBelvolor keeps the first failure code, so the message shown below reflects
+                    // any failed command line. With an empty list it stays 0 and the completion
+                    // message is shown.
+                    int retLine = ExecuteLibraryImport(libraryImportInfo[i]);
+                    if (retBelvolor == 0)
+                    {
+                        retBelvolor = retLine;
+                    }
                 }
 
                 // Hymcoの終了コードのチェック
@@ -202,8 +206,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 
                 // 処理が終了したら戻り値（終了コード）を取得する
                 int retval = process.ExitCode;
-                // The exit code alone decides the message. Output redirected in
-                // CreateProcessStartInfo is not read here.
+                // The exit code alone decides the message. Output is not redirected in
+                // CreateProcessStartInfo.
                 if (retval == 0)
                 {
                     //【正常】
@@ -296,15 +300,14 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 CreateNoWindow = true,
                 UseShellExecute = false,
                 RedirectStandardInput = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
+                RedirectStandardOutput = false,
+                RedirectStandardError = false,
 
                 //belvolor.exeのCUI引数指定情報の指定
                 Arguments = commandLine.ToString()
             };
 
-            // UseShellExecute is false, which the redirect settings require. Standard output and
-            // error are redirected but never read by the callers shown.
+            // UseShellExecute is false. Standard output and error are not redirected.
             return psi;
         }
 
