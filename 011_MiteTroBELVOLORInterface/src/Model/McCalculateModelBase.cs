@@ -402,8 +402,8 @@ namespace MiteTro.BELVOLOR.Interface.Model
         /// <returns>ソルバータイプ</returns>
         public override McDefine.SolutionType GetSolutionType()
         {
-            // This always returns NORMAL_TYPE, whatever was passed to SetSolutionType.
-            return McDefine.SolutionType.NORMAL_TYPE;
+            // Returns the type last passed to SetSolutionType.
+            return m_elSolutionType;
         }
 
         /// <summary>
