@@ -256,11 +256,11 @@ namespace MiteTro.BELVOLOR.Interface.Model
             bool blRet = base.FileIN(csData);
             if (blRet)
             {
-                // These fields are replaced by whatever the data holds, including null when a key
-                // is missing. There is no default fallback here, unlike the forecast type.
-                m_csCalDoneSimulationTime = (HySTime)((McCmnElementOutData)csData).GetTimeData(CAL_DONE_TIME);
-                m_csFinalGoalTime = (HySTime)((McCmnElementOutData)csData).GetTimeData(FINAL_GOAL_TIME);
-                m_csOrgDltTime = (HySTime)((McCmnElementOutData)csData).GetTimeData(ORG_DLT_TIME);
+                // These fields are replaced by whatever the data holds. When a key is missing, the
+                // current value is kept.
+                m_csCalDoneSimulationTime = (HySTime)((McCmnElementOutData)csData).GetTimeData(CAL_DONE_TIME) ?? m_csCalDoneSimulationTime;
+                m_csFinalGoalTime = (HySTime)((McCmnElementOutData)csData).GetTimeData(FINAL_GOAL_TIME) ?? m_csFinalGoalTime;
+                m_csOrgDltTime = (HySTime)((McCmnElementOutData)csData).GetTimeData(ORG_DLT_TIME) ?? m_csOrgDltTime;
             }
             return blRet;
         }
