@@ -274,7 +274,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorModelDLLWrapper
                 }
 
                 //今回目標算出時刻を算出
-                m_csDLL.SetTargetTime(m_csTgtTime.GetTime());
+                m_csDLL.SetTargetTime(m_csTgtTime.GetTime() - m_csStartTime.GetTime());
             }
             return;
         }
