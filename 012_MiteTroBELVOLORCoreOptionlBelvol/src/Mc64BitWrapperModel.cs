@@ -544,7 +544,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorModelDLLWrapper
 
 				//時間を通知する
                 //別途GetSimulationTime()を実行しているので抜け漏れを防ぐために仕様変更
-                m_csDLL.SetTargetTime(m_csTgtTime.GetTime());
+                m_csDLL.SetTargetTime(m_csTgtTime.GetTime() - m_csStartTime.GetTime());
 
             }
 		}
