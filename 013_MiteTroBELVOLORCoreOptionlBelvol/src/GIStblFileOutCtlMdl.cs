@@ -73,7 +73,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
                 McTimeSeriesGeoD2MeshTranInfo csDim2Data = m_csInputData[0] as McTimeSeriesGeoD2MeshTranInfo;
                 csDim3Data = m_csInputData[0] as McTimeSeriesGeoD3MeshTranInfo;
                 // Only 2D or 3D geographic mesh time series are accepted.
-                if (csDim2Data == null && csDim3Data == null)
+                if (m_csInputData[0] != null && csDim2Data == null && csDim3Data == null)
                 {
                     bRet = false;
                     //エラー情報の記憶(仕様：表M-1.9.2-25 受入不可エラー文を記憶する)
