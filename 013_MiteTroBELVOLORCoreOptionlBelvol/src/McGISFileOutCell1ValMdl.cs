@@ -387,6 +387,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
                 {
                     string sOverWriteFileNameWithPath = "";
                     csMdlInf.GetInfo(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, ref sOverWriteFileNameWithPath);
+                    m_csOutFileInfo.m_sOverWriteFileNameWithPath = sOverWriteFileNameWithPath;
                     // This path is replaced in ReceiveConnectionCheck, which builds its own from
                     // m_sOverWriteFileNameWithPath.
                     m_csOutFileNameWithFullPath = new MiteTro.HYSSOP.CoreImpl.HSData.HySString(".\\" + sOverWriteFileNameWithPath);
