@@ -321,7 +321,8 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
 
                                 string val_OutModeOutString = "";
 
-                                McPropertyInfo csInfo = new McPropertyInfo(m_csPropertyInfo.GetFactoryID(), (HySObjectKind)m_csPropertyInfo.GetModelKind());
+                                McPropertyInfoRoot csSrcInfo = (m_csPropertyInfo != null) ? m_csPropertyInfo : m_csInitialInfo;
+                                McPropertyInfo csInfo = new McPropertyInfo(csSrcInfo.GetFactoryID(), (HySObjectKind)csSrcInfo.GetModelKind());
 
                                 csInfo.XmlIN(csXmlNodeList.GetNode(0));
 
