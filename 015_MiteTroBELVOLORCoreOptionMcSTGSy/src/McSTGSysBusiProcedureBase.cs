@@ -428,12 +428,14 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemBase
                         }
                         else
                         {
+                            bRt = false;
                         }
                     }
                 }
                 catch (System.Exception e)
                 {
                     HySLog.LogOut(HySLog.ONLINE, "McSTGSysBusiProcedureBase.SaveSTGData", BelvolorSTGResources.STATEMENT_CATCH_EXCEPTION + "( " + e.Message + ")");
+                    bRt = false;
                 }
             }
             return bRt;
@@ -756,7 +758,7 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemBase
                 // is skipped here.
                 NoticeModelConstruction(csPrjID, csDtCnt);       // 継承先で処理記述
             }
-            else
+            else if (csEventObj.GetEventNo() != HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION)
             {
                 base.EventCallback(csEventObj);
             }
