@@ -502,7 +502,7 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
             SimuFromToRadioBtnD.Checked = !bCycle;
         }
 
-        // the calculation tab's copies and the edit boxes are read when Set is pressed
+        // the calculation tab's copies are not read; the edit boxes are read when Set is pressed
         private void SimuDayStartTimeD_ValueChanged(object sender, EventArgs e) { }
         private void SimuDayEndTimeD_ValueChanged(object sender, EventArgs e) { }
         private void CalCycleTextBoxE_TextChanged(object sender, EventArgs e) { }

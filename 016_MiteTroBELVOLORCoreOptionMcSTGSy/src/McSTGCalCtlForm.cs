@@ -533,11 +533,11 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
                 //開始　ー　終了
                 m_csSTGMngData.SetSTGCalType((McSTGSysManageData.STGCalType)((int)-1));
 
-                // The period is read from the _D pickers. SetSTGMngData copies the _E pickers into
-                // them only in this mode.
-                DateTime csCalStartTime = SimuDayStartTimeD.Value;
+                // The period is read from the _E pickers. SetSTGMngData copies the _E pickers into
+                // the _D pickers only in this mode.
+                DateTime csCalStartTime = SimuDayStartTimeE.Value;
                 m_csSTGMngData.SetCalStartTime(HySCalendar.Exchange(csCalStartTime));
-                DateTime csCalGoalTime = SimuDayEndTimeD.Value;
+                DateTime csCalGoalTime = SimuDayEndTimeE.Value;
                 m_csSTGMngData.SetCalGoalTime(HySCalendar.Exchange(csCalGoalTime));
                 // The period is the goal minus the start, so it follows any change to either
                 // picker.
