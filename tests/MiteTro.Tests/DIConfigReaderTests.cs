@@ -25,15 +25,16 @@ namespace MiteTro.Tests
         }
 
         [Fact]
-        public void Csv_ColumnsAreKindPackageClassDll_CommentsSkipped_StopsAtFirstBlankLine()
+        public void Csv_ColumnsAreKindPackageClassDll_CommentsAndBlankLinesSkipped()
         {
             HySConfigData csData = Load("csv", "di.csv", "# kind,package,class,dll\nViewer,Pkg.A,ClassA,A.dll\nSim,Pkg.B,ClassB,B.dll\n\nLost,Pkg.C,ClassC,C.dll\n");
-            Assert.Equal(2, csData.Count);
+            Assert.Equal(3, csData.Count);
             Assert.Equal("Pkg.A_ClassA_A.dll", csData.GetKeyName(0));
             Assert.Equal("Viewer", csData.GetFactoryKind(0));
             Assert.Equal("Pkg.B", csData.GetFactoryPackage("Pkg.B_ClassB_B.dll"));
             Assert.Equal("ClassB", csData.GetFactoryClass(1));
             Assert.Equal("B.dll", csData.GetFactoryDll(1));
+            Assert.Equal("Pkg.C_ClassC_C.dll", csData.GetKeyName(2));
         }
 
         [Fact]

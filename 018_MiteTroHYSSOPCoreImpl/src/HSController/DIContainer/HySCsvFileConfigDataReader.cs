@@ -38,11 +38,13 @@ namespace MiteTro.HYSSOP.CoreImpl.HSController.DIContainer
                 csFStreamReader = new StreamReader(m_csDataPath + m_csFileName, Encoding.GetEncoding("Shift_JIS"));
                 String strLine;
 
-                // Reading stops at the first empty line as well as at end of file, so any rows
-                // after a blank line are ignored.
-                while (HasValue(strLine = csFStreamReader.ReadLine()))
+                // Reading stops at end of file; empty lines are skipped.
+                while ((strLine = csFStreamReader.ReadLine()) != null)
                 {
-                    ReadFromList(csConfigData, strLine);
+                    if (HasValue(strLine))
+                    {
+                        ReadFromList(csConfigData, strLine);
+                    }
                 }
             }
             catch (FileNotFoundException e)
