@@ -329,7 +329,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
                 // ID with a different sequence number is accepted as a separate entry.
                 if (csCalcResultId2.Equals((HySIdentifier)csCalcResultId))
                 {
-                    if (csSeqNo2.m_lValue == csSeqNoLong.m_lValue)
+                    if (csSeqNo2 != null && csSeqNo2.m_lValue == csSeqNoLong.m_lValue)
                     {
                         // The log entry records which ID and sequence number pair was refused
                         // before the write is rejected.
