@@ -791,9 +791,13 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
                         }
                         try
                         {
-                            // A data file that cannot be opened yields null, and that null is
-                            // added to the result as it is.
+                            // A data file that cannot be opened yields null, and then the
+                            // whole search fails as it does for a lock failure.
                             csStockData = ReadStockDataFile(new HySString(csFilePath));
+                            if (csStockData == null)
+                            {
+                                return false;
+                            }
                         }
                         finally
                         {
