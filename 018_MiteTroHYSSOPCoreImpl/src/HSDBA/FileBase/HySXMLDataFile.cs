@@ -74,7 +74,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
         }
 
         /// <summary>
-        /// Drops the cached reader and writer so the next access rereads the file, but keeps the
+        /// Drops the cached reader and writer so the next access rereads the file, along with the
         /// pending commit action and the root node for update.
         /// </summary>
         public void Unlock()
@@ -87,6 +87,8 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
 
             m_csXmlReader = null;
             m_csXmlWriter = null;
+            m_csRootNodeForUpdate = null;
+            m_csCommitProc = null;
 
             string csOldFilePath;
             string csTmpFilePath;
