@@ -65,7 +65,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
 		/// <summary>
 		/// DATAHOME may be absolute or relative to home. Without it, the default is a MiteTroData
 		/// folder beside the last "MiteTro\" folder in the home path; for example
-		/// "D:\MiteTro\bin" gives "D:\MiteTro\MiteTroData". The 9 is the length of "MiteTro\".
+		/// "D:\MiteTro\bin" gives "D:\MiteTro\MiteTroData". The 8 is the length of "MiteTro\".
 		/// </summary>
 		public static HySString GetDataDirectory()
 		{
@@ -89,7 +89,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
 				int pos = m_csHomeDirectory.ToString().LastIndexOf( @"MiteTro\" );
 				if ( pos > 0 )
 				{
-					csDataHome = new HySString( m_csHomeDirectory.ToString().Substring( 0 , pos + 9 ) ) + new HySString( "MiteTroData" );
+					csDataHome = new HySString( m_csHomeDirectory.ToString().Substring( 0 , pos + 8 ) ) + new HySString( "MiteTroData" );
 				}
 				else
 				{
@@ -255,7 +255,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
 				e = s.IndexOf( "=" ) ;
 
 				// Skips lines with no key, and lines where "=" does not sit between the two tabs.
-				if( k == 0 || t == 0 || k > e || t < e )
+				if( k <= 0 || t <= 0 || k > e || t < e )
 				{
 					continue ;
 				}
