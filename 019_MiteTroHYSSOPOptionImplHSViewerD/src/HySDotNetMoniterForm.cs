@@ -581,6 +581,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 
     protected override void Dispose(bool disposing)
     {
+      if (disposing)
+        Application.Idle -= new EventHandler(this.OnIdle);
       if (disposing && this.components != null)
         this.components.Dispose();
       base.Dispose(disposing);
