@@ -358,10 +358,10 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 						//HySDispBusiProcedureCtlInfoからのリスト情報より、表示ポインタを取得
 						if (m_csIDList != null)
 						{
-							// The ID list is indexed by the row's original position, so it needs
-							// at least as many entries as the stock list. Only entries equal to
+							// The ID list is indexed by the row's original position. Rows beyond
+							// its entries start unticked. Only entries equal to
 							// "true" (the value held in objFlase) start ticked.
-							if (((HySString)m_csIDList[iLoop]).Equal(objFlase))
+							if (iLoop < m_csIDList.Count && ((HySString)m_csIDList[iLoop]).Equal(objFlase))
 							{
 								ResultDataGridView["DisplayCheckFlag", iLoop].Value = true;
 							}
