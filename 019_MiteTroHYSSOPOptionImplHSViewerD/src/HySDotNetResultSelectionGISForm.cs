@@ -392,9 +392,9 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 
                         if (m_csIDList != null)
                         {
-                            // m_csIDList must hold at least as many HySString entries as the stock
-                            // list, since index i is read directly.
-                            if (((HySString)m_csIDList[i]).Equal(csTrue) == true)
+                            // Index i is read only when m_csIDList holds that many entries; a row
+                            // without an entry is left unchecked.
+                            if (i < m_csIDList.Count && ((HySString)m_csIDList[i]).Equal(csTrue) == true)
                             {
                                 // TableListの表示対象チェックOnの場合、編集したリストの対応するチェックボックスにチェックを入れる
                                 ResultDataGridView["DisplayCheckFlag", i].Value = true;
