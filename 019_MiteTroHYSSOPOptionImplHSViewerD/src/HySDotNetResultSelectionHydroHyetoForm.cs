@@ -134,7 +134,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer {
 							if(oSDKind.Equals(HySDispDefine.SEARCHDATA_TYPE[iDataKindCnt, 0])){
 
 								// 雨量系データ分のループ
-								if((iDataKindCnt != 0) && (iDataKindCnt <= 1)){
+								if((iDataKindCnt != 0) && (iDataKindCnt <= 1) && (m_csDBPCtlInfo != null)){
 
 									// ＩＤ制御情報取得
 									HySString csTmpFlg = m_csDBPCtlInfo.GetIDConditionList().GetObject(new HySString(m_csStockData.GetID().ToString())) as HySString;
@@ -439,7 +439,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer {
 							if(oSDKind.Equals(HySDispDefine.SEARCHDATA_TYPE[iDataKindCnt, 0])){
 
 								// 流量系データ分のループ
-								if((iDataKindCnt != 0) && (iDataKindCnt <= 1)){
+								if((iDataKindCnt != 0) && (iDataKindCnt <= 1) && (m_csDBPCtlInfo != null)){
 
 									// ＩＤ制御情報取得
 									HySString csTmpFlg = m_csDBPCtlInfo.GetIDConditionList().GetObject(new HySString(m_csStockData.GetID().ToString())) as HySString;
