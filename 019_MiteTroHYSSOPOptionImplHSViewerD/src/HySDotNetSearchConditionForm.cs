@@ -444,9 +444,12 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 {
                     // The order check runs only when both dates are filled. A start later than the
                     // end blocks the search.
+                    DateTime dtBeginning, dtEnd;
                     if ((csDataGridView[(int)m_lBeginningPeriod, iCountRow].Value != null && !csDataGridView[(int)m_lBeginningPeriod, iCountRow].Value.ToString().Equals("") &&
                                 csDataGridView[(int)m_lEndPeriod, iCountRow].Value != null && !csDataGridView[(int)m_lEndPeriod, iCountRow].Value.ToString().Equals(""))
-                                && (DateTime.Parse(csDataGridView[(int)m_lBeginningPeriod, iCountRow].Value.ToString()) > DateTime.Parse(csDataGridView[(int)m_lEndPeriod, iCountRow].Value.ToString())))
+                                && DateTime.TryParse(csDataGridView[(int)m_lBeginningPeriod, iCountRow].Value.ToString(), out dtBeginning)
+                                && DateTime.TryParse(csDataGridView[(int)m_lEndPeriod, iCountRow].Value.ToString(), out dtEnd)
+                                && (dtBeginning > dtEnd))
                     {
                         MessageBox.Show(SELECTION_GUIDANCE_MSG1, MSGBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return false;
