@@ -800,7 +800,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                                     }
                                     break;
                                 default:
-                                    csQueryCondition += strWk;
+                                    csQueryCondition += strWk.Replace(",", "");
                                     break;
                             }
                             
