@@ -780,9 +780,10 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 		/// </summary>
 		public void SetColorList(System.Drawing.Color[] ColorList)
 		{
-			// The counter is not reset here, so stored colors are handed out from wherever
-			// m_iGetCntNum already stands.
+			// The counter is reset here, so stored colors are handed out from the start of the
+			// new list.
 			m_COLORLIST = ColorList;
+			m_iGetCntNum = 0;
 		}
 
 		#endregion
