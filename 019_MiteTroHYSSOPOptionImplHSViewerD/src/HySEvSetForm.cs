@@ -92,6 +92,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 			try
 			{
 				bool bFlag = true;
+				float fOldWLMax = m_csDefine.g_WaterLevel_MaxY, fOldWLMin = m_csDefine.g_WaterLevel_MinY, fOldFMMax = m_csDefine.g_FlowMeter_MaxY, fOldFMMin = m_csDefine.g_FlowMeter_MinY;
 				// 重設格式
                 this.txtWaterLevel_MaxY.BackColor = System.Drawing.Color.White;
                 this.txtWaterLevel_MinY.BackColor = System.Drawing.Color.White;
@@ -101,7 +102,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 				{
 					// TryParse writes straight into the define object and stores 0 on failure,
 					// which the else branch replaces with g_InvalidValue. A value that parses but
-					// fails the range check stays stored, even though the dialog does not close.
+					// fails the range check is put back to the previous value when the save is rejected.
 					if (Single.TryParse(this.txtWaterLevel_MaxY.Text.Trim(), out m_csDefine.g_WaterLevel_MaxY)==true)
 					{
 						if (LeftNumberRangeCheck(m_csDefine.g_WaterLevel_MaxY) == -1)
@@ -195,6 +196,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 				{
 					if (!bFlag)
 					{
+						RestoreBounds(fOldWLMax, fOldWLMin, fOldFMMax, fOldFMMin);
 						return;
 					}
 
@@ -207,6 +209,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 					{
 						this.txtWaterLevel_MaxY.BackColor = System.Drawing.Color.Red;
 						this.txtWaterLevel_MinY.BackColor = System.Drawing.Color.Red;
+						RestoreBounds(fOldWLMax, fOldWLMin, fOldFMMax, fOldFMMin);
 						return;
 					}
 
@@ -215,6 +218,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 					{
 						this.txtFlowMeter_MaxY.BackColor = System.Drawing.Color.Red;
 						this.txtFlowMeter_MinY.BackColor = System.Drawing.Color.Red;
+						RestoreBounds(fOldWLMax, fOldWLMin, fOldFMMax, fOldFMMin);
 						return;
 					}
 				}
@@ -406,6 +410,17 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 			{
 				return -1;
 			}
+		}
+
+		/// <summary>
+		/// 還原水位和流量的最大最小值界限
+		/// </summary>
+		private void RestoreBounds(float fWLMax, float fWLMin, float fFMMax, float fFMMin)
+		{
+			m_csDefine.g_WaterLevel_MaxY = fWLMax;
+			m_csDefine.g_WaterLevel_MinY = fWLMin;
+			m_csDefine.g_FlowMeter_MaxY = fFMMax;
+			m_csDefine.g_FlowMeter_MinY = fFMMin;
 		}
 
 		private void HySEvSetForm_FormClosed(object sender, FormClosedEventArgs e)
