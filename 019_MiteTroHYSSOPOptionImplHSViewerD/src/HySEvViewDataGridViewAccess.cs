@@ -222,16 +222,16 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             }
             else// チェック以外のセルがクリックされたとき
             {
-                // A click on the selected row's read-only cell is taken as deleting that row, so
+                // A click on the selected row's file-name cell is taken as deleting that row, so
                 // the selection is dropped.
-                if (cs_Dgv.CurrentCell.RowIndex == iRow)
+                if (cs_Dgv.CurrentCell.ColumnIndex == 0 && cs_Dgv.CurrentCell.RowIndex == iRow)
                 {
                     iColumn = -1;
                     iRow = -1;
 
                     m_Check = 0;
                 }
-                else if (cs_Dgv.CurrentCell.RowIndex < iRow)
+                else if (cs_Dgv.CurrentCell.ColumnIndex == 0 && cs_Dgv.CurrentCell.RowIndex < iRow)
                 {
                     // 削除状態でi_Rowを再定義する。
                     iRow = iRow - 1;
