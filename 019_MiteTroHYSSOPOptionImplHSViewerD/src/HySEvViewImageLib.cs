@@ -708,9 +708,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 			{
 				if (gk != enumPlotKind.Bar)
 				{
-					// Markers are skipped when realH is below 300 px from the top, a fixed limit
-					// that does not follow the image height.
-					if ((yv != HySEvViewDefine.g_InvalidValue2) && realH <= 300)
+					// Markers are skipped when realH lies below the bottom of the plot area.
+					if ((yv != HySEvViewDefine.g_InvalidValue2) && realH <= (ImageHeight - m_sep_bottom))
 					{
 						_plotXYPoint(p, b, fx + tx, realH, pk);
 					}
