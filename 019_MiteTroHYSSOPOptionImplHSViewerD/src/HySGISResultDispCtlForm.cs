@@ -80,15 +80,20 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             List<long> list = new List<long>();
             string selectfilename = null;
 
-            // Item numbers come from every checked row, but selectfilename ends as the full path
-            // in column 3 of the last checked row. An ItemNo that fails to parse is sent as 0.
+            // Item numbers come from every checked row, and all checked rows must share the full
+            // path in column 3. An ItemNo that fails to parse is sent as 0.
             for (int i = 0; i < DataSelectGridView.RowCount; i++) {
                 if ((bool)DataSelectGridView[0, i].Value) {
                     string cel = (string)DataSelectGridView["ItemNo", i].Value;
                     long itemno=0;
                     Int64.TryParse (cel,out itemno);
                     list.Add((long)itemno);
-                    selectfilename = (string)DataSelectGridView[3, i].Value;
+                    string rowfilename = (string)DataSelectGridView[3, i].Value;
+                    if (null != selectfilename && !selectfilename.Equals(rowfilename)) {
+                        MessageBox.Show(HysMessage.GetString("HYS_MSG_WARNING_SELECT"), HysMessage.GetString("HYS_MSG_TITLE_GISVIEW"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return;
+                    }
+                    selectfilename = rowfilename;
                 }
             }
             
