@@ -96,9 +96,9 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer {
                     // Names are compared by substring, so every existing name containing the new
                     // one is renumbered. For example, "Level" becomes "Level1" and the new series
                     // becomes "Level2".
-                    for (int wnt = 0; wnt < m_csColTable.Rows.Count; wnt++)
+                    for (int wnt = 1; wnt < m_csColTable.Rows.Count; wnt++)
                     {
-                        if (m_csColTable.Rows[wnt]["ItemName"].ToString().Contains(sData) == true)
+                        if (sData.Length > 0 && m_csColTable.Rows[wnt]["ItemName"].ToString().Contains(sData) == true)
                         {
                             m_csColTable.Rows[wnt]["ItemName"] = sData + nIndex.ToString();
                             nIndex++;
