@@ -474,6 +474,10 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             long lLevel = 0;
             /* XMLファイルロード */
             LoadMenuDefine(csMenuXmlFileName);
+            if (m_csXmlReader == null)
+            {
+                return;
+            }
             /* ルートノードインスタンスを取得 */
             csNode = m_csXmlReader.GetRootNode();
             /* コメントかどうかを調べる */
