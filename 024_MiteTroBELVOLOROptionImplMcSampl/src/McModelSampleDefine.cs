@@ -534,7 +534,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
             }
 
             // 初期化
-            for( Int64 lCnt = 1; lCnt < m_KMdlInf.m_lCelNumber; lCnt++ )
+            for( Int64 lCnt = 0; lCnt < m_KMdlInf.m_lCelNumber; lCnt++ )
             {
                 m_KMdlInf.m_dInQ[lCnt] = 0;
             }
