@@ -562,7 +562,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 csPattern.AddSendPattern(pattern);
 
                 //単数要素の出力
-                pattern = csPattern.CreateTranInforPattern(new HySID("Rain"), McTranInfoDefine.D2_CELL_SERIAL, "水位のみ出力") as McTranInfoPattern;
+                pattern = csPattern.CreateTranInforPattern(new HySID("Stage"), McTranInfoDefine.D2_CELL_SERIAL, "水位のみ出力") as McTranInfoPattern;
 
                 cell = pattern.CreateCellDataCharacteristic(1);
                 cell.SetDataKind(0, "水位", HySDataCharacteristicInCell.DATA_KIND.VIKIND_STAGE, "m");

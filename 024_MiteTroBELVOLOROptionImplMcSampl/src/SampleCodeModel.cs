@@ -73,7 +73,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
     /// <summary>
     /// Code sample of a model of one's own: the frame of a model (connection checks by pattern,
     /// property, initialisation, step, data fusion) with no processing.
-    /// Receive patterns LineIN (1-D) and AreaIN (2-D); send patterns LineOut, AreaOut, Rain.
+    /// Receive patterns LineIN (1-D) and AreaIN (2-D); send patterns LineOut, AreaOut, Rain, Stage.
     /// </summary>
     public class SampleCodeModel : McForecastModelBase
     {
@@ -94,14 +94,14 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
             return blRet;
         }
 
-        /// <summary>Outputs must go by LineOut, AreaOut or Rain.</summary>
+        /// <summary>Outputs must go by LineOut, AreaOut, Rain or Stage.</summary>
         protected override bool SendConnectionCheck(ref McStructErrorInfo csErrorInf, long lOutputDataNum, McSendCellDataIF[] csOutputCellData)
         {
             bool blRet = true;
             for (long lCnt = 0; lCnt < lOutputDataNum; lCnt++)
             {
                 HySID csPatternID = csOutputCellData[lCnt].GetSendPatternID();
-                if (!new HySID("LineOut").Equals(csPatternID) && !new HySID("AreaOut").Equals(csPatternID) && !new HySID("Rain").Equals(csPatternID))
+                if (!new HySID("LineOut").Equals(csPatternID) && !new HySID("AreaOut").Equals(csPatternID) && !new HySID("Rain").Equals(csPatternID) && !new HySID("Stage").Equals(csPatternID))
                 {
                     csErrorInf.AddCheckErrorData(GetID(), McModelSampleDefine.CODE_SAMPLE_MODEL_KIND, Resources.STATEMENT_UNEXPECT_DATA_TYPE);
                     blRet = false;
