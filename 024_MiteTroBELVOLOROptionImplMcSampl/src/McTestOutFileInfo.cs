@@ -76,7 +76,10 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 nd = nd.Next;
             }
 
+            m_lDimNum = csOrgDummyInfo.m_lDimNum;
             m_lDtDim1 = csOrgDummyInfo.m_lDtDim1;
+            m_lDtDim2 = csOrgDummyInfo.m_lDtDim2;
+            m_lDtDim3 = csOrgDummyInfo.m_lDtDim3;
             m_csOutTimeLag = csOrgDummyInfo.m_csOutTimeLag.Clone();
             m_lOutDataIdx = csOrgDummyInfo.m_lOutDataIdx;
 
