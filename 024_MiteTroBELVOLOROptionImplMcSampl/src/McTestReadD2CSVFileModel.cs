@@ -297,6 +297,8 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 if (m_csInFileInfo.m_csNextSndRcrd.GetTime().Before(m_csInFileInfo.m_csLastDataSendTime) || m_csInFileInfo.m_csNextSndRcrd.GetTime().Equals(m_csInFileInfo.m_csLastDataSendTime))
                 {
                     // 最終送信時刻と等しいか最終送信時刻よりも早い時刻である場合には次のループに進む
+                    m_csInFileInfo.m_lSndRcrdNum++;
+                    csLists.MoveCursorNext();
                     continue;
                 }
 
@@ -330,6 +332,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
 
                 // ===== 送信済みのレコードの位置を1つ増やす =====
                 m_csInFileInfo.m_lSndRcrdNum++;
+                csLists.MoveCursorNext();
             }
 
             return iRet;
