@@ -545,9 +545,11 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                     csCellData = csInputCellData[lInputCntNum].GetInterpolatedCellD1();
                     for (lCnt = 0; lCnt < m_csCalData.m_lDim1; lCnt++)
                     {
-                        // Relies on the received array holding at least m_lDim1 cells; a shorter
-                        // array throws IndexOutOfRangeException.
-                        dTotalued += csInputCellData[lInputCntNum].Data(csCellData[lCnt], lDataIdx);
+                        // Keeps lCnt inside the received array when m_lDim1 is larger than it.
+                        if (lCnt < csCellData.Length)
+                        {
+                            dTotalued += csInputCellData[lInputCntNum].Data(csCellData[lCnt], lDataIdx);
+                        }
                     }
                 }
                 else if (McTranInfoDefine.D2_CELL_SERIAL.Equals(csInputCellData[lInputCntNum].GetTranInfoKind()))
