@@ -472,6 +472,11 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                     cellArry[0].m_dData[0] = 0.0;
                 }
 
+                if (cellArry[0].m_dData[1] < 0.0)
+                {
+                    cellArry[0].m_dData[1] = 0.0;
+                }
+
                 // Seller-side shares are weighted by element [1] of the received cell, not element
                 // [0].
                 dSum += cellArry[0].m_dData[1]+ 0.0000000000000001; 
