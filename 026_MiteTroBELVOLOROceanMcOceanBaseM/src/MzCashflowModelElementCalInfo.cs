@@ -258,9 +258,9 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 
 		double TimeUsedCash = 0.0;
 
-		// Interest charged to cash uses the full annual rate each call, not the per-day share, so
-		// a debt of 100 at 0.03 costs 3 per call whatever dActDay is.
-		TimeUsedCash += m_Debt *  m_DebtInterestRate;
+		// Interest charged to cash uses the per-day share of the annual rate, scaled by the step
+		// length in days over 365.25.
+		TimeUsedCash += m_Debt *  m_DebtInterestRate / 365.25 * dActDay;
 		// The debt shrinks by the per-day share after the interest is taken, so interest is always
 		// computed on the balance from before this step.
 		m_Debt *= (1.0 - m_DebtInterestRate / 365.25 * dActDay );
@@ -350,7 +350,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 				// it starts non-negative.
 				this.m_Payment = m_Claimed;
 			} else {
-				this.m_Payment = m_Chash;
+				this.m_Payment = Math.Max(m_Chash, 0.0);
 			}
 			// Orders placed are replaced by the accumulated estimate, not added to it.
 			this.m_OrdersPlaced = m_EstimatedCost;
