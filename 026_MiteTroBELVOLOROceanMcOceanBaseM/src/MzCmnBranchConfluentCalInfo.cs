@@ -88,10 +88,10 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
         {
             MzCmnBranchConfluentCalInfo csMdlCalInfo = (MzCmnBranchConfluentCalInfo)csOrgInfo;
 
-            // Virtual SetLayerNum reallocates and zeroes both the base and the summing arrays, but
-            // this override copies only the summing tables. Base quantities are therefore left at
-            // zero.
+            // Virtual SetLayerNum reallocates and zeroes both the base and the summing arrays, so
+            // the base quantities are copied by base.CopyInfo and the summing tables below.
             SetLayerNum(csMdlCalInfo.m_lLayerNumber);
+            base.CopyInfo(csOrgInfo);
             for (int l = 0; l < csMdlCalInfo.m_lLayerNumber; l++)
             {
                 for (int i = 0; i < 8; i++)
