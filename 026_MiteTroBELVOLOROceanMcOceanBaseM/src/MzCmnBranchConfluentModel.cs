@@ -186,8 +186,8 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                             m_csOcCmnInf.m_SumRsvINdata[j][i] += receiveData[j].m_dData[i];
 
                         }
-                        // A link's weight for each layer is quantity 0 of row 0, not of row j.
-                        m_csRcvCmnINCnnct.m_dRcvRatioData[l][j] = receiveData[0].m_dData[0];
+                        // A link's weight for each layer is quantity 0 of row j.
+                        m_csRcvCmnINCnnct.m_dRcvRatioData[l][j] = receiveData[j].m_dData[0];
 
                     }
                 }
