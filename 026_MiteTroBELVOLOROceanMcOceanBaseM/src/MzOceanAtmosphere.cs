@@ -174,7 +174,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 			for( int i = 0 ; i < this.m_csRcvCO2EmissionCnnct.m_RcvInfNum ; i++ ) 
 			{
 				//比計算
-				this.m_csRcvCO2EmissionCnnct.m_dSendRatioData[i][0] = this.m_csRcvCO2EmissionCnnct.m_dRcvRatioData[i][0] / this.m_OcLyrMdlInf.m_ReqedO2  ;
+				this.m_csRcvCO2EmissionCnnct.m_dSendRatioData[i][0] = ( this.m_OcLyrMdlInf.m_ReqedO2 > 0.0 ) ? this.m_csRcvCO2EmissionCnnct.m_dRcvRatioData[i][0] / this.m_OcLyrMdlInf.m_ReqedO2 : 0.0 ;
 			}
 		}
 
@@ -282,6 +282,10 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 			for( int i = 0; i<this.m_csDebugSendCnnct.m_RcvInfNum; i++ )
 			{
 				HySCellData[] csCellData =  this.m_csDebugSendCnnct.m_csSndInfArry[i].PrepareSendCellD1();
+				if ( null == csCellData )
+				{
+					break;
+				}
 
 				// Every debug cell for every layer receives the same daily means.
 				for( int j =0; j<this.m_OcLyrMdlInf.m_lLayerNumber ;j++ )
