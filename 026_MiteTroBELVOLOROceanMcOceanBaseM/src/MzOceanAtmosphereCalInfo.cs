@@ -159,6 +159,8 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 			this.m_meanO2Emission= csOrgStruct.m_meanO2Emission;
 			this.m_meanCO2Emission= csOrgStruct.m_meanCO2Emission;
 			this.m_meanCO2Absorption= csOrgStruct.m_meanCO2Absorption;
+			this.m_O2inSea = csOrgStruct.m_O2inSea;
+			this.m_CO2inSea = csOrgStruct.m_CO2inSea;
 			return true;
 		}
 	}
