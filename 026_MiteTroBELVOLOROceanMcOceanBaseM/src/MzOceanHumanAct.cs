@@ -72,8 +72,6 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 csInitData.GetInfo("m_Chash", ref m_HmnActInf.m_Chash);
                 csInitData.GetInfo("m_Debt", ref m_HmnActInf.m_Debt);
                 csInitData.GetInfo("m_DebtInterestRate", ref m_HmnActInf.m_DebtInterestRate);
-                csInitData.GetInfo("m_Credit", ref m_HmnActInf.m_CapitalStock);
-                csInitData.GetInfo("m_CreditInterestRate", ref m_HmnActInf.m_Chash);
                 csInitData.GetInfo("m_dNextDealingChash", ref m_HmnActInf.m_dNextDealingChash);
                 csInitData.GetInfo("m_dNowUnitCost", ref m_HmnActInf.m_dNowUnitCost);
             }
