@@ -382,6 +382,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 m_XLonCellPosNo = csMdlCalInfo.m_XLonCellPosNo;
                 m_YLatCellPosNo = csMdlCalInfo.m_YLatCellPosNo;
 
+                m_TotalEatenMass[l] = csMdlCalInfo.m_TotalEatenMass[l];
                 m_TotalSelfMass[l] = csMdlCalInfo.m_TotalSelfMass[l];
                 m_TotalFoodMass[l] = csMdlCalInfo.m_TotalFoodMass[l];
                 m_TotalReqedPredationMass[l] = csMdlCalInfo.m_TotalReqedPredationMass[l];
@@ -390,6 +391,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
                 m_EatenMass[l] = csMdlCalInfo.m_EatenMass[l];
                 m_dCapturedMass[l] = csMdlCalInfo.m_dCapturedMass[l];
                 m_ExcretionMass[l] = csMdlCalInfo.m_ExcretionMass[l];
+                m_dExcretionDencity[l] = csMdlCalInfo.m_dExcretionDencity[l];
                 m_Death[l] = csMdlCalInfo.m_Death[l];
                 m_O2[l] = csMdlCalInfo.m_O2[l];
                 m_ReqO2[l] = csMdlCalInfo.m_ReqO2[l];
