@@ -192,6 +192,12 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 m_CO2_Emission_Ordert = 0.0;
                 m_CO2_Emission_Capability = 0.0;
+                //税
+                m_TaxPayment = 0.0;
+                m_TaxDeclaration = 0.0;
+                m_Tax_Capability = 0.0;
+                m_Tax_Ordert = 0.0;
+                m_NextTax_Day = 0.0;
 
                 m_NextEmploymentPeople = 0.0;
                 m_EmploymentPay = 0.0;
