@@ -338,6 +338,10 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
             for (int i = 0; i < m_csDebugSendCnnct.m_RcvInfNum; i++)
             {
                 HySCellData[] csCellDt = m_csDebugSendCnnct.m_csSndInfArry[i].PrepareSendCellD1();
+                if (csCellDt == null)
+                {
+                    break;
+                }
                 // This loops over m_OcLyrMdlInf.m_lLayerNumber, while the other loops use
                 // m_csOcnBacedlInf. The connected debug cells must have at least that many layers.
                 for (int j = 0; j < m_OcLyrMdlInf.m_lLayerNumber; j++)
