@@ -138,11 +138,11 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
                     }
                 }
             }
-            // If no partner answered, dSum stays 0 and the ratio becomes 0/0, which is NaN.
+            // If no partner answered, dSum stays 0 and every share is set to 0.
             for (int i = 0; i < m_csBuyerCO2CreditCnnct.m_RcvInfNum; i++)
             {
                 // Shares sum to about 1; for example deliveries 3 and 1 give shares 0.75 and 0.25.
-                m_csBuyerCO2CreditCnnct.m_dSendRatioData[i][0] = m_csBuyerCO2CreditCnnct.m_dRcvRatioData[i][0] / dSum;
+                m_csBuyerCO2CreditCnnct.m_dSendRatioData[i][0] = dSum > 0.0 ? m_csBuyerCO2CreditCnnct.m_dRcvRatioData[i][0] / dSum : 0.0;
             }
 
         }
@@ -250,8 +250,8 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 if (csCellData != null)
                 {
-                    // Seafood is added here and added again as dSum after the loop, so each
-                    // delivery is counted twice, plus the padding.
+                    // The stock accumulates the raw amount, without the 1E-16 padding used for the
+                    // shares.
                     m_SctyCalInf.m_dFishFoods += csCellData[0].m_dData[0];    // 施設栽培／養殖製品の供給重量
                     // 合計の受け手からの施設栽培／養殖製品の供給重量
                     dSum += csCellData[0].m_dData[0] + 1E-16;
@@ -277,9 +277,6 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
             }
             // The dSum used here includes 1E-16 per answering partner.
             m_SctyCalInf.m_dFishFoodNextDealingChash -= dSum * m_SctyCalInf.m_dFishFoodUnitCost;
-
-            // 日本が水産製品の購入              
-            m_SctyCalInf.m_dFishFoods += dSum;   // 日本の水産製品の供給量
 
         }
         protected virtual void BuyerFishFoodSend()
@@ -319,8 +316,8 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                 if (csCellData != null)
                 {
-                    // Only positive tax amounts count; a partner that sent zero or less keeps its
-                    // ratio from an earlier cycle.
+                    // Only positive tax amounts count; a partner that sent zero or less gets a
+                    // zero ratio.
                     if (csCellData[0].m_dData[0] > 0.0)
                     {
                         m_SctyCalInf.m_TaxIncom += csCellData[0].m_dData[0];
@@ -335,11 +332,15 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
                         // Declaration and capability come from the last positive payer.
                         m_SctyCalInf.m_Tax_Capability = csCellData[0].m_dData[2];
                     }
+                    else
+                    {
+                        m_csRcvTaxCnnct.m_dRcvRatioData[i][0] = 0.0;
+                    }
                 }
             }
             for (int i = 0; i < m_csRcvTaxCnnct.m_RcvInfNum; i++)
             {
-                m_csRcvTaxCnnct.m_dSendRatioData[i][0] = m_csRcvTaxCnnct.m_dRcvRatioData[i][0] / dSum;
+                m_csRcvTaxCnnct.m_dSendRatioData[i][0] = dSum > 0.0 ? m_csRcvTaxCnnct.m_dRcvRatioData[i][0] / dSum : 0.0;
             }
         }
         /// <summary>
@@ -410,7 +411,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
             }
             for (int i = 0; i < m_csRcvEmploymentCnnct.m_RcvInfNum; i++)
             {
-                m_csRcvEmploymentCnnct.m_dSendRatioData[i][0] = m_csRcvEmploymentCnnct.m_dRcvRatioData[i][0] / dSum;
+                m_csRcvEmploymentCnnct.m_dSendRatioData[i][0] = dSum > 0.0 ? m_csRcvEmploymentCnnct.m_dRcvRatioData[i][0] / dSum : 0.0;
             }
         }
         protected virtual void EmploymentSend()
@@ -541,6 +542,9 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
             // 現サイクルの納税額
             m_SctyCalInf.m_Tax_Ordert = m_SctyCalInf.m_TaxDeclaration;
+
+            // 現サイクルの雇用額申請額
+            m_SctyCalInf.m_EmploymentApplication = m_SctyCalInf.m_NextEmploymentPeople * m_SctyCalInf.m_NextEmploymentUnitCost;
 
             // 現サイクルの施設栽培／養殖製品の売買
             m_SctyCalInf.m_dFishFoodDealingChash = m_SctyCalInf.m_NextEmploymentPeople;
