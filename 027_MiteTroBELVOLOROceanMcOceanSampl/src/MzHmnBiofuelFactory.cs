@@ -130,9 +130,9 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
                     m_csRcvBuyFishCnnct.m_dRcvRatioData[i][0] = csCellData[0].m_dData[0] + 1E-16;
 
                     // 原料の合計
-                    m_csOcnDvlpCoInf.m_Materials += m_csOcnDvlpCoInf.m_CatchFishMass[0];
-                    m_csOcnDvlpCoInf.m_Materials += m_csOcnDvlpCoInf.m_CatchFishMass[1];
-                    m_csOcnDvlpCoInf.m_Materials += m_csOcnDvlpCoInf.m_CatchFishMass[2];
+                    m_csOcnDvlpCoInf.m_Materials += csCellData[0].m_dData[0];
+                    m_csOcnDvlpCoInf.m_Materials += csCellData[0].m_dData[1];
+                    m_csOcnDvlpCoInf.m_Materials += csCellData[0].m_dData[2];
 
                     // 受け手からの原料単価、供給能力の取り出し
                     m_csOcnDvlpCoInf.m_MaterialsUnitCost = csCellData[0].m_dData[3];
