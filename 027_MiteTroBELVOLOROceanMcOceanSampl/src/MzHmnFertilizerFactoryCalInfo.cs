@@ -88,9 +88,16 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
             base.CopyInfo(csOrgInfo);
 
-            // Only the building-up amounts are copied. A clone keeps the field defaults for rates
-            // and grain sizes and does not take the source's set values.
+            // The building-up amounts, rates and grain sizes are all copied from the source.
             MzHmnFertilizerFactoryCalInfo info = (MzHmnFertilizerFactoryCalInfo)csOrgInfo;
+
+            m_Si_Size = info.m_Si_Size;
+            m_Fe_Size = info.m_Fe_Size;
+
+            m_SI = info.m_SI;
+            m_FE = info.m_FE;
+            m_N = info.m_N;
+            m_P = info.m_P;
 
             m_IOPMass_Si = info.m_IOPMass_Si;
             m_IOPMass_Fe = info.m_IOPMass_Fe;
