@@ -538,7 +538,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
             //送信配分
             for (int ii = 0; ii < m_csSndEmploymentCnnct.m_RcvInfNum; ii++)
             {
-                m_csSndEmploymentCnnct.m_dSendRatioData[ii][0] = m_csSndEmploymentCnnct.m_dRcvRatioData[ii][0] / sum;
+                m_csSndEmploymentCnnct.m_dSendRatioData[ii][0] = sum > 0 ? m_csSndEmploymentCnnct.m_dRcvRatioData[ii][0] / sum : 0;
             }
         }
 
