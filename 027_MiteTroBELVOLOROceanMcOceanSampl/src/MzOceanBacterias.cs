@@ -249,7 +249,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 				}
 				// Next-step demand assumes full proliferation on top of the current mass.
 				double dtotal = m_KBctInf.m_TotalSelfMass[j] * (1.0 + m_KBctInf.m_dMaxProliferation);
-				m_KBctInf.m_ReqFoodMass[j] = dtemp * 1.0 / m_KBctInf.m_dEatK * dtotal;
+				m_KBctInf.m_ReqFoodMass[j] = dtemp * m_KBctInf.m_dEatK * dtotal;
 				m_KBctInf.m_ReqO2[j] = dtemp * m_KBctInf.m_O2AbsRatio * dtotal * m_KBctInf.m_dEexcretionRatio;
 				// Adds into the shared column total, so this must run once per step.
 				oacalinfo.m_TotalSelfMass[j] += m_KBctInf.m_TotalSelfMass[j];
