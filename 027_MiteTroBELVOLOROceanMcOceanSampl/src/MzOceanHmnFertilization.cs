@@ -50,8 +50,8 @@ public class MzOceanHmnFertilization : MzOceanHumanAct
 
 	protected override void ReceiveData()
 	{
-		// Totals are cleared before new inputs are added, so each step starts from the base values
-		// and not from last step's sum.
+		// ClearAllCalValue clears only the deaths; the fertilizer masses build up until they
+		// are released.
 		ClearAllCalValue();
 		ReceiveFertilize();
 		ReceiveO2Consumption();
