@@ -57,6 +57,7 @@ public class MzOceanHmnFishingCalInfo : MzOceanHumanActCalInfo
 		m_dNowDealingChash = mzOceanHmnFishingCalInfo.m_dNowDealingChash;
 		m_dNextDealingChash = mzOceanHmnFishingCalInfo.m_dNextDealingChash;
 		m_dFeedCapability = mzOceanHmnFishingCalInfo.m_dFeedCapability;
+		m_TotalReqFishMass = mzOceanHmnFishingCalInfo.m_TotalReqFishMass;
 		return true;
 	}
 }
