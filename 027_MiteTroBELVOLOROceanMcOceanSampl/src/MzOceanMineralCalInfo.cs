@@ -30,8 +30,8 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
     }
     public override bool CopyInfo(McCalInfo csOrgInfo)
     {
-      // Copies nothing, not even base state, and always returns true.
-      return true;
+      // No extra fields; copies base state only.
+      return base.CopyInfo(csOrgInfo);
     }
   }
 }
