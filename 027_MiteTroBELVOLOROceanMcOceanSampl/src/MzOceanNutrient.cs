@@ -313,8 +313,8 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 		{
 			double dLcDelTime = this.GetDeltaTime().GetTime();
 			double v1 = 0, v2 = 0;
-			// Height above the bottom of the top edge of the second-deepest layer. DroppingV is
-			// given each layer's mid-height.
+			// Depth of the lower edge of the second-deepest layer. DroppingV is given each layer's
+			// mid-depth.
 			double dLcHeight = m_OcLyrMdlInf.m_dDepth - m_OcLyrMdlInf.m_dLayerLength[m_OcLyrMdlInf.m_lLayerNumber - 1];
 			for (long lCnt = m_OcLyrMdlInf.m_lLayerNumber - 2; lCnt >= 0; lCnt--)
 			{
@@ -322,7 +322,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 				{
 					if (m_OcLyrMdlInf.m_Mass_Fe[lCnt][sz] > 0.0)
 					{
-						v1 = dLcDelTime * DroppingV(dLcHeight + (m_OcLyrMdlInf.m_dLayerLength[lCnt] / 2), m_OcLyrMdlInf.m_IOPSize[sz], m_OcLyrMdlInf.m_Density_Fe);
+						v1 = dLcDelTime * DroppingV(dLcHeight - (m_OcLyrMdlInf.m_dLayerLength[lCnt] / 2), m_OcLyrMdlInf.m_IOPSize[sz], m_OcLyrMdlInf.m_Density_Fe);
 						if (v1 >= 0.0)
 						{
 							// The fraction that leaves is sinking distance over layer thickness.
@@ -341,7 +341,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 				{
 					if (m_OcLyrMdlInf.m_Mass_Si[lCnt][sz] > 0.0)
 					{
-						v1 = dLcDelTime * DroppingV(dLcHeight + (m_OcLyrMdlInf.m_dLayerLength[lCnt] / 2), m_OcLyrMdlInf.m_IOPSize[sz], m_OcLyrMdlInf.m_Density_Si);
+						v1 = dLcDelTime * DroppingV(dLcHeight - (m_OcLyrMdlInf.m_dLayerLength[lCnt] / 2), m_OcLyrMdlInf.m_IOPSize[sz], m_OcLyrMdlInf.m_Density_Si);
 						if (v1 >= 0.0)
 						{
 							v2 = m_OcLyrMdlInf.m_Mass_Si[lCnt][sz] * (v1 / m_OcLyrMdlInf.m_dLayerLength[lCnt]);
