@@ -949,6 +949,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
                 // 成長家計簿を確認する為に層を残してあり、４層の持ち分はあり、成果物、消費物とやり取りをしている
                 pReturn =
                     new McCellModelPropertyInfo(csLibraryID, csModelKind);
+                pReturn.SetStepTime(1 * 4 * 3600);        // DeltaT = 4時間
                 // The activity interval is 30 days.
                 SetHumanActionSpanTime(ref pReturn, "活動間隔 [日]", 30);
 
