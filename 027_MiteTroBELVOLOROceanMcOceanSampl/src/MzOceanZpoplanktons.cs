@@ -324,7 +324,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
           // The next request is sized for the mass after maximum growth. For example, a mass of 2
           // with m_dMaxProliferation 0.5 gives 3.
           double dPrePropagationMass = m_ZoPInf.m_TotalSelfMass[iLay] * (1 + m_ZoPInf.m_dMaxProliferation);
-          m_ZoPInf.m_ReqFoodMass[iLay] = dTemperInfluence * (1.0 / m_ZoPInf.m_dEatK) * dPrePropagationMass;
+          m_ZoPInf.m_ReqFoodMass[iLay] = dTemperInfluence * m_ZoPInf.m_dEatK * dPrePropagationMass;
           m_ZoPInf.m_ReqO2[iLay] = dTemperInfluence * m_ZoPInf.m_O2AbsRatio * dPrePropagationMass;
 
 
@@ -377,9 +377,9 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
           m_ZoPInf.m_CapturedRatio = 1.0 - Math.Pow(1.0 - m_ZoPInf.m_CapturedRatio, dTimeVal);
           m_ZoPInf.m_dDeathRatio = 1.0 - Math.Pow(1.0 - m_ZoPInf.m_dDeathRatio, dTimeVal);
-          // The maximum growth is raised to the power of the step length in days, not compounded
-          // like the other ratios.
-          m_ZoPInf.m_dMaxProliferation = Math.Pow(m_ZoPInf.m_dMaxProliferation, dTimeVal);
+          // The maximum growth is compounded over the step length in days, as a gain rather than
+          // a loss like the other ratios.
+          m_ZoPInf.m_dMaxProliferation = Math.Pow(1.0 + m_ZoPInf.m_dMaxProliferation, dTimeVal) - 1.0;
           m_ZoPInf.m_dMetabolismK = 1.0 - Math.Pow(1.0 - m_ZoPInf.m_dMetabolismK, dTimeVal);
         }
       }
