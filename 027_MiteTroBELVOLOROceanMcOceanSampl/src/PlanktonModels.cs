@@ -72,7 +72,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
                     m_PhytoPlanktonInf.m_ReqP[i] = m_PhytoPlanktonInf.m_dKfP * m_PhytoPlanktonInf.m_dP0 * m_PhytoPlanktonInf.m_TotalSelfMass[i] * m_PhytoPlanktonInf.m_dVMax;
                     m_PhytoPlanktonInf.m_ReqSi[i] = m_PhytoPlanktonInf.m_dKfSi * m_PhytoPlanktonInf.m_dSi0 * m_PhytoPlanktonInf.m_TotalSelfMass[i] * m_PhytoPlanktonInf.m_dVMax;
                     m_PhytoPlanktonInf.m_ReqFe[i] = m_PhytoPlanktonInf.m_dKfFe * m_PhytoPlanktonInf.m_dFe0 * m_PhytoPlanktonInf.m_TotalSelfMass[i] * m_PhytoPlanktonInf.m_dVMax;
-                    m_PhytoPlanktonInf.m_ReqCO2[i] = 1 / m_PhytoPlanktonInf.m_dKCO2 * m_PhytoPlanktonInf.m_TotalSelfMass[i] * m_PhytoPlanktonInf.m_dVMax;
+                    m_PhytoPlanktonInf.m_ReqCO2[i] = m_PhytoPlanktonInf.m_dKCO2 * m_PhytoPlanktonInf.m_TotalSelfMass[i] * m_PhytoPlanktonInf.m_dVMax;
                     // Both the predation request and the captured mass start at 10 % of the
                     // initial mass in each layer.
                     m_csOcnBacedlInf.m_TotalReqedPredationMass[i] = m_csOcnBacedlInf.m_TotalSelfMass[i] * 0.1;
