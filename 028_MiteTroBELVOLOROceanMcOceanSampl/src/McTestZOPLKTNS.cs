@@ -127,8 +127,8 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleTest
                 double dReq_Delta_O2 = 0.0;//酸素転移量
 
                 // Maps the mid-depth temperature of the layer into a scale factor: (T + 23) / 46
-                // gives 0 at -23 and 1 at 23. dLayerTop is never advanced in this loop, so every
-                // layer here is evaluated at its own half-length below the surface.
+                // gives 0 at -23 and 1 at 23. dLayerTop advances at the end of each pass, so every
+                // layer here is evaluated at its own mid-depth.
                 double dTemp = (MzOceanModelElement.Temperature(dLayerTop + m_csOcnBacedlInf.m_dLayerLength[ii] / 2) + 23) / 46;//温度(水深に応じて変わる)
                 double dOcnFood = m_ZoPInf.m_EatenMass[ii];//海洋餌(配列に存在する摂餌の成分量)
                 //体重が0の場合、死亡は存在しないものとして扱われている？
@@ -208,6 +208,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleTest
                 // The rest of the food that is neither turned into growth nor counted as death is
                 // treated as excretion; predation losses are removed from it after CalCapture.
                 m_ZoPInf.m_ExcretionMass[ii] = m_ZoPInf.m_EatenMass[ii] - dDeathMass - dProliferation;
+                dLayerTop += m_csOcnBacedlInf.m_dLayerLength[ii];
             }//for
 
             // This must run after the growth loop, because the second loop subtracts the captured
@@ -228,14 +229,14 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleTest
                 // The next request is sized for the current mass plus its maximum possible growth
                 // in one step.
                 double dj = (m_ZoPInf.m_TotalSelfMass[ii] * (1 + m_ZoPInf.m_dMaxProliferation));
-                m_ZoPInf.m_ReqFoodMass[ii] = dTemp * (1 / m_ZoPInf.m_dEatK) * dj;
+                m_ZoPInf.m_ReqFoodMass[ii] = dTemp * m_ZoPInf.m_dEatK * dj;
                 m_ZoPInf.m_ReqO2[ii] = dTemp * m_ZoPInf.m_O2AbsRatio * dj;
 
                 // 物理量のセルフ初期化
                 pOcnColAreaInf.m_TotalSelfMass[ii] += m_ZoPInf.m_TotalSelfMass[ii];
                 m_ZoPInf.d_NowTotalMass += m_ZoPInf.m_TotalSelfMass[ii];
                 m_ZoPInf.d_TotalOUT += m_csOcnBacedlInf.m_Death[ii] + m_csOcnBacedlInf.m_ExcretionMass[ii];
-                // Unlike in the first loop, the depth advances here, so each later layer sees a
+                // As in the first loop, the depth advances here, so each later layer sees a
                 // deeper temperature.
                 dLayerTop += m_csOcnBacedlInf.m_dLayerLength[ii];
             }//for
@@ -268,9 +269,9 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleTest
                 // day gives the same total loss: with a daily rate r, one step takes 1 - (1 -
                 // r)^(dT/86400). For example, r = 0.5 and dT = 3600 s give about 0.0285 per step.
                 m_ZoPInf.m_dDeathRatio = 1 - System.Math.Pow(1 - m_ZoPInf.m_dDeathRatio, dTime);
-                // Unlike the other rates, the daily proliferation is raised directly to dT/86400,
-                // so the default 1.5 becomes about 1.017 for a one-hour step.
-                m_ZoPInf.m_dMaxProliferation = System.Math.Pow(m_ZoPInf.m_dMaxProliferation, dTime);
+                // The daily proliferation rate is compounded over dT/86400 as a gain, so the
+                // default 1.5 (2.5 times a day) becomes about 0.039 for a one-hour step.
+                m_ZoPInf.m_dMaxProliferation = System.Math.Pow(1 + m_ZoPInf.m_dMaxProliferation, dTime) - 1;
                 m_ZoPInf.m_dMetabolismK = 1 - System.Math.Pow(1 - m_ZoPInf.m_dMetabolismK, dTime);
             }
             return bRet;
@@ -290,7 +291,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleTest
         /// <summary>デフォルトコンストラクタ</summary>
         public MzTestZpoplanktonsCalInfo()
         {
-            // The default maximum daily proliferation factor, used when no property sets it.
+            // The default maximum daily proliferation rate, used when no property sets it.
             m_dMaxProliferation = 1.5;
         }
 
