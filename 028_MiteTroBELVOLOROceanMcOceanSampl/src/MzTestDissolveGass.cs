@@ -350,6 +350,10 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleTest
             {
                 // oa悵
                 HySCellData[] oSendSendBaseData = m_csDebugSendCnnct.m_csSndInfArry[( i )].PrepareSendCellD1();
+                if( oSendSendBaseData == null )
+                {
+                    break;
+                }
 
                 // This loop uses this element's layer count, while the other loops use the base
                 // info's count.
