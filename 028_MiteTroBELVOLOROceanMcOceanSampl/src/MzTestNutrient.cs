@@ -408,7 +408,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleTest
                     //Stokesの公式より求めた鉛直速度
                     Wall = dTime
                         * MzOceanModelElement.DroppingV(
-                        dL + (m_OcLyrMdlInf.m_dLayerLength[lWk1] / 2.0),
+                        dL - (m_OcLyrMdlInf.m_dLayerLength[lWk1] / 2.0),
                         m_OcLyrMdlInf.m_IOPSize[iWk1],
                     m_OcLyrMdlInf.m_Density_Fe);
 
@@ -442,7 +442,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleTest
                     // Stokesの公式より求めた鉛直速度
                     Wall = dTime
                         * MzOceanModelElement.DroppingV(
-                        dL + (m_OcLyrMdlInf.m_dLayerLength[lWk1] / 2.0),
+                        dL - (m_OcLyrMdlInf.m_dLayerLength[lWk1] / 2.0),
                         m_OcLyrMdlInf.m_IOPSize[iWk1], m_OcLyrMdlInf.m_Density_Si);
 
                     if (Wall < 0)
