@@ -15,13 +15,14 @@ namespace MiteTro.Tests
         [Fact]
         public void Initialize_ReadsTabEqualsTabLines_AndSkipsCommentsAndMalformedLines()
         {
-            using (new TestHome("# comment\tx\t=\ty\n\nKEY_A\t=\tvalue a\nNOTAB = x\nKEY_B\tx\ty=z\n\tNOKEY\t=\tv\nKEY_C\t=\t\\conf\\x.xml\n"))
+            using (new TestHome("# comment\tx\t=\ty\n\nKEY_A\t=\tvalue a\nNOTAB = x\nKEY_B\tx\ty=z\nPLAINWORD\n\tNOKEY\t=\tv\nKEY_C\t=\t\\conf\\x.xml\n"))
             {
                 Assert.Equal(0, new HySEnvInf(new HySString("MiteTro.cfg")).InitializeNoLog());
                 Assert.Equal("value a", HySEnvInf.GetEnvInf("KEY_A").ToString());
                 Assert.Equal("\\conf\\x.xml", HySEnvInf.GetEnvInf(new HySString("KEY_C")).ToString());
                 Assert.Null(HySEnvInf.GetEnvInf("NOTAB = x"));
                 Assert.Null(HySEnvInf.GetEnvInf("KEY_B"));
+                Assert.Null(HySEnvInf.GetEnvInf("PLAINWORD"));
                 Assert.Null(HySEnvInf.GetEnvInf("# comment"));
                 Assert.Null(HySEnvInf.GetEnvInf(""));
             }
