@@ -146,6 +146,16 @@ namespace MiteTro.Tests
                         Assert.Equal(new[] { "File", "Tools", "Hidden" }, fRows());
                         TestHome.CloseMessageBoxes(() => Click(csForm, "SetButton_Click"));
                         Assert.True(XNode.DeepEquals(XElement.Parse(MENU), XElement.Load(sFile)));
+
+                        // a menu file that fails to read is reported and leaves nothing to save
+                        csHome.Write("conf/bad.xml", MENU.Replace(" ptn8=\"NOEVENT\"", ""));
+                        Assert.Single(TestHome.CloseMessageBoxes(() => Answer(() => Field<Button>(csOpen, "openSaveButton").Visible, () =>
+                        {
+                            Field<ComboBox>(csOpen, "fileNameComboBox").Text = "bad.xml";
+                            Field<Button>(csOpen, "openSaveButton").PerformClick();
+                        }, () => Click(csForm, "ReadButton_Click"))));
+                        Assert.Empty(fRows());
+                        Assert.False(Field<Button>(csForm, "SetButton").Enabled);
                     }
                     catch (Exception csEx)
                     {
