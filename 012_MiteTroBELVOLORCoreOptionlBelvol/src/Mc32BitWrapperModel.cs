@@ -532,10 +532,10 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorModelDLLWrapper
             if (l_bRet)
             {
                 // Read only when the base read succeeded; values are cast to HySTime, so a file
-                // saved without these keys or with other types fails here.
-                m_csCalDoneSimulationTime = (HySTime)((McCmnElementOutData)((McCmnElementOutData)csData)).GetTimeData(McStateCalModelBase.CAL_DONE_TIME);
-                m_csFinalGoalTime = (HySTime)((McCmnElementOutData)((McCmnElementOutData)csData)).GetTimeData(McStateCalModelBase.FINAL_GOAL_TIME);
-                m_csOrgDltTime = (HySTime)((McCmnElementOutData)((McCmnElementOutData)csData)).GetTimeData(McStateCalModelBase.ORG_DLT_TIME);
+                // with other types fails here. A missing key keeps the current value.
+                m_csCalDoneSimulationTime = (HySTime)((McCmnElementOutData)((McCmnElementOutData)csData)).GetTimeData(McStateCalModelBase.CAL_DONE_TIME) ?? m_csCalDoneSimulationTime;
+                m_csFinalGoalTime = (HySTime)((McCmnElementOutData)((McCmnElementOutData)csData)).GetTimeData(McStateCalModelBase.FINAL_GOAL_TIME) ?? m_csFinalGoalTime;
+                m_csOrgDltTime = (HySTime)((McCmnElementOutData)((McCmnElementOutData)csData)).GetTimeData(McStateCalModelBase.ORG_DLT_TIME) ?? m_csOrgDltTime;
             }
             return l_bRet;
         }

@@ -1192,13 +1192,14 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorModelDLLWrapper
 			// keep their current values.
 			if (bRet)
 			{
-				// These three keys must match the ones FileOUT writes.
-				m_csCalDoneSimulationTime	= (HySTime)((McCmnElementOutData)csData).GetTimeData(CAL_DONE_TIME);
+				// These three keys must match the ones FileOUT writes. A missing key keeps the
+				// current value.
+				m_csCalDoneSimulationTime	= (HySTime)((McCmnElementOutData)csData).GetTimeData(CAL_DONE_TIME) ?? m_csCalDoneSimulationTime;
 				// The final goal time must be restored, or reanalysis capping would use the
 				// default time.
-				m_csFinalGoalTime			= (HySTime)((McCmnElementOutData)csData).GetTimeData(FINAL_GOAL_TIME);
+				m_csFinalGoalTime			= (HySTime)((McCmnElementOutData)csData).GetTimeData(FINAL_GOAL_TIME) ?? m_csFinalGoalTime;
 				// The restored full step is what GainSimulationTime puts back in reanalysis mode.
-				m_csOrgDltTime				= (HySTime)((McCmnElementOutData)csData).GetTimeData(ORG_DLT_TIME);
+				m_csOrgDltTime				= (HySTime)((McCmnElementOutData)csData).GetTimeData(ORG_DLT_TIME) ?? m_csOrgDltTime;
 			}
 
 			// Returns the base result unchanged.
