@@ -440,5 +440,66 @@ namespace MiteTro.Tests
             csMesh3.ResetData();
             Assert.Equal(new[] { 3, 2, 4 }, new[] { csMesh3.GetMeshData().GetLength(0), csMesh3.GetMeshData().GetLength(1), csMesh3.GetMeshData().GetLength(2) });
         }
+
+        /// <summary>
+        /// The result DB output's thin-out size lowered in a pause (online, Project P10) while it
+        /// has skipped more steps than the new size: every step after the change is registered.
+        /// </summary>
+        [Fact]
+        public void Program_ResultDBOutputThinOutLoweredInAPause_KeepsTheStepsAfterIt()
+        {
+            WithProgram((csViewer, csWaitFor) =>
+            {
+                HySID csSys = McModelLibraryDefine.SYSTEM_MODEL_FACTORY;
+                McSystemModelFactory csFactory = new McSystemModelFactory();
+                McStructElement csSink;
+                HySSimulationDataContainer csContainer = Project("P10", 1800, 1, 100, out csSink);
+                McStructInfo csStruct = (McStructInfo)csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO);
+                McStructElement csSource = csStruct.GetElementByUserName(new HySString("source"));
+                csStruct.RemoveElement(csSink.GetID());
+                McStructElement csOut = csStruct.AddElement(McDefine.SymbolDrawKind.SYMBOL_KIND_ELEMENT, new HySObjectKind());
+                Func<long, McModelInfo> csOutInfo = lThinOut =>
+                {
+                    McModelPropertyInfo csProp = (McModelPropertyInfo)csFactory.CreateModelPropertyInfo(csSys, McModelLibraryDefine.HYM_MODEL_CALRESULT_DBA_OUT);
+                    csProp.SetInfo(McCalResultDBAccessOut.MODEL_DBACCESS_OUT_THIN_OUT_SIZE_KEY, lThinOut);
+                    csProp.SetInfo(McCalResultDBAccessOut.MODEL_DBACCESS_OUT_STOREDATA_SIZE_KEY, 100L);
+                    return new McModelInfo((HySID)csOut.GetID(), csProp, null);
+                };
+                csOut.SetModelInfo(csOutInfo(100));
+                Connect(csStruct, csSource, csOut);
+                csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, new McProjectInfData(new HySID("P10"), McDefine.SIMULATOR_KIND));
+
+                Send(csViewer, HySEventObject.CMND_NEW_SIMULATOR_CREATE, 0, "P10", csContainer);
+                Send(csViewer, HySEventObject.CMND_MODEL_CONSTRUCTION, 0, "P10");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION));
+                Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "P10");
+                // paused after the second of 30 steps or later: the first step is kept, the next skipped
+                while (csWaitFor(HySEventObject.NOTICE_REPORT_SIMU_PROGRESS).GetSubEventNo() < 6)
+                {
+                }
+                Send(csViewer, HySEventObject.CMND_SIMULATION_COMMON, McDefine.BELVOLOR_PROJECT_CALC_PAUSE, "P10");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_PAUSE_SIMULATION));
+                HySEventObject csSet = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_SIMULATION_COMMON, McDefine.MODEL_PROPERTY_SET);
+                csSet.SetToSimKind(McDefine.SIMULATOR_KIND);
+                csSet.SetSuppID(new HySID("P10"));
+                csSet.SetData(csOutInfo(0));
+                csSet.SetSubData(csOut.GetID());
+                Assert.True(csViewer.PutEvent(csSet));
+                Send(csViewer, HySEventObject.CMND_START_SIMULATION, 0, "P10");
+                Assert.NotNull(csWaitFor(HySEventObject.NOTICE_COMPLETE_SIMULATION));
+
+                HySQueryCtlData csQuery = new HySQueryCtlData();
+                csQuery.SetQueryEntryData(new HySQueryEntryData(HySCalResultDataQueryFieldNames.ELEMENT_ID, typeof(HySID), HySQueryCompareMode.EQUALS, csOut.GetID()));
+                HySStockDataList csList;
+                Assert.True(new HySCalResultDataDBA().SearchList(csQuery, out csList));
+                List<double> csTimes = new List<double>();
+                for (long i = 0; i < csList.GetCount(); i++)
+                {
+                    HySTimeSeriesD1CellArrayData csSeries = (HySTimeSeriesD1CellArrayData)((HySStockData)csList.GetData(i)).GetData();
+                    csTimes.AddRange(Enumerable.Range(0, (int)csSeries.GetCount()).Select(j => csSeries.GetData(j).GetLastTime().GetTime()));
+                }
+                Assert.Equal(new[] { 1680.0, 1740.0, 1800.0 }, csTimes.OrderBy(t => t).Skip(csTimes.Count - 3));
+            });
+        }
     }
 }
