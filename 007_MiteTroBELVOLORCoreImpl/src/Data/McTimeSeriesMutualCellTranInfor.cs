@@ -45,6 +45,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             McTimeSeriesMutualCellTranInfor csRet = new McTimeSeriesMutualCellTranInfor();
             csRet.m_csTranInfoKind = m_csTranInfoKind;
             csRet.SetTranInfo(m_csDownStreamTranInfo?.Clone(), m_csUpStreamTranInfo?.Clone());
+            csRet.m_csCommonInfo.CopyInfo(m_csCommonInfo);
             return csRet;
         }
 
