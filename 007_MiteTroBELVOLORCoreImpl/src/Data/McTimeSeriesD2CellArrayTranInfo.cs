@@ -384,6 +384,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             /** 最大データサイズのコピー */
             m_lMaxDataNum = csOrgCellArray.m_lMaxDataNum;
 
+            /** 要素数のコピー */
+            m_lDim1 = csOrgCellArray.m_lDim1;
+            m_lDim2 = csOrgCellArray.m_lDim2;
+
 
             // Copying the flag stops Init from registering the same kind with the pool again.
             m_bCallFlg = csOrgCellArray.m_bCallFlg;
