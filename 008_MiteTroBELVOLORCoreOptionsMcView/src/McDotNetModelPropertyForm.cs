@@ -878,7 +878,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     csNodeList = csSummaryNode.GetChildNodeListByTagName(McDefine.xml_INITIAL_SET);
                     // Only the first node with this tag is read. A file without it leaves the
                     // initial-value grid unchanged.
-                    if (csNodeList.GetCount() >= 1)
+                    if (csNodeList.GetCount() >= 1 && m_csInitialInfo != null)
                     {
                         HySString csGuideName = new HySString();
                         HySString csLabel = new HySString();
