@@ -652,7 +652,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 
                             l_csNodeList = l_csNode.GetChildNodeListByTagName(McDefine.xml_INITIAL_SET);
 
-                            if (l_csNodeList.GetCount() > 0)
+                            if ((null != m_csInitialInfo) && (l_csNodeList.GetCount() > 0))
                             {
                                 HySString l_csKey = new HySString();
                                 HySString l_csName = new HySString();
@@ -795,7 +795,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     //-------------------------
                     //初期値
                     //-------------------------
-                    if (ModelInitialDataGridView.Rows.Count > 0)
+                    if ((null != m_csInitialInfo) && (ModelInitialDataGridView.Rows.Count > 0))
                     {
                         McInitialInfo l_csOutputInfo = new McInitialInfo(m_csInitialInfo.GetFactoryID(), (HySObjectKind)m_csInitialInfo.GetModelKind());
 
