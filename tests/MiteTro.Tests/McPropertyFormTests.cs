@@ -1,11 +1,14 @@
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MiteTro.BELVOLOR.CoreImpl.Data;
+using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
 using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
 using MiteTro.BELVOLOR.Interface;
 using MiteTro.BELVOLOR.Interface.Model;
+using MiteTro.BELVOLOR.Ocean.McOceanBaseModel;
 using MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
@@ -14,6 +17,7 @@ using Xunit;
 namespace MiteTro.Tests
 {
     /// <summary>The model editor's generic property forms (part 008) on property information made by a library.</summary>
+    [Collection("home")]
     public class McPropertyFormTests
     {
         private static readonly HySID LIB = McModelSampleDefine.SAMPLE_MODEL_LIB;
@@ -84,6 +88,86 @@ namespace MiteTro.Tests
                 Assert.Equal(HySCellDataGetter.NOT_SETTING, csProp.GetCellDataGetter().GetIdx(1));
             }
             csForm.Dispose();
+        }
+
+        /// <summary>
+        /// The property screen of an element without initial values (the idle calculation
+        /// control): a CSV file with a property and an initial value line is read, then Save writes
+        /// the properties to an XML file.
+        /// </summary>
+        [Fact]
+        public void ElementWithoutInitialValuesSavesWhatItReadFromCsv()
+        {
+            using (ProgramRun csRun = new ProgramRun())
+            {
+                McDotNetModelCtlForm csForm = EditorTests.NewProject(csRun, "G", "idle");
+                EditorTests.Place(csRun, csForm, McModelLibraryDefine.HYM_MODEL_IDLE.ToString(), new Point(100, 100));
+                EditorTests.Release(csRun, csForm);
+                EditorTests.Mouse(csForm, "MouseDoubleClick", new Point(100, 100), MouseButtons.Left, 2);
+                McDotNetModelPropertyForm csProperty = csRun.Form<McDotNetModelPropertyForm>();
+                string sCsv = csRun.Home.Write("Data/idle.csv", "[P],Time step,90,STEP_TIME\n[I],Start,1.5,START\n");
+                string sXml = csRun.Home.Path_("Data/idle.xml");
+                csRun.Answer = f => TestProgram.AnswerFileDialog(f, sCsv);
+                Field<Button>(csProperty, "FileOpen").PerformClick();
+                csRun.Answer = f => TestProgram.AnswerFileDialog(f, sXml);
+                Field<Button>(csProperty, "FileSave").PerformClick();
+                Assert.Contains("key=\"STEP_TIME\" label=\"Time step\" kind=\"en_McValKind_Float64\" value=\"90\"", File.ReadAllText(sXml));
+            }
+        }
+
+        /// <summary>Project parameters: the recommended step button fills in the network's recommended step, and Set keeps it.</summary>
+        [Fact]
+        public void ProjectParametersTakeTheRecommendedStepAsItIs()
+        {
+            using (ProgramRun csRun = new ProgramRun())
+            {
+                EditorTests.NewProject(csRun, "Basin", "river");
+                McStructInfo csStruct = (McStructInfo)CalcMenuTests.Model(csRun, "river").GetDataContainer().GetData(McDefine.HYM_DATA_STRUCT_INFO);
+                double dRecommended = csStruct.RecommendDeltaTime().GetTime();
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_PARA_SET);
+                McDotNetFigUnityPropertyForm csForm = csRun.Form<McDotNetFigUnityPropertyForm>();
+                Field<Button>(csForm, "Delta_Set_Button").PerformClick();
+                Field<Button>(csForm, "ParaSet").PerformClick();
+                Assert.Equal(dRecommended, ((McFigUnityPropertyInfo)csStruct.GetModelInfo().GetPropertyInfo()).GetTimeStep().GetTime());
+            }
+        }
+
+        /// <summary>
+        /// A two-way line's transfer data screen: patterns chosen, 7 cells and a name entered, then
+        /// the upstream model button and Yes to setting the data: the line keeps the 7 cells.
+        /// </summary>
+        [Fact]
+        public void TwoWayLineKeepsWhatIsSetWhenGoingToTheUpstreamModel()
+        {
+            const string SAMPLE = "Mc.Sample.OceanSampleModels.Fctry";
+            using (ProgramRun csRun = new ProgramRun())
+            {
+                McDotNetModelCtlForm csForm = EditorTests.NewProject(csRun, "Ocean", "sea");
+                Point pUp = new Point(100, 100), pDown = new Point(400, 100);
+                EditorTests.Place(csRun, csForm, MzOceanBaseDefine.FERTILIZER_KIND.ToString(), pUp, SAMPLE);
+                EditorTests.Place(csRun, csForm, MzOceanBaseDefine.PHYTOPLANKTONS_KIND.ToString(), pDown, SAMPLE);
+                EditorTests.Release(csRun, csForm);
+                EditorTests.SetOnLibraryScreen(csRun, McTranInfoDefine.MUTUAL_D1_TRAN_SERIAL.ToString());
+                csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedTransInfo") != null);
+                EditorTests.Connect(csForm, pUp, pDown);
+                McGraphicsElement csLine = csForm.GetGraphicsManager().GetLineList().Last();
+                long lX0 = 0, lY0 = 0, lX1 = 0, lY1 = 0;
+                csLine.GetPort(0).GetPosition(ref lX0, ref lY0);
+                csLine.GetPort(1).GetPosition(ref lX1, ref lY1);
+                Point pLine = new Point((int)(lX0 + lX1) / 2, (int)(lY0 + lY1) / 2);
+                EditorTests.Click(csForm, pLine);
+                EditorTests.Mouse(csForm, "MouseDoubleClick", pLine, MouseButtons.Left, 2);
+                EditorTests.Mouse(csForm, "MouseUp", pLine);
+                McDotNetMutualTranforPropertyForm csScreen = csRun.Form<McDotNetMutualTranforPropertyForm>();
+                ComboBox csUpper = Field<ComboBox>(csScreen, "UpperModelPattern"), csLower = Field<ComboBox>(csScreen, "LowerModelPattern");
+                csUpper.SelectedIndex = 1;
+                csLower.SelectedItem = csUpper.SelectedItem;
+                Field<TextBox>(csScreen, "Dimensional1").Text = "7";
+                Field<TextBox>(csScreen, "ModelName").Text = "flow";
+                csRun.Answer = f => { TestProgram.Press(f, "Yes"); return true; };
+                Field<Button>(csScreen, "UpperModel").PerformClick();
+                Assert.Equal(7L, ((McCellArrayTranInfoPropertyInfo)csLine.GetModelInfo().GetPropertyInfo()).GetDim1());
+            }
         }
     }
 }
