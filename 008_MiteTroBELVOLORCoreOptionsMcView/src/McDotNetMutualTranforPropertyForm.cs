@@ -511,6 +511,14 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 		}
 
 		/// <summary>
+		/// 結果の反映（作業用プロパティ情報を元のプロパティ情報へ複写します）
+		/// </summary>
+		public void PropertyInfoCopy()
+		{
+			m_csPropertyInfo.CopyData(m_csTempPropertyInfo);
+		}
+
+		/// <summary>
 		/// フォームがアクティブになったら呼ばれます。
 		/// NoticeActive()メソッドを呼び出します。
 		/// </summary>

@@ -191,6 +191,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 if (MessageBox.Show(MSG_DATA_SET, MSGBOX_TITLE, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     ((McDotNetMutualTranforPropertyForm)m_csPropertyForm).ParaModify_Check(true, ref bNameFlg, ref bDataFlg);
+                    ((McDotNetMutualTranforPropertyForm)m_csPropertyForm).PropertyInfoCopy();
                     if (bDataFlg)
                     {
                         PropertyInfoSet(true);
