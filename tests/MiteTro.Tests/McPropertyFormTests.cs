@@ -139,26 +139,12 @@ namespace MiteTro.Tests
         [Fact]
         public void TwoWayLineKeepsWhatIsSetWhenGoingToTheUpstreamModel()
         {
-            const string SAMPLE = "Mc.Sample.OceanSampleModels.Fctry";
             using (ProgramRun csRun = new ProgramRun())
             {
-                McDotNetModelCtlForm csForm = EditorTests.NewProject(csRun, "Ocean", "sea");
-                Point pUp = new Point(100, 100), pDown = new Point(400, 100);
-                EditorTests.Place(csRun, csForm, MzOceanBaseDefine.FERTILIZER_KIND.ToString(), pUp, SAMPLE);
-                EditorTests.Place(csRun, csForm, MzOceanBaseDefine.PHYTOPLANKTONS_KIND.ToString(), pDown, SAMPLE);
-                EditorTests.Release(csRun, csForm);
-                EditorTests.SetOnLibraryScreen(csRun, McTranInfoDefine.MUTUAL_D1_TRAN_SERIAL.ToString());
-                csRun.Until(() => Field<McModelInfo>(csForm, "m_csPickedTransInfo") != null);
-                EditorTests.Connect(csForm, pUp, pDown);
-                McGraphicsElement csLine = csForm.GetGraphicsManager().GetLineList().Last();
-                long lX0 = 0, lY0 = 0, lX1 = 0, lY1 = 0;
-                csLine.GetPort(0).GetPosition(ref lX0, ref lY0);
-                csLine.GetPort(1).GetPosition(ref lX1, ref lY1);
-                Point pLine = new Point((int)(lX0 + lX1) / 2, (int)(lY0 + lY1) / 2);
-                EditorTests.Click(csForm, pLine);
-                EditorTests.Mouse(csForm, "MouseDoubleClick", pLine, MouseButtons.Left, 2);
-                EditorTests.Mouse(csForm, "MouseUp", pLine);
-                McDotNetMutualTranforPropertyForm csScreen = csRun.Form<McDotNetMutualTranforPropertyForm>();
+                McDotNetModelCtlForm csForm;
+                McGraphicsElement csLine;
+                Point pUp;
+                McDotNetMutualTranforPropertyForm csScreen = OpenTwoWayLine(csRun, out csForm, out csLine, out pUp);
                 ComboBox csUpper = Field<ComboBox>(csScreen, "UpperModelPattern"), csLower = Field<ComboBox>(csScreen, "LowerModelPattern");
                 csUpper.SelectedIndex = 1;
                 csLower.SelectedItem = csUpper.SelectedItem;
@@ -168,6 +154,57 @@ namespace MiteTro.Tests
                 Field<Button>(csScreen, "UpperModel").PerformClick();
                 Assert.Equal(7L, ((McCellArrayTranInfoPropertyInfo)csLine.GetModelInfo().GetPropertyInfo()).GetDim1());
             }
+        }
+
+        /// <summary>
+        /// The same screen with 5 cells and a name entered, left by a double click on the upstream
+        /// element and Yes to setting the data: the line keeps the name and the 5 cells.
+        /// </summary>
+        [Fact]
+        public void TwoWayLineKeepsWhatIsSetWhenAnotherElementIsOpened()
+        {
+            using (ProgramRun csRun = new ProgramRun())
+            {
+                McDotNetModelCtlForm csForm;
+                McGraphicsElement csLine;
+                Point pUp;
+                McDotNetMutualTranforPropertyForm csScreen = OpenTwoWayLine(csRun, out csForm, out csLine, out pUp);
+                Field<TextBox>(csScreen, "Dimensional1").Text = "5";
+                Field<TextBox>(csScreen, "ModelName").Text = "flowB";
+                csRun.Answer = f => { TestProgram.Press(f, "Yes"); return true; };
+                EditorTests.Mouse(csForm, "MouseDoubleClick", pUp, MouseButtons.Left, 2);
+                EditorTests.Mouse(csForm, "MouseUp", pUp);
+                Assert.Equal("flowB", csLine.GetElementName().ToString());
+                Assert.Equal(5L, ((McCellArrayTranInfoPropertyInfo)csLine.GetModelInfo().GetPropertyInfo()).GetDim1());
+            }
+        }
+
+        /// <summary>
+        /// A new project with the sample fertilizer upstream of the sample phytoplankton, joined by a
+        /// two-way line whose transfer data screen is opened by a double click.
+        /// </summary>
+        private static McDotNetMutualTranforPropertyForm OpenTwoWayLine(ProgramRun csRun, out McDotNetModelCtlForm csForm, out McGraphicsElement csLine, out Point pUp)
+        {
+            const string SAMPLE = "Mc.Sample.OceanSampleModels.Fctry";
+            csForm = EditorTests.NewProject(csRun, "Ocean", "sea");
+            pUp = new Point(100, 100);
+            Point pDown = new Point(400, 100);
+            EditorTests.Place(csRun, csForm, MzOceanBaseDefine.FERTILIZER_KIND.ToString(), pUp, SAMPLE);
+            EditorTests.Place(csRun, csForm, MzOceanBaseDefine.PHYTOPLANKTONS_KIND.ToString(), pDown, SAMPLE);
+            EditorTests.Release(csRun, csForm);
+            EditorTests.SetOnLibraryScreen(csRun, McTranInfoDefine.MUTUAL_D1_TRAN_SERIAL.ToString());
+            McDotNetModelCtlForm csCanvas = csForm;
+            csRun.Until(() => Field<McModelInfo>(csCanvas, "m_csPickedTransInfo") != null);
+            EditorTests.Connect(csForm, pUp, pDown);
+            csLine = csForm.GetGraphicsManager().GetLineList().Last();
+            long lX0 = 0, lY0 = 0, lX1 = 0, lY1 = 0;
+            csLine.GetPort(0).GetPosition(ref lX0, ref lY0);
+            csLine.GetPort(1).GetPosition(ref lX1, ref lY1);
+            Point pLine = new Point((int)(lX0 + lX1) / 2, (int)(lY0 + lY1) / 2);
+            EditorTests.Click(csForm, pLine);
+            EditorTests.Mouse(csForm, "MouseDoubleClick", pLine, MouseButtons.Left, 2);
+            EditorTests.Mouse(csForm, "MouseUp", pLine);
+            return csRun.Form<McDotNetMutualTranforPropertyForm>();
         }
     }
 }
