@@ -127,8 +127,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             }
             else
             {
-                width = iHeight * 2 / 5;
-                height = iWidth * 4 / 5;
+                width = iHeight * 4 / 5;
+                height = iWidth * 2 / 5;
             }
 
             // The icon is centred on the display point and is itself not rotated; only its box
