@@ -472,7 +472,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     }
                     else if (dElmAngle >= McDefine.HYM_DRAW_ANGLE_360)
                     {
-                        dElmAngle = McDefine.HYM_DRAW_ANGLE_360 - dElmAngle;
+                        dElmAngle = dElmAngle - McDefine.HYM_DRAW_ANGLE_360;
                     }
                     csAllElmList[i].SetRotate(dElmAngle);
                 }
@@ -494,7 +494,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                         }
                         else if (dPortAngle >= McDefine.HYM_DRAW_ANGLE_360)
                         {
-                            dPortAngle = McDefine.HYM_DRAW_ANGLE_360 - dPortAngle;
+                            dPortAngle = dPortAngle - McDefine.HYM_DRAW_ANGLE_360;
                         }
                         csAllElmList[i].GetPort(j).SetRotate(dPortAngle);
                     }
@@ -515,7 +515,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     }
                     else if (dPortAngle >= McDefine.HYM_DRAW_ANGLE_360)
                     {
-                        dPortAngle = McDefine.HYM_DRAW_ANGLE_360 - dPortAngle;
+                        dPortAngle = dPortAngle - McDefine.HYM_DRAW_ANGLE_360;
                     }
                     csContainingList[i].SetRotate(dPortAngle);
 
@@ -532,7 +532,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                         }
                         else if (dPortAngle >= McDefine.HYM_DRAW_ANGLE_360)
                         {
-                            dPortAngle = McDefine.HYM_DRAW_ANGLE_360 - dPortAngle;
+                            dPortAngle = dPortAngle - McDefine.HYM_DRAW_ANGLE_360;
                         }
                         csContainingList[i].GetParentElm().SetRotate(dPortAngle);
                     }
