@@ -492,5 +492,57 @@ namespace MiteTro.Tests
                 File.Delete(sFile);
             }
         }
+
+        /// <summary>
+        /// Project > Open...'s Delete (the file list's right-click menu) deletes the project file
+        /// chosen once the user agrees, and takes it off the list.
+        /// </summary>
+        [Fact]
+        public void OpenDialogDeletesAProjectFile()
+        {
+            using (ProgramRun csRun = new ProgramRun())
+            {
+                string sFile = csRun.Home.Path_("Data") + "\\Basin\\river.cmprj";
+                MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl.McProjectInfData csInf = new MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl.McProjectInfData(new HySID("riverID"), McDefine.SIMULATOR_KIND);
+                csInf.SetProjectGroupName(new HySString("Basin"));
+                csInf.SetProjectName(new HySString("river"));
+                HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
+                csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, csInf);
+                MiteTro.HYSSOP.CoreImpl.HSTools.HySFile csFile = new MiteTro.HYSSOP.CoreImpl.HSTools.HySFile(sFile);
+                Assert.Equal(0, csFile.Open(MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.OPEN_MODE.CREATE, MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.READ_WRITE_MODE.WRITE, MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.DIRECTORY_MODE.MK_DIR));
+                Assert.True(csFile.DataWrite(csContainer));
+                csFile.Close();
+                ListBox csFiles = null;
+                bool bAgreed = false;
+                csRun.Answer = f =>
+                {
+                    if (f is McDotNetProjectFileDialog && csFiles == null)
+                    {
+                        Field<ListBox>(f, "ProjectGroup_ListBox").SelectedItem = "Basin";
+                        csFiles = Field<ListBox>(f, "ProjectFile_ListBox");
+                        csFiles.SelectedItem = "river.cmprj";
+                        f.BeginInvoke(new Action(() => Field<ToolStripMenuItem>(f, "deleteToolStripMenuItem").PerformClick()));
+                        return true;
+                    }
+                    if (MessageBoxText(f) != "Delete the selected file?")
+                    {
+                        return false;
+                    }
+                    if (!bAgreed)
+                    {
+                        bAgreed = true;
+                        f.BeginInvoke(new Action(() => Press(f, "OK")));
+                    }
+                    return true;
+                };
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_OPEN);
+                csRun.Until(() => csRun.Messages.Contains("McDotNetProjectFileDialog"));
+
+                Assert.True(bAgreed);
+                Assert.Equal(new[] { "Delete the selected project file?", "McDotNetProjectFileDialog" }, csRun.Messages);
+                Assert.False(File.Exists(sFile));
+                Assert.Empty(csFiles.Items);
+            }
+        }
     }
 }

@@ -388,5 +388,65 @@ namespace MiteTro.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// Project > Export project with a checked group whose folder was removed after the
+        /// dialog opened: the box says the portable data could not be made, and no archive is left.
+        /// </summary>
+        [Fact]
+        public void PortableData_MakeOfARemovedGroup_SaysItFailed()
+        {
+            using (TestHome csHome = new TestHome(Editor.SETTINGS))
+            using (Editor csEditor = new Editor(csHome))
+            {
+                HySEnvInf.SetDataHomeDirectory(new HySString(csHome.Path_("dataA")));
+                WriteProject(csHome.Path_("dataA") + "\\G1\\P1.cmprj", "G1", "P1");
+                string sZip = csHome.Path_("portable.zip");
+                Exception csError = null;
+                List<string> csBoxes = Dialogs.Run(() => csEditor.Menu(McDefine.BELVOLOR_PROJECT_EXPORT), f =>
+                {
+                    Directory.Delete(csHome.Path_("dataA/G1"), true);
+                    Field<CheckedListBox>(f, "ProjectGroup_List").SetItemChecked(0, true);
+                    Button csMake = Field<Button>(f, "Make_Button");
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        try { csMake.PerformClick(); } catch (Exception e) { csError = e; f.Close(); }
+                    }));
+                }, sZip);
+
+                Assert.Null(csError);
+                Assert.Equal(new[] { "The portable data could not be made." }, csBoxes);
+                Assert.False(File.Exists(sZip));
+            }
+        }
+
+        /// <summary>
+        /// A start with two library imports reserved, the first of a zip that is gone: the second is
+        /// installed, and the box says the import failed.
+        /// </summary>
+        [Fact]
+        public void StartupLibraryImport_AnEarlierFailure_IsShown()
+        {
+            string sBin = Path.GetFullPath(Path.GetDirectoryName(typeof(Editor).Assembly.Location) + "/../../bin");
+            using (TestHome csHome = new TestHome(Editor.SETTINGS))
+            {
+                foreach (string sFile in new[] { "belvolor.exe", "DotNetZip.dll", "MiteTro.HYSSOP.CoreImpl.dll", "MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer.dll" })
+                {
+                    File.Copy(Path.Combine(sBin, sFile), csHome.Path_("bin/" + sFile));
+                }
+                string sZip = csHome.Path_("new lib.zip");
+                using (Ionic.Zip.ZipFile csZip = new Ionic.Zip.ZipFile())
+                {
+                    csZip.AddEntry("bin/NewLib.dll", "y");
+                    csZip.Save(sZip);
+                }
+                csHome.Write("temp/LibraryImportInfo", "-i \"" + csHome.Path_("gone.zip") + "\"\n-i \"" + sZip + "\"\n");
+
+                List<string> csStart = TestHome.CloseMessageBoxes(() => McStartupLibraryImport.ImportLibrary(new HySFile("..\\temp\\LibraryImportInfo")));
+
+                Assert.Equal(new[] { "The library import starts.", "The installation failed." }, csStart);
+                Assert.True(File.Exists(csHome.Path_("ModelLibrary/NewLib.dll")));
+            }
+        }
     }
 }
