@@ -461,11 +461,14 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 }
                 // Both dates must be present for the order check. A row with only one date passes.
                 // Dates are parsed in the current culture, the same one that wrote them.
+                DateTime dtBeginning, dtEnd;
                 if ( bCompFlag && csDataGridView[(int)m_lBeginningPeriod, iCntRow].Value != null
                     && !csDataGridView[(int)m_lBeginningPeriod, iCntRow].Value.ToString().Equals("")
                     && csDataGridView[(int)m_lEndPeriod, iCntRow].Value != null
                     && !csDataGridView[(int)m_lEndPeriod, iCntRow].Value.ToString().Equals("")
-                    && DateTime.Parse(csDataGridView[(int)m_lBeginningPeriod, iCntRow].Value.ToString()) > DateTime.Parse(csDataGridView[(int)m_lEndPeriod, iCntRow].Value.ToString()))
+                    && DateTime.TryParse(csDataGridView[(int)m_lBeginningPeriod, iCntRow].Value.ToString(), out dtBeginning)
+                    && DateTime.TryParse(csDataGridView[(int)m_lEndPeriod, iCntRow].Value.ToString(), out dtEnd)
+                    && dtBeginning > dtEnd)
                 {
                     MessageBox.Show(SELECTION_GUIDANCE_MSG1, MSGBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return (false);
