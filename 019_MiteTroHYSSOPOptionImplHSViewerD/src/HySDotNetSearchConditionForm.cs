@@ -816,7 +816,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                                     }
                                     break;
                                 default:
-                                    csQueryWhere += new HySString(sParamater);
+                                    csQueryWhere += new HySString(sParamater.Replace(",", ""));
                                     break;
                             }
                         }
