@@ -118,12 +118,12 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer {
                                 sItem = sData;
                                 int nIndex = 1;
                                 // This is substring matching, so every existing item name that
-                                // contains the new name, including the first "ALL" row, is
+                                // contains the new name, except the first "ALL" row, is
                                 // renumbered. For example, with one "Flow" row present, that row
                                 // becomes "Flow1" and the new series is named "Flow2".
-                                for (int wnt = 0; wnt < m_csColTable.Rows.Count; wnt++)
+                                for (int wnt = 1; wnt < m_csColTable.Rows.Count; wnt++)
                                 {
-                                    if (m_csColTable.Rows[wnt]["ItemName"].ToString().Contains(sData) == true)
+                                    if (sData.Length > 0 && m_csColTable.Rows[wnt]["ItemName"].ToString().Contains(sData) == true)
                                     {
                                         m_csColTable.Rows[wnt]["ItemName"] = sData + nIndex.ToString();
                                         nIndex++;
