@@ -296,7 +296,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer {
                                     // Substring matching renumbers every existing label that
                                     // contains this one with "(n)". For example, one existing
                                     // label becomes "(1)" and the new column becomes "(2)".
-                                    for (i = 0; i < m_csColTable.Rows.Count; i++)
+                                    for (i = 1; i < m_csColTable.Rows.Count; i++)
                                     {
                                         if (m_csColTable.Rows[i]["ItemName"].ToString().Contains(sMaxTime) == true)
                                         {
