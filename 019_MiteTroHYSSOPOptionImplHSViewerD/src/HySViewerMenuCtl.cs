@@ -594,6 +594,10 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             IList[] csCList = null;
             HySViewerMenuItem csMenuItem = null;
             long lLevel = 0;
+            if (m_csXmlReader == null)
+            {
+                return;
+            }
             /* ルートノードインスタンスを取得 */
             csRootNode = m_csXmlReader.GetRootNode();
             /* コメントかどうかを調べる */
