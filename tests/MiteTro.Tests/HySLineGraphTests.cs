@@ -251,5 +251,38 @@ namespace MiteTro.Tests
             Assert.Equal("Model1", csClose.GetSuppID().ToString());
             Assert.Equal(HySDefine.DISP_FORM_MONITER, csClose.GetData());
         }
+
+        /// <summary>
+        /// The line graph window's settings: manual water level bounds whose maximum is not above
+        /// the minimum are refused, and Cancel then leaves the window's bounds as they were.
+        /// </summary>
+        [Fact]
+        public void LineGraphSettings_RefusedBoundsAreNotKept()
+        {
+            using (ProgramRun csRun = new ProgramRun())
+            {
+                HySDotNetLineGraphForm csForm = OpenWindow(csRun);
+                HySEvViewDefine csDefine = Field<HySEvViewDefine>(csForm, "m_csDefine");
+                float[] fBefore = { csDefine.g_WaterLevel_MaxY, csDefine.g_WaterLevel_MinY };
+                bool bRefused = false;
+                csRun.Answer = f =>
+                {
+                    if (!(f is HySEvSetForm))
+                    {
+                        return false;
+                    }
+                    Field<RadioButton>(f, "YA_Manual_rbtn").Checked = true;
+                    Field<TextBox>(f, "txtWaterLevel_MaxY").Text = "2";
+                    Field<TextBox>(f, "txtWaterLevel_MinY").Text = "5";
+                    Field<Button>(f, "btnSetGraph").PerformClick();
+                    bRefused = !f.IsDisposed;
+                    Field<Button>(f, "CancelBtn").PerformClick();
+                    return true;
+                };
+                Field<Button>(csForm, "btnSetGraph").PerformClick();
+                Assert.True(bRefused);
+                Assert.Equal(fBefore, new[] { csDefine.g_WaterLevel_MaxY, csDefine.g_WaterLevel_MinY });
+            }
+        }
     }
 }

@@ -596,5 +596,23 @@ namespace MiteTro.Tests
                 Assert.Equal(3, Enumerable.Range(0, csKinds.RowCount).Count(j => csKinds.Rows[j].Visible && csKinds.GetRowDisplayRectangle(j, false).Height > 0));
             });
         }
+
+        /// <summary>
+        /// Report > Line graph: a comma typed in a text condition (the subject) leaves the
+        /// condition's fields in place, so the search runs and the conditions are kept.
+        /// </summary>
+        [Fact]
+        public void LineGraphSearch_TakesACommaInATextCondition()
+        {
+            using (ProgramRun csRun = new ProgramRun())
+            {
+                Register(Result("Basin B", "Q1", HySDataKindDefine.QUANTITY_OF_WATER_FLOW, 1, 4));
+                csRun.Menu(HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_LINEGRAPH);
+                HySDotNetSearchConditionForm csSearch = csRun.Form<HySDotNetSearchConditionForm>();
+                Condition(csSearch, "DataGridView_Calc_Result", "Subject", "flood, north");
+                Click(csSearch, "SearchSelectButton");
+                csRun.Until(() => csRun.Messages.Contains(Text("HYS_MSG_INFO_NO_SEARCH_RESULT")));
+            }
+        }
     }
 }
