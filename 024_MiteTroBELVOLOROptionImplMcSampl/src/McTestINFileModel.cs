@@ -158,6 +158,8 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 }
                 if (csRecTime.Before(m_csInFileInfo.m_csLastDataSendTime) || csRecTime.Equals(m_csInFileInfo.m_csLastDataSendTime))
                 {
+                    m_csInFileInfo.m_lSndRcrdNum++;
+                    csLists.MoveCursorNext();
                     continue;
                 }
 
@@ -180,6 +182,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 }
                 m_csInFileInfo.m_csLastDataSendTime.SetTime(csRecTime);
                 m_csInFileInfo.m_lSndRcrdNum++;
+                csLists.MoveCursorNext();
             }
             return 0;
         }
