@@ -239,5 +239,43 @@ namespace MiteTro.Tests
         {
             return Field<ToolStripStatusLabel>(csRun.Viewer.GetMainForm(), "m_csStatusLabel").Text;
         }
+
+        /// <summary>
+        /// A 2-D test CSV input whose third record repeats the second's time, into a test CSV
+        /// output (interval 10 minutes): the repeated record is passed over and the records after
+        /// it are still sent.
+        /// </summary>
+        [Fact]
+        public void D2CsvInput_ARecordRepeatingATime_IsPassedOverAndTheLaterRecordsAreSent()
+        {
+            using (ProgramRun csRun = new ProgramRun())
+            {
+                McDotNetModelCtlForm csForm = EditorTests.NewProject(csRun, "Samples", "samples");
+                double dStart = Math.Ceiling(McDotNetProjectJobTests.Models(csRun.Job<McDotNetViewerJob>("BELVOLOR")).Single().GetDataContainer().GetStartTime().GetTime());
+                string sHead = "HySCSVFileDim2Data,Ver1.0\nDataType, TimeSeries\nArray,3,x,2\nTime, Data";
+                string[][] sRecords = Records(dStart, i => new[] { "," + i + "," + (i + 0.25) + "," + (i + 0.5), "," + (100 + i) + "," + (200 + i) + "," + (300 + i) });
+                sRecords[2][0] = sRecords[1][0];
+                string sIn = csRun.Home.Write("Data/Samples/InputData/in.csv", sHead + "\n" + string.Join("\n", sRecords.SelectMany(r => r)) + "\n");
+                string sOut = csRun.Home.Path_("Data/Samples/OutputData/out.csv");
+                Point pIn = new Point(100, 60), pOut = new Point(400, 60);
+                EditorTests.Place(csRun, csForm, McModelSampleDefine.TEST_2DCSV_FILE_IN_KIND.ToString(), pIn);
+                EditorTests.Place(csRun, csForm, McModelSampleDefine.TEST_FILE_OUT_KIND.ToString(), pOut);
+                EditorTests.Release(csRun, csForm);
+                EditorTests.Connect(csForm, pIn, pOut);
+                Transfer(csRun, csForm, pIn, pOut, McTranInfoDefine.D2_CELL_SERIAL, new[] { "Dimensional1", "3", "Dimensional2", "2" });
+                Settings(csRun, csForm, pIn, FileForm<McDotNetTestReadCSVModelPropertyForm>(sIn, f =>
+                {
+                    Field<TextBox>(f, "SetDim1TextBox").Text = "3";
+                    Field<TextBox>(f, "SetDim2TextBox").Text = "2";
+                }));
+                Settings(csRun, csForm, pOut, FileForm<McDotNetTestOutCSVModelPropertyForm>(sOut, f => Field<TextBox>(f, "SetTimeLagTextBox").Text = "600"));
+
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_BUILD);
+                csRun.Until(() => Status(csRun) == "samples:Model built", 20);
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_START);
+                csRun.Until(() => Status(csRun) == "samples:Calculation complete", 60);
+                Assert.Equal(sHead.Split('\n').Concat(new[] { 0, 1, 3, 4 }.SelectMany(k => sRecords[k])), File.ReadAllLines(sOut));
+            }
+        }
     }
 }

@@ -150,5 +150,31 @@ namespace MiteTro.Tests
             Assert.False(csAlone.IsAbleToCalculate(ref csErrors));
             Assert.True(((McStructCheckData)csErrors).GetCheckDataCount(McDefine.MessageLevel.Error) > 0);
         }
+
+        [Fact]
+        public void KinematicWave_LateralInflowIntoTheFirstCell_IsTakenOnlyInItsStep()
+        {
+            // Without an upstream input the first cell runs dry; the lateral inflow into it
+            // raises the second cell by dt q / dx in each step, q being that step's inflow.
+            McCalElement csBasin = Element("B", McModelSampleDefine.BASIN, p => p.SetInfo("m_dCp", 1.0));
+            McCalElement csRiver = Element("R", McModelSampleDefine.KINEMATIC_WAVE_KIND,
+                p => { p.SetInfo("m_lCelNumber", 2L); p.SetInfo("m_dLength", 200.0); p.SetInfo("m_inLQ", 0L); });
+            McTranInfo csTran = Tran(McModelSampleDefine.BASIN, McModelSampleDefine.OUT_PATTERN_BOTTOM,
+                McModelSampleDefine.KINEMATIC_WAVE_KIND, McModelSampleDefine.IN_PATTERN_LATERAL, 1);
+            Assert.True(Run(csBasin, csRiver, csTran, 72, 3));
+
+            double dN = 0.03, dS = 0.0005, dW = 200, dDx = 100, dDt = 72, dQ0 = 0.1;
+            double dH0 = Math.Pow(dN * dN * dQ0 * dQ0 / dS, 0.3);
+            double[] dH = { dH0, dH0 }, dV = { dQ0 / dH0, dQ0 / dH0 };
+            foreach (double dQin in new[] { 0.01, BasinQ(72, 200, 2000, 1), BasinQ(144, 200, 2000, 1) })
+            {
+                double dNew1 = dH[1] - dDt * (5.0 / 3 * dV[1] * (dH[1] - dH[0]) / dDx - dQin / dW / dDx);
+                dH[0] = 0;
+                dH[1] = dNew1;
+                dV[0] = 0;
+                dV[1] = Math.Pow(dH[1], 2.0 / 3) * Math.Sqrt(dS) / dN;
+            }
+            Assert.Equal(dH[1], ((McSampleKinematicWaveCalInfo)csRiver.GetCalInfo()).m_dH[1], 9);
+        }
     }
 }
