@@ -277,5 +277,37 @@ namespace MiteTro.Tests
                 Assert.Equal(sHead.Split('\n').Concat(new[] { 0, 1, 3, 4 }.SelectMany(k => sRecords[k])), File.ReadAllLines(sOut));
             }
         }
+
+        /// <summary>
+        /// The transfer data example fed 3 cells by another and sending 5 cells to a test CSV
+        /// output (interval 10 minutes): the run completes and the output holds its records.
+        /// </summary>
+        [Fact]
+        public void TransferSample_ThreeCellsInAndFiveCellsOut_RunsToTheGoal()
+        {
+            using (ProgramRun csRun = new ProgramRun())
+            {
+                McDotNetModelCtlForm csForm = EditorTests.NewProject(csRun, "Samples", "samples");
+                string sOut = csRun.Home.Path_("Data/Samples/OutputData/out.csv");
+                Point pA = new Point(100, 60), pB = new Point(100, 140), pOut = new Point(400, 140);
+                EditorTests.Place(csRun, csForm, McModelSampleDefine.TEST_TRANINFO_KIND.ToString(), pA);
+                EditorTests.Place(csRun, csForm, McModelSampleDefine.TEST_TRANINFO_KIND.ToString(), pB);
+                EditorTests.Place(csRun, csForm, McModelSampleDefine.TEST_FILE_OUT_KIND.ToString(), pOut);
+                EditorTests.Release(csRun, csForm);
+                EditorTests.Connect(csForm, pA, pB);
+                EditorTests.Connect(csForm, pB, pOut);
+                Transfer(csRun, csForm, pA, pB, McTranInfoDefine.D1_CELL_SERIAL, new[] { "Dimensional1", "3" });
+                Transfer(csRun, csForm, pB, pOut, McTranInfoDefine.D1_CELL_SERIAL, new[] { "Dimensional1", "5" });
+                Settings(csRun, csForm, pOut, FileForm<McDotNetTestOutCSVModelPropertyForm>(sOut, f => Field<TextBox>(f, "SetTimeLagTextBox").Text = "600"));
+
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_BUILD);
+                csRun.Until(() => Status(csRun) == "samples:Model built", 20);
+                csRun.Menu(McDefine.BELVOLOR_PROJECT_CALC_START);
+                csRun.Until(() => Status(csRun) != "samples:Model built" && Status(csRun) != "samples:Calculation running", 60);
+                Assert.Equal("samples:Calculation complete", Status(csRun));
+                string sRow = File.ReadAllLines(sOut)[3];
+                Assert.Equal(",1,2,3,4,5", sRow.Substring(sRow.IndexOf(',')));
+            }
+        }
     }
 }
