@@ -33,6 +33,9 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleTest
             for (int ii = 0; ii < m_csDebugSendCnnct.m_RcvInfNum; ii++) {
                 // 送信する単一物理量の物理量データを作成
                 HySCellData[] csSndCellD1 = m_csDebugSendCnnct.m_csSndInfArry[ii].PrepareSendCellD1();
+                if (csSndCellD1 == null) {
+                    break;
+                }
                 // 指定物理量データに各層の値を格納	
                 for (int jj = 0; jj < m_ZoPInf.m_lLayerNumber; jj++) {
                     csSndCellD1[jj].m_dData[0] = m_ZoPInf.m_TotalSelfMass[jj];
