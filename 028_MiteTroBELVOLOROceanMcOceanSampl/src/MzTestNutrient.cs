@@ -282,6 +282,10 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleTest
             {
                 // 送信領域を取得
                 HySCellData[] cellD1 = m_csDebugSendCnnct.m_csSndInfArry[iWk1].PrepareSendCellD1();
+                if (cellD1 == null)
+                {
+                    break;
+                }
 
                 // The debug output sends the stocks left after Calculate, in the same N, P, Si, Fe
                 // order.
