@@ -68,6 +68,27 @@ namespace MiteTro.Tests
             }
         }
 
+        /// <summary>A partner on a two-way flow sending a value per layer cell; keeps each layer's first value it last got.</summary>
+        private class LayerPartner : McInterCnnctModel
+        {
+            private readonly double[] m_dLayer;
+            public double[] Received;
+            public LayerPartner(params double[] dLayer) { m_dLayer = dLayer; SetCalInfo(new McInterCnnctModelCalInfo()); }
+            protected override bool Initialize(ref McPropertyInfoRoot csInitialData, long lInputDataNum, ref McReceiveCellDataIF[] csInputCellData) { return true; }
+            protected override bool SendInitData(long lOnlySendDataNum, ref McSendOnlyTranInfo[] csOnlySelDataCellData, long lRcvSndDataNum, ref McRdvSndTranInfoPair[] csRcvSndCelDataCellData) { SendData(); return true; }
+            protected override void ReceiveData()
+            {
+                HySCellData[] csCells = m_csSndRcvCellData[0].m_csRcvInf.GetInterpolatedCellD1();
+                Received = Array.ConvertAll(csCells, c => c.m_dData[0]);
+            }
+            protected override void SendData()
+            {
+                HySCellData[] csCells = m_csSndRcvCellData[0].m_csSndInf.PrepareSendCellD1();
+                for (int j = 0; j < m_dLayer.Length; j++) { csCells[j].m_dData[0] = m_dLayer[j]; }
+            }
+            protected override long Calculate(long lOnlyReceveDataNum, ref McReceiveOnlyTranInfo[] csOnlyReceiveCellData, long lOnlySendDataNum, ref McSendOnlyTranInfo[] csOnlySelDataCellData, long lRcvSndDataNum, ref McRdvSndTranInfoPair[] csRcvSndCelDataCellData) { return 0; }
+        }
+
         /// <summary>An element of the library's kind, made through the factory as the program makes it.</summary>
         private static McCalElement Element(McModelFactory csFactory, string sID, HySObjectKind csKind, out McCellModelPropertyInfo csProp)
         {
@@ -263,6 +284,78 @@ namespace MiteTro.Tests
             // A particle heavier than the water sinks (positive speed); a lighter one rises.
             Assert.True(MzOceanModelElement.DroppingV(0, 1, 2.0) > 0);
             Assert.True(MzOceanModelElement.DroppingV(0, 1, 1.0) < 0);
+        }
+
+        /// <summary>The members in a PARALLEL group with the given two-way links, run iSteps steps of 4 hours.</summary>
+        private static void RunGroup(McCmnElement[] csMembers, (McCmnElement, McCmnElement, McTimeSeriesMutualCellTranInfor)[] csLinks, int iSteps)
+        {
+            McGrElement csGroup = new McGrElement(new HySID("G"));
+            McSubSystemCtl csCtl = new McSubSystemCtl();
+            csGroup.SetCalModel(csCtl);
+            McGroupPropertyInfo csGrProp = new McGroupPropertyInfo(LIB, McModelLibraryDefine.HYM_MODEL_SUBSYSTEM);
+            csGrProp.SetDataFusionTiming(McDefine.DataFusionTiming.PARALLEL);
+            csCtl.SetProperty(csGrProp);
+            foreach (McCmnElement csElm in csMembers) { csGroup.AddElement(csElm); }
+            for (int i = 0; i < csLinks.Length; i++) { csGroup.AddConnection(new HySID("L" + i), csLinks[i].Item1, csLinks[i].Item2, csLinks[i].Item3); }
+            HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
+            csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, new ProjectInfo());
+            csContainer.SetData(HySCalcLotInfo.DATA_KEY_CALC_LOT, new HySCalcLotInfo(new HySID("LOT1"), new HySTime(0)));
+            HySTime csStep = new HySTime(4 * 3600), csStart = new HySTime(T0), csGoal = new HySTime(T0 + iSteps * 4 * 3600);
+            csGroup.SetDeltaTime(csStep);
+            foreach (McCmnElement csElm in csMembers) { csElm.SetDeltaTime(csStep); }
+            csGroup.SetStartTime(csStart);
+            csGroup.SetSimulationTime(csStart);
+            csGroup.SetSimuGoalTime(csGoal);
+            csGroup.SetSimDataContainer(csContainer);
+            McStructErrorInfo csErrors = new McStructCheckData();
+            Assert.True(csGroup.Prepare(ref csErrors));
+            foreach (McCmnElement csElm in csMembers) { Assert.True(csElm.Prepare(ref csErrors)); }
+            McTranInfoDataPool.SetSimInfo("", csStart, csGoal, csStep);
+            foreach (var csLink in csLinks)
+            {
+                ((McTimeSeriesD1CellArrayTranInfo)csLink.Item3.GetDownstream()).SetUpperElmTimeStep();
+                ((McTimeSeriesD1CellArrayTranInfo)csLink.Item3.GetUpstream()).SetUpperElmTimeStep();
+            }
+            McTranInfoDataPool.RegisterDataType("");
+            Assert.True(csGroup.IsAbleToCalculate(ref csErrors));
+            Assert.True(csGroup.SimInitialize());
+            Assert.True(csGroup.ReadyCalculation());
+            for (int i = 0; i < iSteps; i++)
+            {
+                HySTime csNow = csGroup.GetCalModel().GetSimulationTime().Clone();
+                csGroup.SetNextTargetTime(ref csNow, ref csStep);
+                Assert.Equal(McDefine.CALCULATION_NORMAL_RETURN, csGroup.Calculate());
+                csGroup.GainSimulationTime();
+            }
+        }
+
+        /// <summary>The branch splits what comes back up among its upstream partners by their values of the same layer.</summary>
+        [Fact]
+        public void Branch_SendsWhatComesBackUpInEachLayerByTheUpstreamValuesOfThatLayer()
+        {
+            using (TestHome csHome = new TestHome())
+            {
+                new HySEnvInf(new HySString("MiteTro.cfg")).InitializeNoLog();
+                McModelFactory csFactory = TestLibrary.CreateFactory("MiteTro.BELVOLOR.Ocean.McOceanBaseModel");
+                McCellModelPropertyInfo csBrProp;
+                McCalElement csBr = Element(csFactory, "B", MzOceanBaseDefine.BRANCH_CONFLUENT_KIND, out csBrProp);
+                // The two upstream partners send 3 and 1 in layer 0, 1 and 3 in layer 1; 4 comes
+                // back up in every layer.
+                LayerPartner csUp1 = new LayerPartner(3, 1), csUp2 = new LayerPartner(1, 3), csDown = new LayerPartner(4, 4, 4, 4, 4, 4, 4);
+                McCalElement csU1 = new McCalElement(new HySID("U1")), csU2 = new McCalElement(new HySID("U2")), csD = new McCalElement(new HySID("D"));
+                csU1.SetCalModel(csUp1);
+                csU2.SetCalModel(csUp2);
+                csD.SetCalModel(csDown);
+                McMutualTranInfoPattern csCommon = (McMutualTranInfoPattern)csBrProp.GetReceivePattern(MzOceanBaseDefine.COMMON_DATA);
+                RunGroup(new McCmnElement[] { csU1, csU2, csD, csBr },
+                    new (McCmnElement, McCmnElement, McTimeSeriesMutualCellTranInfor)[] { (csU1, csBr, Mutual(csCommon, 7)), (csU2, csBr, Mutual(csCommon, 7)), (csBr, csD, Mutual(csCommon, 7)) }, 3);
+
+                Assert.Equal(4.0, csDown.Received[1], 6);
+                Assert.Equal(3.0, csUp1.Received[0], 6);
+                Assert.Equal(1.0, csUp2.Received[0], 6);
+                Assert.Equal(1.0, csUp1.Received[1], 6);
+                Assert.Equal(3.0, csUp2.Received[1], 6);
+            }
         }
     }
 }
