@@ -287,9 +287,9 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 			// a day gives 1 - 0.9^0.5 ≈ 0.051.
 			m_KBctInf.m_CapturedRatio = 1.0 - Math.Pow(1.0 - m_KBctInf.m_CapturedRatio, dstep);
 			m_KBctInf.m_dDeathRatio = 1.0 - Math.Pow(1.0 - m_KBctInf.m_dDeathRatio, dstep);
-			// Proliferation is scaled as a power, e.g. 8 per day over half a day gives 8^0.5 ≈
-			// 2.83.
-			m_KBctInf.m_dMaxProliferation = Math.Pow(m_KBctInf.m_dMaxProliferation, dstep);
+			// Proliferation is compounded as a gain, e.g. 8 per day over half a day gives 9^0.5 - 1
+			// = 2.
+			m_KBctInf.m_dMaxProliferation = Math.Pow(1.0 + m_KBctInf.m_dMaxProliferation, dstep) - 1.0;
 			return true;
 		}
 	}
