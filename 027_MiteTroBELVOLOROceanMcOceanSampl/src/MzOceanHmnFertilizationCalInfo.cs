@@ -45,10 +45,6 @@ public class MzOceanHmnFertilizationCalInfo : MzOceanHumanActCalInfo
 		return mzOceanHmnFertilizationCalInfo;
 	}
 
-	/// <summary>
-	/// Nitrogen and phosphorus are not copied here, so a clone keeps its constructor defaults for
-	/// them.
-	/// </summary>
 	public override bool CopyInfo(McCalInfo csOrgInfo)
 	{
 		base.CopyInfo(csOrgInfo);
@@ -57,6 +53,8 @@ public class MzOceanHmnFertilizationCalInfo : MzOceanHumanActCalInfo
 		m_Fe_Size = mzOceanHmnFertilizationCalInfo.m_Fe_Size;
 		m_IOPMass_Fe = mzOceanHmnFertilizationCalInfo.m_IOPMass_Fe;
 		m_IOPMass_Si = mzOceanHmnFertilizationCalInfo.m_IOPMass_Si;
+		m_N_Fertilize = mzOceanHmnFertilizationCalInfo.m_N_Fertilize;
+		m_P_Fertilize = mzOceanHmnFertilizationCalInfo.m_P_Fertilize;
 		return true;
 	}
 }
