@@ -407,6 +407,10 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
                         // Head count and unit cost come from the last positive payer.
                         m_SctyCalInf.m_NextEmploymentUnitCost = csCellData[0].m_dData[2];
                     }
+                    else
+                    {
+                        m_csRcvEmploymentCnnct.m_dRcvRatioData[i][0] = 0.0;
+                    }
                 }
             }
             for (int i = 0; i < m_csRcvEmploymentCnnct.m_RcvInfNum; i++)
