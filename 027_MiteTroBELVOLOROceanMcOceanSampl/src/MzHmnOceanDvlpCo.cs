@@ -473,12 +473,16 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                     m_csOcnDvlpCoInf.m_NextTax_Day = SaleReceiveData[0].m_dData[1];
                 }
+                else
+                {
+                    m_csSndTaxCnnct.m_dRcvRatioData[ii][0] = 0;
+                }
             }
 
             //送信配分
             for (int ii = 0; ii < m_csSndTaxCnnct.m_RcvInfNum; ii++)
             {
-                m_csSndTaxCnnct.m_dSendRatioData[ii][0] = m_csSndTaxCnnct.m_dRcvRatioData[ii][0] / sum;
+                m_csSndTaxCnnct.m_dSendRatioData[ii][0] = sum > 0 ? m_csSndTaxCnnct.m_dRcvRatioData[ii][0] / sum : 0;
             }
         }
 
@@ -532,6 +536,10 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
                     //送信配分
                     m_csSndEmploymentCnnct.m_dRcvRatioData[ii][0] = SaleReceiveData[0].m_dData[0] + 1e-16;
+                }
+                else
+                {
+                    m_csSndEmploymentCnnct.m_dRcvRatioData[ii][0] = 0;
                 }
             }
 
