@@ -469,8 +469,11 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
             {
                 for (int i = 0; i < m_csDebugSendCnnct.m_RcvInfNum; ++i)
                 {
-                    // The buffer is used without a null check, unlike SendResearchCO2.
                     HySCellData[] csStdData = m_csDebugSendCnnct.m_csSndInfArry[i].PrepareSendCellD1();
+                    if (csStdData == null)
+                    {
+                        break;
+                    }
 
                     csStdData[0].m_dData[0] = m_csRschCO2Inf.m_meanCO2Emission;//1日当たりの二酸化炭素放出量
                     csStdData[0].m_dData[1] = m_csRschCO2Inf.m_meanCO2Absorption;//1日当たりの二酸化炭素吸収量
