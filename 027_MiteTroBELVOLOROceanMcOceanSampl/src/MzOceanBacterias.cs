@@ -19,6 +19,10 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 			for (int i = 0; i < m_csDebugSendCnnct.m_RcvInfNum; i++)
 			{
 				MiteTro.HYSSOP.CoreImpl.HSData.HySCellData[] celldata = m_csDebugSendCnnct.m_csSndInfArry[i].PrepareSendCellD1();
+				if (celldata == null)
+				{
+					break;
+				}
 				for (int j = 0; j < m_KBctInf.m_lLayerNumber; j++)
 				{
 					celldata[j].m_dData[0] = m_KBctInf.m_TotalSelfMass[j];
