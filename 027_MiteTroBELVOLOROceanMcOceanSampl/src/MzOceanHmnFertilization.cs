@@ -138,6 +138,10 @@ public class MzOceanHmnFertilization : MzOceanHumanAct
 		for (int i = 0; i < m_csDebugSendCnnct.m_RcvInfNum; i++)
 		{
 			HySCellData[] array = m_csDebugSendCnnct.m_csSndInfArry[i].PrepareSendCellD1();
+			if (array == null)
+			{
+				break;
+			}
 			array[0].m_dData[0] = m_HmnFrtInf.m_N_Fertilize;
 			array[0].m_dData[1] = m_HmnFrtInf.m_P_Fertilize;
 			array[0].m_dData[2] = m_HmnFrtInf.m_IOPMass_Si;
