@@ -99,6 +99,10 @@ public class MzOceanHmnFishing : MzOceanHumanAct
 		for (int i = 0; i < m_csDebugSendCnnct.m_RcvInfNum; i++)
 		{
 			HySCellData[] array = m_csDebugSendCnnct.m_csSndInfArry[i].PrepareSendCellD1();
+			if (array == null)
+			{
+				break;
+			}
 			array[0].m_dData[0] = m_HmnFishInf.m_CatchFishMass[0];
 			array[0].m_dData[1] = m_HmnFishInf.m_CatchFishMass[1];
 			array[0].m_dData[2] = m_HmnFishInf.m_CatchFishMass[2];
