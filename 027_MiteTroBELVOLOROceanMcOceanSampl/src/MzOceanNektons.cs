@@ -23,6 +23,10 @@ public class MzOceanNektons : MzOceanZpoplanktons
 		for (int i = 0; i < m_csDebugSendCnnct.m_RcvInfNum; i++)
 		{
 			HySCellData[] array = m_csDebugSendCnnct.m_csSndInfArry[i].PrepareSendCellD1();
+			if (array == null)
+			{
+				break;
+			}
 			for (int j = 0; j < m_NktnInf.m_lLayerNumber; j++)
 			{
 				// Writes one value set per layer, so the debug buffer needs at least
