@@ -236,6 +236,10 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 			for (int ii = 0; ii < m_csDebugSendCnnct.m_RcvInfNum; ii++)
 			{
 				HySCellData[] sendData1_1 = m_csDebugSendCnnct.m_csSndInfArry[ii].PrepareSendCellD1();
+				if (sendData1_1 == null)
+				{
+					break;
+				}
 				for (int jj = 0; jj < m_OcLyrMdlInf.m_lLayerNumber; jj++)
 				{
 					sendData1_1[jj].m_dData[0] = m_OcLyrMdlInf.m_N[jj];
