@@ -41,6 +41,10 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
       for (int iRecvInf = (0); iRecvInf < (m_csDebugSendCnnct.m_RcvInfNum); ++iRecvInf)
       {
         HySCellData[] csSndBffrAry = m_csDebugSendCnnct.m_csSndInfArry[iRecvInf].PrepareSendCellD1();
+        if (csSndBffrAry == null)
+        {
+          break;
+        }
 
         for (int iLayer = (0); iLayer < m_ZoPInf.m_lLayerNumber; ++iLayer)
         {
