@@ -211,9 +211,12 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
         {
             for (int i = 0; i < m_csDebugSendCnnct.m_RcvInfNum; ++i)
             {
-                // There is no null check here. Each debug connection must return a buffer with at
-                // least seven values per cell.
+                // Each debug connection must return a buffer with at least seven values per cell.
                 HySCellData[] sndData = m_csDebugSendCnnct.m_csSndInfArry[i].PrepareSendCellD1();
+                if (sndData == null)
+                {
+                    break;
+                }
                 for (int j = 0; j < m_PhytoPlanktonInf.m_lLayerNumber; ++j)
                 {
                     // The debug slots hold mass, CO2, O2, N, P, Si and Fe in that order.
