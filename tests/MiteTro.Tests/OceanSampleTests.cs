@@ -335,5 +335,40 @@ namespace MiteTro.Tests
             Assert.All(dRows, r => Assert.Equal(7, r.Length));
             Assert.NotEqual(dRows[0], dRows[1]);
         }
+
+        /// <summary>
+        /// The sample zooplankton fed by one prey and breathing from one gas: after a step it asks
+        /// the prey for food and the gas for O2 for the same mass after growth, so the two requests
+        /// stand as its eating coefficient to its O2 absorption ratio.
+        /// </summary>
+        [Fact]
+        public void SampleZooplankton_AsksForFoodAndO2ForTheSameMass()
+        {
+            using (TestHome csHome = new TestHome())
+            {
+                new HySEnvInf(new HySString("MiteTro.cfg")).InitializeNoLog();
+                Net csNet = new Net("MiteTro.BELVOLOR.Ocean.McOceanSampleModels");
+                McCellModelPropertyInfo csZProp, csCProp;
+                csNet.Add("C", MzOceanBaseDefine.OCEAN_COLUMN_KIND, out csCProp);
+                McCalElement csZ = csNet.Add("Z", MzOceanBaseDefine.ZOOPLANKTONS_KIND, out csZProp);
+                // The prey offers 0.1 of food out of its mass of 1000 (density 1); the gas gives 0.1 of O2.
+                Partner csPrey = new Partner(0.1, 0, 0, 1000, 1), csGas = new Partner(0.1);
+                McCalElement csE1 = new McCalElement(new HySID("P1")), csE2 = new McCalElement(new HySID("P2"));
+                csE1.SetCalModel(csPrey);
+                csE2.SetCalModel(csGas);
+                csNet.AddOther(csE1);
+                csNet.AddOther(csE2);
+                csNet.Mutual(csE1, (McMutualTranInfoPattern)csZProp.GetReceivePattern(MzOceanBaseDefine.PREDATION), csZ);
+                csNet.Mutual(csE2, (McMutualTranInfoPattern)csZProp.GetReceivePattern(MzOceanBaseDefine.BREATHING), csZ);
+                csNet.Run(3, () => { });
+
+                double dEatK = 0, dO2AbsRatio = 0;
+                csZProp.GetInfo("m_dEatK", ref dEatK);
+                csZProp.GetInfo("m_O2AbsRatio", ref dO2AbsRatio);
+                Assert.NotEqual(1.0, dEatK);
+                Assert.True(csGas.Received.Last() > 0);
+                Assert.Equal(dEatK / dO2AbsRatio, csPrey.Received.Last() / csGas.Received.Last(), 6);
+            }
+        }
     }
 }
