@@ -146,85 +146,85 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
             // appended after them.
             base.PrepareQuery(csQueryCtlData, ref csComparerList);
 
-            HySQueryEntryData csFooQueryEntryData = null;
+            HySQueryEntryData csQueryEntryData = null;
             // Each field adds a comparer only when the query names it. Fields left out of the
             // query do not restrict the result. Each delegate reads the field from the candidate
             // item's key info.
-            if ((csFooQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.PROJECT_NAME)) != null)
+            if ((csQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.PROJECT_NAME)) != null)
             {
-                csComparerList.Add(new HySDBAFieldComparer(csFooQueryEntryData,
+                csComparerList.Add(new HySDBAFieldComparer(csQueryEntryData,
                     new HySDBAFieldComparer.GetFieldValue(
                     delegate(HySStockData csStockData)
                     {
                         return GetKeyInfoFieldValue(HySCalResultDataQueryFieldNames.PROJECT_NAME, csStockData);
                     })));
             }
-            if ((csFooQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.MANAGER_NAME)) != null)
+            if ((csQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.MANAGER_NAME)) != null)
             {
-                csComparerList.Add(new HySDBAFieldComparer(csFooQueryEntryData,
+                csComparerList.Add(new HySDBAFieldComparer(csQueryEntryData,
                     new HySDBAFieldComparer.GetFieldValue(
                     delegate(HySStockData csStockData)
                     {
                         return GetKeyInfoFieldValue(HySCalResultDataQueryFieldNames.MANAGER_NAME, csStockData);
                     })));
             }
-            if ((csFooQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.MODEL_TYPE)) != null)
+            if ((csQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.MODEL_TYPE)) != null)
             {
-                csComparerList.Add(new HySDBAFieldComparer(csFooQueryEntryData,
+                csComparerList.Add(new HySDBAFieldComparer(csQueryEntryData,
                     new HySDBAFieldComparer.GetFieldValue(
                     delegate(HySStockData csStockData)
                     {
                         return GetKeyInfoFieldValue(HySCalResultDataQueryFieldNames.MODEL_TYPE, csStockData);
                     })));
             }
-            if ((csFooQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.MODEL_TARGET)) != null)
+            if ((csQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.MODEL_TARGET)) != null)
             {
-                csComparerList.Add(new HySDBAFieldComparer(csFooQueryEntryData,
+                csComparerList.Add(new HySDBAFieldComparer(csQueryEntryData,
                     new HySDBAFieldComparer.GetFieldValue(
                     delegate(HySStockData csStockData)
                     {
                         return GetKeyInfoFieldValue(HySCalResultDataQueryFieldNames.MODEL_TARGET, csStockData);
                     })));
             }
-            if ((csFooQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.MODEL_CALC_TYPE)) != null)
+            if ((csQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.MODEL_CALC_TYPE)) != null)
             {
-                csComparerList.Add(new HySDBAFieldComparer(csFooQueryEntryData,
+                csComparerList.Add(new HySDBAFieldComparer(csQueryEntryData,
                     new HySDBAFieldComparer.GetFieldValue(
                     delegate(HySStockData csStockData)
                     {
                         return GetKeyInfoFieldValue(HySCalResultDataQueryFieldNames.MODEL_CALC_TYPE, csStockData);
                     })));
             }
-            if ((csFooQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.MODEL_SUBJECT)) != null)
+            if ((csQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.MODEL_SUBJECT)) != null)
             {
-                csComparerList.Add(new HySDBAFieldComparer(csFooQueryEntryData,
+                csComparerList.Add(new HySDBAFieldComparer(csQueryEntryData,
                     new HySDBAFieldComparer.GetFieldValue(
                     delegate(HySStockData csStockData)
                     {
                         return GetKeyInfoFieldValue(HySCalResultDataQueryFieldNames.MODEL_SUBJECT, csStockData);
                     })));
             }
-            if ((csFooQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.MODEL_SITUATION)) != null)
+            if ((csQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.MODEL_SITUATION)) != null)
             {
-                csComparerList.Add(new HySDBAFieldComparer(csFooQueryEntryData,
+                csComparerList.Add(new HySDBAFieldComparer(csQueryEntryData,
                     new HySDBAFieldComparer.GetFieldValue(
                     delegate(HySStockData csStockData)
                     {
                         return GetKeyInfoFieldValue(HySCalResultDataQueryFieldNames.MODEL_SITUATION, csStockData);
                     })));
             }
-            if ((csFooQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.CALC_EXEC_DATE)) != null)
+            if ((csQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.CALC_EXEC_DATE)) != null)
             {
-                csComparerList.Add(new HySDBAFieldComparer(csFooQueryEntryData,
+                csComparerList.Add(new HySDBAFieldComparer(csQueryEntryData,
                     new HySDBAFieldComparer.GetFieldValue(
                     delegate(HySStockData csStockData)
                     {
                         return GetKeyInfoFieldValue(HySCalResultDataQueryFieldNames.CALC_EXEC_DATE, csStockData);
                     })));
             }
-            if ((csFooQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.ELEMENT_ID)) != null)
+            if ((csQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.ELEMENT_ID)) != null)
             {
-                csComparerList.Add(new HySDBAFieldComparer(csFooQueryEntryData,
+                csComparerList.Add(new HySDBAFieldComparer(csQueryEntryData,
                     new HySDBAFieldComparer.GetFieldValue(
                     delegate(HySStockData csStockData)
                     {
@@ -233,27 +233,27 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
             }
             // This field is keyed by the metadata key definition rather than the query field name
             // list, matching the key used in the duplicate check.
-            if ((csFooQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultMetaKeyDefines.CALC_RESULT_ID)) != null)
+            if ((csQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultMetaKeyDefines.CALC_RESULT_ID)) != null)
             {
-                csComparerList.Add(new HySDBAFieldComparer(csFooQueryEntryData,
+                csComparerList.Add(new HySDBAFieldComparer(csQueryEntryData,
                     new HySDBAFieldComparer.GetFieldValue(
                     delegate(HySStockData csStockData)
                     {
                         return GetKeyInfoFieldValue(HySCalResultMetaKeyDefines.CALC_RESULT_ID, csStockData);
                     })));
             }
-            if ((csFooQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.ELEMENT_NAME)) != null)
+            if ((csQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.ELEMENT_NAME)) != null)
             {
-                csComparerList.Add(new HySDBAFieldComparer(csFooQueryEntryData,
+                csComparerList.Add(new HySDBAFieldComparer(csQueryEntryData,
                     new HySDBAFieldComparer.GetFieldValue(
                     delegate(HySStockData csStockData)
                     {
                         return GetKeyInfoFieldValue(HySCalResultDataQueryFieldNames.ELEMENT_NAME, csStockData);
                     })));
             }
-            if ((csFooQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.DATA_TYPE)) != null)
+            if ((csQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.DATA_TYPE)) != null)
             {
-                csComparerList.Add(new HySDBAFieldComparer(csFooQueryEntryData,
+                csComparerList.Add(new HySDBAFieldComparer(csQueryEntryData,
                     new HySDBAFieldComparer.GetFieldValue(
                     delegate(HySStockData csStockData)
                     {
@@ -261,9 +261,9 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
                     })));
             }
 
-            if ((csFooQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.DATA_DIM1)) != null)
+            if ((csQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.DATA_DIM1)) != null)
             {
-                csComparerList.Add(new HySDBAFieldComparer(csFooQueryEntryData,
+                csComparerList.Add(new HySDBAFieldComparer(csQueryEntryData,
                     new HySDBAFieldComparer.GetFieldValue(
                     delegate(HySStockData csStockData)
                     {
@@ -271,18 +271,18 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
                     })));
             }
 
-            if ((csFooQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.DATA_DIM2)) != null)
+            if ((csQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.DATA_DIM2)) != null)
             {
-                csComparerList.Add(new HySDBAFieldComparer(csFooQueryEntryData,
+                csComparerList.Add(new HySDBAFieldComparer(csQueryEntryData,
                     new HySDBAFieldComparer.GetFieldValue(
                     delegate(HySStockData csStockData)
                     {
                         return GetKeyInfoFieldValue(HySCalResultDataQueryFieldNames.DATA_DIM2, csStockData);
                     })));
             }
-            if ((csFooQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.DATA_DIM3)) != null)
+            if ((csQueryEntryData = csQueryCtlData.GetQueryEntryData(HySCalResultDataQueryFieldNames.DATA_DIM3)) != null)
             {
-                csComparerList.Add(new HySDBAFieldComparer(csFooQueryEntryData,
+                csComparerList.Add(new HySDBAFieldComparer(csQueryEntryData,
                     new HySDBAFieldComparer.GetFieldValue(
                     delegate(HySStockData csStockData)
                     {
@@ -381,21 +381,21 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
             List<string> elementIdList = new List<string>();
 
             // クエリ条件を作成
-            HySQueryEntryData csFooQueryEntryData = csQuery.GetQueryEntryData(HySQueryFieldNames.DATA_KIND);
-            if (csFooQueryEntryData != null)
+            HySQueryEntryData csQueryEntryData = csQuery.GetQueryEntryData(HySQueryFieldNames.DATA_KIND);
+            if (csQueryEntryData != null)
             {
-                var csCompMode = csFooQueryEntryData.GetCompareMode();
+                var csCompMode = csQueryEntryData.GetCompareMode();
                 if (csCompMode == HySQueryCompareMode.EQUALS)
                 {
                     // For EQUALS the compare value must be a single HySObjectKind. Any other type
                     // makes the cast throw.
-                    objectKindList.Add(((HySObjectKind)csFooQueryEntryData.GetValueToCompare()).ToString());
+                    objectKindList.Add(((HySObjectKind)csQueryEntryData.GetValueToCompare()).ToString());
                 }
                 else if (csCompMode == HySQueryCompareMode.IN)
                 {
                     // For IN the compare value must be a HySObjectKind array. Each kind adds one
                     // name to the folder patterns.
-                    foreach (HySObjectKind eObjKind in (HySObjectKind[])csFooQueryEntryData.GetValueToCompare())
+                    foreach (HySObjectKind eObjKind in (HySObjectKind[])csQueryEntryData.GetValueToCompare())
                     {
                         objectKindList.Add(eObjKind.ToString());
                     }
@@ -403,8 +403,8 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
                 else if (csCompMode != HySQueryCompareMode.NOT)
                 {
                     HySDBALog.WriteOnline(m_csMyClassName, "GetSubFolderListFromQuery", "unsupported query", new object[] {
-                        "FieldName", csFooQueryEntryData.GetFieldName(),
-                        "CompareMode", csFooQueryEntryData.GetCompareMode(),
+                        "FieldName", csQueryEntryData.GetFieldName(),
+                        "CompareMode", csQueryEntryData.GetCompareMode(),
                         });
                     // Any other compare mode is logged and refused, and the caller gets false with
                     // no folder list.
@@ -412,20 +412,20 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
                 }
             }
 
-            csFooQueryEntryData = csQuery.GetQueryEntryData(HySCalResultDataQueryFieldNames.ELEMENT_ID);
-            if (csFooQueryEntryData != null)
+            csQueryEntryData = csQuery.GetQueryEntryData(HySCalResultDataQueryFieldNames.ELEMENT_ID);
+            if (csQueryEntryData != null)
             {
-                var csCompMode = csFooQueryEntryData.GetCompareMode();
+                var csCompMode = csQueryEntryData.GetCompareMode();
                 if (csCompMode == HySQueryCompareMode.EQUALS)
                 {
                     // For EQUALS the compare value must be a single HySID. Its string form becomes
                     // part of the folder pattern.
-                    elementIdList.Add(((HySID)csFooQueryEntryData.GetValueToCompare()).ToString());
+                    elementIdList.Add(((HySID)csQueryEntryData.GetValueToCompare()).ToString());
                 }
                 else if (csCompMode == HySQueryCompareMode.IN)
                 {
                     // For IN the compare value must be a HySID array.
-                    foreach (HySID csElementId in (HySID[])csFooQueryEntryData.GetValueToCompare())
+                    foreach (HySID csElementId in (HySID[])csQueryEntryData.GetValueToCompare())
                     {
                         elementIdList.Add(csElementId.ToString());
                     }
@@ -433,8 +433,8 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
                 else if (csCompMode != HySQueryCompareMode.NOT)
                 {
                     HySDBALog.WriteOnline(m_csMyClassName, "GetSubFolderListFromQuery", "unsupported query", new object[] {
-                        "FieldName", csFooQueryEntryData.GetFieldName(),
-                        "CompareMode", csFooQueryEntryData.GetCompareMode(),
+                        "FieldName", csQueryEntryData.GetFieldName(),
+                        "CompareMode", csQueryEntryData.GetCompareMode(),
                         });
                     // Unsupported compare modes on the element ID end the search the same way as
                     // for the data kind.
