@@ -321,15 +321,15 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
             // results.
             foreach (HySStockMetaData csMetaData in csMetaDataList)
             {
-                var csKeyInfo2 = csMetaData.GetStockData().GetKeyInfo(ref lKeyInfoLength);
-                var csCalcResultId2 = (HySID)csKeyInfo2.GetObject(HySCalResultMetaKeyDefines.CALC_RESULT_ID);
-                var csSeqNo2 = (HySLong)csKeyInfo2.GetObject(HySCalResultMetaKeyDefines.CALC_RESULT_SEQNO);
+                var csStoredKeyInfo = csMetaData.GetStockData().GetKeyInfo(ref lKeyInfoLength);
+                var csStoredCalcResultId = (HySID)csStoredKeyInfo.GetObject(HySCalResultMetaKeyDefines.CALC_RESULT_ID);
+                var csStoredSeqNo = (HySLong)csStoredKeyInfo.GetObject(HySCalResultMetaKeyDefines.CALC_RESULT_SEQNO);
 
                 // A duplicate needs both the same result ID and the same sequence number. The same
                 // ID with a different sequence number is accepted as a separate entry.
-                if (csCalcResultId2.Equals((HySIdentifier)csCalcResultId))
+                if (csStoredCalcResultId.Equals((HySIdentifier)csCalcResultId))
                 {
-                    if (csSeqNo2 != null && csSeqNo2.m_lValue == csSeqNoLong.m_lValue)
+                    if (csStoredSeqNo != null && csStoredSeqNo.m_lValue == csSeqNoLong.m_lValue)
                     {
                         // The log entry records which ID and sequence number pair was refused
                         // before the write is rejected.
