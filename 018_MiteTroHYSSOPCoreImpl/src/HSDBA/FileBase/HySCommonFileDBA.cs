@@ -180,8 +180,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
         {
             HySID[] csIDs = { (HySID)csID };
             HySStockDataList csDataList;
-            HySIdentifier[] csAwkIDs = csIDs;
-            if (GetDataCommon(csAwkIDs, out csDataList))
+            if (GetDataCommon(csIDs, out csDataList))
             {
                 csStockData = (HySStockData)csDataList.GetFirstData();
                 return true;
