@@ -564,9 +564,9 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
                 }
                 // Old data files are found through the metadata kept before the update, because
                 // csMetaDataList now holds the new physical names.
-                foreach (HySStockMetaData csMyMetaData2 in csMyMetaDataList)  //古いデータ本体ファイルは削除する
+                foreach (HySStockMetaData csOldMetaData in csMyMetaDataList)  //古いデータ本体ファイルは削除する
                 {
-                    string csOldDataFilePath = Path.Combine(GetDBPath(), csMyMetaData2.GetPhysicalName().ToString());
+                    string csOldDataFilePath = Path.Combine(GetDBPath(), csOldMetaData.GetPhysicalName().ToString());
                     DeleteFile(csOldDataFilePath);
                 }
                 CleanUp(csMetaDataList);
@@ -880,11 +880,11 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
                 // The file name is prefix + random name + extension, the same pattern CleanUp
                 // searches for, so every data file it makes is subject to cleanup.
                 string csFilename = string.Format("{0}{1}{2}", DataFilePreffix, Path.GetRandomFileName(), DataFileExtension);
-                string csFilePath2 = Path.Combine(csFullSubFolderPath, csFilename);
-                if (!Directory.Exists(csFullSubFolderPath) || !File.Exists(csFilePath2))
+                string csCandidateFilePath = Path.Combine(csFullSubFolderPath, csFilename);
+                if (!Directory.Exists(csFullSubFolderPath) || !File.Exists(csCandidateFilePath))
                 {
                     isNewFileCreateOK = true;
-                    csFilePath = csFilePath2;
+                    csFilePath = csCandidateFilePath;
                     break;
                 }
             }
@@ -1052,7 +1052,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
             {
                 HySDataLinkedList csAllKeyList = csKeyInfo.GetKeyList();
                 csAllKeyList.SetCursorFirst();
-                for (long lKeyCount2 = 0L; lKeyCount2 < lKeyCount; lKeyCount2++)
+                for (long lKeyIndex = 0L; lKeyIndex < lKeyCount; lKeyIndex++)
                 {
                     HySString csKeyName = (HySString)csAllKeyList.GetCursorData();
                     csAllKeyList.MoveCursorNext();
@@ -1191,8 +1191,8 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
                     }
                     HySStockMetaData csMyMetaData = csMetaDataList.GetData(csID);
                     string csFilePath = Path.Combine(GetDBPath().ToString(), csMyMetaData.GetPhysicalName().ToString());
-                    HySDBALockFile csLock2 = new HySDBALockFile();
-                    if (!csLock2.Lock(csFilePath, HySDBALockFile.LockMode.FOR_READONLY))
+                    HySDBALockFile csDataFileLock = new HySDBALockFile();
+                    if (!csDataFileLock.Lock(csFilePath, HySDBALockFile.LockMode.FOR_READONLY))
                     {
                         return false;
                     }
@@ -1209,7 +1209,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSDBA.FileBase
                     }
                     finally
                     {
-                        csLock2.UnLock();
+                        csDataFileLock.UnLock();
                     }
                 }
                 return true;
