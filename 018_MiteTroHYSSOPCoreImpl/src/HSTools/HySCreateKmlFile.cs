@@ -587,7 +587,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
 				{
 					m_csColTable.Add( stName, stData );
 					// Parsed copy of each key, kept in file order for the threshold scans.
-					m_lColKey.Add ( (double)double.Parse( stName ) );
+					m_lColKey.Add ( double.Parse( stName ) );
 				}
 			}
 			csFile.Close();
@@ -1611,7 +1611,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
 						// value gives its transparency, so keys must go up from small to large.
 						for ( int l = 0; l < m_csColTable.Count; l++ )
 						{
-							dData	= ( double )m_lColKey[( int )l];
+							dData	= m_lColKey[l];
 							// Negative values are made fully transparent whatever the table holds.
 							if ( dData2[0] < (double)0)
 							{
@@ -1741,13 +1741,13 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
 					sCol		= short.Parse( oneData, System.Globalization.NumberStyles.HexNumber );
 					for ( int i = 0; i < m_csColTable.Count - 1; i++ )
 					{
-						dColMax	= ( double ) m_lColKey[i];
+						dColMax	= m_lColKey[i];
 						string srMax = "";
 						srMax = dColMax.ToString( "0.0" );
 
 						srMax	= ( string )m_csColTable[srMax];
 
-						dColMin	= ( double ) m_lColKey[i + 1];
+						dColMin	= m_lColKey[i + 1];
 						string srMin = "";
 						srMin = dColMin.ToString( "0.0" );
 						srMin	= ( string )m_csColTable[srMin];
