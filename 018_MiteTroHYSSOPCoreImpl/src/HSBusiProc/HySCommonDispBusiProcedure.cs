@@ -281,7 +281,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSBusiProc
                 {
                     if (sFields[F_NAME].Length > 0)
                     {
-                        HySStockData csExternal = new HySStockData((HySObjectKind)HySDefine.COMMON_DISP_BUSIPROCEDURE, new HySID(sFields[F_NAME]));
+                        HySStockData csExternal = new HySStockData(HySDefine.COMMON_DISP_BUSIPROCEDURE, new HySID(sFields[F_NAME]));
                         csExternal.SetDataKind((HySObjectKind)HySDispDefine.STOCKDATA_KIND_EXTERNAL);
                         csExternal.SetSaveName(new HySString(sFields[F_NAME]));
                         HySDataHashTable csKeys = new HySDataHashTable();
