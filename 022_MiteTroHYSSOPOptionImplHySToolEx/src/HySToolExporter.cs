@@ -135,7 +135,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HySToolExport
             HySString crtFileFullPath = new HySString();
 
             // 出力ファイルのリストを回す
-            for (int i = 0; i < (long)csFileList.GetCount(); i++)
+            for (int i = 0; i < csFileList.GetCount(); i++)
             { 
                 // 現在のインデックスが指しているファイルのフルパスを取り出す
                 crtFileFullPath = (HySString)csFileList.GetData(i);
