@@ -29,9 +29,9 @@ namespace MiteTro.HYSSOP.OptionImpl.HSToolDelete
                 // This must run before Initialize, because resource lookups pass a null culture
                 // and so follow CurrentUICulture.
                 Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CurrentCulture; 
-                HSToolDeleteProgram pgmLibDel = new HSToolDeleteProgram();
-                pgmLibDel.Initialize();
-                pgmLibDel.DeleteTool();
+                HSToolDeleteProgram pgmToolDel = new HSToolDeleteProgram();
+                pgmToolDel.Initialize();
+                pgmToolDel.DeleteTool();
             }
             catch
             {
