@@ -358,29 +358,29 @@ namespace MiteTro.HYSSOP.OptionImpl.HSToolImportViewer
                     HSToolImportViewerProgram.ErrorLOG("HSToolImporter.CreateTarget", "展開対象外のエントリ:" + entryFilePath.ToString());
                     continue;
                 }
-                bool fileOk0 = entryFilePath.ToString().StartsWith("bin\\");
-                bool fileOk1 = entryFilePath.ToString().StartsWith("ToolIcon\\");
-                bool fileOk2 = entryFilePath.ToString().StartsWith("ToolManual\\");
-                bool fileOk3 = entryFilePath.ToString().StartsWith("VsToolProject\\");
+                bool bin = entryFilePath.ToString().StartsWith("bin\\");
+                bool icon = entryFilePath.ToString().StartsWith("ToolIcon\\");
+                bool manual = entryFilePath.ToString().StartsWith("ToolManual\\");
+                bool project = entryFilePath.ToString().StartsWith("VsToolProject\\");
 
                 // bin, ToolIcon and ToolManual keep their archive paths; anything else outside
                 // VsToolProject is neither extracted nor listed.
-                if (fileOk0 || fileOk1 || fileOk2)
+                if (bin || icon || manual)
                 {
                     // プロジェクトインポートに必要なファイルの抽出
                     // ハッシュテーブルにAddする必要はない
                     entryNameList.Add(entryFilePath);
                     csZipData.AddTargetEntry(entryFilePath);
                 }
-                else if (fileOk3)
+                else if (project)
                 {
                     // ビュワー開発プロジェクトをインポート
-                    int index1 = entryFilePath.IndexOf("\\");
+                    int nIndex = entryFilePath.IndexOf("\\");
                     // いったん先頭のグループを除外して、ファイル名の抜粋を行う
-                    if (index1 > 1)
+                    if (nIndex > 1)
                     {
                         HySString tmpOut = new HySString();
-                        entryFilePath.Substring(index1 + 1, ref tmpOut);
+                        entryFilePath.Substring(nIndex + 1, ref tmpOut);
 
                         // Redirects to ..\Source\HYSSOP\AddInSysTools\ relative to the home
                         // folder, i.e. a sibling source tree.
@@ -391,12 +391,12 @@ namespace MiteTro.HYSSOP.OptionImpl.HSToolImportViewer
                         csZipData.AddTargetEntry(tmpTrgetFilePath);
 
                         // ファイル名に含まれているディレクトリ名を取得する
-                        index1 = tmpOut.IndexOf("\\");
+                        nIndex = tmpOut.IndexOf("\\");
                         // Only the first directory level below VsToolProject is recorded; a
                         // one-character folder name or a file directly under it adds nothing.
-                        if (index1 > 1)
+                        if (nIndex > 1)
                         {
-                            string csFname = "..\\Source\\HYSSOP\\AddInSysTools\\" + tmpOut.ToString().Substring(0, index1);
+                            string csFname = "..\\Source\\HYSSOP\\AddInSysTools\\" + tmpOut.ToString().Substring(0, nIndex);
 
                             // 取得できたディレクトリ名は、ハッシュテーブルに保存
                             if (csEntryDir.Contains(csFname) == false)
