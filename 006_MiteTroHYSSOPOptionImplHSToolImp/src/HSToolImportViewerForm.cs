@@ -122,14 +122,14 @@ namespace MiteTro.HYSSOP.OptionImpl.HSToolImportViewer
             // On FAILED or DUPLICATE_FILENAME, pressing OK closes the dialog without importing.
             if (nRet == FAILED)
             {
-               DialogResult res2 = MessageBox.Show(
+               DialogResult res = MessageBox.Show(
                     MSG_ERR_TOOL_OVERWRITE,
                     MSGBOX_TITLE,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Error,
                     MessageBoxDefaultButton.Button1);
 
-               if (res2 == DialogResult.OK)
+               if (res == DialogResult.OK)
                 {
                     this.Close();
                     return;
@@ -238,7 +238,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSToolImportViewer
                 //アーカイブ内のエントリ名リストを取得し、展開先に同名のファイルが既に存在しないかチェック
                 m_csEntryList = expander.GetAllEntryName();
                 List<HySStringRoot> itemList = m_csEntryList;
-                HySFile hyne = null;
+                HySFile csTargetFile = null;
                 
                 for (int i = 0; i < itemList.Count; i++)
                 {
@@ -272,9 +272,9 @@ namespace MiteTro.HYSSOP.OptionImpl.HSToolImportViewer
 
                         // Entry paths are relative, so they are joined to the home directory with
                         // a backslash.
-                        hyne = new HySFile(HySEnvInf.GetHomeDirectory().ToString() +"\\"+ filestr.ToString());
+                        csTargetFile = new HySFile(HySEnvInf.GetHomeDirectory().ToString() +"\\"+ filestr.ToString());
 
-                        if (hyne.Exist())
+                        if (csTargetFile.Exist())
                         {
                             nRet = DUPLICATE_FILENAME;
                             // One existing file is enough to block the whole install, so the scan
@@ -282,7 +282,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSToolImportViewer
                             break;
                         }
                 
-                        hyne = null;
+                        csTargetFile = null;
                     }
                 }
             }
