@@ -65,8 +65,8 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                 }
                 else
                 {
-                    List<HySObjectKind> list2 = (List<HySObjectKind>) m_csDataTypeListTable[sPrjID];
-                    list2.Add(csDataKind);
+                    List<HySObjectKind> list = (List<HySObjectKind>) m_csDataTypeListTable[sPrjID];
+                    list.Add(csDataKind);
                 }
             }
             if (m_csDataSizeTable[key] == null)
@@ -100,45 +100,45 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                 {
                     HySObjectKind csDataKind = list[i];
                     string key = csDataKind.GetString().ToString() + sPrjID;
-                    bool flag = false;
-                    HySString info = HySEnvInf.GetEnvInf("BELVOLOR_D2_CELL_SERIAL_FILEOUT");
-                    if (info != null)
+                    bool serialFileOut = false;
+                    HySString setting = HySEnvInf.GetEnvInf("BELVOLOR_D2_CELL_SERIAL_FILEOUT");
+                    if (setting != null)
                     {
-                        flag = Convert.ToBoolean(info.ToString());
+                        serialFileOut = Convert.ToBoolean(setting.ToString());
                     }
-                    long num3 = 0L;
+                    long count = 0L;
                     // Only for 2D cell arrays with serial file output switched on is the count
                     // taken from the memory budget rather than the summed counts.
-                    if (csDataKind.ToString().StartsWith(typeof(McD2CellArrayTranInfo).FullName) && (flag != false))
+                    if (csDataKind.ToString().StartsWith(typeof(McD2CellArrayTranInfo).FullName) && (serialFileOut != false))
                     {
-                        long num4 = 0L;
-                        info = HySEnvInf.GetEnvInf("BELVOLOR_D2_CELL_SERIAL_LINE_AVAILABLE_MBYTES");
-                        if (info != null)
+                        long availableMBytes = 0L;
+                        setting = HySEnvInf.GetEnvInf("BELVOLOR_D2_CELL_SERIAL_LINE_AVAILABLE_MBYTES");
+                        if (setting != null)
                         {
-                            num4 = Convert.ToInt64(info.ToString());
+                            availableMBytes = Convert.ToInt64(setting.ToString());
                         }
-                        long num5 = (long) m_csDataSizeTable[key];
+                        long dataSize = (long) m_csDataSizeTable[key];
                         // The budget is in megabytes, where 0xf4240 = 1,000,000 bytes. For
                         // example, 50 MB with 2,000,000 bytes per object gives 25 objects. If the
                         // setting is absent, the count is 0.
-                        num3 = (num4 * 0xf4240L) / num5;
+                        count = (availableMBytes * 0xf4240L) / dataSize;
                     }
                     else
                     {
                         // This cast throws if SetUpperElmTimeStep never recorded a count for this
                         // key.
-                        num3 = (long) m_csDataNumTable[key];
+                        count = (long) m_csDataNumTable[key];
                     }
-                    LinkedList<McTranInfo> list2 = null;
+                    LinkedList<McTranInfo> pool = null;
                     // A pool that already exists keeps its current contents.
                     if (m_csDataListTable[key] == null)
                     {
-                        list2 = new LinkedList<McTranInfo>();
-                        m_csDataListTable.Add(key, list2);
-                        McTranInfo info2 = (McTranInfo) m_csDataTypeTable[key];
-                        for (long j = 0L; j < num3; j += 1L)
+                        pool = new LinkedList<McTranInfo>();
+                        m_csDataListTable.Add(key, pool);
+                        McTranInfo template = (McTranInfo) m_csDataTypeTable[key];
+                        for (long j = 0L; j < count; j += 1L)
                         {
-                            list2.AddFirst(info2.Clone());
+                            pool.AddFirst(template.Clone());
                         }
                     }
                 }
