@@ -167,24 +167,24 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                 // same send pattern, kind and lMaxDataNum is marked as shared and adds no count.
                 if (m_bCommonUseFlg)
                 {
-                    Hashtable hashtable = null;
+                    Hashtable signatureTable = null;
                     if (m_csCommonInstTablePrjID[sPrjID] == null)
                     {
-                        hashtable = new Hashtable();
-                        m_csCommonInstTablePrjID[sPrjID] = hashtable;
+                        signatureTable = new Hashtable();
+                        m_csCommonInstTablePrjID[sPrjID] = signatureTable;
                     }
                     else
                     {
-                        hashtable = (Hashtable) m_csCommonInstTablePrjID[sPrjID];
+                        signatureTable = (Hashtable) m_csCommonInstTablePrjID[sPrjID];
                     }
                     key = csDataKind.GetString().ToString() + sPrjID;
                     // The first call for an upper element records its signature and then falls
                     // through to add its count normally.
-                    if (hashtable.Contains(csCommonInfo.GetUpperElementID().ToString() + sPrjID))
+                    if (signatureTable.Contains(csCommonInfo.GetUpperElementID().ToString() + sPrjID))
                     {
-                        string str2 = (string) hashtable[csCommonInfo.GetUpperElementID().ToString() + sPrjID];
-                        string str3 = csCommonInfo.GetSendCellData().GetSendPatternID().ToString() + csDataKind.GetString() + lMaxDataNum;
-                        if (str2.Equals(str3))
+                        string storedSignature = (string) signatureTable[csCommonInfo.GetUpperElementID().ToString() + sPrjID];
+                        string signature = csCommonInfo.GetSendCellData().GetSendPatternID().ToString() + csDataKind.GetString() + lMaxDataNum;
+                        if (storedSignature.Equals(signature))
                         {
                             m_csCommonInstOKTable[csCommonInfo.GetUpperElementID().ToString() + sPrjID] = csCommonInfo.GetSendCellData().GetSendPatternID();
                             m_lNum += 1L;
@@ -193,61 +193,61 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                     }
                     else
                     {
-                        hashtable.Add(csCommonInfo.GetUpperElementID().ToString() + sPrjID, csCommonInfo.GetSendCellData().GetSendPatternID().ToString() + csDataKind.GetString() + lMaxDataNum);
+                        signatureTable.Add(csCommonInfo.GetUpperElementID().ToString() + sPrjID, csCommonInfo.GetSendCellData().GetSendPatternID().ToString() + csDataKind.GetString() + lMaxDataNum);
                     }
                 }
                 long num = lMaxDataNum;
                 // This cast throws if SetSimInfo was not called for the project. The catch below
                 // then skips the rest.
-                long num2 = (long) (double) m_csSimTimeStepTable[sPrjID];
-                long num3 = 0L;
+                long simTimeStep = (long) (double) m_csSimTimeStepTable[sPrjID];
+                long elmTimeStep = 0L;
                 if (csTimeStep != null)
                 {
-                    num3 = (long) csTimeStep.GetTime();
+                    elmTimeStep = (long) csTimeStep.GetTime();
                 }
                 else
                 {
-                    num3 = num2;
+                    elmTimeStep = simTimeStep;
                 }
-                long num4 = 0L;
+                long timeStep = 0L;
                 // The finer of the element step and the simulation step is used, because it yields
                 // more records over the term.
-                if (num2 > num3)
+                if (simTimeStep > elmTimeStep)
                 {
-                    num4 = num3;
+                    timeStep = elmTimeStep;
                 }
-                else if (num2 <= num3)
+                else if (simTimeStep <= elmTimeStep)
                 {
-                    num4 = num2;
+                    timeStep = simTimeStep;
                 }
-                double num5 = (double) m_csSimTermTable[sPrjID];
-                long num7 = 0L;
-                if (num4 == 0L)
+                double simTerm = (double) m_csSimTermTable[sPrjID];
+                long stepCount = 0L;
+                if (timeStep == 0L)
                 {
                     // A zero step would divide by zero, so the raw term is used as the count
                     // instead.
-                    num7 = (long) num5;
+                    stepCount = (long) simTerm;
                 }
                 else
                 {
                     // Example: a term of 86,400 with a step of 3,600 gives 24 steps. An
                     // lMaxDataNum of 100 then contributes 24.
-                    num7 = ((long) num5) / num4;
+                    stepCount = ((long) simTerm) / timeStep;
                 }
-                if (num > num7)
+                if (num > stepCount)
                 {
                     if (m_csDataNumTable[key] == null)
                     {
-                        m_csDataNumTable[key] = num7;
+                        m_csDataNumTable[key] = stepCount;
                     }
                     else
                     {
-                        long num8 = (long) m_csDataNumTable[key];
-                        num8 += num7;
-                        m_csDataNumTable[key] = num8;
+                        long total = (long) m_csDataNumTable[key];
+                        total += stepCount;
+                        m_csDataNumTable[key] = total;
                     }
                 }
-                else if (num <= num7)
+                else if (num <= stepCount)
                 {
                     if (m_csDataNumTable[key] == null)
                     {
@@ -255,9 +255,9 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                     }
                     else
                     {
-                        long num9 = (long) m_csDataNumTable[key];
-                        num9 += num;
-                        m_csDataNumTable[key] = num9;
+                        long total = (long) m_csDataNumTable[key];
+                        total += num;
+                        m_csDataNumTable[key] = total;
                     }
                 }
             }
