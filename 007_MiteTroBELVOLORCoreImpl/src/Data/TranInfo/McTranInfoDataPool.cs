@@ -196,7 +196,6 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                         signatureTable.Add(csCommonInfo.GetUpperElementID().ToString() + sPrjID, csCommonInfo.GetSendCellData().GetSendPatternID().ToString() + csDataKind.GetString() + lMaxDataNum);
                     }
                 }
-                long num = lMaxDataNum;
                 // This cast throws if SetSimInfo was not called for the project. The catch below
                 // then skips the rest.
                 long simTimeStep = (long) (double) m_csSimTimeStepTable[sPrjID];
@@ -234,7 +233,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                     // lMaxDataNum of 100 then contributes 24.
                     stepCount = ((long) simTerm) / timeStep;
                 }
-                if (num > stepCount)
+                if (lMaxDataNum > stepCount)
                 {
                     if (m_csDataNumTable[key] == null)
                     {
@@ -247,16 +246,16 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                         m_csDataNumTable[key] = total;
                     }
                 }
-                else if (num <= stepCount)
+                else if (lMaxDataNum <= stepCount)
                 {
                     if (m_csDataNumTable[key] == null)
                     {
-                        m_csDataNumTable[key] = num;
+                        m_csDataNumTable[key] = lMaxDataNum;
                     }
                     else
                     {
                         long total = (long) m_csDataNumTable[key];
-                        total += num;
+                        total += lMaxDataNum;
                         m_csDataNumTable[key] = total;
                     }
                 }
