@@ -295,10 +295,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
             for (int i = 0; i < list.Count; i++)
             {
                 key = list[i].GetString().ToString() + sPrjID;
-                LinkedList<McTranInfo> list2 = (LinkedList<McTranInfo>) m_csDataListTable[key];
-                if (list2 != null)
+                LinkedList<McTranInfo> pool = (LinkedList<McTranInfo>) m_csDataListTable[key];
+                if (pool != null)
                 {
-                    list2.Clear();
+                    pool.Clear();
                 }
                 m_csDataListTable.Remove(key);
                 m_csDataTypeTable.Remove(key);
@@ -310,13 +310,13 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
             m_csDataListTable.Remove(key);
             for (int j = 0; j < m_csClearObjNameList.Count; j++)
             {
-                string str2 = m_csClearObjNameList[j];
-                LinkedList<McTranInfo> list3 = (LinkedList<McTranInfo>) m_csDataListTable[str2];
-                if (list3 != null)
+                string sharedKey = m_csClearObjNameList[j];
+                LinkedList<McTranInfo> sharedList = (LinkedList<McTranInfo>) m_csDataListTable[sharedKey];
+                if (sharedList != null)
                 {
-                    list3.Clear();
+                    sharedList.Clear();
                 }
-                m_csDataListTable.Remove(str2);
+                m_csDataListTable.Remove(sharedKey);
             }
             m_csDataTypeTable.Remove(key);
             m_csDataNumTable.Remove(key);
@@ -346,10 +346,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                 }
                 else
                 {
-                    McTranInfo info2 = (McTranInfo) m_csDataTypeTable[key];
-                    if (info2 != null)
+                    McTranInfo template = (McTranInfo) m_csDataTypeTable[key];
+                    if (template != null)
                     {
-                        info = info2.Clone();
+                        info = template.Clone();
                     }
                 }
             }
@@ -368,58 +368,58 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
             McTranInfo info = null;
             LinkedList<McTranInfo> list = null;
             LinkedListNode<McTranInfo> node = null;
-            LinkedList<McTranInfo> list2 = null;
-            LinkedListNode<McTranInfo> node2 = null;
+            LinkedList<McTranInfo> sharedList = null;
+            LinkedListNode<McTranInfo> sharedNode = null;
             m_csMutex.Wait();
-            Hashtable hashtable = (Hashtable) m_csCommonInstTablePrjID[sPrjID];
+            Hashtable signatureTable = (Hashtable) m_csCommonInstTablePrjID[sPrjID];
             string key = csDataKind.GetString().ToString() + sPrjID;
-            string str2 = csCommonInfo.GetUpperElementID().ToString() + sPrjID;
+            string sharedKey = csCommonInfo.GetUpperElementID().ToString() + sPrjID;
             list = (LinkedList<McTranInfo>) m_csDataListTable[key];
-            list2 = (LinkedList<McTranInfo>) m_csDataListTable[str2];
+            sharedList = (LinkedList<McTranInfo>) m_csDataListTable[sharedKey];
             if (list != null)
             {
                 node = list.First;
-                if (list2 != null)
+                if (sharedList != null)
                 {
-                    node2 = list2.First;
+                    sharedNode = sharedList.First;
                 }
                 // When both lists are empty, a fresh clone is made instead of taking from a pool.
-                if ((node != null) || (node2 != null))
+                if ((node != null) || (sharedNode != null))
                 {
                     if (csCommonInfo.GetSendCellData() == null)
                     {
-                        McTranInfo info2 = (McTranInfo) m_csDataTypeTable[key];
-                        if (info2 != null)
+                        McTranInfo template = (McTranInfo) m_csDataTypeTable[key];
+                        if (template != null)
                         {
-                            info = info2.Clone();
+                            info = template.Clone();
                         }
                     }
                     else
                     {
                         HySTimeSeriesBase tranInfo = (HySTimeSeriesBase) csCommonInfo.GetSendCellData().GetTranInfo();
-                        string str3 = "";
+                        string maxHoldDataNum = "";
                         if (tranInfo != null)
                         {
-                            str3 = tranInfo.GetMaxHoldDataNum().ToString();
+                            maxHoldDataNum = tranInfo.GetMaxHoldDataNum().ToString();
                         }
                         // This signature must match the one stored by SetUpperElmTimeStep, so that
                         // GetMaxHoldDataNum here equals the lMaxDataNum used there.
-                        string str4 = csCommonInfo.GetSendCellData().GetSendPatternID().ToString() + csDataKind.GetString().ToString() + str3;
+                        string signature = csCommonInfo.GetSendCellData().GetSendPatternID().ToString() + csDataKind.GetString().ToString() + maxHoldDataNum;
                         if (m_csCommonInstOKTable.Contains(csCommonInfo.GetUpperElementID().ToString() + sPrjID))
                         {
                             // A missing signature table or entry counts as no match.
-                            string str5 = (hashtable == null) ? null : (string) hashtable[csCommonInfo.GetUpperElementID().ToString() + sPrjID];
-                            if (str4.Equals(str5))
+                            string storedSignature = (signatureTable == null) ? null : (string) signatureTable[csCommonInfo.GetUpperElementID().ToString() + sPrjID];
+                            if (signature.Equals(storedSignature))
                             {
-                                string str6 = csCommonInfo.GetUpperElementID().ToString() + sPrjID + csCommonInfo.GetSendCellData().GetSendPatternID().ToString();
-                                if (m_csCommonTable[str6] == null)
+                                string instanceKey = csCommonInfo.GetUpperElementID().ToString() + sPrjID + csCommonInfo.GetSendCellData().GetSendPatternID().ToString();
+                                if (m_csCommonTable[instanceKey] == null)
                                 {
-                                    Hashtable hashtable2 = new Hashtable();
-                                    if (m_csDataListTable[str2] == null)
+                                    Hashtable instanceByTime = new Hashtable();
+                                    if (m_csDataListTable[sharedKey] == null)
                                     {
-                                        list2 = new LinkedList<McTranInfo>();
-                                        m_csDataListTable.Add(str2, list2);
-                                        m_csClearObjNameList.Add(str2);
+                                        sharedList = new LinkedList<McTranInfo>();
+                                        m_csDataListTable.Add(sharedKey, sharedList);
+                                        m_csClearObjNameList.Add(sharedKey);
                                         // node is non-null here only if the kind's pool is
                                         // non-empty. If it is empty, this dereference throws.
                                         info = node.Value;
@@ -427,66 +427,66 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                                     }
                                     else
                                     {
-                                        list2 = (LinkedList<McTranInfo>) m_csDataListTable[str2];
-                                        node2 = list2.First;
-                                        if (node2 == null)
+                                        sharedList = (LinkedList<McTranInfo>) m_csDataListTable[sharedKey];
+                                        sharedNode = sharedList.First;
+                                        if (sharedNode == null)
                                         {
                                             info = node.Value;
                                             list.RemoveFirst();
                                         }
                                         else
                                         {
-                                            info = node2.Value;
-                                            list2.RemoveFirst();
+                                            info = sharedNode.Value;
+                                            sharedList.RemoveFirst();
                                         }
                                     }
                                     // The instance is stored under the sender's current time, so
                                     // later requests for the same time reuse it.
-                                    hashtable2.Add(((McSendCellData) csCommonInfo.GetSendCellData()).GetCurrentTime().GetTime(), info);
-                                    m_csCommonTable.Add(str6, hashtable2);
+                                    instanceByTime.Add(((McSendCellData) csCommonInfo.GetSendCellData()).GetCurrentTime().GetTime(), info);
+                                    m_csCommonTable.Add(instanceKey, instanceByTime);
                                 }
                                 else
                                 {
-                                    Hashtable hashtable3 = (Hashtable) m_csCommonTable[str6];
-                                    if (hashtable3[((McSendCellData) csCommonInfo.GetSendCellData()).GetCurrentTime().GetTime()] == null)
+                                    Hashtable instanceByTime = (Hashtable) m_csCommonTable[instanceKey];
+                                    if (instanceByTime[((McSendCellData) csCommonInfo.GetSendCellData()).GetCurrentTime().GetTime()] == null)
                                     {
-                                        if (m_csDataListTable[str2] == null)
+                                        if (m_csDataListTable[sharedKey] == null)
                                         {
-                                            list2 = new LinkedList<McTranInfo>();
-                                            m_csDataListTable.Add(str2, list2);
-                                            m_csClearObjNameList.Add(str2);
+                                            sharedList = new LinkedList<McTranInfo>();
+                                            m_csDataListTable.Add(sharedKey, sharedList);
+                                            m_csClearObjNameList.Add(sharedKey);
                                             info = node.Value;
                                             list.RemoveFirst();
                                         }
                                         else
                                         {
-                                            list2 = (LinkedList<McTranInfo>) m_csDataListTable[str2];
-                                            node2 = list2.First;
-                                            if (node2 == null)
+                                            sharedList = (LinkedList<McTranInfo>) m_csDataListTable[sharedKey];
+                                            sharedNode = sharedList.First;
+                                            if (sharedNode == null)
                                             {
                                                 info = node.Value;
                                                 list.RemoveFirst();
                                             }
                                             else
                                             {
-                                                info = node2.Value;
-                                                list2.RemoveFirst();
+                                                info = sharedNode.Value;
+                                                sharedList.RemoveFirst();
                                             }
                                         }
-                                        hashtable3.Add(((McSendCellData) csCommonInfo.GetSendCellData()).GetCurrentTime().GetTime(), info);
+                                        instanceByTime.Add(((McSendCellData) csCommonInfo.GetSendCellData()).GetCurrentTime().GetTime(), info);
                                     }
                                     else
                                     {
-                                        info = (McTranInfo) hashtable3[((McSendCellData) csCommonInfo.GetSendCellData()).GetCurrentTime().GetTime()];
+                                        info = (McTranInfo) instanceByTime[((McSendCellData) csCommonInfo.GetSendCellData()).GetCurrentTime().GetTime()];
                                     }
                                 }
                             }
                             else if (node == null)
                             {
-                                McTranInfo info3 = (McTranInfo) m_csDataTypeTable[key];
-                                if (info3 != null)
+                                McTranInfo template = (McTranInfo) m_csDataTypeTable[key];
+                                if (template != null)
                                 {
-                                    info = info3.Clone();
+                                    info = template.Clone();
                                 }
                             }
                             else
@@ -497,19 +497,19 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                             // This falls back to a clone when neither pool supplied an object.
                             if (info == null)
                             {
-                                McTranInfo info4 = (McTranInfo) m_csDataTypeTable[key];
-                                if (info4 != null)
+                                McTranInfo template = (McTranInfo) m_csDataTypeTable[key];
+                                if (template != null)
                                 {
-                                    info = info4.Clone();
+                                    info = template.Clone();
                                 }
                             }
                         }
                         else if (node == null)
                         {
-                            McTranInfo info5 = (McTranInfo) m_csDataTypeTable[key];
-                            if (info5 != null)
+                            McTranInfo template = (McTranInfo) m_csDataTypeTable[key];
+                            if (template != null)
                             {
-                                info = info5.Clone();
+                                info = template.Clone();
                             }
                         }
                         else
@@ -521,10 +521,10 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                 }
                 else
                 {
-                    McTranInfo info6 = (McTranInfo) m_csDataTypeTable[key];
-                    if (info6 != null)
+                    McTranInfo template = (McTranInfo) m_csDataTypeTable[key];
+                    if (template != null)
                     {
-                        info = info6.Clone();
+                        info = template.Clone();
                     }
                 }
             }
@@ -556,14 +556,14 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                     ((McD3CellArrayTranInfo) csData).ClearData();
                 }
                 LinkedList<McTranInfo> list = null;
-                string str = "";
+                string key = "";
                 if (CheckCommonInst(sPrjID, csDataKind, lMaxDataNum, csCommonInfo))
                 {
-                    str = csCommonInfo.GetUpperElementID().ToString() + sPrjID;
-                    if (m_csDataListTable[str] != null)
+                    key = csCommonInfo.GetUpperElementID().ToString() + sPrjID;
+                    if (m_csDataListTable[key] != null)
                     {
                         m_csMutex.Wait();
-                        list = (LinkedList<McTranInfo>) m_csDataListTable[str];
+                        list = (LinkedList<McTranInfo>) m_csDataListTable[key];
                         if (list != null)
                         {
                             list.AddLast(csData);
@@ -573,9 +573,9 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                 }
                 else
                 {
-                    str = csDataKind.GetString().ToString() + sPrjID;
+                    key = csDataKind.GetString().ToString() + sPrjID;
                     m_csMutex.Wait();
-                    list = (LinkedList<McTranInfo>) m_csDataListTable[str];
+                    list = (LinkedList<McTranInfo>) m_csDataListTable[key];
                     if (list != null)
                     {
                         list.AddLast(csData);
