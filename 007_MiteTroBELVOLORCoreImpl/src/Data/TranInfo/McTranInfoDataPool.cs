@@ -187,7 +187,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                         if (storedSignature.Equals(signature))
                         {
                             m_csCommonInstOKTable[csCommonInfo.GetUpperElementID().ToString() + sPrjID] = csCommonInfo.GetSendCellData().GetSendPatternID();
-                            m_lNum += 1L;
+                            m_lCommonInstNum += 1L;
                             return;
                         }
                     }
@@ -623,7 +623,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
         private static Hashtable m_csCommonInstTablePrjID = new Hashtable();
         private static Hashtable m_csCommonInstOKTable = new Hashtable();
         private static Hashtable m_csCommonTable = new Hashtable();
-        private static long m_lNum = 0L;
+        private static long m_lCommonInstNum = 0L;
         public static bool m_bCommonUseFlg = true;
         /// <summary>
         /// One lock guards the pool lists during take and return.
