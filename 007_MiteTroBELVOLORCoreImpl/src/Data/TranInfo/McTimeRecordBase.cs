@@ -23,32 +23,32 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
         /// </summary>
         public bool After(HySTime csTime)
         {
-            bool flag = false;
+            bool bAfter = false;
             if (this.m_csTime != null)
             {
-                flag = this.m_csTime.After(csTime);
+                bAfter = this.m_csTime.After(csTime);
             }
-            return flag;
+            return bAfter;
         }
 
         public bool Before(HySTime csTime)
         {
-            bool flag = false;
+            bool bBefore = false;
             if (this.m_csTime != null)
             {
-                flag = this.m_csTime.Before(csTime);
+                bBefore = this.m_csTime.Before(csTime);
             }
-            return flag;
+            return bBefore;
         }
 
         public bool EqualTime(HySTime csTime)
         {
-            bool flag = false;
+            bool bEqual = false;
             if (this.m_csTime != null)
             {
-                flag = this.m_csTime.Equals(csTime);
+                bEqual = this.m_csTime.Equals(csTime);
             }
-            return flag;
+            return bEqual;
         }
 
         public HySTime GetLastTime()
