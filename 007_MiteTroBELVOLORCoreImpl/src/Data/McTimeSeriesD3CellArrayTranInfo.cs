@@ -388,12 +388,12 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 		/// <param name="csOrgTran">コピーする情報</param>
 		public virtual void MakeRelayPortDataTransContinuity(McTranInfo csOrgTran){
 
-McTimeSeriesD3CellArrayTranInfo obj = csOrgTran as McTimeSeriesD3CellArrayTranInfo;
+McTimeSeriesD3CellArrayTranInfo csOrgCellArray = csOrgTran as McTimeSeriesD3CellArrayTranInfo;
 
-if(obj != null){
+if(csOrgCellArray != null){
 	// The common information is cloned rather than shared, so later changes on the source
 	// connection do not reach this one.
-	m_csCommonInfo = obj.GetCommonInf().Clone() as McTranInfoCommon;
+	m_csCommonInfo = csOrgCellArray.GetCommonInf().Clone() as McTranInfoCommon;
 }
 		}
 
