@@ -106,12 +106,12 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
 
             // Sizes are taken from the source array rather than from stored dimension fields, so
             // the copy always matches the source shape.
-            long num1 = csOrg.m_dD2DT.GetLength(0);
-            long num2 = csOrg.m_dD2DT.GetLength(1);
-            this.m_dD2DT = new Double[num1, num2];
-            for (long i = 0; i < num1; i++)
+            long lDim1 = csOrg.m_dD2DT.GetLength(0);
+            long lDim2 = csOrg.m_dD2DT.GetLength(1);
+            this.m_dD2DT = new Double[lDim1, lDim2];
+            for (long i = 0; i < lDim1; i++)
             {
-                for (long j = 0; j < num2; j++)
+                for (long j = 0; j < lDim2; j++)
                 {
                     this.m_dD2DT[i, j] = csOrg.m_dD2DT[i, j];
                 }
@@ -166,15 +166,15 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
 
             // For a 2D mesh source, the third length is the number of values per cell, not an
             // altitude count.
-            long num1 = csOrg.m_dD3DT.GetLength(0);
-            long num2 = csOrg.m_dD3DT.GetLength(1);
-            long num3 = csOrg.m_dD3DT.GetLength(2);
-            this.m_dD3DT = new Double[num1, num2, num3];
-            for (int i = 0; i < num1; i++)
+            long lDim1 = csOrg.m_dD3DT.GetLength(0);
+            long lDim2 = csOrg.m_dD3DT.GetLength(1);
+            long lDim3 = csOrg.m_dD3DT.GetLength(2);
+            this.m_dD3DT = new Double[lDim1, lDim2, lDim3];
+            for (int i = 0; i < lDim1; i++)
             {
-                for (int j = 0; j < num2; j++)
+                for (int j = 0; j < lDim2; j++)
                 {
-                    for (int k = 0; k < num3; k++)
+                    for (int k = 0; k < lDim3; k++)
                     {
                         this.m_dD3DT[i, j, k] = csOrg.m_dD3DT[i, j, k];
                     }
