@@ -67,13 +67,13 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
             // The target list is cleared first so records are replaced by the source's, not
             // appended after its own.
             this.m_csDataList.Clear();
-            int num = csOrg.m_csDataList.Count;
+            int iDataNum = csOrg.m_csDataList.Count;
             LinkedListNode<McOutRecordBase> cursor = null;
             McOutRecordBase work = null;
             cursor = csOrg.m_csDataList.First;
             // Each record is cloned rather than shared, so output from one copy never empties or
             // alters the other's pending queue.
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < iDataNum; i++)
             {
                 work = cursor.Value;
                 this.m_csDataList.AddLast(work.Clone());
