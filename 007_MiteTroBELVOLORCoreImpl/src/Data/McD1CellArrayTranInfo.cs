@@ -30,7 +30,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             base(((McCellArrayTranInfoPropertyInfo)csPropertyInfo).GetDim1(),
                 ((McCellArrayTranInfoPropertyInfo)csPropertyInfo).GetDimInCell())
         {
-            base.SetCellIDMngData(((McCellArrayTranInfoPropertyInfo)csPropertyInfo).GetCellIDMngData() as HySCellIDManageData);
+            base.SetCellIDMngData(((McCellArrayTranInfoPropertyInfo)csPropertyInfo).GetCellIDMngData());
             m_csCommonInfo.CreateMcReceiveCellData((McCellArrayTranInfoPropertyInfo)csPropertyInfo);
             m_csCommonInfo.GetReceiveCellData().SetTranInfo(this);
             SetNowVersion();
@@ -158,7 +158,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
                 csSPat.GetDimension(ref lDim1, ref lDim2, ref lDim3, ref lDimInCell);
                 Init(csCATPInfo.GetDim1(), lDimInCell, true);
             }
-            m_csCellIDMngData = csCATPInfo.GetCellIDMngData() as HySCellIDManageData;
+            m_csCellIDMngData = csCATPInfo.GetCellIDMngData();
         }
 
         public virtual void SetOnlineProperty(McPropertyInfoRoot csPropertyInfo)

@@ -37,8 +37,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 			// The cell ID management data is applied before the receive data is built from the
 			// same property information.
 			base.SetCellIDMngData(
-				((McCellArrayTranInfoPropertyInfo)csPropertyInfo).GetCellIDMngData()
-				as HySCellIDManageData);
+				((McCellArrayTranInfoPropertyInfo)csPropertyInfo).GetCellIDMngData());
 			m_csCommonInfo.CreateMcReceiveCellData(
 				(McCellArrayTranInfoPropertyInfo)csPropertyInfo);
 
@@ -228,7 +227,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 				= csCATPInfo.GetReceiveTranInfoPattern()
 				as McTranInfoPattern;
 			McReceiveCellData csRecvData
-				= m_csCommonInfo.GetReceiveCellData() as McReceiveCellData;
+				= m_csCommonInfo.GetReceiveCellData();
 
 			// The receive data is rebuilt, and its interpolation type set on both it and the
 			// common information, only when a receive pattern is given. Otherwise the receive data
@@ -238,7 +237,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 				//受信用
 				m_csCommonInfo.CreateMcReceiveCellData(csCATPInfo);
 				csRecvData =
-					m_csCommonInfo.GetReceiveCellData() as McReceiveCellData;
+					m_csCommonInfo.GetReceiveCellData();
 				csRecvData.SetInterpolateType(
 					csRPat.GetInterpolateType());
 				m_csCommonInfo.SetInterpolateType(
@@ -260,7 +259,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 					= csSPat.GetCellDataCharacteristic();
 				m_csCommonInfo.CreateSendCellData(csCATPInfo);
 				McSendCellData csSendData
-					= m_csCommonInfo.GetSendCellData() as McSendCellData;
+					= m_csCommonInfo.GetSendCellData();
 				csSendData.SetTranInfoPattern(csSPat);
 				csSendData.SetID(csSPat.GetPatternID());
 				csSendData.SetTranInfo(this);
@@ -277,8 +276,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 				Init(lDim1, lDim2, lDimInCell, true);
 			}
 			// The cell ID management data is replaced whether or not a send pattern was present.
-			m_csCellIDMngData = csCATPInfo.GetCellIDMngData()
-				as HySCellIDManageData;
+			m_csCellIDMngData = csCATPInfo.GetCellIDMngData();
 		}
 
 		public virtual void SetOnlineProperty(
@@ -458,8 +456,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 		{
 			((McCellArrayTranInfoPropertyInfo)csPropertyInfo).GetSendTranInfoPattern();
 			base.SetCellIDMngData(
-				((McCellArrayTranInfoPropertyInfo)csPropertyInfo).GetCellIDMngData()
-				as HySCellIDManageData);
+				((McCellArrayTranInfoPropertyInfo)csPropertyInfo).GetCellIDMngData());
 			m_csCommonInfo.CreateMcReceiveCellData(
 				(McCellArrayTranInfoPropertyInfo)csPropertyInfo);
 
@@ -654,7 +651,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 				= csCATPInfo.GetReceiveTranInfoPattern()
 				as McTranInfoPattern;
 			McReceiveCellData csRecvData
-				= m_csCommonInfo.GetReceiveCellData() as McReceiveCellData;
+				= m_csCommonInfo.GetReceiveCellData();
 			// The receive data is rebuilt only when a receive pattern is given. Otherwise the one
 			// from the constructor is kept.
 			if (csRPat != null)
@@ -662,7 +659,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 				//受信用
 				m_csCommonInfo.CreateMcReceiveCellData(csCATPInfo);
 				csRecvData =
-					m_csCommonInfo.GetReceiveCellData() as McReceiveCellData;
+					m_csCommonInfo.GetReceiveCellData();
 				csRecvData.SetInterpolateType(
 					csRPat.GetInterpolateType());
 				m_csCommonInfo.SetInterpolateType(
@@ -683,7 +680,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 					= csSPat.GetCellDataCharacteristic();
 				m_csCommonInfo.CreateSendCellData(csCATPInfo);
 				McSendCellData csSendData
-					= m_csCommonInfo.GetSendCellData() as McSendCellData;
+					= m_csCommonInfo.GetSendCellData();
 				csSendData.SetTranInfoPattern(csSPat);
 				csSendData.SetID(csSPat.GetPatternID());
 				csSendData.SetTranInfo(this);
@@ -700,8 +697,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 				lDim3 = csCATPInfo.GetDim3();
 				Init(lDim1, lDim2, lDim3, lDimInCell, true);
 			}
-			m_csCellIDMngData = csCATPInfo.GetCellIDMngData()
-				as HySCellIDManageData;
+			m_csCellIDMngData = csCATPInfo.GetCellIDMngData();
 		}
 
 		public virtual void SetOnlineProperty(
