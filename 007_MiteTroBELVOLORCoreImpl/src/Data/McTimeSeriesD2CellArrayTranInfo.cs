@@ -132,7 +132,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 
             this.Init(lCellDim, ((McCellArrayTranInfoPropertyInfo)csPropertyInfo).GetDim2(), lDataDimInCell);
 
-            this.SetCellIDMngData(((McCellArrayTranInfoPropertyInfo)csPropertyInfo).GetCellIDMngData() as HySCellIDManageData);
+            this.SetCellIDMngData(((McCellArrayTranInfoPropertyInfo)csPropertyInfo).GetCellIDMngData());
 
             this.m_csCommonInfo.CreateMcReceiveCellData((McCellArrayTranInfoPropertyInfo)csPropertyInfo);
 
@@ -448,7 +448,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             long lDataNum = csOrgCellArray.SetCursorPlus(this.GetLastTime());
             for (long i = 0; i < lDataNum; i++)
             {
-                csRecord = (McD2CellArrayTranInfo)csOrgCellArray.GetCursorData();
+                csRecord = csOrgCellArray.GetCursorData();
                 csOrgRecord = NewRecord();
                 // Uses CopyInfo where full copy uses CopyData.
                 csOrgRecord.CopyInfo(csRecord);
@@ -496,13 +496,13 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             if (csCellArrayInfo.GetReceiveTranInfoPattern() is McTranInfoPattern)
             {
                 m_csCommonInfo.CreateMcReceiveCellData(csCellArrayInfo);
-                McReceiveCellData   csRecvCellData = m_csCommonInfo.GetReceiveCellData() as McReceiveCellData;
+                McReceiveCellData   csRecvCellData = m_csCommonInfo.GetReceiveCellData();
                 csRecvCellData.SetInterpolateType(((McTranInfoPattern)csCellArrayInfo.GetReceiveTranInfoPattern()).GetInterpolateType());
                 m_csCommonInfo.SetInterpolateType(((McTranInfoPattern)csCellArrayInfo.GetReceiveTranInfoPattern()).GetInterpolateType());
             }
             // Throws if no receive data exists yet, meaning there is no receive pattern and the
             // constructor did not create it.
-            McReceiveCellData   csReceiveCellData = m_csCommonInfo.GetReceiveCellData() as McReceiveCellData;
+            McReceiveCellData   csReceiveCellData = m_csCommonInfo.GetReceiveCellData();
             csReceiveCellData.SetCellDataGetter(csCellArrayInfo.GetCellDataGetter());
             csReceiveCellData.SetTranInfo(this);
 
@@ -512,7 +512,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
                 this.m_csCellDataKind = ((McTranInfoPattern)csCellArrayInfo.GetSendTranInfoPattern()).GetCellDataCharacteristic();
 
                 m_csCommonInfo.CreateSendCellData(csCellArrayInfo);
-                McSendCellData   csSendCellData = m_csCommonInfo.GetSendCellData() as McSendCellData;
+                McSendCellData   csSendCellData = m_csCommonInfo.GetSendCellData();
                 csSendCellData.SetTranInfoPattern(((McTranInfoPattern)csCellArrayInfo.GetSendTranInfoPattern()));
                 csSendCellData.SetID(((McTranInfoPattern)csCellArrayInfo.GetSendTranInfoPattern()).GetPatternID());
                 csSendCellData.SetTranInfo(this);
@@ -532,7 +532,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 
 
             }
-            m_csCellIDMngData = csCellArrayInfo.GetCellIDMngData() as HySCellIDManageData;
+            m_csCellIDMngData = csCellArrayInfo.GetCellIDMngData();
 
             // A smaller limit only applies on the next AddData, which removes one record per call.
             this.SetMaxHoldDataNum(csCellArrayInfo.GetMaxRecordDataNum());

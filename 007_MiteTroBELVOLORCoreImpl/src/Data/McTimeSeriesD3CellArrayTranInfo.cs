@@ -102,11 +102,11 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 			// setup so the record kind exists before any record is drawn.
 			Init(lCellDim1, lCellDim2, lCellDim3, lDataDimInCell);	//インスタンスの初期化
 
-			base.SetCellIDMngData(((McCellArrayTranInfoPropertyInfo)csPropertyInfo).GetCellIDMngData() as HySCellIDManageData);
+			base.SetCellIDMngData(((McCellArrayTranInfoPropertyInfo)csPropertyInfo).GetCellIDMngData());
 
 			m_csCommonInfo.CreateMcReceiveCellData((McCellArrayTranInfoPropertyInfo)csPropertyInfo);
 
-			m_csCommonInfo.GetReceiveCellData().SetTranInfo(this as McTranInfo);
+			m_csCommonInfo.GetReceiveCellData().SetTranInfo(this);
 
 			SetNowVersion();
 		}
@@ -412,7 +412,7 @@ if(csOrgCellArray != null){
 			if(csPropInfo == null) return;
 
 			McTranInfoPattern csReceiveInfoPtn = csPropInfo.GetReceiveTranInfoPattern() as McTranInfoPattern;
-			McReceiveCellData csReceiveCellData = m_csCommonInfo.GetReceiveCellData() as McReceiveCellData;
+			McReceiveCellData csReceiveCellData = m_csCommonInfo.GetReceiveCellData();
 
 			// Receive cell data is recreated only when a receive pattern is given; otherwise the
 			// existing object is reused, and it must already exist or the calls below fail.
@@ -421,14 +421,14 @@ if(csOrgCellArray != null){
 				//受信要求に関するセル情報データを生成する
 				m_csCommonInfo.CreateMcReceiveCellData(csPropInfo);
 
-				csReceiveCellData = m_csCommonInfo.GetReceiveCellData() as McReceiveCellData;
+				csReceiveCellData = m_csCommonInfo.GetReceiveCellData();
 				csReceiveCellData.SetInterpolateType(csReceiveInfoPtn.GetInterpolateType());
 				m_csCommonInfo.SetInterpolateType(csReceiveInfoPtn.GetInterpolateType());
 
 			}
 
 			csReceiveCellData.SetCellDataGetter(csPropInfo.GetCellDataGetter());
-			csReceiveCellData.SetTranInfo(this as McTranInfo);
+			csReceiveCellData.SetTranInfo(this);
 
 			McTranInfoPattern csTranInfoPtn = csPropInfo.GetSendTranInfoPattern() as McTranInfoPattern;
 
@@ -441,7 +441,7 @@ if(csOrgCellArray != null){
 				//送信データ要求に関するセル情報データを生成する
 				m_csCommonInfo.CreateSendCellData(csPropInfo);
 
-				McSendCellData csSendCellData = m_csCommonInfo.GetSendCellData() as McSendCellData;
+				McSendCellData csSendCellData = m_csCommonInfo.GetSendCellData();
 
 				csSendCellData.SetTranInfoPattern(csTranInfoPtn);
 				csSendCellData.SetID(csTranInfoPtn.GetPatternID());
@@ -458,7 +458,7 @@ if(csOrgCellArray != null){
 				Init(lDim1, lDim2, lDim3, lDataDimInCell);
 			}
 
-			m_csCellIDMngData = csPropInfo.GetCellIDMngData() as HySCellIDManageData;
+			m_csCellIDMngData = csPropInfo.GetCellIDMngData();
 
 			//保持データ数（マルチレートで時間ステップごと、そして時系列モードで時系列を保持するに必要）
 			this.SetMaxHoldDataNum(csPropInfo.GetMaxRecordDataNum());
