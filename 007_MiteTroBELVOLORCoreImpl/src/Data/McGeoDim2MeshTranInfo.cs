@@ -76,7 +76,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             Init(lKind, lLonDim, lLatDim, lDimension, true);
             // IDマネージャデータの引渡し
             SetCellIDMngData(((McCellArrayTranInfoPropertyInfo)csPropertyInfo).
-                             GetCellIDMngData() as HySCellIDManageData);
+                             GetCellIDMngData());
             // 格納パターンの引き渡し
             m_csCommonInfo.CreateMcReceiveCellData((McGeoMeshTranInfoPropertyInfo)csPropertyInfo);
             // The receive holder must point back at this instance after it is created, otherwise
@@ -260,13 +260,13 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
                 csPropInfo.GetReceiveTranInfoPattern() as McTranInfoPattern;
             // Receive holder already present; used as is when no receive pattern is configured,
             // and dereferenced below without a null check.
-            McReceiveCellData csReceiveData = m_csCommonInfo.GetReceiveCellData() as McReceiveCellData;
+            McReceiveCellData csReceiveData = m_csCommonInfo.GetReceiveCellData();
             if (csReceivePattern != null)
             {
                 // A receive pattern rebuilds the holder, so the interpolation type must be set
                 // again on both the new holder and the shared info.
                 m_csCommonInfo.CreateMcReceiveCellData(csPropInfo);
-                csReceiveData = m_csCommonInfo.GetReceiveCellData() as McReceiveCellData;
+                csReceiveData = m_csCommonInfo.GetReceiveCellData();
                 csReceiveData.SetInterpolateType(csReceivePattern.GetInterpolateType());
                 m_csCommonInfo.SetInterpolateType(csReceivePattern.GetInterpolateType());
             }
@@ -287,7 +287,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 
                 // 伝搬情報データの設定
                 m_csCommonInfo.CreateSendCellData(csPropInfo);
-                McSendCellData csSendData = m_csCommonInfo.GetSendCellData() as McSendCellData;
+                McSendCellData csSendData = m_csCommonInfo.GetSendCellData();
                 csSendData.SetTranInfoPattern(csSendPattern);
                 // The send holder takes the send pattern's ID as its own.
                 csSendData.SetID(csSendPattern.GetPatternID());
@@ -296,7 +296,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             if (m_csCellArray != null)
             {
                 HySCellIDManageData csIDManageData =
-                    csPropInfo.GetCellIDMngData() as HySCellIDManageData;
+                    csPropInfo.GetCellIDMngData();
                 m_csCellArray.SetCellIDMngData(csIDManageData);
             }
         }

@@ -71,7 +71,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             Init(lKind, lLonDim, lLatDim, lAltDim, lDimension, true);
             // IDマネージャデータの引渡し
             SetCellIDMngData(((McCellArrayTranInfoPropertyInfo)csPropertyInfo).
-                             GetCellIDMngData() as HySCellIDManageData);
+                             GetCellIDMngData());
             // 格納パターンの引き渡し
             m_csCommonInfo.CreateMcReceiveCellData((McGeoMeshTranInfoPropertyInfo)csPropertyInfo);
             // Links the new receive holder back to this instance.
@@ -239,13 +239,13 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             McTranInfoPattern csReceivePattern =
                 csPropInfo.GetReceiveTranInfoPattern() as McTranInfoPattern;
             // Used as is when no receive pattern exists; dereferenced below without a null check.
-            McReceiveCellData csReceiveData = m_csCommonInfo.GetReceiveCellData() as McReceiveCellData;
+            McReceiveCellData csReceiveData = m_csCommonInfo.GetReceiveCellData();
             if (csReceivePattern != null)
             {
                 // A receive pattern rebuilds the holder, so interpolation is set again on both
                 // objects.
                 m_csCommonInfo.CreateMcReceiveCellData(csPropInfo);
-                csReceiveData = m_csCommonInfo.GetReceiveCellData() as McReceiveCellData;
+                csReceiveData = m_csCommonInfo.GetReceiveCellData();
                 csReceiveData.SetInterpolateType(csReceivePattern.GetInterpolateType());
                 m_csCommonInfo.SetInterpolateType(csReceivePattern.GetInterpolateType());
             }
@@ -266,7 +266,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
 
                 // 伝搬情報データの設定
                 m_csCommonInfo.CreateSendCellData(csPropInfo);
-                McSendCellData csSendData = m_csCommonInfo.GetSendCellData() as McSendCellData;
+                McSendCellData csSendData = m_csCommonInfo.GetSendCellData();
                 csSendData.SetTranInfoPattern(csSendPattern);
                 // The send holder takes the send pattern's ID.
                 csSendData.SetID(csSendPattern.GetPatternID());
@@ -275,7 +275,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             if (m_csCellArray != null)
             {
                 HySCellIDManageData csIDManageData =
-                    csPropInfo.GetCellIDMngData() as HySCellIDManageData;
+                    csPropInfo.GetCellIDMngData();
                 m_csCellArray.SetCellIDMngData(csIDManageData);
             }
         }

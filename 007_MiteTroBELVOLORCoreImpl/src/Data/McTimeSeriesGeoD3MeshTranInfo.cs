@@ -33,7 +33,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         {
             McGeoMeshTranInfoPropertyInfo csInfo = (McGeoMeshTranInfoPropertyInfo)csPropertyInfo;
             m_lMaxDataNum = csInfo.GetMaxRecordDataNum();
-            m_csCellIDMngData = csInfo.GetCellIDMngData() as HySCellIDManageData;
+            m_csCellIDMngData = csInfo.GetCellIDMngData();
             m_csCommonInfo.CreateMcReceiveCellData(csInfo);
             m_csCommonInfo.GetReceiveCellData().SetTranInfo(this);
         }
@@ -153,7 +153,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
             {
                 m_csCellDataKind = csSend.GetCellDataCharacteristic();
             }
-            m_csCellIDMngData = csInfo.GetCellIDMngData() as HySCellIDManageData;
+            m_csCellIDMngData = csInfo.GetCellIDMngData();
             SetMaxHoldDataNum(csInfo.GetMaxRecordDataNum());
         }
 
