@@ -149,7 +149,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data
         /// <summary>ID of the receiving element (that of the transfer data's connection when it was not known at creation).</summary>
         public virtual HySID GetLowerElementID()
         {
-            McTranInfo csTranInfo = m_csTranInfo as McTranInfo;
+            McTranInfo csTranInfo = m_csTranInfo;
             return (m_csLowerElementID == null && csTranInfo != null) ? csTranInfo.GetLowerElementID() : m_csLowerElementID;
         }
 
