@@ -460,7 +460,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
                     // Both side objects must be set before the mutual object is returned. The
                     // downstream one is passed first.
                     mutual.SetTranInfo(downstreamTranInfo, upstreamTranInfo);
-                    csTransData = mutual as McTimeSeriesMutualCellTranInfor;
+                    csTransData = mutual;
                 }
             }
             return csTransData;
@@ -758,7 +758,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             m_csCalModelInforList = new HySDataLinkedList();
             McModelInfo csInfo = null;
             // Control groups are registered as group type and hidden in the part library.
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_CAL_MODEL_CTL,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_CAL_MODEL_CTL,
                                             McModelLibraryDefine.HYM_MODEL_SUBSYSTEM, McModelLibraryDefine.MODEL_NAME_SUBSYSTEM,
                                             McDefine.MODEL_TYPE_GROUP);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_SUBSYSTEM);
@@ -767,7 +767,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetLibraryDispMode(false);
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_CAL_MODEL_CTL,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_CAL_MODEL_CTL,
                                          McModelLibraryDefine.HYM_MODEL_HYDRAULIC_CONVERGENCE_CTL_H24, McModelLibraryDefine.MODEL_NAME_HYDRAULIC_CONVERGENCE_CTL_H24,
                                          McDefine.MODEL_TYPE_GROUP);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_HYDRAULIC_CONVERGENCE_CTL_H24);
@@ -779,7 +779,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
 
 
             // The idle entry has no display mode call, so it keeps the default display mode.
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_CAL_ETC,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_CAL_ETC,
                                             McModelLibraryDefine.HYM_MODEL_IDLE, McModelLibraryDefine.MODEL_NAME_IDLE);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_IDLE);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -787,7 +787,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultModel");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_CAL_ETC,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.MODEL_CLASSIFICATION_CAL_ETC,
                                             McModelLibraryDefine.HYM_MODEL_DATA_MERGE, McModelLibraryDefine.MODEL_NAME_DATA_MERGE);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_JUNCTION);
             csInfo.SetVersionInf("Ver.1.0");
@@ -795,7 +795,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetLibraryDispMode(false);
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_OUTPUT_MODEL,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.DIVISION_OUTPUT_MODEL,
                                                   McModelLibraryDefine.MODEL_CLASSIFICATION_OUTPUT_SPF_FILE,
                                                   McModelLibraryDefine.HYM_MODEL_CALRESULT_DBA_OUT,
                                                   McModelLibraryDefine.MODEL_NAME_CALRESULT_DBA_OUT);
@@ -806,7 +806,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetLibraryDispMode(false);
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(),
+            csInfo = new McModelInfo(GetFactoryID(),
                                                   McModelLibraryDefine.MODEL_CLASSIFICATION_OUTPUT_SCREEN,
                                                   McModelLibraryDefine.MODEL_SCREEN_OUT_LINES,
                                                   McModelLibraryDefine.MODEL_NAME_SCREEN_OUT_LINES);
@@ -818,7 +818,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetAttachedScreenKind(true);
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(),
+            csInfo = new McModelInfo(GetFactoryID(),
                                                   McModelLibraryDefine.MODEL_CLASSIFICATION_OUTPUT_SCREEN,
                                                   McModelLibraryDefine.MODEL_SCREEN_OUT_HYETO_HYDRO,
                                                   McModelLibraryDefine.MODEL_NAME_SCREEN_OUT_HYETO_HYDRO);
@@ -829,7 +829,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetAttachedScreenKind(true);
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(),
+            csInfo = new McModelInfo(GetFactoryID(),
                                                   McModelLibraryDefine.MODEL_CLASSIFICATION_OUTPUT_SCREEN,
                                                   McModelLibraryDefine.MODEL_SCREEN_OUT_REVERBED,
                                                   McModelLibraryDefine.MODEL_NAME_SCREEN_OUT_REVERBED);
@@ -840,7 +840,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetAttachedScreenKind(true);
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_CONST_FORM,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_CONST_FORM,
                                            McTranInfoDefine.D1_CELL, McTranInfoDefine.NAME_D1_CELL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D1_CELL);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -848,7 +848,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_CONST_FORM,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_CONST_FORM,
                                           McTranInfoDefine.D2_CELL, McTranInfoDefine.NAME_D2_CELL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D2_CELL);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -856,7 +856,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_CONST_FORM,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_CONST_FORM,
                                           McTranInfoDefine.D3_CELL, McTranInfoDefine.NAME_D3_CELL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D3_CELL);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -864,7 +864,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_SERIAL_FORM,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_SERIAL_FORM,
                                            McTranInfoDefine.SINGLE_CELL_SERIAL, McTranInfoDefine.NAME_SINGLE_CELL_SERIAL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_SINGLE_CELL_SERIAL);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -872,7 +872,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_SERIAL_FORM,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_SERIAL_FORM,
                                           McTranInfoDefine.D1_CELL_SERIAL, McTranInfoDefine.NAME_D1_CELL_SERIAL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D1_CELL_SERIAL);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -880,7 +880,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_SERIAL_FORM,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_SERIAL_FORM,
                                           McTranInfoDefine.D2_CELL_SERIAL, McTranInfoDefine.NAME_D2_CELL_SERIAL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D2_CELL_SERIAL);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -888,7 +888,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_SERIAL_FORM,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_STD_SERIAL_FORM,
                                           McTranInfoDefine.D3_CELL_SERIAL, McTranInfoDefine.NAME_D3_CELL_SERIAL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D3_CELL_SERIAL);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -896,14 +896,14 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
                                            McTranInfoDefine.D1_GIS, McTranInfoDefine.NAME_D1_GIS);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D1_GIS);
             csInfo.SetVersionInf("Ver.1.0 ");
             csInfo.SetCreatorInf("MiteTro");
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
                                           McTranInfoDefine.D2_GIS_MESH, McTranInfoDefine.NAME_D2_GIS_MESH);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D2_GIS_MESH);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -911,7 +911,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
                                           McTranInfoDefine.D3_GIS_MESH, McTranInfoDefine.NAME_D3_GIS_MESH);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D3_GIS_MESH);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -919,14 +919,14 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
                                            McTranInfoDefine.D1_GIS_SERIAL, McTranInfoDefine.NAME_D1_GIS_SERIAL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D1_GIS_SERIAL);
             csInfo.SetVersionInf("Ver.1.0 ");
             csInfo.SetCreatorInf("MiteTro");
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
                                           McTranInfoDefine.D2_GIS_MESH_SERIAL, McTranInfoDefine.NAME_D2_GIS_MESH_SERIAL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D2_GIS_MESH_SERIAL);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -934,7 +934,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_GIS_FORM,
                                           McTranInfoDefine.D3_GIS_MESH_SERIAL, McTranInfoDefine.NAME_D3_GIS_MESH_SERIAL);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_D3_GIS_MESH_SERIAL);
             csInfo.SetVersionInf("Ver.1.0 ");
@@ -942,7 +942,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetIconName("DefaultCnnct");
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_MUTUAL_FORM,
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, McModelLibraryDefine.MODEL_CLASSIFICATION_TRAN_MUTUAL_FORM,
                                                       McTranInfoDefine.MUTUAL_D1_TRAN_SERIAL,
                                                       McTranInfoDefine.NAME_D1_MUTUAL_SERIAL);
             csInfo.SetSummaryInf("相互通信データ");
@@ -953,7 +953,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
 
             // Prototype formats use a classification built from a literal kind string, not a
             // library constant. They are hidden from the library.
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, new HySObjectKind("TRAN_PROTO_FORM"),
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, new HySObjectKind("TRAN_PROTO_FORM"),
                                            McTranInfoDefine.TRNINF_MULTI_SERIAL_PROTOTYPE,
                                            McTranInfoDefine.TRNINF_NAME_MULTI_SERIAL_PROTOTYPE);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_TRNINF_MULTI_SERIAL_PROTOTYPE);
@@ -964,7 +964,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetLibraryDispMode(false);
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, new HySObjectKind("TRAN_PROTO_FORM"),
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, new HySObjectKind("TRAN_PROTO_FORM"),
                                            McTranInfoDefine.TRNINF_1DIM_SERIAL_PROTOTYPE,
                                            McTranInfoDefine.TRNINF_NAME_1DIM_SERIAL_PROTOTYPE);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_TRNINF_1DIM_SERIAL_PROTOTYPE);
@@ -974,7 +974,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
             csInfo.SetLibraryDispMode(false);
             m_csCalModelInforList.AddLast(csInfo);
 
-            csInfo = new McModelInfo((HySID)GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, new HySObjectKind("TRAN_PROTO_FORM"),
+            csInfo = new McModelInfo(GetFactoryID(), McModelLibraryDefine.DIVISION_TRANSINFORMATION, new HySObjectKind("TRAN_PROTO_FORM"),
                                            McTranInfoDefine.TRNINF_2DIM_SERIAL_PROTOTYPE,
                                            McTranInfoDefine.TRNINF_NAME_2DIM_SERIAL_PROTOTYPE);
             csInfo.SetSummaryInf(BelvolorImplResources.MODEL_SUMMARY_TRNINF_2DIM_SERIAL_PROTOTYPE);
