@@ -631,7 +631,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Controller
             // can list every element that cannot run.
             if (m_csCalModel == null)
             {
-                csErrorInf.AddSimuErrorData(m_csID, (HySKind)McModelLibraryDefine.ELEMENT, BelvolorImplResources.STATEMENT_MCCALMODEL_NO_SET);
+                csErrorInf.AddSimuErrorData(m_csID, McModelLibraryDefine.ELEMENT, BelvolorImplResources.STATEMENT_MCCALMODEL_NO_SET);
                 bRet = false;
             }
             else
@@ -646,7 +646,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Controller
                 {
                     HySLog.LogOut(HySLog.ONLINE, "McCmnElement::Calculate", BelvolorImplResources.STATEMENT_CATCH_EXCEPTION + BelvolorImplResources.STATEMENT_IN_CLASS + m_csCalModel.ToString() + ".IsAbleToCalculate() :: " + e.Message);
                     McLog.DebugOut(m_csCalModel.GetSimulationTime(), GetID(), McLog.SYSTEM, "Exception Catch", BelvolorImplResources.STATEMENT_IN_CLASS + m_csCalModel.ToString() + ".IsAbleToCalculate() :: " + e.Message);
-                    csErrorInf.AddSimuErrorData(GetID(), (HySKind)McModelLibraryDefine.ELEMENT, BelvolorImplResources.STATEMENT_CATCH_EXCEPTION + BelvolorImplResources.STATEMENT_IN_CLASS + m_csCalModel.ToString() + ".IsAbleToCalculate() :: " + e.Message);
+                    csErrorInf.AddSimuErrorData(GetID(), McModelLibraryDefine.ELEMENT, BelvolorImplResources.STATEMENT_CATCH_EXCEPTION + BelvolorImplResources.STATEMENT_IN_CLASS + m_csCalModel.ToString() + ".IsAbleToCalculate() :: " + e.Message);
                     bRet = false;
                 }
             }
@@ -675,7 +675,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Controller
                     McStructErrorInfo csErrorInfo = HySCommonInfoHash.GetCorrespondData(McDefine.CALCULATION_ERROR_INF, GetOwnerProjectID()) as McStructErrorInfo;
                     if (csErrorInfo != null)
                     {
-                        csErrorInfo.AddSimuErrorData(GetID(), (HySKind)McModelLibraryDefine.ELEMENT, BelvolorImplResources.STATEMENT_OVER_EXEP_CATCH + BelvolorImplResources.STATEMENT_IN_CLASS + m_csCalModel.ToString() + ".Calculate() :: " + es.Message);
+                        csErrorInfo.AddSimuErrorData(GetID(), McModelLibraryDefine.ELEMENT, BelvolorImplResources.STATEMENT_OVER_EXEP_CATCH + BelvolorImplResources.STATEMENT_IN_CLASS + m_csCalModel.ToString() + ".Calculate() :: " + es.Message);
                     }
                     lRet = -1;
                 }
@@ -686,7 +686,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Controller
                     McStructErrorInfo csErrorInfo = HySCommonInfoHash.GetCorrespondData(McDefine.CALCULATION_ERROR_INF, GetOwnerProjectID()) as McStructErrorInfo;
                     if (csErrorInfo != null)
                     {
-                        csErrorInfo.AddSimuErrorData(GetID(), (HySKind)McModelLibraryDefine.ELEMENT, BelvolorImplResources.STATEMENT_CATCH_EXCEPTION + BelvolorImplResources.STATEMENT_IN_CLASS + m_csCalModel.ToString() + ".Calculate() :: " + e.Message);
+                        csErrorInfo.AddSimuErrorData(GetID(), McModelLibraryDefine.ELEMENT, BelvolorImplResources.STATEMENT_CATCH_EXCEPTION + BelvolorImplResources.STATEMENT_IN_CLASS + m_csCalModel.ToString() + ".Calculate() :: " + e.Message);
                     }
                     lRet = -1;
                 }
