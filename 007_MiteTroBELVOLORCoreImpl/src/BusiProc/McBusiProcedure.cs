@@ -476,7 +476,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.BusiProc
                 if (lSubEventNo == McDefine.HYM_STRUCT_FILE_WRITE_REQUEST)
                 {
                     csStruct = (csFile.Open(HySFile.OPEN_MODE.CREATE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.MK_DIR) == 0
-                        && csFile.DataWrite((HySDataRoot)csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO))) ? csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO) : null;
+                        && csFile.DataWrite(csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO))) ? csContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO) : null;
                 }
                 else if (csFile.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR) == 0)
                 {

@@ -574,7 +574,7 @@ namespace MiteTro.BELVOLOR.CoreImpl.Model
 			for (long lCharaIndex = 0; lCharaIndex < csCharaInfo.GetDataNumber(); lCharaIndex++)
 			{
 				// ストックデータにデータクラスをセットする
-				HySStockData csDataInfo = (HySStockData)csBaseStockData.Clone() ;
+				HySStockData csDataInfo = csBaseStockData.Clone() ;
 
 				// 記録単位ごとにデータ型を生成
 				HySObjectKind csClass = GetSingleDataKind(csCharaInfo, lCharaIndex);
