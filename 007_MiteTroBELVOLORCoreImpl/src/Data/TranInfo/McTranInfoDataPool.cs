@@ -442,13 +442,13 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                                     }
                                     // The instance is stored under the sender's current time, so
                                     // later requests for the same time reuse it.
-                                    instanceByTime.Add(((McSendCellData) csCommonInfo.GetSendCellData()).GetCurrentTime().GetTime(), info);
+                                    instanceByTime.Add(csCommonInfo.GetSendCellData().GetCurrentTime().GetTime(), info);
                                     m_csCommonTable.Add(instanceKey, instanceByTime);
                                 }
                                 else
                                 {
                                     Hashtable instanceByTime = (Hashtable) m_csCommonTable[instanceKey];
-                                    if (instanceByTime[((McSendCellData) csCommonInfo.GetSendCellData()).GetCurrentTime().GetTime()] == null)
+                                    if (instanceByTime[csCommonInfo.GetSendCellData().GetCurrentTime().GetTime()] == null)
                                     {
                                         if (m_csDataListTable[sharedKey] == null)
                                         {
@@ -473,11 +473,11 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                                                 sharedList.RemoveFirst();
                                             }
                                         }
-                                        instanceByTime.Add(((McSendCellData) csCommonInfo.GetSendCellData()).GetCurrentTime().GetTime(), info);
+                                        instanceByTime.Add(csCommonInfo.GetSendCellData().GetCurrentTime().GetTime(), info);
                                     }
                                     else
                                     {
-                                        info = (McTranInfo) instanceByTime[((McSendCellData) csCommonInfo.GetSendCellData()).GetCurrentTime().GetTime()];
+                                        info = (McTranInfo) instanceByTime[csCommonInfo.GetSendCellData().GetCurrentTime().GetTime()];
                                     }
                                 }
                             }
