@@ -513,9 +513,9 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorModelDLLWrapper
             if (l_bRet)
             {
                 //時刻情報の書き込み
-                ((McCmnElementOutData)((McCmnElementOutData)csData)).SetTimeData(McStateCalModelBase.CAL_DONE_TIME, m_csCalDoneSimulationTime);
-                ((McCmnElementOutData)((McCmnElementOutData)csData)).SetTimeData(McStateCalModelBase.FINAL_GOAL_TIME, m_csFinalGoalTime);
-                ((McCmnElementOutData)((McCmnElementOutData)csData)).SetTimeData(McStateCalModelBase.ORG_DLT_TIME, m_csOrgDltTime);
+                ((McCmnElementOutData)csData).SetTimeData(McStateCalModelBase.CAL_DONE_TIME, m_csCalDoneSimulationTime);
+                ((McCmnElementOutData)csData).SetTimeData(McStateCalModelBase.FINAL_GOAL_TIME, m_csFinalGoalTime);
+                ((McCmnElementOutData)csData).SetTimeData(McStateCalModelBase.ORG_DLT_TIME, m_csOrgDltTime);
             }
             return l_bRet;
         }
@@ -533,9 +533,9 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorModelDLLWrapper
             {
                 // Read only when the base read succeeded; values are cast to HySTime, so a file
                 // with other types fails here. A missing key keeps the current value.
-                m_csCalDoneSimulationTime = (HySTime)((McCmnElementOutData)((McCmnElementOutData)csData)).GetTimeData(McStateCalModelBase.CAL_DONE_TIME) ?? m_csCalDoneSimulationTime;
-                m_csFinalGoalTime = (HySTime)((McCmnElementOutData)((McCmnElementOutData)csData)).GetTimeData(McStateCalModelBase.FINAL_GOAL_TIME) ?? m_csFinalGoalTime;
-                m_csOrgDltTime = (HySTime)((McCmnElementOutData)((McCmnElementOutData)csData)).GetTimeData(McStateCalModelBase.ORG_DLT_TIME) ?? m_csOrgDltTime;
+                m_csCalDoneSimulationTime = (HySTime)((McCmnElementOutData)csData).GetTimeData(McStateCalModelBase.CAL_DONE_TIME) ?? m_csCalDoneSimulationTime;
+                m_csFinalGoalTime = (HySTime)((McCmnElementOutData)csData).GetTimeData(McStateCalModelBase.FINAL_GOAL_TIME) ?? m_csFinalGoalTime;
+                m_csOrgDltTime = (HySTime)((McCmnElementOutData)csData).GetTimeData(McStateCalModelBase.ORG_DLT_TIME) ?? m_csOrgDltTime;
             }
             return l_bRet;
         }
