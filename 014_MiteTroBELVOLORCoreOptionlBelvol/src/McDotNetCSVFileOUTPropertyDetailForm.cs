@@ -304,7 +304,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
                     McDefine.ValKind kindBuff = 0;
 
                     long lBuff = 0;
-                    double dBuff = (double)0.0f;
+                    double dBuff = 0.0f;
                     string sBuff = "";
 
                     hsBuff = new HySString("OUTTIME_LAG");
@@ -313,7 +313,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
                     if (((McPropertyInfo)m_csPropertyInfo).GetInfoType(hsBuff, ref tipsBuff, ref kindBuff) == true)
                     {
                         cPropertyInfo.AddInfoType(hsBuff, tipsBuff, kindBuff);
-                        dBuff = (double)(double)Interval_UpDown.Value;
+                        dBuff = (double)Interval_UpDown.Value;
                         cPropertyInfo.SetInfo(hsBuff, dBuff);
                     }
 
@@ -461,7 +461,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
             HySString tipsBuff = new HySString();
             McDefine.ValKind kindBuff = 0;
 
-            double dBuff = (double)0.0f;
+            double dBuff = 0.0f;
             double dBuffCur = 0.0;
             long lBuff = 0;
             long lBuffCur = 0;
@@ -477,7 +477,7 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
                 hsName = new HySString("OUTTIME_LAG");
                 if (((McModelPropertyInfo)m_csOriginalPropertyInfo).GetInfoType(hsName, ref tipsBuff, ref kindBuff) == true)
                 {
-                    dBuff = (double)(double)Interval_UpDown.Value;
+                    dBuff = (double)Interval_UpDown.Value;
                     ((McModelPropertyInfo)m_csOriginalPropertyInfo).GetInfo(hsName, ref dBuffCur);
                     if (dBuff != dBuffCur)
                     {
