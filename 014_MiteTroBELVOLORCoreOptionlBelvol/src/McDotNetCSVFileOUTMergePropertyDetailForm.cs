@@ -134,7 +134,7 @@ public class McDotNetCSVFileOUTMergePropertyDetailForm : McDotNetModelCellProper
             if (csInputModelInfo != null) {
                 McCellArrayTranInfoPropertyInfo csTranInfoPropertyInfo = csInputModelInfo.GetPropertyInfo() as McCellArrayTranInfoPropertyInfo;
                 if (csTranInfoPropertyInfo != null) {
-                    sElementID = (HySString)csTranInfoPropertyInfo.GetUpperModelInfo().GetElementID().GetString();
+                    sElementID = csTranInfoPropertyInfo.GetUpperModelInfo().GetElementID().GetString();
                     // Only element IDs that contain a '-' can match; the part before the first '-'
                     // is kept, and a non-empty user name is appended in brackets. For example,
                     // "E12-3" with user name "Gauge" gives "E12[Gauge]".
@@ -174,7 +174,7 @@ public class McDotNetCSVFileOUTMergePropertyDetailForm : McDotNetModelCellProper
             if (csInputModelInfo != null) {
                 McCellArrayTranInfoPropertyInfo csTranInfoPropertyInfo = csInputModelInfo.GetPropertyInfo() as McCellArrayTranInfoPropertyInfo;
                 if (csTranInfoPropertyInfo != null) {
-                    sTempElementID = (HySString)csTranInfoPropertyInfo.GetUpperModelInfo().GetElementID().GetString();
+                    sTempElementID = csTranInfoPropertyInfo.GetUpperModelInfo().GetElementID().GetString();
                     // Unlike CheckElementID, an ID without a '-' is still listed, but unchanged
                     // and without the user name. Such an entry will then fail CheckElementID the
                     // next time the dialog opens, which forces the list to be rebuilt.
