@@ -95,7 +95,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             HySString str = null;
             for (long i = 1L; i <= this.m_lScreenNum; i += 1L)
             {
-                str = (HySString)this.m_csScreenKeyList[(int)((int)(i - 1L))];
+                str = (HySString)this.m_csScreenKeyList[(int)(i - 1L)];
                 screen2 = (HySScreen)this.m_csScreenTbl[str];
                 if ((screen2 != null) && ((HySDotNetScreen)screen2).IsFocusOn())
                 {
@@ -411,7 +411,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             McGraphicsElement element = null;
             for (long i = 0L; i < this.m_lScreenNum; i += 1L)
             {
-                str = (HySString)this.m_csScreenKeyList[(int)((int)i)];
+                str = (HySString)this.m_csScreenKeyList[(int)i];
                 if (csElmentID != null)
                 {
                     if (str.Equal(csElmentID.GetString()))
@@ -463,7 +463,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             HySString str = null;
             for (long i = 0L; i < this.m_lScreenNum; i += 1L)
             {
-                str = (HySString)this.m_csScreenKeyList[(int)((int)i)];
+                str = (HySString)this.m_csScreenKeyList[(int)i];
                 if (str.Equal(csElement.GetID().GetString()))
                 {
                     base2 = (McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str];
@@ -553,7 +553,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             HySString str = null;
             for (long i = 0L; i < this.m_lScreenNum; i += 1L)
             {
-                str = (HySString)this.m_csScreenKeyList[(int)((int)i)];
+                str = (HySString)this.m_csScreenKeyList[(int)i];
                 if (str.Equal(csStructInfo.GetID().GetString()))
                 {
                     base2 = (McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str];
@@ -699,7 +699,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 this.SetScreenStatus(true);
                 for (long i = 0L; i < this.m_lScreenNum; i += 1L)
                 {
-                    str = (HySString)this.m_csScreenKeyList[(int)((int)i)];
+                    str = (HySString)this.m_csScreenKeyList[(int)i];
                     ((McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str]).ShowScreen();
                 }
                 HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_BROADCAST_SCREEN);
@@ -1179,7 +1179,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             HySString str = null;
             for (long i = this.m_lScreenNum; i > 0L; i -= 1L)
             {
-                str = (HySString)this.m_csScreenKeyList[(int)((int)(i - 1L))];
+                str = (HySString)this.m_csScreenKeyList[(int)(i - 1L)];
                 ((McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str]).CloseScreen();
             }
         }
@@ -1189,7 +1189,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             HySString str = null;
             for (long i = 1L; i <= this.m_lScreenNum; i += 1L)
             {
-                str = (HySString)this.m_csScreenKeyList[(int)((int)(i - 1L))];
+                str = (HySString)this.m_csScreenKeyList[(int)(i - 1L)];
                 if (str.Equal(csElmentID.GetString()))
                 {
                     ((McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str]).CloseScreen();
@@ -1412,7 +1412,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 
         public HySString GetProjectID()
         {
-            return (HySString)this.m_csProjectInfData.GetProjectID().GetString();
+            return this.m_csProjectInfData.GetProjectID().GetString();
         }
 
         public void GetDispKind()
