@@ -254,13 +254,12 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         public override bool IsSavedProject()
         {
-            bool flag = true;
             McSimulationStatus status = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
             if (status.GetModelSaveStatus() == McSimulationStatus.ModelSaveStatus.UNSAVED)
             {
                 return false;
             }
-            return flag;
+            return true;
         }
 
         public void ModelFormSimulationOperate(long lCallBackNo)
@@ -774,10 +773,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         public void NoticeClosed()
         {
             HySString str = null;
-            int num = 0;
             for (long i = this.m_lScreenNum; i > 0L; i -= 1L)
             {
-                str = (HySString)this.m_csScreenKeyList[num];
+                str = (HySString)this.m_csScreenKeyList[0];
                 ((McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str]).CloseScreen();
                 if (this.m_csScreenKeyList.Contains(str))
                 {
@@ -880,8 +878,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 // HYM_NOTICE_DATACONTAINER_SET.
                 if (subEventNo == McDefine.HYM_DATACONTAINER_SEND)
                 {
-                    object obj3 = ((HySEventObject)csEvent).GetData();
-                    this.m_csDataContainer = (HySSimulationDataContainer)obj3;
+                    this.m_csDataContainer = (HySSimulationDataContainer)((HySEventObject)csEvent).GetData();
                     McStructInfo csStructInfo = (McStructInfo)this.m_csDataContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO);
                     this.m_csModelCtlForm.CheckModelDispOff(csStructInfo);
                     McStructCheckData csStructCheckData = (McStructCheckData)this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO);
@@ -889,12 +886,10 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     this.m_csProjectName = this.m_csProjectInfData.GetDispProjectName();
                     this.m_csModelCtlForm.SetStructInfo(csStructInfo);
                     this.m_csModelCtlForm.SetStructCheckData(csStructCheckData);
-                    object obj5 = this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
-                    McSimulationStatus status = (McSimulationStatus)obj5;
+                    McSimulationStatus status = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
                     this.m_csModelCtlForm.SetMask(status.GetCalcStatus(), false);
                     this.ReDrawScreen((HySID)this.m_csDataContainer.GetID());
-                    object obj6 = this.m_csVJob;
-                    ((HySDotNetViewerJob)obj6).ActivateAllScreen();
+                    ((HySDotNetViewerJob)this.m_csVJob).ActivateAllScreen();
                     // The form became active before its container came (its broadcast had no
                     // data): the other screens learn the active project now.
                     if (base.IsActive())
@@ -902,8 +897,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                         this.m_bActive = false;
                         this.NoticeActive();
                     }
-                    HySViewer csViewer = this.m_csDotNetVeiewer;
-                    ((HySDotNetViewer)csViewer).GetMainForm().Cursor = Cursors.Default;
+                    ((HySDotNetViewer)this.m_csDotNetVeiewer).GetMainForm().Cursor = Cursors.Default;
                     obj2 = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.ARBITRARY_EVENT);
                     obj2.SetToSimKind(toSimKind);
                     obj2.SetSuppID(suppID);
@@ -912,8 +906,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 }
                 else if (subEventNo == McDefine.HYM_MODELLOG_DISP_REQUEST)
                 {
-                    object obj7 = this.m_csDataContainer.GetData(McDefine.HYM_DATA_LOG_INFO);
-                    McModelLogData data = (McModelLogData)obj7;
+                    McModelLogData data = (McModelLogData)this.m_csDataContainer.GetData(McDefine.HYM_DATA_LOG_INFO);
                     this.m_csModelCtlForm.ClearModelLogData();
                     this.m_csModelCtlForm.SetModelLogData(data);
                     flag = true;
@@ -923,26 +916,22 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             {
                 if (subEventNo == McDefine.HYM_ELEMENT_MODEL_SET)
                 {
-                    object obj8 = ((HySEventObject)csEvent).GetData();
-                    this.m_csModelCtlForm.ElementModelSet((McModelInfo)obj8);
+                    this.m_csModelCtlForm.ElementModelSet((McModelInfo)((HySEventObject)csEvent).GetData());
                     flag = true;
                 }
                 else if (subEventNo == McDefine.HYM_INPUT_DATA_SET)
                 {
-                    object data = ((HySEventObject)csEvent).GetData();
-                    this.m_csModelCtlForm.InputDataSet((McModelInfo)data);
+                    this.m_csModelCtlForm.InputDataSet((McModelInfo)((HySEventObject)csEvent).GetData());
                     flag = true;
                 }
                 else if (subEventNo == McDefine.HYM_OUTPUT_DATA_SET)
                 {
-                    object obj9 = ((HySEventObject)csEvent).GetData();
-                    this.m_csModelCtlForm.OutputDataSet((McModelInfo)obj9);
+                    this.m_csModelCtlForm.OutputDataSet((McModelInfo)((HySEventObject)csEvent).GetData());
                     flag = true;
                 }
                 else if (subEventNo == McDefine.HYM_TRANSMISSION_INFORMATION_TYPE_SET)
                 {
-                    object obj10 = ((HySEventObject)csEvent).GetData();
-                    this.m_csModelCtlForm.TransInfoTypeSet((McModelInfo)obj10);
+                    this.m_csModelCtlForm.TransInfoTypeSet((McModelInfo)((HySEventObject)csEvent).GetData());
                     flag = true;
                 }
                 else if (subEventNo == McDefine.HYM_LIBRARY_DATA_CANCEL)
@@ -959,12 +948,10 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 }
                 else if (subEventNo == McDefine.HYM_NOTICE_STRUCT_FILE_READ_REQUEST)
                 {
-                    object obj11 = this.m_csDataContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO);
-                    McStructInfo info2 = (McStructInfo)obj11;
+                    McStructInfo info2 = (McStructInfo)this.m_csDataContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO);
                     this.m_csModelCtlForm.CheckModelDispOff(info2);
                     this.m_csModelCtlForm.SetStructInfo(info2);
-                    object obj12 = this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO);
-                    McStructCheckData data5 = (McStructCheckData)obj12;
+                    McStructCheckData data5 = (McStructCheckData)this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO);
                     // After a structure file is read, all earlier check results are cleared,
                     // removed from the end so the indexes stay valid. The status is reset to "not
                     // constructed, unsaved, initial".
@@ -975,8 +962,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                         num--;
                     }
                     this.m_csModelCtlForm.SetStructCheckData(data5);
-                    object obj13 = this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
-                    McSimulationStatus status2 = (McSimulationStatus)obj13;
+                    McSimulationStatus status2 = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
                     status2.SetModelConStatus(McSimulationStatus.ModelConstructionStatus.NOT_CONSTRUCTED);
                     status2.SetModelModStatus(McSimulationStatus.ModelModificationStatus.UNMODIFIED);
                     status2.SetModelSaveStatus(McSimulationStatus.ModelSaveStatus.UNSAVED);
@@ -995,12 +981,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 }
                 else if (subEventNo == McDefine.HYM_INCORPORATE_PROJECT)
                 {
-                    object obj14 = ((HySEventObject)csEvent).GetData();
-                    HySSimulationDataContainer container = (HySSimulationDataContainer)obj14;
-                    object data6 = container.GetData(McDefine.HYM_DATA_STRUCT_INFO);
-                    McStructInfo info3 = (McStructInfo)data6;
-                    object obj16 = container.GetData(McDefine.HYM_DATA_PROJECT_INFO);
-                    McProjectInfData data7 = (McProjectInfData)obj16;
+                    HySSimulationDataContainer container = (HySSimulationDataContainer)((HySEventObject)csEvent).GetData();
+                    McStructInfo info3 = (McStructInfo)container.GetData(McDefine.HYM_DATA_STRUCT_INFO);
+                    McProjectInfData data7 = (McProjectInfData)container.GetData(McDefine.HYM_DATA_PROJECT_INFO);
                     HySString projectName = data7.GetProjectName();
                     HySFactoryManager factoryManager = ((MiteTro.HYSSOP.CoreImpl.HSViewer.HySViewerBase)this.m_csDotNetVeiewer).GetFactoryManager();
                     McFigureUnityFactory factory = null;
@@ -1023,8 +1006,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 }
                 else if (subEventNo == McDefine.HYM_MODEL_LIBRARY_TREE_DATA)
                 {
-                    object obj19 = ((HySEventObject)csEvent).GetData();
-                    McTreeData data8 = (McTreeData)obj19;
+                    McTreeData data8 = (McTreeData)((HySEventObject)csEvent).GetData();
                     this.m_csModelCtlForm.PopupMenuMakeLibraryTree(data8);
                 }
             }
@@ -1033,8 +1015,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 if ((eventNo == HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION) || (eventNo == HySEventObject.NOTICE_NG_MODEL_CONSTRUCTION))
                 {
                     GC.Collect();
-                    object obj20 = this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
-                    McSimulationStatus status3 = (McSimulationStatus)obj20;
+                    McSimulationStatus status3 = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
                     if (eventNo == HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION)
                     {
                         this.m_csModelCtlForm.SetMask(status3.GetCalcStatus(), false);
@@ -1046,27 +1027,23 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     this.m_csModelCtlForm.ClearModelLogData();
                     // The check data is copied before it is handed to the form, so the form does
                     // not share the container's object.
-                    object obj21 = HySDataDuplicate.DupliCateData(this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO));
-                    McStructCheckData data9 = (McStructCheckData)obj21;
+                    McStructCheckData data9 = (McStructCheckData)HySDataDuplicate.DupliCateData(this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO));
                     this.m_csModelCtlForm.SetStructCheckData(data9);
                     this.m_csModelCtlForm.HistoryFileUpdateModelConstruction();
                     flag = true;
                 }
                 else if (eventNo == HySEventObject.NOTICE_START_SIMULATION)
                 {
-                    object obj22 = HySDataDuplicate.DupliCateData(this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO));
-                    McStructCheckData data10 = (McStructCheckData)obj22;
+                    McStructCheckData data10 = (McStructCheckData)HySDataDuplicate.DupliCateData(this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO));
                     this.m_csModelCtlForm.SetStructCheckData(data10);
-                    object obj23 = this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
-                    McSimulationStatus status4 = (McSimulationStatus)obj23;
+                    McSimulationStatus status4 = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
                     this.m_csModelCtlForm.SetMask(status4.GetCalcStatus(), true);
                     this.m_csModelCtlForm.HistoryFileUpdateModelConstruction();
                     flag = true;
                 }
                 else if (eventNo == HySEventObject.NOTICE_INITIALIZE_SIMULATION)
                 {
-                    object obj24 = this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
-                    McSimulationStatus status5 = (McSimulationStatus)obj24;
+                    McSimulationStatus status5 = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
                     // A failed initialization masks the form and shows the log and check results.
                     // A successful one only clears the log.
                     if (subEventNo == McDefine.HYM_OK_SUBEVENT)
@@ -1078,11 +1055,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     {
                         this.m_csModelCtlForm.SetMask(status5.GetCalcStatus(), true);
                         this.m_csModelCtlForm.ClearModelLogData();
-                        object obj25 = this.m_csDataContainer.GetData(McDefine.HYM_DATA_LOG_INFO);
-                        McModelLogData data11 = (McModelLogData)obj25;
+                        McModelLogData data11 = (McModelLogData)this.m_csDataContainer.GetData(McDefine.HYM_DATA_LOG_INFO);
                         this.m_csModelCtlForm.SetModelLogData(data11);
-                        object obj26 = HySDataDuplicate.DupliCateData(this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO));
-                        McStructCheckData data12 = (McStructCheckData)obj26;
+                        McStructCheckData data12 = (McStructCheckData)HySDataDuplicate.DupliCateData(this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO));
                         this.m_csModelCtlForm.SetStructCheckData(data12);
                     }
                     this.m_csModelCtlForm.HistoryFileUpdateModelConstruction();
@@ -1090,15 +1065,12 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 }
                 else if (((eventNo == HySEventObject.NOTICE_PAUSE_SIMULATION) || (eventNo == HySEventObject.NOTICE_STOP_SIMULATION)) || ((eventNo == HySEventObject.NOTICE_SIMULATION_ABEND) || (eventNo == HySEventObject.NOTICE_COMPLETE_SIMULATION)))
                 {
-                    object obj27 = this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
-                    McSimulationStatus status6 = (McSimulationStatus)obj27;
+                    McSimulationStatus status6 = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
                     this.m_csModelCtlForm.SetMask(status6.GetCalcStatus(), true);
-                    object obj28 = HySDataDuplicate.DupliCateData(this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO));
-                    McStructCheckData data13 = (McStructCheckData)obj28;
+                    McStructCheckData data13 = (McStructCheckData)HySDataDuplicate.DupliCateData(this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO));
                     this.m_csModelCtlForm.SetStructCheckData(data13);
                     this.m_csModelCtlForm.ClearModelLogData();
-                    object obj29 = this.m_csDataContainer.GetData(McDefine.HYM_DATA_LOG_INFO);
-                    McModelLogData data14 = (McModelLogData)obj29;
+                    McModelLogData data14 = (McModelLogData)this.m_csDataContainer.GetData(McDefine.HYM_DATA_LOG_INFO);
                     this.m_csModelCtlForm.SetModelLogData(data14);
                     this.m_csModelCtlForm.HistoryFileUpdateModelConstruction();
                     flag = true;
@@ -1327,11 +1299,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         public override bool GetCalculationFlg()
         {
             bool flag = false;
-            object obj2 = null;
             if (this.m_csDataContainer != null)
             {
-                obj2 = this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
-                McSimulationStatus status = (McSimulationStatus)obj2;
+                McSimulationStatus status = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
                 if (status.GetCalcStatus() == McSimulationStatus.CalculationStatus.CALCULATING)
                 {
                     flag = true;
