@@ -90,20 +90,20 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         public MiteTro.HYSSOP.Interface.HSViewer.HySScreen GetFocusOnScreen()
         {
-            HySScreen screen = null;
-            HySScreen screen2 = null;
-            HySString str = null;
+            HySScreen csFocusScreen = null;
+            HySScreen csScreen = null;
+            HySString csKey = null;
             for (long i = 1L; i <= this.m_lScreenNum; i += 1L)
             {
-                str = (HySString)this.m_csScreenKeyList[(int)(i - 1L)];
-                screen2 = (HySScreen)this.m_csScreenTbl[str];
-                if ((screen2 != null) && ((HySDotNetScreen)screen2).IsFocusOn())
+                csKey = (HySString)this.m_csScreenKeyList[(int)(i - 1L)];
+                csScreen = (HySScreen)this.m_csScreenTbl[csKey];
+                if ((csScreen != null) && ((HySDotNetScreen)csScreen).IsFocusOn())
                 {
-                    screen = screen2;
+                    csFocusScreen = csScreen;
                     break;
                 }
             }
-            return screen;
+            return csFocusScreen;
         }
 
         /// <summary>
@@ -143,12 +143,12 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         public override void Terminate()
         {
-            HySString str = null;
+            HySString csKey = null;
             HySScreen screen = null;
             for (long i = 1L; i <= this.m_lScreenNum; i += 1L)
             {
-                str = (HySString)this.m_csScreenKeyList[(int)(i - 1L)];
-                screen = (HySScreen)this.m_csScreenTbl[str.ToString()];
+                csKey = (HySString)this.m_csScreenKeyList[(int)(i - 1L)];
+                screen = (HySScreen)this.m_csScreenTbl[csKey.ToString()];
                 if (screen != null)
                 {
                     screen.Terminate();
@@ -219,11 +219,11 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             this.m_csModelCtlForm.WindowState = FormWindowState.Normal;
             this.FitInMainWindow();
             this.m_csModelCtlForm.SimpleMapDispInitial();
-            HySString str = null;
+            HySString csKey = null;
             for (long i = 0L; i < this.m_lScreenNum; i += 1L)
             {
-                str = (HySString)this.m_csScreenKeyList[(int)i];
-                ((McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str]).InitiateScreen();
+                csKey = (HySString)this.m_csScreenKeyList[(int)i];
+                ((McDotNetModelPropertyScreenBase)this.m_csScreenTbl[csKey]).InitiateScreen();
             }
         }
 
@@ -405,41 +405,41 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         public void RefreshmentPropety(HySIdentifier csElmentID)
         {
-            HySString str = null;
-            McDotNetModelPropertyScreenBase base2 = null;
+            HySString csKey = null;
+            McDotNetModelPropertyScreenBase csScreen = null;
             McGraphicsElement element = null;
             for (long i = 0L; i < this.m_lScreenNum; i += 1L)
             {
-                str = (HySString)this.m_csScreenKeyList[(int)i];
+                csKey = (HySString)this.m_csScreenKeyList[(int)i];
                 if (csElmentID != null)
                 {
-                    if (str.Equal(csElmentID.GetString()))
+                    if (csKey.Equal(csElmentID.GetString()))
                     {
-                        base2 = (McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str];
-                        element = this.m_csModelTbl[str] as McGraphicsElement;
+                        csScreen = (McDotNetModelPropertyScreenBase)this.m_csScreenTbl[csKey];
+                        element = this.m_csModelTbl[csKey] as McGraphicsElement;
                         if (element != null)
                         {
-                            this.m_csModelInfoTbl[str] = (McModelInfo)HySDataDuplicate.DupliCateData(element.GetModelInfo());
-                            base2.SetElementName(element.GetElementName());
-                            base2.SetModelPropertyInfo(element.GetModelInfo().GetPropertyInfo());
-                            base2.SetModelInitialInfo(element.GetModelInfo().GetInitialInfo());
+                            this.m_csModelInfoTbl[csKey] = (McModelInfo)HySDataDuplicate.DupliCateData(element.GetModelInfo());
+                            csScreen.SetElementName(element.GetElementName());
+                            csScreen.SetModelPropertyInfo(element.GetModelInfo().GetPropertyInfo());
+                            csScreen.SetModelInitialInfo(element.GetModelInfo().GetInitialInfo());
                         }
-                        base2.RefreshmentForm();
+                        csScreen.RefreshmentForm();
                         return;
                     }
                 }
                 else
                 {
-                    base2 = (McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str];
-                    element = this.m_csModelTbl[str] as McGraphicsElement;
+                    csScreen = (McDotNetModelPropertyScreenBase)this.m_csScreenTbl[csKey];
+                    element = this.m_csModelTbl[csKey] as McGraphicsElement;
                     if (element != null)
                     {
-                        this.m_csModelInfoTbl[str] = (McModelInfo)HySDataDuplicate.DupliCateData(element.GetModelInfo());
-                        base2.SetElementName(element.GetElementName());
-                        base2.SetModelPropertyInfo(element.GetModelInfo().GetPropertyInfo());
-                        base2.SetModelInitialInfo(element.GetModelInfo().GetInitialInfo());
+                        this.m_csModelInfoTbl[csKey] = (McModelInfo)HySDataDuplicate.DupliCateData(element.GetModelInfo());
+                        csScreen.SetElementName(element.GetElementName());
+                        csScreen.SetModelPropertyInfo(element.GetModelInfo().GetPropertyInfo());
+                        csScreen.SetModelInitialInfo(element.GetModelInfo().GetInitialInfo());
                     }
-                    base2.RefreshmentForm();
+                    csScreen.RefreshmentForm();
                 }
             }
         }
@@ -457,16 +457,16 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         public void ShowModelPropertyScreen(McGraphicsElement csElement)
         {
-            McDotNetModelPropertyScreenBase base2 = null;
-            McDotNetModelPropertyScreenBase base3 = null;
-            HySString str = null;
+            McDotNetModelPropertyScreenBase csScreen = null;
+            McDotNetModelPropertyScreenBase csOldestScreen = null;
+            HySString csKey = null;
             for (long i = 0L; i < this.m_lScreenNum; i += 1L)
             {
-                str = (HySString)this.m_csScreenKeyList[(int)i];
-                if (str.Equal(csElement.GetID().GetString()))
+                csKey = (HySString)this.m_csScreenKeyList[(int)i];
+                if (csKey.Equal(csElement.GetID().GetString()))
                 {
-                    base2 = (McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str];
-                    base2.ActivateForm();
+                    csScreen = (McDotNetModelPropertyScreenBase)this.m_csScreenTbl[csKey];
+                    csScreen.ActivateForm();
                     return;
                 }
             }
@@ -474,8 +474,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             if (csElement.GetModelInfo().GetModelKind().GetString().ToString() != string.Empty)
             {
                 this.m_csModelCtlForm.SetConnectionInfo(csElement);
-                base2 = ((McDotNetViewerJob)this.m_csVJob).CreatePropertyScreen(this.m_csKindID, this.m_csID, csElement.GetModelInfo().GetLibraryID(), csElement.GetModelInfo().GetModelKind()) as McDotNetModelPropertyScreenBase;
-                if (base2 == null)
+                csScreen = ((McDotNetViewerJob)this.m_csVJob).CreatePropertyScreen(this.m_csKindID, this.m_csID, csElement.GetModelInfo().GetLibraryID(), csElement.GetModelInfo().GetModelKind()) as McDotNetModelPropertyScreenBase;
+                if (csScreen == null)
                 {
                     // Fallback screens are chosen by the concrete property info type. The more
                     // specific types are tested before the general screen.
@@ -484,59 +484,59 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     {
                         if (propertyInfo is McCellModelPropertyInfo)
                         {
-                            base2 = new McDotNetModelCellPropertyScreen();
+                            csScreen = new McDotNetModelCellPropertyScreen();
                         }
                         else if (propertyInfo is McGeoMeshTranInfoPropertyInfo)
                         {
-                            base2 = new McDotNetTranInfoGeoPropertyScreen();
+                            csScreen = new McDotNetTranInfoGeoPropertyScreen();
                         }
                         else if (propertyInfo is McMutualTranInfoProperty)
                         {
-                            base2 = new McDotNetMutualTranforPropertyScreen();
+                            csScreen = new McDotNetMutualTranforPropertyScreen();
                         }
                         else if (propertyInfo is McCellArrayTranInfoPropertyInfo)
                         {
-                            base2 = new McDotNetTranInfoCellPropertyScreen();
+                            csScreen = new McDotNetTranInfoCellPropertyScreen();
                         }
                         else
                         {
-                            base2 = new McDotNetModelPropertyScreen();
+                            csScreen = new McDotNetModelPropertyScreen();
                         }
-                        base2.SetSimKind(this.m_csKindID);
-                        base2.SetID(this.m_csID);
+                        csScreen.SetSimKind(this.m_csKindID);
+                        csScreen.SetID(this.m_csID);
                     }
                 }
                 // Only one property screen is kept open. The oldest one must first agree to close,
                 // through BeforeCloseScreen; if it refuses, the new screen is dropped. Its
                 // CloseScreen is expected to remove it from the tables through DeleteScreen.
-                if (base2 != null)
+                if (csScreen != null)
                 {
                     if (this.m_lScreenNum > 0L)
                     {
-                        str = (HySString)this.m_csScreenKeyList[0];
-                        base3 = (McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str];
-                        if (!base3.BeforeCloseScreen())
+                        csKey = (HySString)this.m_csScreenKeyList[0];
+                        csOldestScreen = (McDotNetModelPropertyScreenBase)this.m_csScreenTbl[csKey];
+                        if (!csOldestScreen.BeforeCloseScreen())
                         {
                             return;
                         }
-                        base3.CloseScreen();
+                        csOldestScreen.CloseScreen();
                     }
                     // The element is registered in every table and the count is raised before the
                     // screen is initialized. This lets callbacks made while the screen starts up
                     // find it.
-                    this.m_csScreenTbl[csElement.GetID().GetString()] = base2;
+                    this.m_csScreenTbl[csElement.GetID().GetString()] = csScreen;
                     this.m_csModelTbl[csElement.GetID().GetString()] = csElement;
                     this.m_csModelInfoTbl[csElement.GetID().GetString()] = (McModelInfo)HySDataDuplicate.DupliCateData(csElement.GetModelInfo());
                     this.m_lScreenNum += 1L;
                     this.m_csScreenKeyList.Add(csElement.GetID().GetString());
-                    base2.SetElementDataID((HySID)csElement.GetID());
-                    base2.SetElementName(csElement.GetElementName());
-                    base2.SetModelPropertyInfo(csElement.GetModelInfo().GetPropertyInfo());
-                    base2.SetModelInitialInfo(csElement.GetModelInfo().GetInitialInfo());
-                    base2.SetModelCtlScreen(this);
-                    base2.Initialize();
-                    base2.SetViewer(this.m_csDotNetVeiewer);
-                    base2.ShowScreen();
+                    csScreen.SetElementDataID((HySID)csElement.GetID());
+                    csScreen.SetElementName(csElement.GetElementName());
+                    csScreen.SetModelPropertyInfo(csElement.GetModelInfo().GetPropertyInfo());
+                    csScreen.SetModelInitialInfo(csElement.GetModelInfo().GetInitialInfo());
+                    csScreen.SetModelCtlScreen(this);
+                    csScreen.Initialize();
+                    csScreen.SetViewer(this.m_csDotNetVeiewer);
+                    csScreen.ShowScreen();
                 }
             }
         }
@@ -547,46 +547,46 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         public void ShowModelPropertyScreen(McStructInfo csStructInfo)
         {
-            McDotNetModelPropertyScreenBase base2 = null;
-            McDotNetModelPropertyScreenBase base3 = null;
-            HySString str = null;
+            McDotNetModelPropertyScreenBase csScreen = null;
+            McDotNetModelPropertyScreenBase csOldestScreen = null;
+            HySString csKey = null;
             for (long i = 0L; i < this.m_lScreenNum; i += 1L)
             {
-                str = (HySString)this.m_csScreenKeyList[(int)i];
-                if (str.Equal(csStructInfo.GetID().GetString()))
+                csKey = (HySString)this.m_csScreenKeyList[(int)i];
+                if (csKey.Equal(csStructInfo.GetID().GetString()))
                 {
-                    base2 = (McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str];
-                    base2.ActivateForm();
+                    csScreen = (McDotNetModelPropertyScreenBase)this.m_csScreenTbl[csKey];
+                    csScreen.ActivateForm();
                     return;
                 }
             }
             if (csStructInfo.GetModelInfo().GetModelKind().GetString().ToString() != string.Empty)
             {
-                base2 = ((McDotNetViewerJob)this.m_csVJob).CreatePropertyScreen(this.m_csKindID, this.m_csID, csStructInfo.GetModelInfo().GetLibraryID(), csStructInfo.GetModelInfo().GetModelKind()) as McDotNetModelPropertyScreenBase;
-                if (base2 != null)
+                csScreen = ((McDotNetViewerJob)this.m_csVJob).CreatePropertyScreen(this.m_csKindID, this.m_csID, csStructInfo.GetModelInfo().GetLibraryID(), csStructInfo.GetModelInfo().GetModelKind()) as McDotNetModelPropertyScreenBase;
+                if (csScreen != null)
                 {
                     if (this.m_lScreenNum > 0L)
                     {
-                        str = (HySString)this.m_csScreenKeyList[0];
-                        base3 = (McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str];
-                        if (!base3.BeforeCloseScreen())
+                        csKey = (HySString)this.m_csScreenKeyList[0];
+                        csOldestScreen = (McDotNetModelPropertyScreenBase)this.m_csScreenTbl[csKey];
+                        if (!csOldestScreen.BeforeCloseScreen())
                         {
                             return;
                         }
-                        base3.CloseScreen();
+                        csOldestScreen.CloseScreen();
                     }
-                    this.m_csScreenTbl[csStructInfo.GetID().GetString()] = base2;
+                    this.m_csScreenTbl[csStructInfo.GetID().GetString()] = csScreen;
                     this.m_csModelTbl[csStructInfo.GetID().GetString()] = csStructInfo;
                     this.m_csModelInfoTbl[csStructInfo.GetID().GetString()] = (McModelInfo)HySDataDuplicate.DupliCateData(csStructInfo.GetModelInfo());
                     this.m_lScreenNum += 1L;
                     this.m_csScreenKeyList.Add(csStructInfo.GetID().GetString());
-                    base2.SetElementDataID((HySID)csStructInfo.GetID());
-                    base2.SetElementName(this.m_csProjectName);
-                    base2.SetModelPropertyInfo(csStructInfo.GetModelInfo().GetPropertyInfo());
-                    base2.SetModelCtlScreen(this);
-                    base2.Initialize();
-                    base2.SetViewer(this.m_csDotNetVeiewer);
-                    base2.ShowScreen();
+                    csScreen.SetElementDataID((HySID)csStructInfo.GetID());
+                    csScreen.SetElementName(this.m_csProjectName);
+                    csScreen.SetModelPropertyInfo(csStructInfo.GetModelInfo().GetPropertyInfo());
+                    csScreen.SetModelCtlScreen(this);
+                    csScreen.Initialize();
+                    csScreen.SetViewer(this.m_csDotNetVeiewer);
+                    csScreen.ShowScreen();
                 }
             }
         }
@@ -609,14 +609,14 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         public HySDataRoot GetPropertyDispElement(HySString csString)
         {
-            HySString str = null;
+            HySString csKey = null;
             HySDataRoot root = null;
             for (long i = 1L; i <= this.m_lScreenNum; i += 1L)
             {
-                str = (HySString)this.m_csScreenKeyList[(int)(i - 1L)];
-                if (str.Equal(csString))
+                csKey = (HySString)this.m_csScreenKeyList[(int)(i - 1L)];
+                if (csKey.Equal(csString))
                 {
-                    root = (HySDataRoot)this.m_csModelTbl[str];
+                    root = (HySDataRoot)this.m_csModelTbl[csKey];
                     break;
                 }
             }
@@ -630,18 +630,18 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         public bool MoniterPutEvent(HySSysEvent csEvent)
         {
-            bool flag = true;
+            bool bRtn = true;
             long eventNo = ((HySEventObject)csEvent).GetEventNo();
             long subEventNo = ((HySEventObject)csEvent).GetSubEventNo();
             HySID suppID = ((HySEventObject)csEvent).GetSuppID();
             HySObjectKind toSimKind = (HySObjectKind)((HySEventObject)csEvent).GetToSimKind();
-            bool flag2 = false;
+            bool bForward = false;
             if (eventNo == HySEventObject.CMND_BROADCAST_SCREEN)
             {
                 if ((subEventNo == McDefine.HYM_ACTIVE_PROJECT_NAME_SETUP_INFORMATION) && this.m_csID.Equals(suppID))
                 {
                     subEventNo = HySDispDefine.NOTICE_ACTIVE_EVENT;
-                    flag2 = true;
+                    bForward = true;
                 }
             }
             else if (eventNo == HySEventObject.CMND_DISPLY_COMMON)
@@ -649,7 +649,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 if ((subEventNo == McDefine.HYM_MODEL_SCREEN_CLOSE) && this.m_csID.Equals(suppID))
                 {
                     subEventNo = HySDispDefine.NOTICE_MODEL_CLOSE;
-                    flag2 = true;
+                    bForward = true;
                 }
             }
             else if (eventNo == HySEventObject.NOTICE_START_SIMULATION)
@@ -657,7 +657,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 if (this.m_csID.Equals(suppID))
                 {
                     subEventNo = HySDispDefine.NOTICE_ACTIVE_EVENT;
-                    flag2 = true;
+                    bForward = true;
                 }
             }
             else if (((eventNo == HySEventObject.NOTICE_STOP_SIMULATION) || (eventNo == HySEventObject.NOTICE_COMPLETE_SIMULATION)) || (eventNo == HySEventObject.NOTICE_SIMULATION_ABEND))
@@ -667,19 +667,19 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     // For stop, complete and abend, the event number itself is passed on as the
                     // sub-event.
                     subEventNo = eventNo;
-                    flag2 = true;
+                    bForward = true;
                 }
             }
-            if (flag2)
+            if (bForward)
             {
                 HySEventObject csDispEvent = new HySEventObject(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISPLY_COMMON);
                 csDispEvent.SetFromSimKind(McDefine.SIMULATOR_KIND);
                 csDispEvent.SetToSimKind(HySDefine.COMMON_DISP_BUSIPROCEDURE);
                 csDispEvent.SetSuppID((HySID)this.GetID());
                 csDispEvent.SetSubEventNo(subEventNo);
-                flag = ((HySSysUnit)this.m_csDotNetVeiewer).PutEvent(csDispEvent);
+                bRtn = ((HySSysUnit)this.m_csDotNetVeiewer).PutEvent(csDispEvent);
             }
-            return flag;
+            return bRtn;
         }
 
         /// <summary>
@@ -690,7 +690,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         public override void NoticeActive()
         {
             base.NoticeActive();
-            HySString str = null;
+            HySString csKey = null;
             // IsActive is read after base.NoticeActive, so the test reflects the state the base
             // call left.
             if (!base.IsActive())
@@ -698,8 +698,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 this.SetScreenStatus(true);
                 for (long i = 0L; i < this.m_lScreenNum; i += 1L)
                 {
-                    str = (HySString)this.m_csScreenKeyList[(int)i];
-                    ((McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str]).ShowScreen();
+                    csKey = (HySString)this.m_csScreenKeyList[(int)i];
+                    ((McDotNetModelPropertyScreenBase)this.m_csScreenTbl[csKey]).ShowScreen();
                 }
                 HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_BROADCAST_SCREEN);
                 csEvent.SetSubEventNo(McDefine.HYM_ACTIVE_PROJECT_NAME_SETUP_INFORMATION);
@@ -725,14 +725,14 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         public override void SetScreenStatus(bool bStatus)
         {
-            HySString str = null;
+            HySString csKey = null;
             this.m_bActive = bStatus;
             if (!this.m_bActive)
             {
                 for (long i = 0L; i < this.m_lScreenNum; i += 1L)
                 {
-                    str = (HySString)this.m_csScreenKeyList[(int)i];
-                    ((McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str]).HideScreen();
+                    csKey = (HySString)this.m_csScreenKeyList[(int)i];
+                    ((McDotNetModelPropertyScreenBase)this.m_csScreenTbl[csKey]).HideScreen();
                 }
                 if (this.m_csModelCtlForm != null)
                 {
@@ -772,18 +772,18 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         public void NoticeClosed()
         {
-            HySString str = null;
+            HySString csKey = null;
             for (long i = this.m_lScreenNum; i > 0L; i -= 1L)
             {
-                str = (HySString)this.m_csScreenKeyList[0];
-                ((McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str]).CloseScreen();
-                if (this.m_csScreenKeyList.Contains(str))
+                csKey = (HySString)this.m_csScreenKeyList[0];
+                ((McDotNetModelPropertyScreenBase)this.m_csScreenTbl[csKey]).CloseScreen();
+                if (this.m_csScreenKeyList.Contains(csKey))
                 {
-                    this.m_csScreenKeyList.Remove(str);
-                    this.m_csScreenTbl.Remove(str);
+                    this.m_csScreenKeyList.Remove(csKey);
+                    this.m_csScreenTbl.Remove(csKey);
                     this.m_lScreenNum -= 1L;
                 }
-                str = null;
+                csKey = null;
             }
             HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_BROADCAST_SCREEN);
             csEvent.SetSubEventNo(McDefine.HYM_CLOSED_PROJECT_NAME_SETUP_INFORMATION);
@@ -811,8 +811,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             csEvent.SetData(csDispKind);
             csEvent.SetSubEventNo(HySDispDefine.NOTICE_NO_SEARCH_CONDITION_SCREEN_LATEST);
             // The sub data is a comma-joined text: screen ID, project name, element ID.
-            HySString str = new HySString(this.GetID().ToString() + "," + this.GetProjectName().ToString() + "," + csElementID.ToString());
-            csEvent.SetSubData(str);
+            HySString csSubData = new HySString(this.GetID().ToString() + "," + this.GetProjectName().ToString() + "," + csElementID.ToString());
+            csEvent.SetSubData(csSubData);
             ((HySSysUnit)this.m_csDotNetVeiewer).PutEvent(csEvent);
         }
 
@@ -864,8 +864,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         public override bool EventCallback(HySSysEvent csEvent)
         {
-            bool flag = false;
-            HySEventObject obj2 = null;
+            bool bRtn = false;
+            HySEventObject csAckEvent = null;
             long eventNo = ((HySEventObject)csEvent).GetEventNo();
             long subEventNo = ((HySEventObject)csEvent).GetSubEventNo();
             HySID suppID = ((HySEventObject)csEvent).GetSuppID();
@@ -898,18 +898,18 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                         this.NoticeActive();
                     }
                     ((HySDotNetViewer)this.m_csDotNetVeiewer).GetMainForm().Cursor = Cursors.Default;
-                    obj2 = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.ARBITRARY_EVENT);
-                    obj2.SetToSimKind(toSimKind);
-                    obj2.SetSuppID(suppID);
-                    obj2.SetSubEventNo(McDefine.HYM_NOTICE_DATACONTAINER_SET);
-                    flag = this.PutEvent(obj2);
+                    csAckEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.ARBITRARY_EVENT);
+                    csAckEvent.SetToSimKind(toSimKind);
+                    csAckEvent.SetSuppID(suppID);
+                    csAckEvent.SetSubEventNo(McDefine.HYM_NOTICE_DATACONTAINER_SET);
+                    bRtn = this.PutEvent(csAckEvent);
                 }
                 else if (subEventNo == McDefine.HYM_MODELLOG_DISP_REQUEST)
                 {
-                    McModelLogData data = (McModelLogData)this.m_csDataContainer.GetData(McDefine.HYM_DATA_LOG_INFO);
+                    McModelLogData csLogData = (McModelLogData)this.m_csDataContainer.GetData(McDefine.HYM_DATA_LOG_INFO);
                     this.m_csModelCtlForm.ClearModelLogData();
-                    this.m_csModelCtlForm.SetModelLogData(data);
-                    flag = true;
+                    this.m_csModelCtlForm.SetModelLogData(csLogData);
+                    bRtn = true;
                 }
             }
             else if (eventNo == HySEventObject.CMND_DISPLY_COMMON)
@@ -917,63 +917,63 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 if (subEventNo == McDefine.HYM_ELEMENT_MODEL_SET)
                 {
                     this.m_csModelCtlForm.ElementModelSet((McModelInfo)((HySEventObject)csEvent).GetData());
-                    flag = true;
+                    bRtn = true;
                 }
                 else if (subEventNo == McDefine.HYM_INPUT_DATA_SET)
                 {
                     this.m_csModelCtlForm.InputDataSet((McModelInfo)((HySEventObject)csEvent).GetData());
-                    flag = true;
+                    bRtn = true;
                 }
                 else if (subEventNo == McDefine.HYM_OUTPUT_DATA_SET)
                 {
                     this.m_csModelCtlForm.OutputDataSet((McModelInfo)((HySEventObject)csEvent).GetData());
-                    flag = true;
+                    bRtn = true;
                 }
                 else if (subEventNo == McDefine.HYM_TRANSMISSION_INFORMATION_TYPE_SET)
                 {
                     this.m_csModelCtlForm.TransInfoTypeSet((McModelInfo)((HySEventObject)csEvent).GetData());
-                    flag = true;
+                    bRtn = true;
                 }
                 else if (subEventNo == McDefine.HYM_LIBRARY_DATA_CANCEL)
                 {
                     this.m_csModelCtlForm.LibraryDataCancel();
-                    flag = true;
+                    bRtn = true;
                 }
                 else if (subEventNo == McDefine.HYM_NOTICE_MODEL_SCREEN_ACTIVE)
                 {
                     this.m_csModelCtlForm.ActiveModelForm();
                     this.SetScreenStatus(true);
                     ((HySDotNetViewerJob)this.m_csVJob).AllScreenStatusSet(csEvent);
-                    flag = true;
+                    bRtn = true;
                 }
                 else if (subEventNo == McDefine.HYM_NOTICE_STRUCT_FILE_READ_REQUEST)
                 {
-                    McStructInfo info2 = (McStructInfo)this.m_csDataContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO);
-                    this.m_csModelCtlForm.CheckModelDispOff(info2);
-                    this.m_csModelCtlForm.SetStructInfo(info2);
-                    McStructCheckData data5 = (McStructCheckData)this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO);
+                    McStructInfo csStructInfo = (McStructInfo)this.m_csDataContainer.GetData(McDefine.HYM_DATA_STRUCT_INFO);
+                    this.m_csModelCtlForm.CheckModelDispOff(csStructInfo);
+                    this.m_csModelCtlForm.SetStructInfo(csStructInfo);
+                    McStructCheckData csStructCheckData = (McStructCheckData)this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO);
                     // After a structure file is read, all earlier check results are cleared,
                     // removed from the end so the indexes stay valid. The status is reset to "not
                     // constructed, unsaved, initial".
-                    int num = ((int)data5.GetCheckDataCount()) - 1;
-                    while (num >= 0)
+                    int iCheckIdx = ((int)csStructCheckData.GetCheckDataCount()) - 1;
+                    while (iCheckIdx >= 0)
                     {
-                        data5.RemoveCheckData(num);
-                        num--;
+                        csStructCheckData.RemoveCheckData(iCheckIdx);
+                        iCheckIdx--;
                     }
-                    this.m_csModelCtlForm.SetStructCheckData(data5);
-                    McSimulationStatus status2 = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
-                    status2.SetModelConStatus(McSimulationStatus.ModelConstructionStatus.NOT_CONSTRUCTED);
-                    status2.SetModelModStatus(McSimulationStatus.ModelModificationStatus.UNMODIFIED);
-                    status2.SetModelSaveStatus(McSimulationStatus.ModelSaveStatus.UNSAVED);
-                    status2.SetCalcStatus(McSimulationStatus.CalculationStatus.INITIAL);
-                    this.m_csModelCtlForm.SetMask(status2.GetCalcStatus(), false);
+                    this.m_csModelCtlForm.SetStructCheckData(csStructCheckData);
+                    McSimulationStatus status = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
+                    status.SetModelConStatus(McSimulationStatus.ModelConstructionStatus.NOT_CONSTRUCTED);
+                    status.SetModelModStatus(McSimulationStatus.ModelModificationStatus.UNMODIFIED);
+                    status.SetModelSaveStatus(McSimulationStatus.ModelSaveStatus.UNSAVED);
+                    status.SetCalcStatus(McSimulationStatus.CalculationStatus.INITIAL);
+                    this.m_csModelCtlForm.SetMask(status.GetCalcStatus(), false);
                     this.ChangeMenuStatus();
-                    flag = true;
+                    bRtn = true;
                 }
                 else if (subEventNo == McDefine.HYM_NOTICE_STRUCT_FILE_WRITE_REQUEST)
                 {
-                    flag = true;
+                    bRtn = true;
                 }
                 else if (subEventNo == McDefine.HYM_HISTORY_FILE_UPDATE_REQUEST)
                 {
@@ -982,9 +982,9 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 else if (subEventNo == McDefine.HYM_INCORPORATE_PROJECT)
                 {
                     HySSimulationDataContainer container = (HySSimulationDataContainer)((HySEventObject)csEvent).GetData();
-                    McStructInfo info3 = (McStructInfo)container.GetData(McDefine.HYM_DATA_STRUCT_INFO);
-                    McProjectInfData data7 = (McProjectInfData)container.GetData(McDefine.HYM_DATA_PROJECT_INFO);
-                    HySString projectName = data7.GetProjectName();
+                    McStructInfo csStructInfo = (McStructInfo)container.GetData(McDefine.HYM_DATA_STRUCT_INFO);
+                    McProjectInfData csProjectInfData = (McProjectInfData)container.GetData(McDefine.HYM_DATA_PROJECT_INFO);
+                    HySString projectName = csProjectInfData.GetProjectName();
                     HySFactoryManager factoryManager = ((MiteTro.HYSSOP.CoreImpl.HSViewer.HySViewerBase)this.m_csDotNetVeiewer).GetFactoryManager();
                     McFigureUnityFactory factory = null;
                     long factoryNum = factoryManager.GetFactoryNum();
@@ -1001,13 +1001,13 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                     if (factory != null)
                     {
                         McModelFactorySet modelFactorySet = factory.GetModelFactorySet();
-                        this.m_csModelCtlForm.ProjectIncorporateProjectLoad(projectName, info3, modelFactorySet);
+                        this.m_csModelCtlForm.ProjectIncorporateProjectLoad(projectName, csStructInfo, modelFactorySet);
                     }
                 }
                 else if (subEventNo == McDefine.HYM_MODEL_LIBRARY_TREE_DATA)
                 {
-                    McTreeData data8 = (McTreeData)((HySEventObject)csEvent).GetData();
-                    this.m_csModelCtlForm.PopupMenuMakeLibraryTree(data8);
+                    McTreeData csTreeData = (McTreeData)((HySEventObject)csEvent).GetData();
+                    this.m_csModelCtlForm.PopupMenuMakeLibraryTree(csTreeData);
                 }
             }
             else if (((((eventNo == HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION) || (eventNo == HySEventObject.NOTICE_NG_MODEL_CONSTRUCTION)) || ((eventNo == HySEventObject.NOTICE_START_SIMULATION) || (eventNo == HySEventObject.NOTICE_PAUSE_SIMULATION))) || (((eventNo == HySEventObject.NOTICE_STOP_SIMULATION) || (eventNo == HySEventObject.NOTICE_COMPLETE_SIMULATION)) || ((eventNo == HySEventObject.NOTICE_SIMULATION_ABEND) || (eventNo == HySEventObject.NOTICE_INITIALIZE_SIMULATION)))) && this.m_csID.Equals(suppID))
@@ -1015,65 +1015,65 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 if ((eventNo == HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION) || (eventNo == HySEventObject.NOTICE_NG_MODEL_CONSTRUCTION))
                 {
                     GC.Collect();
-                    McSimulationStatus status3 = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
+                    McSimulationStatus status = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
                     if (eventNo == HySEventObject.NOTICE_OK_MODEL_CONSTRUCTION)
                     {
-                        this.m_csModelCtlForm.SetMask(status3.GetCalcStatus(), false);
+                        this.m_csModelCtlForm.SetMask(status.GetCalcStatus(), false);
                     }
                     else
                     {
-                        this.m_csModelCtlForm.SetMask(status3.GetCalcStatus(), true);
+                        this.m_csModelCtlForm.SetMask(status.GetCalcStatus(), true);
                     }
                     this.m_csModelCtlForm.ClearModelLogData();
                     // The check data is copied before it is handed to the form, so the form does
                     // not share the container's object.
-                    McStructCheckData data9 = (McStructCheckData)HySDataDuplicate.DupliCateData(this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO));
-                    this.m_csModelCtlForm.SetStructCheckData(data9);
+                    McStructCheckData csStructCheckData = (McStructCheckData)HySDataDuplicate.DupliCateData(this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO));
+                    this.m_csModelCtlForm.SetStructCheckData(csStructCheckData);
                     this.m_csModelCtlForm.HistoryFileUpdateModelConstruction();
-                    flag = true;
+                    bRtn = true;
                 }
                 else if (eventNo == HySEventObject.NOTICE_START_SIMULATION)
                 {
-                    McStructCheckData data10 = (McStructCheckData)HySDataDuplicate.DupliCateData(this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO));
-                    this.m_csModelCtlForm.SetStructCheckData(data10);
-                    McSimulationStatus status4 = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
-                    this.m_csModelCtlForm.SetMask(status4.GetCalcStatus(), true);
+                    McStructCheckData csStructCheckData = (McStructCheckData)HySDataDuplicate.DupliCateData(this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO));
+                    this.m_csModelCtlForm.SetStructCheckData(csStructCheckData);
+                    McSimulationStatus status = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
+                    this.m_csModelCtlForm.SetMask(status.GetCalcStatus(), true);
                     this.m_csModelCtlForm.HistoryFileUpdateModelConstruction();
-                    flag = true;
+                    bRtn = true;
                 }
                 else if (eventNo == HySEventObject.NOTICE_INITIALIZE_SIMULATION)
                 {
-                    McSimulationStatus status5 = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
+                    McSimulationStatus status = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
                     // A failed initialization masks the form and shows the log and check results.
                     // A successful one only clears the log.
                     if (subEventNo == McDefine.HYM_OK_SUBEVENT)
                     {
-                        this.m_csModelCtlForm.SetMask(status5.GetCalcStatus(), false);
+                        this.m_csModelCtlForm.SetMask(status.GetCalcStatus(), false);
                         this.m_csModelCtlForm.ClearModelLogData();
                     }
                     else
                     {
-                        this.m_csModelCtlForm.SetMask(status5.GetCalcStatus(), true);
+                        this.m_csModelCtlForm.SetMask(status.GetCalcStatus(), true);
                         this.m_csModelCtlForm.ClearModelLogData();
-                        McModelLogData data11 = (McModelLogData)this.m_csDataContainer.GetData(McDefine.HYM_DATA_LOG_INFO);
-                        this.m_csModelCtlForm.SetModelLogData(data11);
-                        McStructCheckData data12 = (McStructCheckData)HySDataDuplicate.DupliCateData(this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO));
-                        this.m_csModelCtlForm.SetStructCheckData(data12);
+                        McModelLogData csLogData = (McModelLogData)this.m_csDataContainer.GetData(McDefine.HYM_DATA_LOG_INFO);
+                        this.m_csModelCtlForm.SetModelLogData(csLogData);
+                        McStructCheckData csStructCheckData = (McStructCheckData)HySDataDuplicate.DupliCateData(this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO));
+                        this.m_csModelCtlForm.SetStructCheckData(csStructCheckData);
                     }
                     this.m_csModelCtlForm.HistoryFileUpdateModelConstruction();
-                    flag = true;
+                    bRtn = true;
                 }
                 else if (((eventNo == HySEventObject.NOTICE_PAUSE_SIMULATION) || (eventNo == HySEventObject.NOTICE_STOP_SIMULATION)) || ((eventNo == HySEventObject.NOTICE_SIMULATION_ABEND) || (eventNo == HySEventObject.NOTICE_COMPLETE_SIMULATION)))
                 {
-                    McSimulationStatus status6 = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
-                    this.m_csModelCtlForm.SetMask(status6.GetCalcStatus(), true);
-                    McStructCheckData data13 = (McStructCheckData)HySDataDuplicate.DupliCateData(this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO));
-                    this.m_csModelCtlForm.SetStructCheckData(data13);
+                    McSimulationStatus status = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
+                    this.m_csModelCtlForm.SetMask(status.GetCalcStatus(), true);
+                    McStructCheckData csStructCheckData = (McStructCheckData)HySDataDuplicate.DupliCateData(this.m_csDataContainer.GetData(McDefine.HYM_DATA_CHECK_INFO));
+                    this.m_csModelCtlForm.SetStructCheckData(csStructCheckData);
                     this.m_csModelCtlForm.ClearModelLogData();
-                    McModelLogData data14 = (McModelLogData)this.m_csDataContainer.GetData(McDefine.HYM_DATA_LOG_INFO);
-                    this.m_csModelCtlForm.SetModelLogData(data14);
+                    McModelLogData csLogData = (McModelLogData)this.m_csDataContainer.GetData(McDefine.HYM_DATA_LOG_INFO);
+                    this.m_csModelCtlForm.SetModelLogData(csLogData);
                     this.m_csModelCtlForm.HistoryFileUpdateModelConstruction();
-                    flag = true;
+                    bRtn = true;
                 }
             }
             else if (eventNo == HySEventObject.NOTICE_DISPLY_OK)
@@ -1103,7 +1103,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
                 this.m_csModelCtlForm.ChangeSimulationButtonStatus(true);
             }
             this.MoniterPutEvent(csEvent);
-            return flag;
+            return bRtn;
         }
 
         /// <summary>
@@ -1148,23 +1148,23 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         public void PropetyScreenClose()
         {
-            HySString str = null;
+            HySString csKey = null;
             for (long i = this.m_lScreenNum; i > 0L; i -= 1L)
             {
-                str = (HySString)this.m_csScreenKeyList[(int)(i - 1L)];
-                ((McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str]).CloseScreen();
+                csKey = (HySString)this.m_csScreenKeyList[(int)(i - 1L)];
+                ((McDotNetModelPropertyScreenBase)this.m_csScreenTbl[csKey]).CloseScreen();
             }
         }
 
         public void PropetyScreenClose(HySIdentifier csElmentID)
         {
-            HySString str = null;
+            HySString csKey = null;
             for (long i = 1L; i <= this.m_lScreenNum; i += 1L)
             {
-                str = (HySString)this.m_csScreenKeyList[(int)(i - 1L)];
-                if (str.Equal(csElmentID.GetString()))
+                csKey = (HySString)this.m_csScreenKeyList[(int)(i - 1L)];
+                if (csKey.Equal(csElmentID.GetString()))
                 {
-                    ((McDotNetModelPropertyScreenBase)this.m_csScreenTbl[str]).CloseScreen();
+                    ((McDotNetModelPropertyScreenBase)this.m_csScreenTbl[csKey]).CloseScreen();
                     return;
                 }
             }
@@ -1259,18 +1259,18 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         protected static string GetGISName()
         {
-            HySString val = new HySIniFile(HySEnvInf.GetHomeDirectory() + "\\conf\\DioVista.ini").GetValue(new HySString("DIOVISTA_PATH"));
-            int index = val.ToString().LastIndexOf('\\');
-            int num2 = val.ToString().LastIndexOf('.');
-            return val.ToString().Substring(index + 1, num2 - 1 - index);
+            HySString csGISPath = new HySIniFile(HySEnvInf.GetHomeDirectory() + "\\conf\\DioVista.ini").GetValue(new HySString("DIOVISTA_PATH"));
+            int iLastSlash = csGISPath.ToString().LastIndexOf('\\');
+            int iLastDot = csGISPath.ToString().LastIndexOf('.');
+            return csGISPath.ToString().Substring(iLastSlash + 1, iLastDot - 1 - iLastSlash);
         }
 
         protected static HySEventObject MakeGISStartEvent()
         {
-            HySEventObject obj2 = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_DISP_SCREEN);
-            obj2.SetData(HySDefine.DISP_FORM_GIS_BASEMAP);
-            obj2.SetToSimKind(HySDefine.COMMON_DISP_BUSIPROCEDURE);
-            return obj2;
+            HySEventObject csEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_DISP_SCREEN);
+            csEvent.SetData(HySDefine.DISP_FORM_GIS_BASEMAP);
+            csEvent.SetToSimKind(HySDefine.COMMON_DISP_BUSIPROCEDURE);
+            return csEvent;
         }
 
         /// <summary>
@@ -1298,16 +1298,16 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 
         public override bool GetCalculationFlg()
         {
-            bool flag = false;
+            bool bCalculating = false;
             if (this.m_csDataContainer != null)
             {
                 McSimulationStatus status = (McSimulationStatus)this.m_csDataContainer.GetData(McDefine.HYM_DATA_SIMULATION_INFO);
                 if (status.GetCalcStatus() == McSimulationStatus.CalculationStatus.CALCULATING)
                 {
-                    flag = true;
+                    bCalculating = true;
                 }
             }
-            return flag;
+            return bCalculating;
         }
 
         /// <summary>
@@ -1372,12 +1372,12 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         public HySString GetProjectGroupName()
         {
-            HySString str = new HySString("");
+            HySString csGroupName = new HySString("");
             if (this.m_csProjectInfData != null)
             {
-                str = this.m_csProjectInfData.GetProjectGroupName();
+                csGroupName = this.m_csProjectInfData.GetProjectGroupName();
             }
-            return str;
+            return csGroupName;
         }
 
         public HySString GetProjectID()
@@ -1407,20 +1407,20 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         /// </summary>
         public bool GetExtDBToolStatus()
         {
-            bool flag = false;
+            bool bStatus = false;
             if (base.GetSimKind() is HySObjectKind)
             {
-                HySString next = ((HySObjectKind)base.GetSimKind()).GetString() + new HySString(McDefine.PROJECTSCREEN_ID);
+                HySString csScreenKey = ((HySObjectKind)base.GetSimKind()).GetString() + new HySString(McDefine.PROJECTSCREEN_ID);
                 if (this.m_csVJob != null)
                 {
-                    McDotNetProjectCtlScreen screen = (McDotNetProjectCtlScreen)((HySDotNetViewerJob)this.m_csVJob).GetScreen(next);
+                    McDotNetProjectCtlScreen screen = (McDotNetProjectCtlScreen)((HySDotNetViewerJob)this.m_csVJob).GetScreen(csScreenKey);
                     if (screen != null)
                     {
-                        flag = screen.GetExtDBToolStatus();
+                        bStatus = screen.GetExtDBToolStatus();
                     }
                 }
             }
-            return flag;
+            return bStatus;
         }
 
         public HySSimulationDataContainer GetDataContainer()
