@@ -540,10 +540,10 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 		private void ParaSet_Click(object sender, System.EventArgs e)
 		{
 			//保存変更フラグ
-			bool lNameFlg = true;
+			bool bNameFlg = true;
 			// Both flags start true and ParaModify_Check only ever sets them to true, so
 			// PropertyInfoSet(true) is the branch taken.
-			bool lTempFlg = true;
+			bool bDataFlg = true;
 
 			//フォームチェック
 			if (ParaSet_Check() == true)
@@ -553,19 +553,19 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 			}
 
 			//各パラメータの設定確認
-			ParaModify_Check(true, ref lNameFlg, ref lTempFlg);
+			ParaModify_Check(true, ref bNameFlg, ref bDataFlg);
 
 			// 結果の反映
 			m_csPropertyInfo.CopyData(m_csTempPropertyInfo);
 			// メッセージ・フォームは閉じる
 			Close();
 			// 変更時
-			if (lTempFlg)
+			if (bDataFlg)
 			{
 		
 				((McDotNetTranInfoCellPropertyScreen)m_csScreen).PropertyInfoSet(true);
 			}
-			else if (lNameFlg)
+			else if (bNameFlg)
 			{
 				((McDotNetTranInfoCellPropertyScreen)m_csScreen).PropertyInfoSet(false);
 			}
@@ -591,8 +591,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 			//後端ポートのイテレータ
 			HySIdentifier csDOWPortID = null;
 			//設定用フラグ
-			bool lFlg = false;
-			bool flag = false;
+			bool bNameFlg = false;
+			bool bDataFlg = false;
 
 			McGraphicsElement csElement = (McGraphicsElement)(((McDotNetModelPropertyScreenBase)m_csScreen).GetPropertyDispElement());
 			csElement.GetPortID(ref csUPPortID, ref csDOWPortID);
@@ -607,20 +607,20 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 			}
 			// The first call only detects changes. The user is asked to confirm, and only on Yes
 			// is the same check run again with bSetFlg true to apply the changes.
-			if (ParaModify_Check(false, ref lFlg, ref flag) == true
+			if (ParaModify_Check(false, ref bNameFlg, ref bDataFlg) == true
 				&& System.Windows.Forms.MessageBox.Show(MSG_DATA_SET, MSGBOX_TITLE,
 					System.Windows.Forms.MessageBoxButtons.YesNo,
 					System.Windows.Forms.MessageBoxIcon.Question) ==
 					System.Windows.Forms.DialogResult.Yes) {
 					//各パラメータの設定確認
-					ParaModify_Check(true, ref lFlg, ref flag);
+					ParaModify_Check(true, ref bNameFlg, ref bDataFlg);
 					m_csPropertyInfo.CopyData(m_csTempPropertyInfo);
-					if (flag)
+					if (bDataFlg)
 					{
 						
 						((McDotNetTranInfoCellPropertyScreen)m_csScreen).PropertyInfoSet(true);
 					}
-					else if (lFlg)
+					else if (bNameFlg)
 					{
 						((McDotNetTranInfoCellPropertyScreen)m_csScreen).PropertyInfoSet(false);
 					}
@@ -639,8 +639,8 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 			//後端ポートのイテレータ
 			HySIdentifier csDOWPortID = null;
 			//設定用フラグ
-			bool lFlg = false;
-			bool flag = false;
+			bool bNameFlg = false;
+			bool bDataFlg = false;
 
 			McGraphicsElement csElement = (McGraphicsElement)(((McDotNetModelPropertyScreenBase)m_csScreen).GetPropertyDispElement());
 			csElement.GetPortID(ref csUPPortID, ref csDOWPortID);
@@ -655,20 +655,20 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
 			}
 			// The first call only detects changes. The user is asked to confirm, and only on Yes
 			// is the same check run again with bSetFlg true to apply the changes.
-			if (ParaModify_Check(false, ref lFlg, ref flag) == true
+			if (ParaModify_Check(false, ref bNameFlg, ref bDataFlg) == true
 				&& System.Windows.Forms.MessageBox.Show(MSG_DATA_SET, MSGBOX_TITLE,
 					System.Windows.Forms.MessageBoxButtons.YesNo,
 					System.Windows.Forms.MessageBoxIcon.Question) ==
 					System.Windows.Forms.DialogResult.Yes) {
 					//各パラメータの設定確認
-					ParaModify_Check(true, ref lFlg, ref flag);
+					ParaModify_Check(true, ref bNameFlg, ref bDataFlg);
 					m_csPropertyInfo.CopyData(m_csTempPropertyInfo);
-					if (flag)
+					if (bDataFlg)
 					{
 						
 						((McDotNetTranInfoCellPropertyScreen)m_csScreen).PropertyInfoSet(true);
 					}
-					else if (lFlg)
+					else if (bNameFlg)
 					{
 						((McDotNetTranInfoCellPropertyScreen)m_csScreen).PropertyInfoSet(false);
 					}
