@@ -846,13 +846,13 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         if (null != csMergeConnect)
         {
           // 素子の数が5個未満の場合も5個分の位置で表示する
-          int iprohitstlxyw = (int)csMergeConnect.GetIdxNum();
+          int iColumnNum = (int)csMergeConnect.GetIdxNum();
           // Columns are laid out as if there were at least five outputs, so the rightmost column
           // stays at x 118 when there are fewer. With 8 outputs, output 0 moves to 22 + 7 * 24 =
           // 190.
-          if (iprohitstlxyw < 5)
+          if (iColumnNum < 5)
           {
-            iprohitstlxyw = 5;
+            iColumnNum = 5;
           }
 
           // 円を描く
@@ -864,7 +864,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
             if (m_lConnect[i][0] >= 0 && m_lConnect[i][1] >= 0)
             {
               // 始点
-              nStart.X = 22 + (iprohitstlxyw - i - 1) * 24 - 5;
+              nStart.X = 22 + (iColumnNum - i - 1) * 24 - 5;
               // No scroll offset is added here because InputItemScrollBar was set to 0 above. The
               // redraw methods add it back.
               nStart.Y = this.m_csInputItemDataGrid[m_lConnect[i][0]].Location.Y
@@ -907,19 +907,19 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
           graphics = Graphics.FromImage(InputLinePictureBox.Image);
 
           // 素子の数が5個未満の場合も5個分の位置で表示する
-          int iproutputstlxyw = (int)outputpList.GetDataNumber();
+          int iColumnNum = (int)outputpList.GetDataNumber();
           // Output columns share their x formula with the dots and the click test and run from y
           // 10 to the picture's bottom. A column is blue when its output is linked.
-          if (iproutputstlxyw < 5)
+          if (iColumnNum < 5)
           {
-            iproutputstlxyw = 5;
+            iColumnNum = 5;
           }
 
           // 線を引く
           for (int i = 0; i < outputpList.GetDataNumber(); i++)
           {
             // 始点
-            nStart.X = 22 + (iproutputstlxyw - i - 1) * 24;
+            nStart.X = 22 + (iColumnNum - i - 1) * 24;
             nStart.Y = 10;
 
             // 終点
@@ -1414,17 +1414,17 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
         graphics = Graphics.FromImage(InputLinePictureBox.Image);
 
         // 素子の数が5個未満の場合も5個分の位置で表示する
-        int iproutputstlxyw = (int)outputpList.GetDataNumber();
-        if (iproutputstlxyw < 5)
+        int iColumnNum = (int)outputpList.GetDataNumber();
+        if (iColumnNum < 5)
         {
-          iproutputstlxyw = 5;
+          iColumnNum = 5;
         }
 
         // 線を引く
         for (int i = 0; i < outputpList.GetDataNumber(); i++)
         {
           // 始点
-          nStart.X = 22 + (iproutputstlxyw - i - 1) * 24;
+          nStart.X = 22 + (iColumnNum - i - 1) * 24;
           nStart.Y = 10;
 
           // 終点
@@ -1482,10 +1482,10 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
       if (null != csMergeConnect)
       {
         // 素子の数が5個未満の場合も5個分の位置で表示する
-        int iprohitstlxyw = (int)csMergeConnect.GetIdxNum();
-        if (iprohitstlxyw < 5)
+        int iColumnNum = (int)csMergeConnect.GetIdxNum();
+        if (iColumnNum < 5)
         {
-          iprohitstlxyw = 5;
+          iColumnNum = 5;
         }
 
         // 円を描く
@@ -1494,7 +1494,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
           if (m_lConnect[i][0] >= 0 && m_lConnect[i][1] >= 0)
           {
             // 始点
-            nStart.X = 22 + (iprohitstlxyw - i - 1) * 24 - 5;
+            nStart.X = 22 + (iColumnNum - i - 1) * 24 - 5;
             // InputItemScrollBar.Value is added back because scrolling the item panel shifts the
             // grids' Location.Y by that amount. This picture is drawn unscrolled and scrolled as a
             // whole with the line panel.
