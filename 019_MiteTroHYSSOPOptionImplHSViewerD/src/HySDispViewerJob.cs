@@ -44,13 +44,13 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         {
             // The screen gets the viewer before it is stored, so any cached screen always has one.
             csPrc.SetViewer(this.m_csViewer);
-            HySIdentifier iD = csPrc.GetID();
+            HySIdentifier id = csPrc.GetID();
             HySKind simKind = csPrc.GetSimKind();
-            HySString str = iD.GetString();
-            HySString str2 = simKind.GetString();
-            HySString str3 = new HySString("-") + csScreenKind.GetString();
-            HySString str4 = (str2 + str) + str3;
-            this.m_csScreenTbl[str4.ToString()] = csPrc;
+            HySString idText = id.GetString();
+            HySString simKindText = simKind.GetString();
+            HySString screenKindText = new HySString("-") + csScreenKind.GetString();
+            HySString key = (simKindText + idText) + screenKindText;
+            this.m_csScreenTbl[key.ToString()] = csPrc;
         }
 
         public virtual void SetScreen(HySScreen csScreen, HySObjectKind csScreenKind)
@@ -102,19 +102,19 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         public virtual bool CmndShowScreen(HySSysEvent csEvent)
         {
             HySScreen belongScreen = null;
-            bool flag = false;
-            HySEventObject obj3 = null;
+            bool shown = false;
+            HySEventObject reply = null;
             long subEventNo = csEvent.GetSubEventNo();
             HySID suppID = csEvent.GetSuppID();
-            HySObjectKind kind = (HySObjectKind) csEvent.GetToSimKind();
+            HySObjectKind toSimKind = (HySObjectKind) csEvent.GetToSimKind();
             // The event data is either a screen kind or a list whose first item is the screen kind
             // (see GetScreenKind).
-            HySObjectKind screenKindFromScreenGrKind = this.GetScreenKind(csEvent.GetData());
-            belongScreen = this.GetScreen(kind, suppID, screenKindFromScreenGrKind);
+            HySObjectKind screenKind = this.GetScreenKind(csEvent.GetData());
+            belongScreen = this.GetScreen(toSimKind, suppID, screenKind);
             if (null == belongScreen)
             {
                 // m_csScreenFactory must be set before the first show command reaches here.
-                belongScreen = this.m_csScreenFactory.CreateScreen(kind, suppID, screenKindFromScreenGrKind);
+                belongScreen = this.m_csScreenFactory.CreateScreen(toSimKind, suppID, screenKind);
                 if (belongScreen != null)
                 {
                     // A view form is optional. Without a form factory, or when it returns null,
@@ -122,8 +122,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                     // viewer set here.
                     if ((null != belongScreen) && (this.m_csViewFormFactory != null))
                     {
-                        HySObjectKind formKindFromScreenGrKind = this.GetFormKind(csEvent.GetData());
-                        HySViewForm viewForm = this.m_csViewFormFactory.CreateViewForm(kind, suppID, formKindFromScreenGrKind);
+                        HySObjectKind formKind = this.GetFormKind(csEvent.GetData());
+                        HySViewForm viewForm = this.m_csViewFormFactory.CreateViewForm(toSimKind, suppID, formKind);
                         if (viewForm != null)
                         {
                             belongScreen.SetViewer(this.m_csViewer);
@@ -135,50 +135,50 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                     // Registering before ShowScreen means the screen is in the table while it
                     // shows.
                     belongScreen.Initialize();
-                    this.SetScreen(belongScreen, screenKindFromScreenGrKind);
+                    this.SetScreen(belongScreen, screenKind);
                     belongScreen.SetDispEventData(csEvent);
                     belongScreen.ShowScreen();
-                    obj3 = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.NOTICE_DISPLY_OK);
-                    flag = true;
+                    reply = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.NOTICE_DISPLY_OK);
+                    shown = true;
                 }
                 else
                 {
-                    obj3 = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.NOTICE_DISPLY_NG);
-                    flag = false;
+                    reply = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.NOTICE_DISPLY_NG);
+                    shown = false;
                 }
             }
             else
             {
                 belongScreen.ShowScreen();
-                obj3 = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.NOTICE_DISPLY_OK);
-                flag = true;
+                reply = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.NOTICE_DISPLY_OK);
+                shown = true;
             }
             // The reply carries the request's target kind, supp ID, sub-event number and screen
             // kind, so the receiver can match it to the request.
-            obj3.SetToSimKind(kind);
-            obj3.SetSuppID(suppID);
-            obj3.SetSubEventNo(subEventNo);
-            obj3.SetData(screenKindFromScreenGrKind);
-            this.m_csViewer.PutEvent(obj3);
-            return flag;
+            reply.SetToSimKind(toSimKind);
+            reply.SetSuppID(suppID);
+            reply.SetSubEventNo(subEventNo);
+            reply.SetData(screenKind);
+            this.m_csViewer.PutEvent(reply);
+            return shown;
         }
 
         public virtual HySScreen GetScreen(HySKind csSimKind, HySIdentifier csID, HySKind csScreenKind)
         {
-            HySString str = csID.GetString();
-            HySString str2 = csSimKind.GetString();
-            HySString str3 = new HySString("-") + csScreenKind.GetString();
-            HySString str4 = (str2 + str) + str3;
-            return (HySScreen) this.m_csScreenTbl[str4.ToString()];
+            HySString idText = csID.GetString();
+            HySString simKindText = csSimKind.GetString();
+            HySString screenKindText = new HySString("-") + csScreenKind.GetString();
+            HySString key = (simKindText + idText) + screenKindText;
+            return (HySScreen) this.m_csScreenTbl[key.ToString()];
         }
 
         public virtual void DeleteScreen(HySKind csSimKind, HySIdentifier csID, HySKind csScreenKind)
         {
-            HySString str = csID.GetString();
-            HySString str2 = csSimKind.GetString();
-            HySString str3 = new HySString("-") + csScreenKind.GetString();
-            HySString str4 = (str2 + str) + str3;
-            this.m_csScreenTbl.Remove(str4.ToString());
+            HySString idText = csID.GetString();
+            HySString simKindText = csSimKind.GetString();
+            HySString screenKindText = new HySString("-") + csScreenKind.GetString();
+            HySString key = (simKindText + idText) + screenKindText;
+            this.m_csScreenTbl.Remove(key.ToString());
         }
 
         /// <summary>
@@ -192,29 +192,29 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             {
                 // For SYSTEM_TOOL_EDIT_CROSS_SECTION_DATA no branch below sets data, so the event
                 // goes out with no screen kind.
-                HySEventObject obj3 = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_DISP_SCREEN);
+                HySEventObject displayEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_DISP_SCREEN);
                 if (lCallBackNo == HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_LINEGRAPH)
                 {
-                    obj3.SetData(HySDefine.DISP_FORM_LINE_GRAPH);
+                    displayEvent.SetData(HySDefine.DISP_FORM_LINE_GRAPH);
                 }
                 else if (lCallBackNo == HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_HYDROHYETO)
                 {
-                    obj3.SetData(HySDefine.DISP_FORM_HYDRO_HYETO_GRAPH);
+                    displayEvent.SetData(HySDefine.DISP_FORM_HYDRO_HYETO_GRAPH);
                 }
                 else if (lCallBackNo == HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_RIVERBED)
                 {
-                    obj3.SetData(HySDefine.DISP_FORM_RIVERBED_SHAPE);
+                    displayEvent.SetData(HySDefine.DISP_FORM_RIVERBED_SHAPE);
                 }
                 else if (lCallBackNo == HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_HQ)
                 {
-                    obj3.SetData(HySDefine.DISP_FORM_HQ_GRAPH);
+                    displayEvent.SetData(HySDefine.DISP_FORM_HQ_GRAPH);
                 }
                 else if (lCallBackNo == HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_EXCEL)
                 {
-                    obj3.SetData(HySDefine.DISP_FORM_EXCEL);
+                    displayEvent.SetData(HySDefine.DISP_FORM_EXCEL);
                 }
-                obj3.SetToSimKind(HySDefine.COMMON_DISP_BUSIPROCEDURE);
-                this.m_csViewer.PutEvent(obj3);
+                displayEvent.SetToSimKind(HySDefine.COMMON_DISP_BUSIPROCEDURE);
+                this.m_csViewer.PutEvent(displayEvent);
                 return num;
             }
             if (((lCallBackNo != HySDotNetViewerDefine.SYSTEM_TOOL_DISP_GIS_BASE) && (lCallBackNo != HySDotNetViewerDefine.SYSTEM_TOOL_DISP_GIS_BASE_V1_0_0)) && ((lCallBackNo != HySDotNetViewerDefine.SYSTEM_TOOL_DISP_GIS_MESH_DB) && (lCallBackNo != HySDotNetViewerDefine.SYSTEM_TOOL_EDIT_GIS_CROSSSECTION)))
@@ -223,36 +223,36 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             }
             // Every GIS choice first opens the base map and then the river cross-section screen,
             // in that order.
-            HySEventObject obj4 = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_DISP_SCREEN);
-            obj4.SetData(HySDefine.DISP_FORM_GIS_BASEMAP);
-            obj4.SetToSimKind(HySDefine.COMMON_DISP_BUSIPROCEDURE);
-            this.m_csViewer.PutEvent(obj4);
-            HySEventObject obj5 = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_DISP_SCREEN);
-            obj5.SetToSimKind(HySDefine.COMMON_DISP_BUSIPROCEDURE);
-            obj5.SetData(HySDefine.DISP_FORM_RIVER_CROSSSECTION);
-            this.m_csViewer.PutEvent(obj5);
+            HySEventObject baseMapEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_DISP_SCREEN);
+            baseMapEvent.SetData(HySDefine.DISP_FORM_GIS_BASEMAP);
+            baseMapEvent.SetToSimKind(HySDefine.COMMON_DISP_BUSIPROCEDURE);
+            this.m_csViewer.PutEvent(baseMapEvent);
+            HySEventObject screenEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_DISP_SCREEN);
+            screenEvent.SetToSimKind(HySDefine.COMMON_DISP_BUSIPROCEDURE);
+            screenEvent.SetData(HySDefine.DISP_FORM_RIVER_CROSSSECTION);
+            this.m_csViewer.PutEvent(screenEvent);
             if (lCallBackNo == HySDotNetViewerDefine.SYSTEM_TOOL_DISP_GIS_BASE)
             {
                 // Only SYSTEM_TOOL_DISP_GIS_BASE adds the GIS result control screen. It is sent
                 // from OBJID_VIEWER, and its supp ID is the string form of the same constant.
-                obj5 = new HySEventObject(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISP_SCREEN);
-                obj5.SetToSimKind(HySDefine.COMMON_DISP_BUSIPROCEDURE);
-                obj5.SetData(HySDotNetViewerDefine.GIS_RESULT_CTL_SCREEN);
-                obj5.SetSuppID(new HySID(HySDotNetViewerDefine.GIS_RESULT_CTL_SCREEN.ToString()));
-                this.m_csViewer.PutEvent(obj5);
+                screenEvent = new HySEventObject(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_DISP_SCREEN);
+                screenEvent.SetToSimKind(HySDefine.COMMON_DISP_BUSIPROCEDURE);
+                screenEvent.SetData(HySDotNetViewerDefine.GIS_RESULT_CTL_SCREEN);
+                screenEvent.SetSuppID(new HySID(HySDotNetViewerDefine.GIS_RESULT_CTL_SCREEN.ToString()));
+                this.m_csViewer.PutEvent(screenEvent);
                 return num;
             }
             // SYSTEM_TOOL_DISP_GIS_BASE_V1_0_0 stops after the two common screens. MESH_DB adds
             // the 2D mesh screen. EDIT_GIS_CROSSSECTION sends a third event with no data set.
             if (lCallBackNo != HySDotNetViewerDefine.SYSTEM_TOOL_DISP_GIS_BASE_V1_0_0)
             {
-                obj5 = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_DISP_SCREEN);
-                obj5.SetToSimKind(HySDefine.COMMON_DISP_BUSIPROCEDURE);
+                screenEvent = new HySEventObject(HySSysEvent.OBJID_BUSIPROCEDURE, HySEventObject.CMND_DISP_SCREEN);
+                screenEvent.SetToSimKind(HySDefine.COMMON_DISP_BUSIPROCEDURE);
                 if (lCallBackNo == HySDotNetViewerDefine.SYSTEM_TOOL_DISP_GIS_MESH_DB)
                 {
-                    obj5.SetData(HySDefine.DISP_FORM_GIS2D_MESH);
+                    screenEvent.SetData(HySDefine.DISP_FORM_GIS2D_MESH);
                 }
-                this.m_csViewer.PutEvent(obj5);
+                this.m_csViewer.PutEvent(screenEvent);
             }
             return num;
         }
@@ -273,11 +273,11 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             HySScreen screen = null;
             // The keys are copied to an array first, because enumerating the live Hashtable keys
             // throws if a screen's Terminate changes the table.
-            string[] strArray = new string[this.m_csScreenTbl.Keys.Count];
-            this.m_csScreenTbl.Keys.CopyTo(strArray, 0);
-            foreach (object obj2 in strArray)
+            string[] keys = new string[this.m_csScreenTbl.Keys.Count];
+            this.m_csScreenTbl.Keys.CopyTo(keys, 0);
+            foreach (object keyName in keys)
             {
-                key = new HySString((string)obj2);
+                key = new HySString((string)keyName);
                 screen = (HySScreen)this.m_csScreenTbl[key.ToString()];
                 if (screen != null)
                 {
@@ -304,16 +304,16 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         /// </summary>
         public virtual bool EventCallback(HySSysEvent csEvent)
         {
-            bool flag = true;
+            bool result = true;
             HySObjectKind screenKind = null;
-            HySEventObject obj3 = (HySEventObject) csEvent;
-            long eventNo = obj3.GetEventNo();
-            HySID suppID = obj3.GetSuppID();
-            HySObjectKind toSimKind = (HySObjectKind) obj3.GetToSimKind();
-            long subEventNo = obj3.GetSubEventNo();
+            HySEventObject eventObject = (HySEventObject) csEvent;
+            long eventNo = eventObject.GetEventNo();
+            HySID suppID = eventObject.GetSuppID();
+            HySObjectKind toSimKind = (HySObjectKind) eventObject.GetToSimKind();
+            long subEventNo = eventObject.GetSubEventNo();
             if (eventNo == HySEventObject.CMND_DISP_SCREEN)
             {
-                flag = this.CmndShowScreen(csEvent);
+                result = this.CmndShowScreen(csEvent);
             }
             else if (eventNo == HySEventObject.CMND_DISPLY_COMMON)
             {
@@ -362,10 +362,10 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 screenKind = this.GetScreenKind(csEvent.GetData());
                 if (null != screenKind)
                 {
-                    HySScreen screen2 = this.GetScreen(toSimKind, suppID, screenKind);
-                    if (screen2 != null)
+                    HySScreen screen = this.GetScreen(toSimKind, suppID, screenKind);
+                    if (screen != null)
                     {
-                        screen2.EventCallback(csEvent);
+                        screen.EventCallback(csEvent);
                     }
                 }
             }
@@ -380,22 +380,22 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                     // The incoming event object itself is rewritten to NOTICE_DISPLY_OK and sent
                     // back to the business procedure, keeping its kind, supp ID and data. If no
                     // screen was found, no reply is sent.
-                    obj3.SetEventNo(HySEventObject.NOTICE_DISPLY_OK);
-                    obj3.SetTo(HySSysEvent.OBJID_BUSIPROCEDURE);
-                    this.m_csViewer.PutEvent(obj3);
+                    eventObject.SetEventNo(HySEventObject.NOTICE_DISPLY_OK);
+                    eventObject.SetTo(HySSysEvent.OBJID_BUSIPROCEDURE);
+                    this.m_csViewer.PutEvent(eventObject);
                 }
             }
             else if ((eventNo == HySEventObject.NOTICE_DB_OK) || (eventNo == HySEventObject.NOTICE_DB_NG))
             {
                 // The values are copied into an ArrayList so screens may change the table while
                 // they handle the DB notice.
-                foreach (HySScreen screen3 in new ArrayList(this.m_csScreenTbl.Values))
+                foreach (HySScreen screen in new ArrayList(this.m_csScreenTbl.Values))
                 {
-                    screen3.EventCallback(csEvent);
+                    screen.EventCallback(csEvent);
                 }
-                flag = true;
+                result = true;
             }
-            return flag;
+            return result;
         }
 
         /// <summary>
@@ -405,11 +405,11 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         {
             HySString key = null;
             HySScreen screen = null;
-            string[] strArray = new string[this.m_csScreenTbl.Keys.Count];
-            this.m_csScreenTbl.Keys.CopyTo(strArray, 0);
-            foreach (object obj2 in strArray)
+            string[] keys = new string[this.m_csScreenTbl.Keys.Count];
+            this.m_csScreenTbl.Keys.CopyTo(keys, 0);
+            foreach (object keyName in keys)
             {
-                key = new HySString((string)obj2);
+                key = new HySString((string)keyName);
                 screen = (HySScreen)this.m_csScreenTbl[key.ToString()];
                 if (screen != null)
                 {
@@ -422,11 +422,11 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         {
             HySString key = null;
             HySScreen screen = null;
-            string[] strArray = new string[this.m_csScreenTbl.Keys.Count];
-            this.m_csScreenTbl.Keys.CopyTo(strArray, 0);
-            foreach (object obj2 in strArray)
+            string[] keys = new string[this.m_csScreenTbl.Keys.Count];
+            this.m_csScreenTbl.Keys.CopyTo(keys, 0);
+            foreach (object keyName in keys)
             {
-                key = new HySString((string)obj2);
+                key = new HySString((string)keyName);
                 screen = (HySScreen)this.m_csScreenTbl[key.ToString()];
                 if (screen != null)
                 {
@@ -439,11 +439,11 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         {
             HySString key = null;
             HySScreen screen = null;
-            string[] strArray = new string[this.m_csScreenTbl.Keys.Count];
-            this.m_csScreenTbl.Keys.CopyTo(strArray, 0);
-            foreach (object obj2 in strArray)
+            string[] keys = new string[this.m_csScreenTbl.Keys.Count];
+            this.m_csScreenTbl.Keys.CopyTo(keys, 0);
+            foreach (object keyName in keys)
             {
-                key = new HySString((string)obj2);
+                key = new HySString((string)keyName);
                 screen = (HySScreen)this.m_csScreenTbl[key.ToString()];
                 if (screen != null)
                 {
@@ -582,20 +582,20 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         {
             HySString key = null;
             HySScreen screen = null;
-            HySScreen screen2 = null;
-            string[] strArray = new string[this.m_csScreenTbl.Keys.Count];
-            this.m_csScreenTbl.Keys.CopyTo(strArray, 0);
-            foreach (object obj2 in strArray)
+            HySScreen focusOnScreen = null;
+            string[] keys = new string[this.m_csScreenTbl.Keys.Count];
+            this.m_csScreenTbl.Keys.CopyTo(keys, 0);
+            foreach (object keyName in keys)
             {
-                key = new HySString((string)obj2);
+                key = new HySString((string)keyName);
                 screen = (HySScreen)this.m_csScreenTbl[key.ToString()];
                 if ((null != screen) && screen.IsFocusOn())
                 {
-                    screen2 = screen;
-                    return screen2;
+                    focusOnScreen = screen;
+                    return focusOnScreen;
                 }
             }
-            return screen2;
+            return focusOnScreen;
         }
 
         internal virtual HySGISCtlViewerSubJob GetGISCtlJob()
