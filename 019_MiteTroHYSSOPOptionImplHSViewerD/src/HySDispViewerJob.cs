@@ -187,7 +187,6 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         /// </summary>
         public virtual long MenuCallBack(long lCallBackNo, bool bCheckOnOff)
         {
-            long num = 0L;
             if (((((lCallBackNo == HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_LINEGRAPH) || (lCallBackNo == HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_HYDROHYETO)) || ((lCallBackNo == HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_RIVERBED) || (lCallBackNo == HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_HQ))) || (lCallBackNo == HySDotNetViewerDefine.SYSTEM_TOOL_REPORT_EXCEL)) || (lCallBackNo == HySDotNetViewerDefine.SYSTEM_TOOL_EDIT_CROSS_SECTION_DATA))
             {
                 // For SYSTEM_TOOL_EDIT_CROSS_SECTION_DATA no branch below sets data, so the event
@@ -215,7 +214,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 }
                 displayEvent.SetToSimKind(HySDefine.COMMON_DISP_BUSIPROCEDURE);
                 this.m_csViewer.PutEvent(displayEvent);
-                return num;
+                return 0L;
             }
             if (((lCallBackNo != HySDotNetViewerDefine.SYSTEM_TOOL_DISP_GIS_BASE) && (lCallBackNo != HySDotNetViewerDefine.SYSTEM_TOOL_DISP_GIS_BASE_V1_0_0)) && ((lCallBackNo != HySDotNetViewerDefine.SYSTEM_TOOL_DISP_GIS_MESH_DB) && (lCallBackNo != HySDotNetViewerDefine.SYSTEM_TOOL_EDIT_GIS_CROSSSECTION)))
             {
@@ -240,7 +239,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 screenEvent.SetData(HySDotNetViewerDefine.GIS_RESULT_CTL_SCREEN);
                 screenEvent.SetSuppID(new HySID(HySDotNetViewerDefine.GIS_RESULT_CTL_SCREEN.ToString()));
                 this.m_csViewer.PutEvent(screenEvent);
-                return num;
+                return 0L;
             }
             // SYSTEM_TOOL_DISP_GIS_BASE_V1_0_0 stops after the two common screens. MESH_DB adds
             // the 2D mesh screen. EDIT_GIS_CROSSSECTION sends a third event with no data set.
@@ -254,7 +253,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 }
                 this.m_csViewer.PutEvent(screenEvent);
             }
-            return num;
+            return 0L;
         }
 
         public virtual bool Initialize()
