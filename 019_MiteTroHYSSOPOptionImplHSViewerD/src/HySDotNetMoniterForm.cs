@@ -125,9 +125,9 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
       this.SetTableInstance(0L, this.LineTableDataGridView);
       // Seconds from 1970-01-01 0:00 to today's 0:00. Neither DateTime carries a time zone, so no
       // offset is applied. The initial X range runs from that instant to one day (86400 s) later.
-      double num1 = (DateTime.Parse(DateTime.Now.ToString("yyyy/MM/dd") + " 0:0:0") - DateTime.Parse("1/1/1970 0:0:0")).TotalSeconds;
-      double xlastScale = num1 + 86400.0;
-      this.SetXUnderStandardInformation(num1, xlastScale, MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer.HySDotNetMoniterForm.XINTERVAL_BASE);
+      double xfirstScale = (DateTime.Parse(DateTime.Now.ToString("yyyy/MM/dd") + " 0:0:0") - DateTime.Parse("1/1/1970 0:0:0")).TotalSeconds;
+      double xlastScale = xfirstScale + 86400.0;
+      this.SetXUnderStandardInformation(xfirstScale, xlastScale, MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer.HySDotNetMoniterForm.XINTERVAL_BASE);
       this.SetYLeftStandardInformation(0.0, 1000.0, MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer.HySDotNetMoniterForm.YINTERVAL_BASE);
       this.SetFormTimerInstance(this.DspTimer);
       // The timer starts off; Load paints once directly instead of waiting for a tick.
@@ -465,12 +465,12 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
       for (long index = 0; index < length; ++index)
       {
         HySDataLinkedList linkedList = this.m_csInstanceCommon.GetDataLinkedListArray()[(int) index];
-        HySID hySid = new HySID("");
+        HySID graphKindID = new HySID("");
         for (long i = 0; i < linkedList.GetCount(); ++i)
         {
           if (linkedList.GetData(i) is HySID)
           {
-            hySid = linkedList.GetData(i) as HySID;
+            graphKindID = linkedList.GetData(i) as HySID;
             break;
           }
         }
@@ -485,30 +485,30 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             break;
           }
         }
-        long num = 1;
+        long cellCount = 1;
         for (long i = 0; i < linkedList.GetCount(); ++i)
         {
           if (linkedList.GetData(i) is HySString)
           {
             try
             {
-              num = long.Parse(((HySString) linkedList.GetData(i)).ToString());
+              cellCount = long.Parse(((HySString) linkedList.GetData(i)).ToString());
               break;
             }
             catch
             {
-              num = 1L;
+              cellCount = 1L;
               break;
             }
           }
         }
-        if (hySid.Equals(MiteTro.HYSSOP.CoreImpl.HSViewer.HySMoniterScreen.LINE_GRAPH_D1_CELL_SERIAL) || hySid.Equals(MiteTro.HYSSOP.CoreImpl.HSViewer.HySMoniterScreen.LINE_GRAPH_SINGLE_CELL_ANY) || hySid.Equals(MiteTro.HYSSOP.CoreImpl.HSViewer.HySMoniterScreen.LINE_GRAPH_SINGLE_CELL_SERIAL))
+        if (graphKindID.Equals(MiteTro.HYSSOP.CoreImpl.HSViewer.HySMoniterScreen.LINE_GRAPH_D1_CELL_SERIAL) || graphKindID.Equals(MiteTro.HYSSOP.CoreImpl.HSViewer.HySMoniterScreen.LINE_GRAPH_SINGLE_CELL_ANY) || graphKindID.Equals(MiteTro.HYSSOP.CoreImpl.HSViewer.HySMoniterScreen.LINE_GRAPH_SINGLE_CELL_SERIAL))
         {
           // Only the three line-graph kinds resize the cell selector.
-          if (this.m_lCellSelectNum <= num)
+          if (this.m_lCellSelectNum <= cellCount)
           {
-            this.CellSelectTrackBar.Maximum = (int) num;
-            this.CellSelectNumericUpDown.Maximum = (Decimal) num;
+            this.CellSelectTrackBar.Maximum = (int) cellCount;
+            this.CellSelectNumericUpDown.Maximum = (Decimal) cellCount;
           }
           else
           {
@@ -518,8 +518,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             this.m_lCellSelectNum = 1L;
             this.CellSelectTrackBar.Value = 1;
             this.CellSelectNumericUpDown.Value = new Decimal(1);
-            this.CellSelectTrackBar.Maximum = (int) num;
-            this.CellSelectNumericUpDown.Maximum = (Decimal) num;
+            this.CellSelectTrackBar.Maximum = (int) cellCount;
+            this.CellSelectNumericUpDown.Maximum = (Decimal) cellCount;
           }
           this.CellTopLabel.Text = this.CellSelectTrackBar.Minimum.ToString();
           this.CellLastLabel.Text = this.CellSelectTrackBar.Maximum.ToString();
