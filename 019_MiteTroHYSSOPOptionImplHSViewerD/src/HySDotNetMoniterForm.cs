@@ -21,8 +21,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
   public class HySDotNetMoniterForm : MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer.HySDotNetMoniterBaseForm
   {
     /// <summary>
-    /// One day in seconds; the constructor adds the same 86400 to today's midnight for the initial
-    /// X range.
+    /// One day in seconds; the constructor adds it to today's midnight for the initial X range.
     /// </summary>
     protected static readonly double XSCALEMAXCONST = 86400.0;
     /// <summary>
@@ -46,8 +45,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
       31536000.0
     };
     /// <summary>
-    /// Initial left Y range, 0 to 1000, the same as the literals passed in the constructor and the
-    /// maximum box's design-time Value of 1000.
+    /// Initial left Y range, 0 to 1000, passed in the constructor; the maximum box's design-time
+    /// Value is also 1000.
     /// </summary>
     protected static readonly double YLEFTSCALEMINCONST = 0.0;
     protected static readonly double YLEFTSCALEMAXCONST = 1000.0;
@@ -126,9 +125,9 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
       // Seconds from 1970-01-01 0:00 to today's 0:00. Neither DateTime carries a time zone, so no
       // offset is applied. The initial X range runs from that instant to one day (86400 s) later.
       double xfirstScale = (DateTime.Parse(DateTime.Now.ToString("yyyy/MM/dd") + " 0:0:0") - DateTime.Parse("1/1/1970 0:0:0")).TotalSeconds;
-      double xlastScale = xfirstScale + 86400.0;
+      double xlastScale = xfirstScale + XSCALEMAXCONST;
       this.SetXUnderStandardInformation(xfirstScale, xlastScale, MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer.HySDotNetMoniterForm.XINTERVAL_BASE);
-      this.SetYLeftStandardInformation(0.0, 1000.0, MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer.HySDotNetMoniterForm.YINTERVAL_BASE);
+      this.SetYLeftStandardInformation(YLEFTSCALEMINCONST, YLEFTSCALEMAXCONST, MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer.HySDotNetMoniterForm.YINTERVAL_BASE);
       this.SetFormTimerInstance(this.DspTimer);
       // The timer starts off; Load paints once directly instead of waiting for a tick.
       this.SetTimerEnable(false);
