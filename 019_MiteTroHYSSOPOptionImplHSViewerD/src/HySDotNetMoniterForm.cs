@@ -136,10 +136,10 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
       this.SetFormControlInstance(this.ButtonClose_Graph);
       this.SetFormControlInstance(this.GraphChange);
       this.SetFormControlInstance(this.ButtonClose_Table);
-      this.SetFormControlInstance((Control) this.XHScrollBar);
-      this.SetFormControlInstance((Control) this.YVScrollBar);
-      this.SetFormControlInstance((Control) this.XZoomBar);
-      this.SetFormControlInstance((Control) this.YLeftZoomBar);
+      this.SetFormControlInstance(this.XHScrollBar);
+      this.SetFormControlInstance(this.YVScrollBar);
+      this.SetFormControlInstance(this.XZoomBar);
+      this.SetFormControlInstance(this.YLeftZoomBar);
       this.SetFormScrollBarInstance(this.XHScrollBar, this.YVScrollBar);
       this.SetFormTrackBarInstance(this.XZoomBar, this.XScale_Label, this.YLeftZoomBar, this.YLeftScale_Label);
       this.Panel_Table.Visible = false;
@@ -172,7 +172,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
       this.SetDoubleBuffer();
       this.Panel_Table.Visible = false;
       this.Panel_Graph.Visible = true;
-      this.DspTimer_Call((object) null, (EventArgs) null);
+      this.DspTimer_Call(null, null);
       Application.Idle += new EventHandler(this.OnIdle);
     }
 
@@ -219,7 +219,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
     /// </summary>
     public override HySViewFormBaseIF Clone()
     {
-      return (HySViewFormBaseIF) new MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer.HySDotNetMoniterForm();
+      return new MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer.HySDotNetMoniterForm();
     }
 
     /// <summary>
@@ -353,10 +353,10 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
     {
       // Stops the two controls echoing each other: setting the box's Value below raises
       // ValueChanged, which returns because both values then match.
-      if ((decimal) this.CellSelectTrackBar.Value == this.CellSelectNumericUpDown.Value)
+      if (this.CellSelectTrackBar.Value == this.CellSelectNumericUpDown.Value)
         return;
-      this.m_lCellSelectNum = (long) this.CellSelectTrackBar.Value;
-      this.CellSelectNumericUpDown.Value = (decimal) this.CellSelectTrackBar.Value;
+      this.m_lCellSelectNum = this.CellSelectTrackBar.Value;
+      this.CellSelectNumericUpDown.Value = this.CellSelectTrackBar.Value;
       this.GraphDataInit(VERTICAL_LEFT);
       this.GraphDisp_Paint();
       // The range view is repainted only when either manual flag is set.
@@ -367,7 +367,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 
     private void CellSelectNumericUpDown_ValueChanged(object sender, EventArgs e)
     {
-      if ((decimal) this.CellSelectTrackBar.Value == this.CellSelectNumericUpDown.Value)
+      if (this.CellSelectTrackBar.Value == this.CellSelectNumericUpDown.Value)
         return;
       this.m_lCellSelectNum = (long) this.CellSelectNumericUpDown.Value;
       // Assigning TrackBar.Value from code does not raise Scroll, so this does not loop back.
@@ -386,8 +386,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         // Keeps the fixed maximum above the current minimum; with a minimum of 1000 and a box
         // value of 500 the box becomes 1001. Changing Value here fires
         // YLeftScaleNumericUpDown_ValueChanged.
-        if ((double) this.m_csDrawMonitor.GetLeftSetMin() >= (double) (int) this.YLeftScaleNumericUpDown.Value)
-          this.YLeftScaleNumericUpDown.Value = (Decimal) ((int) this.m_csDrawMonitor.GetLeftSetMin() + 1);
+        if (this.m_csDrawMonitor.GetLeftSetMin() >= (int) this.YLeftScaleNumericUpDown.Value)
+          this.YLeftScaleNumericUpDown.Value = (int) this.m_csDrawMonitor.GetLeftSetMin() + 1;
         this.m_dYLeftScaleCheck = true;
         this.m_dYLeftScaleMaxNumber = double.Parse(this.YLeftScaleNumericUpDown.Value.ToString());
         this.YLeftScaleNumericUpDown.Enabled = true;
@@ -405,7 +405,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
       this.YVScrollBar.Value = this.YVScrollBar.Minimum;
       this.YVScrollBar.PerformLayout();
       this.CalcResultMonitor_Paint();
-      if ((double) this.m_dYLeftRato != 1.0)
+      if (this.m_dYLeftRato != 1.0)
         this.m_bYLeftManualFlg = true;
       this.CalcResultMonitor_RangePaint();
       this.m_csDrawMonitor.DrawLeftScale(ref this.m_csBmapYLeft, this.m_csYLeftScalePictureBox);
@@ -415,16 +415,16 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
     private void YLeftScaleNumericUpDown_ValueChanged(object sender, EventArgs e)
     {
       // Skips the redraw when the box holds the maximum already applied.
-      if (this.m_dYLeftScaleMaxNumber == (double) double.Parse(((NumericUpDown) sender).Value.ToString()))
+      if (this.m_dYLeftScaleMaxNumber == double.Parse(((NumericUpDown) sender).Value.ToString()))
         return;
       // Correcting Value here re-enters this handler with the corrected value.
-      if ((double) this.m_csDrawMonitor.GetLeftSetMin() >= (double) (int) ((NumericUpDown) sender).Value)
-        ((NumericUpDown) sender).Value = (Decimal) ((int) this.m_csDrawMonitor.GetLeftSetMin() + 1);
+      if (this.m_csDrawMonitor.GetLeftSetMin() >= (int) ((NumericUpDown) sender).Value)
+        ((NumericUpDown) sender).Value = (int) this.m_csDrawMonitor.GetLeftSetMin() + 1;
       this.m_dYLeftScaleMaxNumber = double.Parse(((NumericUpDown) sender).Value.ToString());
       this.m_bYLeftManualFlg = false;
       this.YVScrollBar.PerformLayout();
       this.CalcResultMonitor_Paint();
-      if ((double) this.m_dYLeftRato != 1.0)
+      if (this.m_dYLeftRato != 1.0)
         this.m_bYLeftManualFlg = true;
       this.CalcResultMonitor_RangePaint();
       this.m_csDrawMonitor.DrawLeftScale(ref this.m_csBmapYLeft, this.m_csYLeftScalePictureBox);
@@ -455,10 +455,10 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
     /// </summary>
     public override void VarticalTypeUpdate()
     {
-      this.m_csInstanceCommon = this.m_csDBPCtlInfo.GetPeculiarDataList((HySKind) new HySObjectKind(this.m_csID.ToString())) as HySDispInstanceCommon;
+      this.m_csInstanceCommon = this.m_csDBPCtlInfo.GetPeculiarDataList(new HySObjectKind(this.m_csID.ToString())) as HySDispInstanceCommon;
       if (this.m_csInstanceCommon == null)
         return;
-      long length = (long) this.m_csInstanceCommon.GetDataLinkedListArray().GetLength(0);
+      long length = this.m_csInstanceCommon.GetDataLinkedListArray().GetLength(0);
       if (length <= 0L)
         return;
       for (long index = 0; index < length; ++index)
@@ -507,7 +507,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
           if (this.m_lCellSelectNum <= cellCount)
           {
             this.CellSelectTrackBar.Maximum = (int) cellCount;
-            this.CellSelectNumericUpDown.Maximum = (Decimal) cellCount;
+            this.CellSelectNumericUpDown.Maximum = cellCount;
           }
           else
           {
@@ -518,7 +518,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             this.CellSelectTrackBar.Value = 1;
             this.CellSelectNumericUpDown.Value = new Decimal(1);
             this.CellSelectTrackBar.Maximum = (int) cellCount;
-            this.CellSelectNumericUpDown.Maximum = (Decimal) cellCount;
+            this.CellSelectNumericUpDown.Maximum = cellCount;
           }
           this.CellTopLabel.Text = this.CellSelectTrackBar.Minimum.ToString();
           this.CellLastLabel.Text = this.CellSelectTrackBar.Maximum.ToString();
@@ -533,7 +533,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         // Keeps the fixed minimum below the current maximum; with a maximum of 1000 and a box
         // value of 1200 the box becomes 999.
         if ((int) this.m_csDrawMonitor.GetLeftSetMax() <= (int) this.YLeftMinScaleNumericUpDown.Value)
-          this.YLeftMinScaleNumericUpDown.Value = (Decimal) ((int) this.m_csDrawMonitor.GetLeftSetMax() - 1);
+          this.YLeftMinScaleNumericUpDown.Value = (int) this.m_csDrawMonitor.GetLeftSetMax() - 1;
         this.m_dYMinLeftScaleCheck = true;
         this.m_dYLeftScaleMinNumber = double.Parse(this.YLeftMinScaleNumericUpDown.Value.ToString());
         this.YLeftMinScaleNumericUpDown.Enabled = true;
@@ -550,9 +550,9 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
       this.CalcResultMonitor_Paint();
       // If the minimum now lies above the maximum box, the maximum is raised to minimum + 1, which
       // fires its ValueChanged.
-      if ((double) this.m_csDrawMonitor.GetLeftSetMin() > (double) this.YLeftScaleNumericUpDown.Value)
+      if (this.m_csDrawMonitor.GetLeftSetMin() > (double) this.YLeftScaleNumericUpDown.Value)
         this.YLeftScaleNumericUpDown.Value = (Decimal) this.m_csDrawMonitor.GetLeftSetMin() + Decimal.One;
-      if ((double) this.m_dYLeftRato != 1.0)
+      if (this.m_dYLeftRato != 1.0)
         this.m_bYLeftManualFlg = true;
       this.CalcResultMonitor_RangePaint();
       this.m_csDrawMonitor.DrawLeftScale(ref this.m_csBmapYLeft, this.m_csYLeftScalePictureBox);
@@ -562,16 +562,16 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 
     private void YLeftMinScaleNumericUpDown_ValueChanged(object sender, EventArgs e)
     {
-      if (this.m_dYLeftScaleMinNumber == (double) double.Parse(((NumericUpDown) sender).Value.ToString()))
+      if (this.m_dYLeftScaleMinNumber == double.Parse(((NumericUpDown) sender).Value.ToString()))
         return;
       if ((int) this.m_csDrawMonitor.GetLeftSetMax() <= (int) ((NumericUpDown) sender).Value)
-        ((NumericUpDown) sender).Value = (Decimal) ((int) this.m_csDrawMonitor.GetLeftSetMax() - 1);
+        ((NumericUpDown) sender).Value = (int) this.m_csDrawMonitor.GetLeftSetMax() - 1;
       this.m_dYLeftScaleMinNumber = double.Parse(((NumericUpDown) sender).Value.ToString());
       // Unlike the checkbox handler, this passes the new minimum straight to the draw monitor.
       this.m_csDrawMonitor.SetLeftSetMin(this.m_dYLeftScaleMinNumber);
       this.m_bYLeftManualFlg = false;
       this.CalcResultMonitor_Paint();
-      if ((double) this.m_dYLeftRato != 1.0)
+      if (this.m_dYLeftRato != 1.0)
         this.m_bYLeftManualFlg = true;
       this.CalcResultMonitor_RangePaint();
       this.m_csDrawMonitor.DrawLeftScale(ref this.m_csBmapYLeft, this.m_csYLeftScalePictureBox);
@@ -595,7 +595,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
     /// </summary>
     private void InitializeComponent()
     {
-      this.components = (IContainer) new Container();
+      this.components = new Container();
       ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof (MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer.HySDotNetMoniterForm));
       DataGridViewCellStyle gridViewCellStyle1 = new DataGridViewCellStyle();
       DataGridViewCellStyle gridViewCellStyle2 = new DataGridViewCellStyle();
@@ -634,7 +634,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
       this.ButtonClose_Table = new System.Windows.Forms.Button();
       this.Panel_Graph.SuspendLayout();
       this.YLeftMinScaleNumericUpDown.BeginInit();
-      ((ISupportInitialize) this.YLeftScaleNumericUpDown).BeginInit();
+      this.YLeftScaleNumericUpDown.BeginInit();
       this.YLeftZoomBar.BeginInit();
       this.CellSelectTrackBar.BeginInit();
       this.CellSelectNumericUpDown.BeginInit();
@@ -647,42 +647,42 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
       this.SuspendLayout();
       this.DspTimer.Interval = 1000;
       this.DspTimer.Tick += new EventHandler(this.DspTimer_Call);
-      componentResourceManager.ApplyResources((object) this.HelpJump_button, "HelpJump_button");
+      componentResourceManager.ApplyResources(this.HelpJump_button, "HelpJump_button");
       this.HelpJump_button.Name = "HelpJump_button";
       this.HelpJump_button.UseVisualStyleBackColor = true;
       this.HelpJump_button.Click += new EventHandler(this.HelpJump_button_Click);
-      componentResourceManager.ApplyResources((object) this.Panel_Graph, "Panel_Graph");
+      componentResourceManager.ApplyResources(this.Panel_Graph, "Panel_Graph");
       this.Panel_Graph.BackColor = SystemColors.Control;
-      this.Panel_Graph.Controls.Add((Control) this.MinGuidanceLabel);
-      this.Panel_Graph.Controls.Add((Control) this.YLeftMinScaleNumericUpDown);
-      this.Panel_Graph.Controls.Add((Control) this.YLeftMinScaleCheckBox);
-      this.Panel_Graph.Controls.Add((Control) this.GuidanceLabel);
-      this.Panel_Graph.Controls.Add((Control) this.YLeftScaleCheckBox);
-      this.Panel_Graph.Controls.Add((Control) this.YLeftScaleNumericUpDown);
-      this.Panel_Graph.Controls.Add((Control) this.YLeftZoomBar);
-      this.Panel_Graph.Controls.Add((Control) this.YUnitLabel);
-      this.Panel_Graph.Controls.Add((Control) this.YLeftScale_Label);
-      this.Panel_Graph.Controls.Add((Control) this.YLeftInterVal_label);
-      this.Panel_Graph.Controls.Add((Control) this.CellLastLabel);
-      this.Panel_Graph.Controls.Add((Control) this.CellTopLabel);
-      this.Panel_Graph.Controls.Add((Control) this.CellSelectTrackBar);
-      this.Panel_Graph.Controls.Add((Control) this.CellSelectLabel);
-      this.Panel_Graph.Controls.Add((Control) this.CellSelectNumericUpDown);
-      this.Panel_Graph.Controls.Add((Control) this.XZoomBar);
-      this.Panel_Graph.Controls.Add((Control) this.XUnitLabel);
-      this.Panel_Graph.Controls.Add((Control) this.XScale_Label);
-      this.Panel_Graph.Controls.Add((Control) this.TimeInterVal_label);
-      this.Panel_Graph.Controls.Add((Control) this.YVScrollBar);
-      this.Panel_Graph.Controls.Add((Control) this.XHScrollBar);
-      this.Panel_Graph.Controls.Add((Control) this.XScalePictureBox);
-      this.Panel_Graph.Controls.Add((Control) this.YScalePictureBox);
-      this.Panel_Graph.Controls.Add((Control) this.GraphPictureBox);
-      this.Panel_Graph.Controls.Add((Control) this.TableChange);
-      this.Panel_Graph.Controls.Add((Control) this.ButtonClose_Graph);
+      this.Panel_Graph.Controls.Add(this.MinGuidanceLabel);
+      this.Panel_Graph.Controls.Add(this.YLeftMinScaleNumericUpDown);
+      this.Panel_Graph.Controls.Add(this.YLeftMinScaleCheckBox);
+      this.Panel_Graph.Controls.Add(this.GuidanceLabel);
+      this.Panel_Graph.Controls.Add(this.YLeftScaleCheckBox);
+      this.Panel_Graph.Controls.Add(this.YLeftScaleNumericUpDown);
+      this.Panel_Graph.Controls.Add(this.YLeftZoomBar);
+      this.Panel_Graph.Controls.Add(this.YUnitLabel);
+      this.Panel_Graph.Controls.Add(this.YLeftScale_Label);
+      this.Panel_Graph.Controls.Add(this.YLeftInterVal_label);
+      this.Panel_Graph.Controls.Add(this.CellLastLabel);
+      this.Panel_Graph.Controls.Add(this.CellTopLabel);
+      this.Panel_Graph.Controls.Add(this.CellSelectTrackBar);
+      this.Panel_Graph.Controls.Add(this.CellSelectLabel);
+      this.Panel_Graph.Controls.Add(this.CellSelectNumericUpDown);
+      this.Panel_Graph.Controls.Add(this.XZoomBar);
+      this.Panel_Graph.Controls.Add(this.XUnitLabel);
+      this.Panel_Graph.Controls.Add(this.XScale_Label);
+      this.Panel_Graph.Controls.Add(this.TimeInterVal_label);
+      this.Panel_Graph.Controls.Add(this.YVScrollBar);
+      this.Panel_Graph.Controls.Add(this.XHScrollBar);
+      this.Panel_Graph.Controls.Add(this.XScalePictureBox);
+      this.Panel_Graph.Controls.Add(this.YScalePictureBox);
+      this.Panel_Graph.Controls.Add(this.GraphPictureBox);
+      this.Panel_Graph.Controls.Add(this.TableChange);
+      this.Panel_Graph.Controls.Add(this.ButtonClose_Graph);
       this.Panel_Graph.Name = "Panel_Graph";
-      componentResourceManager.ApplyResources((object) this.MinGuidanceLabel, "MinGuidanceLabel");
+      componentResourceManager.ApplyResources(this.MinGuidanceLabel, "MinGuidanceLabel");
       this.MinGuidanceLabel.Name = "MinGuidanceLabel";
-      componentResourceManager.ApplyResources((object) this.YLeftMinScaleNumericUpDown, "YLeftMinScaleNumericUpDown");
+      componentResourceManager.ApplyResources(this.YLeftMinScaleNumericUpDown, "YLeftMinScaleNumericUpDown");
       this.YLeftMinScaleNumericUpDown.Maximum = new Decimal(new int[4]
       {
         999999999,
@@ -699,20 +699,20 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
       });
       this.YLeftMinScaleNumericUpDown.Name = "YLeftMinScaleNumericUpDown";
       this.YLeftMinScaleNumericUpDown.ValueChanged += new EventHandler(this.YLeftMinScaleNumericUpDown_ValueChanged);
-      componentResourceManager.ApplyResources((object) this.YLeftMinScaleCheckBox, "YLeftMinScaleCheckBox");
+      componentResourceManager.ApplyResources(this.YLeftMinScaleCheckBox, "YLeftMinScaleCheckBox");
       this.YLeftMinScaleCheckBox.Checked = true;
       this.YLeftMinScaleCheckBox.CheckState = CheckState.Checked;
       this.YLeftMinScaleCheckBox.Name = "YLeftMinScaleCheckBox";
       this.YLeftMinScaleCheckBox.UseVisualStyleBackColor = true;
       this.YLeftMinScaleCheckBox.CheckedChanged += new EventHandler(this.YLeftMinScaleCheckBox_CheckedChanged);
-      componentResourceManager.ApplyResources((object) this.GuidanceLabel, "GuidanceLabel");
+      componentResourceManager.ApplyResources(this.GuidanceLabel, "GuidanceLabel");
       this.GuidanceLabel.ForeColor = SystemColors.ControlText;
       this.GuidanceLabel.Name = "GuidanceLabel";
-      componentResourceManager.ApplyResources((object) this.YLeftScaleCheckBox, "YLeftScaleCheckBox");
+      componentResourceManager.ApplyResources(this.YLeftScaleCheckBox, "YLeftScaleCheckBox");
       this.YLeftScaleCheckBox.Name = "YLeftScaleCheckBox";
       this.YLeftScaleCheckBox.UseVisualStyleBackColor = true;
       this.YLeftScaleCheckBox.CheckedChanged += new EventHandler(this.YLeftScaleCheckBox_CheckedChanged);
-      componentResourceManager.ApplyResources((object) this.YLeftScaleNumericUpDown, "YLeftScaleNumericUpDown");
+      componentResourceManager.ApplyResources(this.YLeftScaleNumericUpDown, "YLeftScaleNumericUpDown");
       this.YLeftScaleNumericUpDown.Maximum = new Decimal(new int[4]
       {
         1000000000,
@@ -736,7 +736,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         0
       });
       this.YLeftScaleNumericUpDown.ValueChanged += new EventHandler(this.YLeftScaleNumericUpDown_ValueChanged);
-      componentResourceManager.ApplyResources((object) this.YLeftZoomBar, "YLeftZoomBar");
+      componentResourceManager.ApplyResources(this.YLeftZoomBar, "YLeftZoomBar");
       this.YLeftZoomBar.LargeChange = 2;
       this.YLeftZoomBar.Maximum = 100;
       this.YLeftZoomBar.Minimum = 1;
@@ -745,17 +745,17 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
       this.YLeftZoomBar.TickStyle = TickStyle.None;
       this.YLeftZoomBar.Value = 100;
       this.YLeftZoomBar.Scroll += new EventHandler(this.YLeftZoomBar_Scroll);
-      componentResourceManager.ApplyResources((object) this.YUnitLabel, "YUnitLabel");
+      componentResourceManager.ApplyResources(this.YUnitLabel, "YUnitLabel");
       this.YUnitLabel.Name = "YUnitLabel";
-      componentResourceManager.ApplyResources((object) this.YLeftScale_Label, "YLeftScale_Label");
+      componentResourceManager.ApplyResources(this.YLeftScale_Label, "YLeftScale_Label");
       this.YLeftScale_Label.Name = "YLeftScale_Label";
-      componentResourceManager.ApplyResources((object) this.YLeftInterVal_label, "YLeftInterVal_label");
+      componentResourceManager.ApplyResources(this.YLeftInterVal_label, "YLeftInterVal_label");
       this.YLeftInterVal_label.Name = "YLeftInterVal_label";
-      componentResourceManager.ApplyResources((object) this.CellLastLabel, "CellLastLabel");
+      componentResourceManager.ApplyResources(this.CellLastLabel, "CellLastLabel");
       this.CellLastLabel.Name = "CellLastLabel";
-      componentResourceManager.ApplyResources((object) this.CellTopLabel, "CellTopLabel");
+      componentResourceManager.ApplyResources(this.CellTopLabel, "CellTopLabel");
       this.CellTopLabel.Name = "CellTopLabel";
-      componentResourceManager.ApplyResources((object) this.CellSelectTrackBar, "CellSelectTrackBar");
+      componentResourceManager.ApplyResources(this.CellSelectTrackBar, "CellSelectTrackBar");
       this.CellSelectTrackBar.LargeChange = 2;
       this.CellSelectTrackBar.Maximum = 1;
       this.CellSelectTrackBar.Minimum = 1;
@@ -763,9 +763,9 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
       this.CellSelectTrackBar.TickStyle = TickStyle.None;
       this.CellSelectTrackBar.Value = 1;
       this.CellSelectTrackBar.Scroll += new EventHandler(this.CellSelectTrackBar_Scroll);
-      componentResourceManager.ApplyResources((object) this.CellSelectLabel, "CellSelectLabel");
+      componentResourceManager.ApplyResources(this.CellSelectLabel, "CellSelectLabel");
       this.CellSelectLabel.Name = "CellSelectLabel";
-      componentResourceManager.ApplyResources((object) this.CellSelectNumericUpDown, "CellSelectNumericUpDown");
+      componentResourceManager.ApplyResources(this.CellSelectNumericUpDown, "CellSelectNumericUpDown");
       this.CellSelectNumericUpDown.Maximum = new Decimal(new int[4]
       {
         1,
@@ -789,7 +789,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         0
       });
       this.CellSelectNumericUpDown.ValueChanged += new EventHandler(this.CellSelectNumericUpDown_ValueChanged);
-      componentResourceManager.ApplyResources((object) this.XZoomBar, "XZoomBar");
+      componentResourceManager.ApplyResources(this.XZoomBar, "XZoomBar");
       this.XZoomBar.LargeChange = 2;
       this.XZoomBar.Maximum = 100;
       this.XZoomBar.Minimum = 1;
@@ -798,59 +798,59 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
       this.XZoomBar.TickStyle = TickStyle.None;
       this.XZoomBar.Value = 100;
       this.XZoomBar.Scroll += new EventHandler(this.XZoomBar_Scroll);
-      componentResourceManager.ApplyResources((object) this.XUnitLabel, "XUnitLabel");
+      componentResourceManager.ApplyResources(this.XUnitLabel, "XUnitLabel");
       this.XUnitLabel.Name = "XUnitLabel";
-      componentResourceManager.ApplyResources((object) this.XScale_Label, "XScale_Label");
+      componentResourceManager.ApplyResources(this.XScale_Label, "XScale_Label");
       this.XScale_Label.Name = "XScale_Label";
-      componentResourceManager.ApplyResources((object) this.TimeInterVal_label, "TimeInterVal_label");
+      componentResourceManager.ApplyResources(this.TimeInterVal_label, "TimeInterVal_label");
       this.TimeInterVal_label.Name = "TimeInterVal_label";
-      componentResourceManager.ApplyResources((object) this.YVScrollBar, "YVScrollBar");
+      componentResourceManager.ApplyResources(this.YVScrollBar, "YVScrollBar");
       this.YVScrollBar.LargeChange = 200;
       this.YVScrollBar.Maximum = 199;
       this.YVScrollBar.Name = "YVScrollBar";
       this.YVScrollBar.Scroll += new ScrollEventHandler(this.YScrollBar_Scroll);
-      componentResourceManager.ApplyResources((object) this.XHScrollBar, "XHScrollBar");
+      componentResourceManager.ApplyResources(this.XHScrollBar, "XHScrollBar");
       this.XHScrollBar.LargeChange = 200;
       this.XHScrollBar.Maximum = 199;
       this.XHScrollBar.Name = "XHScrollBar";
       this.XHScrollBar.SmallChange = 200;
       this.XHScrollBar.Scroll += new ScrollEventHandler(this.XScrollBar_Scroll);
-      componentResourceManager.ApplyResources((object) this.XScalePictureBox, "XScalePictureBox");
+      componentResourceManager.ApplyResources(this.XScalePictureBox, "XScalePictureBox");
       this.XScalePictureBox.Name = "XScalePictureBox";
       this.XScalePictureBox.TabStop = false;
       this.XScalePictureBox.Paint += new PaintEventHandler(this.XScalePictureBox_Paint);
-      componentResourceManager.ApplyResources((object) this.YScalePictureBox, "YScalePictureBox");
+      componentResourceManager.ApplyResources(this.YScalePictureBox, "YScalePictureBox");
       this.YScalePictureBox.Name = "YScalePictureBox";
       this.YScalePictureBox.TabStop = false;
       this.YScalePictureBox.Paint += new PaintEventHandler(this.YScalePictureBox_Paint);
-      componentResourceManager.ApplyResources((object) this.GraphPictureBox, "GraphPictureBox");
+      componentResourceManager.ApplyResources(this.GraphPictureBox, "GraphPictureBox");
       this.GraphPictureBox.BackColor = Color.White;
       this.GraphPictureBox.BorderStyle = BorderStyle.FixedSingle;
       this.GraphPictureBox.MinimumSize = new Size(11, 12);
       this.GraphPictureBox.Name = "GraphPictureBox";
       this.GraphPictureBox.TabStop = false;
       this.GraphPictureBox.Paint += new PaintEventHandler(this.GraphPictureBox_Paint);
-      componentResourceManager.ApplyResources((object) this.TableChange, "TableChange");
+      componentResourceManager.ApplyResources(this.TableChange, "TableChange");
       this.TableChange.Name = "TableChange";
       this.TableChange.UseVisualStyleBackColor = true;
       this.TableChange.Click += new EventHandler(this.DispChange_Click);
-      componentResourceManager.ApplyResources((object) this.ButtonClose_Graph, "ButtonClose_Graph");
+      componentResourceManager.ApplyResources(this.ButtonClose_Graph, "ButtonClose_Graph");
       this.ButtonClose_Graph.Name = "ButtonClose_Graph";
       this.ButtonClose_Graph.UseVisualStyleBackColor = true;
       this.ButtonClose_Graph.Click += new EventHandler(this.CloseButton_Click);
-      componentResourceManager.ApplyResources((object) this.Panel_Table, "Panel_Table");
+      componentResourceManager.ApplyResources(this.Panel_Table, "Panel_Table");
       this.Panel_Table.BackColor = SystemColors.Control;
-      this.Panel_Table.Controls.Add((Control) this.GraphChange);
-      this.Panel_Table.Controls.Add((Control) this.LineTableDataGridView);
-      this.Panel_Table.Controls.Add((Control) this.ButtonClose_Table);
+      this.Panel_Table.Controls.Add(this.GraphChange);
+      this.Panel_Table.Controls.Add(this.LineTableDataGridView);
+      this.Panel_Table.Controls.Add(this.ButtonClose_Table);
       this.Panel_Table.Name = "Panel_Table";
-      componentResourceManager.ApplyResources((object) this.GraphChange, "GraphChange");
+      componentResourceManager.ApplyResources(this.GraphChange, "GraphChange");
       this.GraphChange.Name = "GraphChange";
       this.GraphChange.UseVisualStyleBackColor = true;
       this.GraphChange.Click += new EventHandler(this.DispChange_Click);
       this.LineTableDataGridView.AllowUserToAddRows = false;
       this.LineTableDataGridView.AllowUserToDeleteRows = false;
-      componentResourceManager.ApplyResources((object) this.LineTableDataGridView, "LineTableDataGridView");
+      componentResourceManager.ApplyResources(this.LineTableDataGridView, "LineTableDataGridView");
       gridViewCellStyle1.Alignment = DataGridViewContentAlignment.MiddleCenter;
       gridViewCellStyle1.BackColor = SystemColors.Control;
       gridViewCellStyle1.Font = new Font("Microsoft Sans Serif", 8.25f);
@@ -873,16 +873,16 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
       this.LineTableDataGridView.RowTemplate.Height = 20;
       this.LineTableDataGridView.VirtualMode = true;
       this.LineTableDataGridView.CellValueNeeded += new DataGridViewCellValueEventHandler(this.TableDataGridView_CellValueNeeded);
-      componentResourceManager.ApplyResources((object) this.ButtonClose_Table, "ButtonClose_Table");
+      componentResourceManager.ApplyResources(this.ButtonClose_Table, "ButtonClose_Table");
       this.ButtonClose_Table.Name = "ButtonClose_Table";
       this.ButtonClose_Table.UseVisualStyleBackColor = true;
       this.ButtonClose_Table.Click += new EventHandler(this.CloseButton_Click);
       this.AutoScaleMode = AutoScaleMode.None;
       this.BackColor = SystemColors.Control;
-      componentResourceManager.ApplyResources((object) this, "$this");
-      this.Controls.Add((Control) this.HelpJump_button);
-      this.Controls.Add((Control) this.Panel_Graph);
-      this.Controls.Add((Control) this.Panel_Table);
+      componentResourceManager.ApplyResources(this, "$this");
+      this.Controls.Add(this.HelpJump_button);
+      this.Controls.Add(this.Panel_Graph);
+      this.Controls.Add(this.Panel_Table);
       this.MaximizeBox = false;
       this.Name = "HySDotNetMoniterForm";
       this.ShowIcon = false;
@@ -893,7 +893,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
       this.Panel_Graph.ResumeLayout(false);
       this.Panel_Graph.PerformLayout();
       this.YLeftMinScaleNumericUpDown.EndInit();
-      ((ISupportInitialize) this.YLeftScaleNumericUpDown).EndInit();
+      this.YLeftScaleNumericUpDown.EndInit();
       this.YLeftZoomBar.EndInit();
       this.CellSelectTrackBar.EndInit();
       this.CellSelectNumericUpDown.EndInit();
