@@ -926,11 +926,11 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
             m_csCalData = (TranInfoInOutSampleCalInfo)m_csCalInfo;
             // The step time is copied only when the property object is a McCellModelPropertyInfo.
             // Otherwise m_csDltTime keeps its value and true is still returned.
-            McCellModelPropertyInfo tasktask = csCellMdlPropertyInfo as McCellModelPropertyInfo;
-            if (tasktask != null)
+            McCellModelPropertyInfo csPropInfo = csCellMdlPropertyInfo as McCellModelPropertyInfo;
+            if (csPropInfo != null)
             {
                 // ModelTaskのScheduler情報をModelBaseへコピー
-                m_csDltTime = new HySTime(tasktask.GetStepTime());
+                m_csDltTime = new HySTime(csPropInfo.GetStepTime());
             }
             return bRet;
         }
