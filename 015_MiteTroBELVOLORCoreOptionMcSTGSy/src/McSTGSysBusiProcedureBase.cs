@@ -141,12 +141,12 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemBase
                         // 各プロジェクト計算中間データフォルダデリート
                         try
                         {
-                            String info;
+                            String sHistoryFolder;
                             // Removes the previous run's intermediate data; any failure is ignored
                             // so startup can go on.
-                            info = HySEnvInf.GetHomeDirectory().ToString() +
+                            sHistoryFolder = HySEnvInf.GetHomeDirectory().ToString() +
                                 HySEnvInf.GetEnvInf(new HySString("MCMODEL_HISTORY_FOLDER")).ToString();
-                            HySFile csFile = new HySFile(info);
+                            HySFile csFile = new HySFile(sHistoryFolder);
                             csFile.AllFileDelleteInDirectory(new HySString("*.rpstdat"));
                             csFile.AllFileDelleteInDirectory(new HySString("*.rpsidat")); 
                         }
