@@ -224,7 +224,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                         Int64 lElemtNum04 = 0;
 
                         // 送出側の情報を取得
-                        Int64 lDim2 = m_OutputCellData[i].GetDimension(ref lElemtNum01, ref lElemtNum02, ref lElemtNum03, ref lElemtNum04);
+                        Int64 lDim = m_OutputCellData[i].GetDimension(ref lElemtNum01, ref lElemtNum02, ref lElemtNum03, ref lElemtNum04);
 
                         // This repeats the connection-check size test against the file's
                         // dimensions; a failure is only logged at debug level, but Initialize
