@@ -60,28 +60,28 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 // exactly one receive port reaches this block.
                 if (lInputDataNum == 1)
                 {
-                    Int64 lElemID01 = 0;
-                    Int64 lElemID02 = 0;
-                    Int64 lElemID03 = 0;
-                    Int64 lElemID04 = 0;
-                    Int64 lDim = csInputCellData[0].GetDimension(ref lElemID01, ref lElemID02, ref lElemID03, ref lElemID04);
+                    Int64 lElemtNum01 = 0;
+                    Int64 lElemtNum02 = 0;
+                    Int64 lElemtNum03 = 0;
+                    Int64 lElemtNum04 = 0;
+                    Int64 lDim = csInputCellData[0].GetDimension(ref lElemtNum01, ref lElemtNum02, ref lElemtNum03, ref lElemtNum04);
 
                     // The dimension count found here picks the CSV header layout in Initialize and
                     // the row layout in DataFusion; any value other than 1 or 2 writes headers and
                     // no records.
                     m_csOutFileInfo.m_lDimNum = lDim;
-                    m_csOutFileInfo.m_lDtDim1 = lElemID01;
-                    m_csOutFileInfo.m_lDtDim2 = lElemID02;
-                    m_csOutFileInfo.m_lDtDim3 = lElemID03;
+                    m_csOutFileInfo.m_lDtDim1 = lElemtNum01;
+                    m_csOutFileInfo.m_lDtDim2 = lElemtNum02;
+                    m_csOutFileInfo.m_lDtDim3 = lElemtNum03;
 
                     // Accepts a 1-D array with at least one element, or a 2-D grid with at least
                     // one cell in each direction; every other shape, including 3-D or 4-D, is
                     // rejected.
-                    if (lDim == 1 && lElemID01 >= 1)
+                    if (lDim == 1 && lElemtNum01 >= 1)
                     {
                         // 次元数が1で、要素数が1以上であれば、正常
                     }
-                    else if (lDim == 2 && lElemID01 >= 1 && lElemID02 >= 1)
+                    else if (lDim == 2 && lElemtNum01 >= 1 && lElemtNum02 >= 1)
                     {
                         // 次元数が2で、要素数(x方向)が1以上、要素数(y方向)が1以上であれば、正常
                     }

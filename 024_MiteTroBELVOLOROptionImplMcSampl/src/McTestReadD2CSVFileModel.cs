@@ -145,14 +145,14 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                     m_csInFileInfo.m_lOutPutPortNum++;
 
                     // ===== 送出側の情報を取得 =====
-                    Int64 lElemID01 = 0;
-                    Int64 lElemID02 = 0;
-                    Int64 lElemID03 = 0;
-                    Int64 lElemID04 = 0;
-                    Int64 lDim = csOutputCellData[i].GetDimension(ref lElemID01, ref lElemID02, ref lElemID03, ref lElemID04);
+                    Int64 lElemtNum01 = 0;
+                    Int64 lElemtNum02 = 0;
+                    Int64 lElemtNum03 = 0;
+                    Int64 lElemtNum04 = 0;
+                    Int64 lDim = csOutputCellData[i].GetDimension(ref lElemtNum01, ref lElemtNum02, ref lElemtNum03, ref lElemtNum04);
 
                     // 送出側の要素数が格子の数より少ない場合は異常とする。
-                    if (m_csInFileInfo.m_lDim1 > lElemID01 || m_csInFileInfo.m_lDim2 > lElemID02)
+                    if (m_csInFileInfo.m_lDim1 > lElemtNum01 || m_csInFileInfo.m_lDim2 > lElemtNum02)
                     {
                         bFlag = false;
                         csErrorInf.AddCheckErrorData(this.GetID(), McModelSampleDefine.TEST_2DCSV_FILE_IN_KIND, Resources.STATEMENT_CELLDIM_TOO_SHORT_S + csOutputCellData[i].GetLowerElementID().ToString() + ")");
