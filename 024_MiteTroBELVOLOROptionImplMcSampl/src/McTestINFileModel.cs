@@ -49,11 +49,11 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
             m_lSndRcrdNum = csCopy.m_lSndRcrdNum;
             if (csCopy.m_csNextSndRcrd != null)
             {
-                m_csNextSndRcrd = HySDataDuplicate.DupliCateData((HySDataRoot)csCopy.m_csNextSndRcrd) as HySCSVFileDim1Data.CSVDim1Recorde;
+                m_csNextSndRcrd = HySDataDuplicate.DupliCateData(csCopy.m_csNextSndRcrd) as HySCSVFileDim1Data.CSVDim1Recorde;
             }
             if (csCopy.m_csReadCSVData != null)
             {
-                m_csReadCSVData = HySDataDuplicate.DupliCateData((HySDataRoot)csCopy.m_csReadCSVData) as HySCSVFileDim1Data;
+                m_csReadCSVData = HySDataDuplicate.DupliCateData(csCopy.m_csReadCSVData) as HySCSVFileDim1Data;
             }
             m_lRecNum = csCopy.m_lRecNum;
             m_lSeriesNum = csCopy.m_lSeriesNum;

@@ -90,11 +90,11 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
             {
                 // The record and the CSV data are duplicated, not shared, so the copy's cursor and
                 // state stay independent of the original.
-                m_csNextSndRcrd = HySDataDuplicate.DupliCateData((HySDataRoot)csCopy.m_csNextSndRcrd) as HySCSVFileDim2Data.CSVDim2Recorde;
+                m_csNextSndRcrd = HySDataDuplicate.DupliCateData(csCopy.m_csNextSndRcrd) as HySCSVFileDim2Data.CSVDim2Recorde;
             }
             if (csCopy.m_csReadCSVData != null)
             {
-                m_csReadCSVData = HySDataDuplicate.DupliCateData((HySDataRoot)csCopy.m_csReadCSVData) as HySCSVFileDim2Data;
+                m_csReadCSVData = HySDataDuplicate.DupliCateData(csCopy.m_csReadCSVData) as HySCSVFileDim2Data;
             }
             m_lRecNum = csCopy.m_lRecNum;
 

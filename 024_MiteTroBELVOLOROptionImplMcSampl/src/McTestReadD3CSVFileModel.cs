@@ -51,11 +51,11 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
             m_lSndRcrdNum = csCopy.m_lSndRcrdNum;
             if (csCopy.m_csNextSndRcrd != null)
             {
-                m_csNextSndRcrd = HySDataDuplicate.DupliCateData((HySDataRoot)csCopy.m_csNextSndRcrd) as HySCSVFileDim3Data.CSVDim3Recorde;
+                m_csNextSndRcrd = HySDataDuplicate.DupliCateData(csCopy.m_csNextSndRcrd) as HySCSVFileDim3Data.CSVDim3Recorde;
             }
             if (csCopy.m_csReadCSVData != null)
             {
-                m_csReadCSVData = HySDataDuplicate.DupliCateData((HySDataRoot)csCopy.m_csReadCSVData) as HySCSVFileDim3Data;
+                m_csReadCSVData = HySDataDuplicate.DupliCateData(csCopy.m_csReadCSVData) as HySCSVFileDim3Data;
             }
             m_lRecNum = csCopy.m_lRecNum;
             m_lDim1 = csCopy.m_lDim1;
