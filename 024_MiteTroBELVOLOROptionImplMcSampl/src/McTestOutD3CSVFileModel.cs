@@ -263,8 +263,8 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 for (long a = 0; a < lReadTime; a++)
                 {
                     // データ取りに行く
-                    csIterationD3TranArray = (McD3CellArrayTranInfo)csInputD3CellArray.GetCursorData();
-                    csCellArray = (HySCellData[,,])csIterationD3TranArray.GetCellData();
+                    csIterationD3TranArray = csInputD3CellArray.GetCursorData();
+                    csCellArray = csIterationD3TranArray.GetCellData();
                     // データ取れたので記憶を始める
                     csOut = new McTestOutD3Record(lDim1, lDim2, lDim3);
                     // The loops use the extents stored at initialization, while the record is

@@ -307,7 +307,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 for (Int64 i = 0; i < lNum; i++)
                 {
                     // データ取得
-                    csCellArrayData = csKindD1.GetCursorData() as McD1CellArrayTranInfo;
+                    csCellArrayData = csKindD1.GetCursorData();
                     csCellData = csCellArrayData.GetCellData();
 
                     // 記録用データ生成
@@ -348,7 +348,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 for (Int64 i = 0; i < lNum; i++)
                 {
                     // データ取得
-                    csCellArrayData = csKindD2.GetCursorData() as McD2CellArrayTranInfo;
+                    csCellArrayData = csKindD2.GetCursorData();
                     csCellData = csCellArrayData.GetCellData();
 
                     // 記録用データ生成
