@@ -691,7 +691,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                         // The index is taken as an angle in degrees and turned into radians with
                         // 3.14 as pi, then scaled by twice (count + 1). For a count of 1, lCnt 0
                         // gives 2 * 2 * cos(0) = 4, and lCnt 60 gives about 4 * 0.5 = 2.
-                        csCellData[lCnt].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * (double)(lCnt));
+                        csCellData[lCnt].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * lCnt);
                         // dVvalue counts cells in the order they are filled, so index 2 holds each
                         // cell's fill position: 0, 1, 2 and so on.
                         csCellData[lCnt].m_dData[2] = dVvalue;
@@ -712,7 +712,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                             // Cells on the same anti-diagonal share this value: (0, 1) and (1, 0)
                             // both get 1 plus the count.
                             csCellDatad2[lCnt, lCntj].m_dData[0] = lCnt + lCntj + m_csCalData.dTtlCnt;
-                            csCellDatad2[lCnt, lCntj].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * (double)(lCnt + lCntj));
+                            csCellDatad2[lCnt, lCntj].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * (lCnt + lCntj));
                             // In row order the position is lCnt * m_lDim2 + lCntj. With m_lDim2 of
                             // 4, cell (1, 2) gets 6.
                             csCellDatad2[lCnt, lCntj].m_dData[2] = dVvalue;
@@ -737,7 +737,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                             for (long lCntk = 0; lCntk < m_csCalData.m_lDim3; lCntk++)
                             {
                                 csCellDatad3[lCnt, lCntj, lCntk].m_dData[0] = lCnt + lCntj + m_csCalData.dTtlCnt;
-                                csCellDatad3[lCnt, lCntj, lCntk].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * (double)(lCnt + lCntj + lCntk));
+                                csCellDatad3[lCnt, lCntj, lCntk].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * (lCnt + lCntj + lCntk));
                                 csCellDatad3[lCnt, lCntj, lCntk].m_dData[2] = dVvalue;
                                 dVvalue += 1.0d;
                             }
@@ -762,7 +762,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                         for (long lCntj = 0; lCntj < m_csCalData.m_lDimLat; lCntj++)
                         {
                             csCellDatad2[lCnt, lCntj].m_dData[0] = lCnt + lCntj + m_csCalData.dTtlCnt;
-                            csCellDatad2[lCnt, lCntj].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * (double)(lCnt + lCntj));
+                            csCellDatad2[lCnt, lCntj].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * (lCnt + lCntj));
                             csCellDatad2[lCnt, lCntj].m_dData[2] = dVvalue;
                             dVvalue += 1.0d;
                         }
@@ -782,7 +782,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                             for (long lCntk = 0; lCntk < m_csCalData.m_lDimAlt; lCntk++)
                             {
                                 csCellDatad3[lCnt, lCntj, lCntk].m_dData[0] = lCnt + lCntj + m_csCalData.dTtlCnt;
-                                csCellDatad3[lCnt, lCntj, lCntk].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * (double)(lCnt + lCntj + lCntk));
+                                csCellDatad3[lCnt, lCntj, lCntk].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * (lCnt + lCntj + lCntk));
                                 csCellDatad3[lCnt, lCntj, lCntk].m_dData[2] = dVvalue;
                                 dVvalue += 1.0d;
                             }
@@ -808,7 +808,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                     for (long lCnt = 0; lCnt < m_csCalData.m_lDim1; lCnt++)
                     {
                         csCellData[lCnt].m_dData[0] = lCnt + m_csCalData.dTtlCnt;
-                        csCellData[lCnt].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * (double)(lCnt));
+                        csCellData[lCnt].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * lCnt);
                         csCellData[lCnt].m_dData[2] = dVvalue;
                         dVvalue += 1.0d;
                     }
@@ -827,7 +827,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                         for (long lCntj = 0; lCntj < m_csCalData.m_lDim2; lCntj++)
                         {
                             csCellDatad2[lCnt, lCntj].m_dData[0] = lCnt + lCntj + m_csCalData.dTtlCnt;
-                            csCellDatad2[lCnt, lCntj].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * (double)(lCnt + lCntj));
+                            csCellDatad2[lCnt, lCntj].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * (lCnt + lCntj));
                             csCellDatad2[lCnt, lCntj].m_dData[2] = dVvalue;
                             dVvalue += 1.0d;
                         }
@@ -847,7 +847,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                             for (long lCntk = 0; lCntk < m_csCalData.m_lDim3; lCntk++)
                             {
                                 csCellDatad3[lCnt, lCntj, lCntk].m_dData[0] = lCnt + lCntj + m_csCalData.dTtlCnt;
-                                csCellDatad3[lCnt, lCntj, lCntk].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * (double)(lCnt + lCntj + lCntk));
+                                csCellDatad3[lCnt, lCntj, lCntk].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * (lCnt + lCntj + lCntk));
                                 csCellDatad3[lCnt, lCntj, lCntk].m_dData[2] = dVvalue;
                                 dVvalue += 1.0d;
                             }
@@ -871,7 +871,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                         for (long lCntj = 0; lCntj < m_csCalData.m_lDimLat; lCntj++)
                         {
                             csCellDatad2[lCnt, lCntj].m_dData[0] = lCnt + lCntj + m_csCalData.dTtlCnt;
-                            csCellDatad2[lCnt, lCntj].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * (double)(lCnt + lCntj));
+                            csCellDatad2[lCnt, lCntj].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * (lCnt + lCntj));
                             csCellDatad2[lCnt, lCntj].m_dData[2] = dVvalue;
                             dVvalue += 1.0d;
                         }
@@ -891,7 +891,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                             for (long lCntk = 0; lCntk < m_csCalData.m_lDimAlt; lCntk++)
                             {
                                 csCellDatad3[lCnt, lCntj, lCntk].m_dData[0] = lCnt + lCntj + m_csCalData.dTtlCnt;
-                                csCellDatad3[lCnt, lCntj, lCntk].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * (double)(lCnt + lCntj + lCntk));
+                                csCellDatad3[lCnt, lCntj, lCntk].m_dData[1] = (m_csCalData.dTtlCnt + 1.0d) * 2.0d * Math.Cos(3.14 * 2.0d / 360.0d * (lCnt + lCntj + lCntk));
                                 csCellDatad3[lCnt, lCntj, lCntk].m_dData[2] = dVvalue;
                                 dVvalue += 1.0d;
                             }
