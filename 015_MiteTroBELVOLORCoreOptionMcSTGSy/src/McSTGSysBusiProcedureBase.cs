@@ -652,7 +652,7 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemBase
             HySSimulationDataContainer csDtCnt = (HySSimulationDataContainer)csEventObj.GetData();
             // Assumes the event data is the project's data container; the creation notice carries
             // no separate project ID.
-            HySID csPrjID = (HySID)csDtCnt.GetID();
+            HySID csPrjID = csDtCnt.GetID();
             // DataContainerマネージャーテーブルに該当データコンテナの参照を加える
             // ※次の処理(モデル作成コマンドイベント処理)以降で参照するため。
             AddToDataContainerTbl(csDtCnt);
@@ -1398,9 +1398,8 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemBase
             McStructInfo csStructInfo = GetStructInfo(csPrjID);
             try
             {
-                // Any null along this chain, or a structure that is not a group element, returns
-                // null instead of throwing.
-                csInitInfo = ((McStructGroupElement)csStructInfo).GetElementByUserName(csUserElmName).GetModelInfo().GetInitialInfo() as McInitialInfo;
+                // Any null along this chain returns null instead of throwing.
+                csInitInfo = csStructInfo.GetElementByUserName(csUserElmName).GetModelInfo().GetInitialInfo() as McInitialInfo;
             }
             catch
             {
