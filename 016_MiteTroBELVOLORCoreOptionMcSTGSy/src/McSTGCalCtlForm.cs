@@ -531,7 +531,7 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
             else
             {
                 //開始　ー　終了
-                m_csSTGMngData.SetSTGCalType((McSTGSysManageData.STGCalType)((int)-1));
+                m_csSTGMngData.SetSTGCalType((McSTGSysManageData.STGCalType)(-1));
 
                 // The period is read from the _E pickers. SetSTGMngData copies the _E pickers into
                 // the _D pickers only in this mode.

@@ -114,7 +114,7 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
 			// Assumes Initialize has already run; a null form here throws.
 			this.m_csDotNetVeiewer		= csViewer ;
 			// The viewer must be a HySDotNetViewer, or this cast throws.
-			this.m_csSTGCalCtlForm.MdiParent	 = (Form)( (HySDotNetViewer)m_csDotNetVeiewer ).GetMainForm() ;
+			this.m_csSTGCalCtlForm.MdiParent	 = ( (HySDotNetViewer)m_csDotNetVeiewer ).GetMainForm() ;
 		}
 
 		/// <summary>
