@@ -156,8 +156,6 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
 			HySEventObject	eventObj = (HySEventObject)csEvent ;
 			long	eventNo		= eventObj.GetEventNo() ;
 			long	subEventNo	= eventObj.GetSubEventNo() ;
-			HySKind	toKind		= eventObj.GetToSimKind() ;
-			HySID	supportID	= eventObj.GetSuppID() ;
 
 			if( eventNo == HySEventObject.CMND_DISP_SCREEN )
 			{
