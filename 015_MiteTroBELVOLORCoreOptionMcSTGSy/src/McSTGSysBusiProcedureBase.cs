@@ -665,8 +665,8 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemBase
             HySCommonInfoHash.SetCorrespondData(McSTGSysDefine.TABLE_KEY_FEEDBACK_DATA, csPrjID.ToString(), csFeedbackData);
 
 
-            HySString hRefString = (HySString)csEventObj.GetSubData();
-            m_csFilePathTbl.AddObject(csPrjID.GetString(), hRefString);
+            HySString csFilePath = (HySString)csEventObj.GetSubData();
+            m_csFilePathTbl.AddObject(csPrjID.GetString(), csFilePath);
 
             // 演算用Keyを使用して演算ステータスを更新
             McSTGSysCtlInfo csStgStatus = m_csSTGMngData.GetCtlInfo(csPrjID);
