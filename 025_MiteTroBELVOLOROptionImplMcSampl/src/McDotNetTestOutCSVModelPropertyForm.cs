@@ -110,12 +110,12 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper.DetailForm
             }
 
             // 出力周期表示処理
-            McInitialInfo id_InitialInfo = (m_csInitialInfo as McInitialInfo);
-            if(id_InitialInfo != null)
+            McInitialInfo csInitialInfo = (m_csInitialInfo as McInitialInfo);
+            if(csInitialInfo != null)
             {
                 // 設定ファイル数値情報を取得する
                 Double dbOutputLag = 3600.0;
-                id_InitialInfo.GetInfo("OUTTIME_LAG", ref dbOutputLag);
+                csInitialInfo.GetInfo("OUTTIME_LAG", ref dbOutputLag);
 
                 //初期設定ファイル出力周期入力用テキストボックスに情報を反映する
                 SetTimeLagTextBox.Text = dbOutputLag.ToString();
