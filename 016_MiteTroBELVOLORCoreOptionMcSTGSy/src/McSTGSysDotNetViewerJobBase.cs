@@ -492,7 +492,7 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
         internal virtual void NewSaveSTGProject(McSTGSysManageData csSTGMngData)
         {
             HySString csFileName = null;
-            SaveFileDialog region = new SaveFileDialog();
+            SaveFileDialog csDialog = new SaveFileDialog();
 
             HySString csPrjctGr = new HySString("");
             HySDataLinkedList csKeyList = csSTGMngData.GetKeyList();
@@ -515,18 +515,18 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
             // The folder is the last group name found in the key list, because each loop pass
             // overwrites it; with no keys or a null list it stays empty, so the dialog opens in
             // the data home directory itself.
-            region.InitialDirectory = HySEnvInf.GetDataHomeDirectory().ToString() + "\\" + csPrjctGr.ToString();
-            region.Filter = FILE_DLG_FILTER;
-            region.Title = MSG_FILE_SAVE_DLG;
-            region.RestoreDirectory = true;
+            csDialog.InitialDirectory = HySEnvInf.GetDataHomeDirectory().ToString() + "\\" + csPrjctGr.ToString();
+            csDialog.Filter = FILE_DLG_FILTER;
+            csDialog.Title = MSG_FILE_SAVE_DLG;
+            csDialog.RestoreDirectory = true;
 
             // If the dialog is cancelled, no event is sent and nothing is saved.
-            if (region.ShowDialog() == DialogResult.OK)
+            if (csDialog.ShowDialog() == DialogResult.OK)
             {
-                csFileName = new HySString(region.FileName);
+                csFileName = new HySString(csDialog.FileName);
                 // The extension test is case-sensitive, so a name typed as "x.TGC" gets a second
                 // extension and becomes "x.TGC.tgc".
-                if ((region.FileName).EndsWith(".tgc") == false)
+                if ((csDialog.FileName).EndsWith(".tgc") == false)
                 {
                    csFileName += ".tgc";
                 }
@@ -575,17 +575,17 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
         {
             //--ファイルを開く
             HySString csFileName = null;
-            OpenFileDialog region = new OpenFileDialog();
+            OpenFileDialog csDialog = new OpenFileDialog();
             // Unlike save-as, opening always starts in the data home directory, not a group
             // subfolder.
-            region.InitialDirectory = HySEnvInf.GetDataHomeDirectory().ToString();
-            region.Filter = FILE_DLG_FILTER;
-            region.Title = MSG_FILE_OPEN_DLG;
-            region.RestoreDirectory = true;
+            csDialog.InitialDirectory = HySEnvInf.GetDataHomeDirectory().ToString();
+            csDialog.Filter = FILE_DLG_FILTER;
+            csDialog.Title = MSG_FILE_OPEN_DLG;
+            csDialog.RestoreDirectory = true;
 
-            if (region.ShowDialog() == DialogResult.OK)
+            if (csDialog.ShowDialog() == DialogResult.OK)
             {
-                csFileName = new HySString(region.FileName);
+                csFileName = new HySString(csDialog.FileName);
 
                 //--通知
                 HySEventObject csEvent = new HySEventObject
