@@ -53,20 +53,20 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
         public override bool CopyInfo(McCalInfo csOrgInfo)
         {
             // The cast throws if the source is not an McTestOutFileInfo.
-            McTestOutFileInfo csOrgDummyInfo = (McTestOutFileInfo)csOrgInfo;
+            McTestOutFileInfo csOrg = (McTestOutFileInfo)csOrgInfo;
 
             // The times are cloned so that the copy and the source can advance independently.
-            m_csLastINTime = csOrgDummyInfo.m_csLastINTime.Clone();
-            m_csLastOutTime = csOrgDummyInfo.m_csLastOutTime.Clone();
+            m_csLastINTime = csOrg.m_csLastINTime.Clone();
+            m_csLastOutTime = csOrg.m_csLastOutTime.Clone();
 
             // 単純に時刻データのリストコピーをやめて個々のレコードのコピーを行う
             m_csDataList.Clear();
             // Walking the nodes one by one and cloning each record means the copy never shares a
             // record or its value array with the source.
-            Int32 iSize = csOrgDummyInfo.m_csDataList.Count;
+            Int32 iSize = csOrg.m_csDataList.Count;
             LinkedListNode<McTestOutRecord> nd = null;
             McTestOutRecord csRec = null;
-            nd = csOrgDummyInfo.m_csDataList.First;
+            nd = csOrg.m_csDataList.First;
             for (int i = 0; i < iSize; ++i)
             {
                 csRec = nd.Value;
@@ -76,12 +76,12 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 nd = nd.Next;
             }
 
-            m_lDimNum = csOrgDummyInfo.m_lDimNum;
-            m_lDtDim1 = csOrgDummyInfo.m_lDtDim1;
-            m_lDtDim2 = csOrgDummyInfo.m_lDtDim2;
-            m_lDtDim3 = csOrgDummyInfo.m_lDtDim3;
-            m_csOutTimeLag = csOrgDummyInfo.m_csOutTimeLag.Clone();
-            m_lOutDataIdx = csOrgDummyInfo.m_lOutDataIdx;
+            m_lDimNum = csOrg.m_lDimNum;
+            m_lDtDim1 = csOrg.m_lDtDim1;
+            m_lDtDim2 = csOrg.m_lDtDim2;
+            m_lDtDim3 = csOrg.m_lDtDim3;
+            m_csOutTimeLag = csOrg.m_csOutTimeLag.Clone();
+            m_lOutDataIdx = csOrg.m_lOutDataIdx;
 
             return true;
         }
