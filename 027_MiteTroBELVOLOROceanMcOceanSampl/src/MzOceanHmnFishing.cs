@@ -20,11 +20,11 @@ public class MzOceanHmnFishing : MzOceanHumanAct
 
 	protected override bool CheckReceiveDataConnection(ref McStructErrorInfo csErrorInf, long lInputDataNum, McReceiveCellDataIF[] csInputCellData)
 	{
-		bool num = base.CheckReceiveDataConnection(ref csErrorInf, lInputDataNum, csInputCellData);
-		(McPatternRdvSndTranInfoPair, McPatternRdvSndTranInfoPair) tuple = PrepareRcvSndPattern(MzOceanBaseDefine.PRODUCT_FISH);
-		m_csRcvDmyBuyFishCnnct = tuple.Item1;
-		m_csSndSellFishCnnct = tuple.Item2;
-		return num;
+		bool bRet = base.CheckReceiveDataConnection(ref csErrorInf, lInputDataNum, csInputCellData);
+		(McPatternRdvSndTranInfoPair, McPatternRdvSndTranInfoPair) csFishPatterns = PrepareRcvSndPattern(MzOceanBaseDefine.PRODUCT_FISH);
+		m_csRcvDmyBuyFishCnnct = csFishPatterns.Item1;
+		m_csSndSellFishCnnct = csFishPatterns.Item2;
+		return bRet;
 	}
 
 	protected override void ReceiveData()
@@ -45,51 +45,51 @@ public class MzOceanHmnFishing : MzOceanHumanAct
 	protected virtual void FishSellerReceive()
 	{
 		// A small seed keeps the share division finite when no buyer sends cash.
-		double num = 1E-08;
+		double dTotalNextCash = 1E-08;
 		for (int i = 0; i < m_csSndSellFishCnnct.m_RcvInfNum; i++)
 		{
-			HySCellData[] interpolatedCellD = m_csSndSellFishCnnct.m_csRcvInfArry[i].GetInterpolatedCellD1();
-			if (interpolatedCellD != null)
+			HySCellData[] csCellData = m_csSndSellFishCnnct.m_csRcvInfArry[i].GetInterpolatedCellD1();
+			if (csCellData != null)
 			{
-				m_HmnFishInf.m_dNowDealingChash += interpolatedCellD[0].m_dData[0];
-				m_HmnFishInf.m_dNextDealingChash += interpolatedCellD[0].m_dData[1];
-				num += interpolatedCellD[0].m_dData[1];
+				m_HmnFishInf.m_dNowDealingChash += csCellData[0].m_dData[0];
+				m_HmnFishInf.m_dNextDealingChash += csCellData[0].m_dData[1];
+				dTotalNextCash += csCellData[0].m_dData[1];
 				// Each buyer's cash for the next deal is kept as its raw weight; the loop below
 				// turns the weights into shares that add up to just under 1.
-				m_csSndSellFishCnnct.m_dRcvRatioData[i][0] = interpolatedCellD[0].m_dData[1];
+				m_csSndSellFishCnnct.m_dRcvRatioData[i][0] = csCellData[0].m_dData[1];
 			}
 		}
 		for (int j = 0; j < m_csSndSellFishCnnct.m_RcvInfNum; j++)
 		{
-			m_csSndSellFishCnnct.m_dSendRatioData[j][0] = m_csSndSellFishCnnct.m_dRcvRatioData[j][0] / num;
+			m_csSndSellFishCnnct.m_dSendRatioData[j][0] = m_csSndSellFishCnnct.m_dRcvRatioData[j][0] / dTotalNextCash;
 		}
 	}
 
 	protected virtual void FishSellerSend()
 	{
-		double num = 0.0;
+		double dTotalFoodMass = 0.0;
 		for (int i = 0; i < 3; i++)
 		{
-			num += m_HmnFishInf.m_TotalFoodMass[i];
+			dTotalFoodMass += m_HmnFishInf.m_TotalFoodMass[i];
 		}
 		for (int j = 0; j < m_csSndSellFishCnnct.m_RcvInfNum; j++)
 		{
-			HySCellData[] array = m_csSndSellFishCnnct.m_csSndInfArry[j].PrepareSendCellD1();
-			if (array == null)
+			HySCellData[] csCellData = m_csSndSellFishCnnct.m_csSndInfArry[j].PrepareSendCellD1();
+			if (csCellData == null)
 			{
 				break;
 			}
 			// Each of the first three fish layers goes out split by the buyer's share.
-			array[0].m_dData[0] = m_HmnFishInf.m_CatchFishMass[0] * m_csSndSellFishCnnct.m_dSendRatioData[j][0];
-			array[0].m_dData[1] = m_HmnFishInf.m_CatchFishMass[1] * m_csSndSellFishCnnct.m_dSendRatioData[j][0];
-			array[0].m_dData[2] = m_HmnFishInf.m_CatchFishMass[2] * m_csSndSellFishCnnct.m_dSendRatioData[j][0];
-			array[0].m_dData[3] = m_HmnFishInf.m_dNowUnitCost;
-			array[0].m_dData[4] = m_HmnFishInf.m_dFeedCapability;
+			csCellData[0].m_dData[0] = m_HmnFishInf.m_CatchFishMass[0] * m_csSndSellFishCnnct.m_dSendRatioData[j][0];
+			csCellData[0].m_dData[1] = m_HmnFishInf.m_CatchFishMass[1] * m_csSndSellFishCnnct.m_dSendRatioData[j][0];
+			csCellData[0].m_dData[2] = m_HmnFishInf.m_CatchFishMass[2] * m_csSndSellFishCnnct.m_dSendRatioData[j][0];
+			csCellData[0].m_dData[3] = m_HmnFishInf.m_dNowUnitCost;
+			csCellData[0].m_dData[4] = m_HmnFishInf.m_dFeedCapability;
 			// Feed capability is capped at 0.001 times the total food mass of the first three
 			// layers.
-			if (num * 0.001 < m_HmnFishInf.m_dFeedCapability)
+			if (dTotalFoodMass * 0.001 < m_HmnFishInf.m_dFeedCapability)
 			{
-				array[0].m_dData[4] = num * 0.001;
+				csCellData[0].m_dData[4] = dTotalFoodMass * 0.001;
 			}
 		}
 	}
@@ -98,17 +98,17 @@ public class MzOceanHmnFishing : MzOceanHumanAct
 	{
 		for (int i = 0; i < m_csDebugSendCnnct.m_RcvInfNum; i++)
 		{
-			HySCellData[] array = m_csDebugSendCnnct.m_csSndInfArry[i].PrepareSendCellD1();
-			if (array == null)
+			HySCellData[] csCellData = m_csDebugSendCnnct.m_csSndInfArry[i].PrepareSendCellD1();
+			if (csCellData == null)
 			{
 				break;
 			}
-			array[0].m_dData[0] = m_HmnFishInf.m_CatchFishMass[0];
-			array[0].m_dData[1] = m_HmnFishInf.m_CatchFishMass[1];
-			array[0].m_dData[2] = m_HmnFishInf.m_CatchFishMass[2];
-			array[0].m_dData[3] = m_HmnFishInf.m_dFeedCapability;
-			array[0].m_dData[4] = m_HmnFishInf.m_TotalReqFishMass;
-			array[0].m_dData[5] = m_HmnFishInf.m_dNextDealingChash;
+			csCellData[0].m_dData[0] = m_HmnFishInf.m_CatchFishMass[0];
+			csCellData[0].m_dData[1] = m_HmnFishInf.m_CatchFishMass[1];
+			csCellData[0].m_dData[2] = m_HmnFishInf.m_CatchFishMass[2];
+			csCellData[0].m_dData[3] = m_HmnFishInf.m_dFeedCapability;
+			csCellData[0].m_dData[4] = m_HmnFishInf.m_TotalReqFishMass;
+			csCellData[0].m_dData[5] = m_HmnFishInf.m_dNextDealingChash;
 		}
 	}
 
@@ -116,19 +116,19 @@ public class MzOceanHmnFishing : MzOceanHumanAct
 	{
 		if (csInitialData is McInitialInfo)
 		{
-			double num = m_csDltTime.GetTime() / 86400.0;
-			m_HmnFishInf.m_HmnCO2Emission = m_HmnFishInf.m_HmnCO2EmissionDay * num;
-			m_HmnFishInf.m_HmnReqO2 = 0.72727272727272729 * m_HmnFishInf.m_HmnCO2EmissionDay * num;
+			double dStepDays = m_csDltTime.GetTime() / 86400.0;
+			m_HmnFishInf.m_HmnCO2Emission = m_HmnFishInf.m_HmnCO2EmissionDay * dStepDays;
+			m_HmnFishInf.m_HmnReqO2 = 0.72727272727272729 * m_HmnFishInf.m_HmnCO2EmissionDay * dStepDays;
 		}
 		return true;
 	}
 
 	protected override long Calculate(long lOnlyReceveDataNum, ref McReceiveOnlyTranInfo[] csOnlyReceiveCellData, long lOnlySendDataNum, ref McSendOnlyTranInfo[] csOnlySelDataCellData, long lRcvSndDataNum, ref McRdvSndTranInfoPair[] csRcvSndCelDataCellData)
 	{
-		double num = m_csDltTime.GetTime() / 86400.0;
+		double dStepDays = m_csDltTime.GetTime() / 86400.0;
 		// Mass to buy is cash over unit cost, times 10000, per face area, scaled to the step in
 		// days. A zero unit cost gives infinity here.
-		m_HmnFishInf.m_TotalReqFishMass = 10000.0 * (m_HmnFishInf.m_dNextDealingChash / m_HmnFishInf.m_dNowUnitCost) * (1.0 / MzOceanModelElementCalInfo.m_dFace) * num;
+		m_HmnFishInf.m_TotalReqFishMass = 10000.0 * (m_HmnFishInf.m_dNextDealingChash / m_HmnFishInf.m_dNowUnitCost) * (1.0 / MzOceanModelElementCalInfo.m_dFace) * dStepDays;
 		// Demand is spread over layers 0..2 as 40/50/10 percent; layers from 3 up get none.
 		m_HmnFishInf.m_ReqFoodMass[0] = m_HmnFishInf.m_TotalReqFishMass * 0.4;
 		m_HmnFishInf.m_ReqFoodMass[1] = m_HmnFishInf.m_TotalReqFishMass * 0.5;
@@ -137,16 +137,16 @@ public class MzOceanHmnFishing : MzOceanHumanAct
 		{
 			m_HmnFishInf.m_ReqFoodMass[i] = 0.0;
 		}
-		double num2 = 0.0;
+		double dTotalCatch = 0.0;
 		for (int j = 0; j < m_HmnFishInf.m_lLayerNumber; j++)
 		{
 			// The mass taken last step, scaled by 1e-6 and the face area, is the catch.
 			m_HmnFishInf.m_CatchFishMass[j] = m_csOcnBacedlInf.m_EatenMass[j] * 1E-06 * MzOceanModelElementCalInfo.m_dFace;
-			num2 += m_HmnFishInf.m_CatchFishMass[j];
+			dTotalCatch += m_HmnFishInf.m_CatchFishMass[j];
 		}
-		m_HmnFishInf.m_TotalReqFishMass -= num2;
+		m_HmnFishInf.m_TotalReqFishMass -= dTotalCatch;
 		// Cash is spent at the unit cost for what was caught.
-		m_HmnFishInf.m_dNextDealingChash -= m_HmnFishInf.m_dNowUnitCost * num2;
+		m_HmnFishInf.m_dNextDealingChash -= m_HmnFishInf.m_dNowUnitCost * dTotalCatch;
 		m_HmnFishInf.m_HmnRcvO2 -= m_HmnFishInf.m_HmnReqO2;
 		return 0L;
 	}
