@@ -22,15 +22,15 @@ public class MzOceanHmnFertilization : MzOceanHumanAct
 
 	protected override bool CheckReceiveDataConnection(ref McStructErrorInfo csErrorInf, long lInputDataNum, McReceiveCellDataIF[] csInputCellData)
 	{
-		bool num = base.CheckReceiveDataConnection(ref csErrorInf, lInputDataNum, csInputCellData);
+		bool bRet = base.CheckReceiveDataConnection(ref csErrorInf, lInputDataNum, csInputCellData);
 		// Fertilizer comes in on one pattern and goes out on another, so it never loops back into
 		// itself; CO2 uses a paired pattern whose receive side is a dummy.
 		m_csRcvHmnFertilizerCnnct = PrepareRcvPattern(MzOceanBaseDefine.EC_HUMAN_FERTILIZER);
 		m_csSndHmnFertilizerCnnct = PrepareSndPattern(MzOceanBaseDefine.HUMAN_FERTILIZER);
-		(McPatternRdvSndTranInfoPair, McPatternRdvSndTranInfoPair) tuple = PrepareRcvSndPattern(MzOceanBaseDefine.CO2_EMISSION);
-		m_csRcvCO2DmyCnnct = tuple.Item1;
-		m_csSndCO2EmissionCnnct = tuple.Item2;
-		return num;
+		(McPatternRdvSndTranInfoPair, McPatternRdvSndTranInfoPair) csCO2Patterns = PrepareRcvSndPattern(MzOceanBaseDefine.CO2_EMISSION);
+		m_csRcvCO2DmyCnnct = csCO2Patterns.Item1;
+		m_csSndCO2EmissionCnnct = csCO2Patterns.Item2;
+		return bRet;
 	}
 
 	protected override bool Initialize(ref McPropertyInfoRoot csInitialData, long lInputDataNum, ref McReceiveCellDataIF[] csInputCellData)
@@ -39,11 +39,11 @@ public class MzOceanHmnFertilization : MzOceanHumanAct
 		if (csInitialData is McInitialInfo)
 		{
 			// Step length in days, so daily rates scale to the step; a 3600 s step gives 1/24.
-			double num = m_csDltTime.GetTime() / 86400.0;
-			base.m_HmnActInf.m_HmnCO2Emission = base.m_HmnActInf.m_HmnCO2EmissionDay * num;
+			double dStepDays = m_csDltTime.GetTime() / 86400.0;
+			base.m_HmnActInf.m_HmnCO2Emission = base.m_HmnActInf.m_HmnCO2EmissionDay * dStepDays;
 			// Oxygen demand is 0.7272... (8/11) times the CO2 emitted, scaled to the step just
 			// like the emission.
-			base.m_HmnActInf.m_HmnReqO2 = 0.72727272727272729 * base.m_HmnActInf.m_HmnCO2EmissionDay * num;
+			base.m_HmnActInf.m_HmnReqO2 = 0.72727272727272729 * base.m_HmnActInf.m_HmnCO2EmissionDay * dStepDays;
 		}
 		return true;
 	}
@@ -78,24 +78,24 @@ public class MzOceanHmnFertilization : MzOceanHumanAct
 		double dFace = MzOceanModelElementCalInfo.m_dFace;
 		// Scales the inputs by 1e6 and divides by the cell face area, turning them into amounts
 		// per unit area.
-		double num = 1000000.0;
+		double dScale = 1000000.0;
 		for (int i = 0; i < m_csRcvHmnFertilizerCnnct.m_RcvInfNum; i++)
 		{
-			HySCellData[] interpolatedCellD = m_csRcvHmnFertilizerCnnct.m_csRcvInfArry[i].GetInterpolatedCellD1();
-			if (interpolatedCellD != null)
+			HySCellData[] csCellData = m_csRcvHmnFertilizerCnnct.m_csRcvInfArry[i].GetInterpolatedCellD1();
+			if (csCellData != null)
 			{
-				m_HmnFrtInf.m_N_Fertilize += interpolatedCellD[0].m_dData[0] * num / dFace;
-				m_HmnFrtInf.m_P_Fertilize += interpolatedCellD[0].m_dData[1] * num / dFace;
-				m_HmnFrtInf.m_IOPMass_Si += interpolatedCellD[0].m_dData[2] * num / dFace;
+				m_HmnFrtInf.m_N_Fertilize += csCellData[0].m_dData[0] * dScale / dFace;
+				m_HmnFrtInf.m_P_Fertilize += csCellData[0].m_dData[1] * dScale / dFace;
+				m_HmnFrtInf.m_IOPMass_Si += csCellData[0].m_dData[2] * dScale / dFace;
 				// A size is taken only if it is positive, so a zero input keeps the last size.
-				if (interpolatedCellD[0].m_dData[3] > 0.0)
+				if (csCellData[0].m_dData[3] > 0.0)
 				{
-					m_HmnFrtInf.m_Si_Size = interpolatedCellD[0].m_dData[3];
+					m_HmnFrtInf.m_Si_Size = csCellData[0].m_dData[3];
 				}
-				m_HmnFrtInf.m_IOPMass_Fe += interpolatedCellD[0].m_dData[4] * num / dFace;
-				if (interpolatedCellD[0].m_dData[5] > 0.0)
+				m_HmnFrtInf.m_IOPMass_Fe += csCellData[0].m_dData[4] * dScale / dFace;
+				if (csCellData[0].m_dData[5] > 0.0)
 				{
-					m_HmnFrtInf.m_Fe_Size = interpolatedCellD[0].m_dData[5];
+					m_HmnFrtInf.m_Fe_Size = csCellData[0].m_dData[5];
 				}
 			}
 		}
@@ -109,22 +109,22 @@ public class MzOceanHmnFertilization : MzOceanHumanAct
 		}
 		// An even share per target; with 4 targets each gets 1/4 of each mass. Sizes are sent
 		// whole, not split.
-		double num = 1.0 / (double)m_csSndHmnFertilizerCnnct.m_RcvInfNum;
+		double dShare = 1.0 / (double)m_csSndHmnFertilizerCnnct.m_RcvInfNum;
 		for (int i = 0; i < m_csSndHmnFertilizerCnnct.m_RcvInfNum; i++)
 		{
-			HySCellData[] array = m_csSndHmnFertilizerCnnct.m_csSndInfArry[i].PrepareSendCellD1();
-			if (array == null)
+			HySCellData[] csCellData = m_csSndHmnFertilizerCnnct.m_csSndInfArry[i].PrepareSendCellD1();
+			if (csCellData == null)
 			{
 				// Stops at the first target with no buffer, yet the totals below are still
 				// cleared.
 				break;
 			}
-			array[0].m_dData[0] = num * m_HmnFrtInf.m_N_Fertilize;
-			array[0].m_dData[1] = num * m_HmnFrtInf.m_P_Fertilize;
-			array[0].m_dData[2] = num * m_HmnFrtInf.m_IOPMass_Si;
-			array[0].m_dData[3] = m_HmnFrtInf.m_Si_Size;
-			array[0].m_dData[4] = num * m_HmnFrtInf.m_IOPMass_Fe;
-			array[0].m_dData[5] = m_HmnFrtInf.m_Fe_Size;
+			csCellData[0].m_dData[0] = dShare * m_HmnFrtInf.m_N_Fertilize;
+			csCellData[0].m_dData[1] = dShare * m_HmnFrtInf.m_P_Fertilize;
+			csCellData[0].m_dData[2] = dShare * m_HmnFrtInf.m_IOPMass_Si;
+			csCellData[0].m_dData[3] = m_HmnFrtInf.m_Si_Size;
+			csCellData[0].m_dData[4] = dShare * m_HmnFrtInf.m_IOPMass_Fe;
+			csCellData[0].m_dData[5] = m_HmnFrtInf.m_Fe_Size;
 		}
 		// Masses go back to zero after a release; sizes stay as they are.
 		m_HmnFrtInf.m_N_Fertilize = 0.0;
@@ -137,15 +137,15 @@ public class MzOceanHmnFertilization : MzOceanHumanAct
 	{
 		for (int i = 0; i < m_csDebugSendCnnct.m_RcvInfNum; i++)
 		{
-			HySCellData[] array = m_csDebugSendCnnct.m_csSndInfArry[i].PrepareSendCellD1();
-			if (array == null)
+			HySCellData[] csCellData = m_csDebugSendCnnct.m_csSndInfArry[i].PrepareSendCellD1();
+			if (csCellData == null)
 			{
 				break;
 			}
-			array[0].m_dData[0] = m_HmnFrtInf.m_N_Fertilize;
-			array[0].m_dData[1] = m_HmnFrtInf.m_P_Fertilize;
-			array[0].m_dData[2] = m_HmnFrtInf.m_IOPMass_Si;
-			array[0].m_dData[3] = m_HmnFrtInf.m_IOPMass_Fe;
+			csCellData[0].m_dData[0] = m_HmnFrtInf.m_N_Fertilize;
+			csCellData[0].m_dData[1] = m_HmnFrtInf.m_P_Fertilize;
+			csCellData[0].m_dData[2] = m_HmnFrtInf.m_IOPMass_Si;
+			csCellData[0].m_dData[3] = m_HmnFrtInf.m_IOPMass_Fe;
 		}
 	}
 
