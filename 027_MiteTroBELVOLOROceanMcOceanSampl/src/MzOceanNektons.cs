@@ -22,8 +22,8 @@ public class MzOceanNektons : MzOceanZpoplanktons
 	{
 		for (int i = 0; i < m_csDebugSendCnnct.m_RcvInfNum; i++)
 		{
-			HySCellData[] array = m_csDebugSendCnnct.m_csSndInfArry[i].PrepareSendCellD1();
-			if (array == null)
+			HySCellData[] csCellData = m_csDebugSendCnnct.m_csSndInfArry[i].PrepareSendCellD1();
+			if (csCellData == null)
 			{
 				break;
 			}
@@ -31,9 +31,9 @@ public class MzOceanNektons : MzOceanZpoplanktons
 			{
 				// Writes one value set per layer, so the debug buffer needs at least
 				// m_lLayerNumber cells.
-				array[j].m_dData[0] = m_NktnInf.m_TotalSelfMass[j];
-				array[j].m_dData[1] = m_NktnInf.m_O2[j];
-				array[j].m_dData[2] = m_NktnInf.m_CO2[j];
+				csCellData[j].m_dData[0] = m_NktnInf.m_TotalSelfMass[j];
+				csCellData[j].m_dData[1] = m_NktnInf.m_O2[j];
+				csCellData[j].m_dData[2] = m_NktnInf.m_CO2[j];
 			}
 		}
 	}
@@ -61,8 +61,8 @@ public class MzOceanNektons : MzOceanZpoplanktons
 		SendDEBUG();
 		// Mass balance: the change in total mass minus (in minus out) should be near zero; the
 		// result is only logged.
-		double num = m_NktnInf.d_NowTotalMass - m_NktnInf.d_PreTotalMass - (m_NktnInf.d_TotalIN - m_NktnInf.d_TotalOUT);
-		McLog.DebugOut("MzOceanNektons", "SendData", "ネクトン総量チェック:" + num + " = " + (m_NktnInf.d_NowTotalMass - m_NktnInf.d_PreTotalMass) + " - " + (m_NktnInf.d_TotalIN - m_NktnInf.d_TotalOUT));
+		double dBalance = m_NktnInf.d_NowTotalMass - m_NktnInf.d_PreTotalMass - (m_NktnInf.d_TotalIN - m_NktnInf.d_TotalOUT);
+		McLog.DebugOut("MzOceanNektons", "SendData", "ネクトン総量チェック:" + dBalance + " = " + (m_NktnInf.d_NowTotalMass - m_NktnInf.d_PreTotalMass) + " - " + (m_NktnInf.d_TotalIN - m_NktnInf.d_TotalOUT));
 	}
 
 	public override bool SetProperty(McCellModelPropertyIF csCellMdlPropertyInfo)
