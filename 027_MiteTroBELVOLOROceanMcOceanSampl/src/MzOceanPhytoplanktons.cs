@@ -36,17 +36,17 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
             // 自身と海水側との接続設定
             // ・海水CO2を受け取る設定
             // ・自身の二酸化炭素吸収量を送信設定
-            var obj = PrepareRcvSndPattern(MzOceanBaseDefine.CO2_ABSORPTION);
+            var csPatternPair = PrepareRcvSndPattern(MzOceanBaseDefine.CO2_ABSORPTION);
             // Item1 is the receive side and Item2 is the send side of the CO2 pattern.
-            m_csRcvPhytoCO2Cnnct = obj.Item1;
-            m_csSndPhytoCO2Cnnct = obj.Item2;
+            m_csRcvPhytoCO2Cnnct = csPatternPair.Item1;
+            m_csSndPhytoCO2Cnnct = csPatternPair.Item2;
 
             //自身と海水側との接続設定
             // ・受け取るリン酸性窒素の量を受け取る設定
             // ・自身の生産速度を送信設定
-            obj = PrepareRcvSndPattern(MzOceanBaseDefine.PHOTOSYNTHESIS);
-            m_csRcvFertilizerCnnct = obj.Item1;
-            m_csSndFertilizerCnnct = obj.Item2;
+            csPatternPair = PrepareRcvSndPattern(MzOceanBaseDefine.PHOTOSYNTHESIS);
+            m_csRcvFertilizerCnnct = csPatternPair.Item1;
+            m_csSndFertilizerCnnct = csPatternPair.Item2;
 
             return isCheck;
         }
@@ -60,10 +60,10 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
             // after them.
             m_PhytoPlanktonInf.Clear();
             bool isCheck = base.Initialize(ref csInitialData, lInputDataNum, ref csInputCellData);
-            var wateTestData = csInitialData as McInitialInfo;
-            if (wateTestData != null)
+            var csInitialInfo = csInitialData as McInitialInfo;
+            if (csInitialInfo != null)
             {
-                this.InitMass(ref wateTestData);
+                this.InitMass(ref csInitialInfo);
                 // The first requests come from the initial mass, so the seawater side gets a
                 // nonzero demand on the first send.
                 for (int i = 0; i < m_PhytoPlanktonInf.m_lLayerNumber; ++i)
@@ -411,45 +411,45 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
             // The property values are read only when the info is the concrete property type.
             // Otherwise the defaults in the CalInfo stay in place.
-            var oceanTestPropertyInfo = csCellMdlPropertyInfo as McCellModelPropertyInfo;
-            if (oceanTestPropertyInfo != null)
+            var csPropInfo = csCellMdlPropertyInfo as McCellModelPropertyInfo;
+            if (csPropInfo != null)
             {
-                SetDeath(ref oceanTestPropertyInfo);
-                oceanTestPropertyInfo.GetInfo("m_dSelfSize", ref m_PhytoPlanktonInf.m_dSelfSize);
-                oceanTestPropertyInfo.GetInfo("m_dSelfWeight", ref m_PhytoPlanktonInf.m_dSelfWeight);
-                oceanTestPropertyInfo.GetInfo("m_dBulkDensity", ref m_PhytoPlanktonInf.m_dBulkDensity);
+                SetDeath(ref csPropInfo);
+                csPropInfo.GetInfo("m_dSelfSize", ref m_PhytoPlanktonInf.m_dSelfSize);
+                csPropInfo.GetInfo("m_dSelfWeight", ref m_PhytoPlanktonInf.m_dSelfWeight);
+                csPropInfo.GetInfo("m_dBulkDensity", ref m_PhytoPlanktonInf.m_dBulkDensity);
                 
-                oceanTestPropertyInfo.GetInfo("m_CapturedRatio", ref m_PhytoPlanktonInf.m_CapturedRatio);
-                oceanTestPropertyInfo.GetInfo("m_dVMax", ref m_PhytoPlanktonInf.m_dVMax);
+                csPropInfo.GetInfo("m_CapturedRatio", ref m_PhytoPlanktonInf.m_CapturedRatio);
+                csPropInfo.GetInfo("m_dVMax", ref m_PhytoPlanktonInf.m_dVMax);
 
-                oceanTestPropertyInfo.GetInfo("m_dLight", ref m_PhytoPlanktonInf.m_dLight);
-                oceanTestPropertyInfo.GetInfo("m_dPsat", ref m_PhytoPlanktonInf.m_dPsat);
-                oceanTestPropertyInfo.GetInfo("m_dNsat", ref m_PhytoPlanktonInf.m_dNsat);
-                oceanTestPropertyInfo.GetInfo("m_dFesat", ref m_PhytoPlanktonInf.m_dFesat);
-                oceanTestPropertyInfo.GetInfo("m_dSisat", ref m_PhytoPlanktonInf.m_dSisat);
+                csPropInfo.GetInfo("m_dLight", ref m_PhytoPlanktonInf.m_dLight);
+                csPropInfo.GetInfo("m_dPsat", ref m_PhytoPlanktonInf.m_dPsat);
+                csPropInfo.GetInfo("m_dNsat", ref m_PhytoPlanktonInf.m_dNsat);
+                csPropInfo.GetInfo("m_dFesat", ref m_PhytoPlanktonInf.m_dFesat);
+                csPropInfo.GetInfo("m_dSisat", ref m_PhytoPlanktonInf.m_dSisat);
 
-                oceanTestPropertyInfo.GetInfo("m_dN0", ref m_PhytoPlanktonInf.m_dN0);
-                oceanTestPropertyInfo.GetInfo("m_dNmin", ref m_PhytoPlanktonInf.m_dNmin);
-                oceanTestPropertyInfo.GetInfo("m_dP0", ref m_PhytoPlanktonInf.m_dP0);
-                oceanTestPropertyInfo.GetInfo("m_dPmin", ref m_PhytoPlanktonInf.m_dPmin);
-                oceanTestPropertyInfo.GetInfo("m_dFe0", ref m_PhytoPlanktonInf.m_dFe0);
-                oceanTestPropertyInfo.GetInfo("m_dFemin", ref m_PhytoPlanktonInf.m_dFemin);
-                oceanTestPropertyInfo.GetInfo("m_dSi0", ref m_PhytoPlanktonInf.m_dSi0);
-                oceanTestPropertyInfo.GetInfo("m_dSimin", ref m_PhytoPlanktonInf.m_dSimin);
+                csPropInfo.GetInfo("m_dN0", ref m_PhytoPlanktonInf.m_dN0);
+                csPropInfo.GetInfo("m_dNmin", ref m_PhytoPlanktonInf.m_dNmin);
+                csPropInfo.GetInfo("m_dP0", ref m_PhytoPlanktonInf.m_dP0);
+                csPropInfo.GetInfo("m_dPmin", ref m_PhytoPlanktonInf.m_dPmin);
+                csPropInfo.GetInfo("m_dFe0", ref m_PhytoPlanktonInf.m_dFe0);
+                csPropInfo.GetInfo("m_dFemin", ref m_PhytoPlanktonInf.m_dFemin);
+                csPropInfo.GetInfo("m_dSi0", ref m_PhytoPlanktonInf.m_dSi0);
+                csPropInfo.GetInfo("m_dSimin", ref m_PhytoPlanktonInf.m_dSimin);
 
-                oceanTestPropertyInfo.GetInfo("m_dKCO2", ref m_PhytoPlanktonInf.m_dKCO2);
-                oceanTestPropertyInfo.GetInfo("m_dKO2", ref m_PhytoPlanktonInf.m_dKO2);
-                oceanTestPropertyInfo.GetInfo("m_dKfN", ref m_PhytoPlanktonInf.m_dKfN);
-                oceanTestPropertyInfo.GetInfo("m_dKfP", ref m_PhytoPlanktonInf.m_dKfP);
-                oceanTestPropertyInfo.GetInfo("m_dKfSi", ref m_PhytoPlanktonInf.m_dKfSi);
-                oceanTestPropertyInfo.GetInfo("m_dKfFe", ref m_PhytoPlanktonInf.m_dKfFe);
+                csPropInfo.GetInfo("m_dKCO2", ref m_PhytoPlanktonInf.m_dKCO2);
+                csPropInfo.GetInfo("m_dKO2", ref m_PhytoPlanktonInf.m_dKO2);
+                csPropInfo.GetInfo("m_dKfN", ref m_PhytoPlanktonInf.m_dKfN);
+                csPropInfo.GetInfo("m_dKfP", ref m_PhytoPlanktonInf.m_dKfP);
+                csPropInfo.GetInfo("m_dKfSi", ref m_PhytoPlanktonInf.m_dKfSi);
+                csPropInfo.GetInfo("m_dKfFe", ref m_PhytoPlanktonInf.m_dKfFe);
 
-                oceanTestPropertyInfo.GetInfo("d_AbsO2", ref m_PhytoPlanktonInf.d_AbsO2);
-                oceanTestPropertyInfo.GetInfo("d_AbsCO2", ref m_PhytoPlanktonInf.d_AbsCO2);
-                oceanTestPropertyInfo.GetInfo("d_KConsume", ref m_PhytoPlanktonInf.d_KConsume);
+                csPropInfo.GetInfo("d_AbsO2", ref m_PhytoPlanktonInf.d_AbsO2);
+                csPropInfo.GetInfo("d_AbsCO2", ref m_PhytoPlanktonInf.d_AbsCO2);
+                csPropInfo.GetInfo("d_KConsume", ref m_PhytoPlanktonInf.d_KConsume);
                 // The property key is d_KDetritus, even though the field is d_KWithered.
                 // Configurations must use the key as written.
-                oceanTestPropertyInfo.GetInfo("d_KDetritus", ref m_PhytoPlanktonInf.d_KWithered);
+                csPropInfo.GetInfo("d_KDetritus", ref m_PhytoPlanktonInf.d_KWithered);
 
                 // The property values are read as per-day fractions and turned into per-step
                 // fractions by compounding, 1 - (1 - r)^dt. For example, r = 0.05 per day with dt
