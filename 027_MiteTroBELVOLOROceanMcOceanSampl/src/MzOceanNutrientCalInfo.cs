@@ -57,23 +57,23 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 				m_TotalSelfMass[ii] = 0.0;
 			}
 
-			double ddd = 0.0001;
+			double dDecadeSize = 0.0001;
 			// Particle sizes follow a 1-2-5 pattern in each decade, starting at 0.0001. Example:
 			// 0.0001, 0.0002, 0.0005, 0.001, and so on.
 			for (int ii = 0; ii < m_iIOPSizeNum; ii++)
 			{
 				if ((ii % 3) == 0)
 				{
-					m_IOPSize[ii] = ddd * 1.0;
+					m_IOPSize[ii] = dDecadeSize * 1.0;
 				}
 				else if ((ii % 3) == 1)
 				{
-					m_IOPSize[ii] = ddd * 2.0;
+					m_IOPSize[ii] = dDecadeSize * 2.0;
 				}
 				else if ((ii % 3) == 2)
 				{
-					m_IOPSize[ii] = ddd * 5.0;
-					ddd *= 10;
+					m_IOPSize[ii] = dDecadeSize * 5.0;
+					dDecadeSize *= 10;
 				}
 			}
 			double ss = 0.0;

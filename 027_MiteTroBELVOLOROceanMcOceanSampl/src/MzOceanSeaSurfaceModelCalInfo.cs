@@ -40,21 +40,21 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
       // Sizes repeat 1, 2, 5 and then scale by ten. For example: 0.0001, 0.0002, 0.0005, 0.001,
       // 0.002 and so on.
-      double adddd = 0.0001;
+      double dDecadeSize = 0.0001;
       for (int i = 0; i < m_iDetritusSizeNum; i++)
       {
         if (i % 3 == 0)
         {
-          m_DetritusSize[i] = adddd * 1;
+          m_DetritusSize[i] = dDecadeSize * 1;
         }
         else if (i % 3 == 1)
         {
-          m_DetritusSize[i] = adddd * 2;
+          m_DetritusSize[i] = dDecadeSize * 2;
         }
         else if (i % 3 == 2)
         {
-          m_DetritusSize[i] = adddd * 5;
-          adddd *= 10;
+          m_DetritusSize[i] = dDecadeSize * 5;
+          dDecadeSize *= 10;
         }
       }
     }
