@@ -1019,7 +1019,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
             // Required oxygen per step is the daily emission in grams, scaled by the fixed factor
             // shown and converted to the step length the same way as the emission on the line
             // above.
-            m_csOcCashInf.m_HmnReqO2 = 7.2727272727272726E-01 * m_csOcCashInf.m_HmnCO2EmissionDay * dTimeUnitPerDay; // 単位に注意　g/day → g/(stepの時間)
+            m_csOcCashInf.m_HmnReqO2 = MzOceanBaseDefine.HMN_O2_REQ * m_csOcCashInf.m_HmnCO2EmissionDay * dTimeUnitPerDay; // 単位に注意　g/day → g/(stepの時間)
         }
     }
 }

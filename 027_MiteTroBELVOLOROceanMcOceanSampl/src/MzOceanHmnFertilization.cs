@@ -43,7 +43,7 @@ public class MzOceanHmnFertilization : MzOceanHumanAct
 			base.m_HmnActInf.m_HmnCO2Emission = base.m_HmnActInf.m_HmnCO2EmissionDay * dStepDays;
 			// Oxygen demand is 0.7272... (8/11) times the CO2 emitted, scaled to the step just
 			// like the emission.
-			base.m_HmnActInf.m_HmnReqO2 = 0.72727272727272729 * base.m_HmnActInf.m_HmnCO2EmissionDay * dStepDays;
+			base.m_HmnActInf.m_HmnReqO2 = MzOceanBaseDefine.HMN_O2_REQ * base.m_HmnActInf.m_HmnCO2EmissionDay * dStepDays;
 		}
 		return true;
 	}

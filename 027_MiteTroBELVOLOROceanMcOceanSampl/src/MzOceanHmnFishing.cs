@@ -118,7 +118,7 @@ public class MzOceanHmnFishing : MzOceanHumanAct
 		{
 			double dStepDays = m_csDltTime.GetTime() / 86400.0;
 			m_HmnFishInf.m_HmnCO2Emission = m_HmnFishInf.m_HmnCO2EmissionDay * dStepDays;
-			m_HmnFishInf.m_HmnReqO2 = 0.72727272727272729 * m_HmnFishInf.m_HmnCO2EmissionDay * dStepDays;
+			m_HmnFishInf.m_HmnReqO2 = MzOceanBaseDefine.HMN_O2_REQ * m_HmnFishInf.m_HmnCO2EmissionDay * dStepDays;
 		}
 		return true;
 	}
