@@ -162,7 +162,6 @@ public class MzOceanHmnFertilization : MzOceanHumanAct
 		m_HmnFrtInf = (MzOceanHmnFertilizationCalInfo)m_csCalInfo;
 		if (csCellMdlPropertyInfo is McCellModelPropertyInfo mcCellModelPropertyInfo)
 		{
-			_ = m_csDltTime.GetTime() / 86400.0;
 			SetHumanActionSpanTime(ref mcCellModelPropertyInfo);
 			m_HmnFrtInf.m_HmnCO2EmissionDay = GetHumanActionCO2Emission(ref mcCellModelPropertyInfo);
 		}

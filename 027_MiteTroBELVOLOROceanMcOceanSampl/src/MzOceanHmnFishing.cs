@@ -157,7 +157,6 @@ public class MzOceanHmnFishing : MzOceanHumanAct
 		m_HmnFishInf = (MzOceanHmnFishingCalInfo)m_csCalInfo;
 		if (csCellMdlPropertyInfo is McCellModelPropertyInfo mcCellModelPropertyInfo)
 		{
-			_ = m_csDltTime.GetTime() / 86400.0;
 			SetHumanActionSpanTime(ref mcCellModelPropertyInfo);
 			m_HmnFishInf.m_HmnCO2EmissionDay = GetHumanActionCO2Emission(ref mcCellModelPropertyInfo);
 			// The unit cost comes from the model properties, if they hold one.
