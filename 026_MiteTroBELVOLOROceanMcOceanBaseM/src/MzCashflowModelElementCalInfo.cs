@@ -105,7 +105,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 		/// <summary>
 		/// 人モデル更新周期
 		/// </summary>
-		public double m_HmnActTimeSpan = 86400.0;		//s
+		public double m_HmnActTimeSpan = MzOceanBaseDefine.ONEDAY_SEC;		//s
 		/// <summary>
 		/// 人モデル更新阻止時間
 		/// </summary>

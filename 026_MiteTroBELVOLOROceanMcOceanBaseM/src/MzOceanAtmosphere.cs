@@ -311,7 +311,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 		{
 			// The step length is turned into days, so the dissolution below is per-day rate times
 			// step days.
-			double dTimeDay = this.m_csDltTime.GetTime() / 86400.0;
+			double dTimeDay = this.m_csDltTime.GetTime() / MzOceanBaseDefine.ONEDAY_SEC;
 
 			// Available O2 always equals the full demand, so requesters are never limited.
 			this.m_OcLyrMdlInf.m_AvailableO2 = this.m_OcLyrMdlInf.m_ReqedO2;
@@ -359,21 +359,21 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 			
       		this.m_OcLyrMdlInf.m_DaySec += m_csDltTime.TotalSec();
 		    
-			if( this.m_OcLyrMdlInf.m_DaySec >=  86400.0 ) {
+			if( this.m_OcLyrMdlInf.m_DaySec >=  MzOceanBaseDefine.ONEDAY_SEC ) {
 				//データ平均化
-				m_OcLyrMdlInf.m_meanO2Emission =  this.m_OcLyrMdlInf.m_SumO2Emission * 86400.0 / this.m_OcLyrMdlInf.m_DaySec;
-				m_OcLyrMdlInf.m_meanCO2Emission = this.m_OcLyrMdlInf.m_SumCO2Emission * 86400.0 / this.m_OcLyrMdlInf.m_DaySec;
-				m_OcLyrMdlInf.m_meanCO2Absorption = this.m_OcLyrMdlInf.m_SumCO2Absorption* 86400.0 /  this.m_OcLyrMdlInf.m_DaySec;
+				m_OcLyrMdlInf.m_meanO2Emission =  this.m_OcLyrMdlInf.m_SumO2Emission * MzOceanBaseDefine.ONEDAY_SEC / this.m_OcLyrMdlInf.m_DaySec;
+				m_OcLyrMdlInf.m_meanCO2Emission = this.m_OcLyrMdlInf.m_SumCO2Emission * MzOceanBaseDefine.ONEDAY_SEC / this.m_OcLyrMdlInf.m_DaySec;
+				m_OcLyrMdlInf.m_meanCO2Absorption = this.m_OcLyrMdlInf.m_SumCO2Absorption* MzOceanBaseDefine.ONEDAY_SEC /  this.m_OcLyrMdlInf.m_DaySec;
 				
 				// The part of the sums lying past one day is kept in proportion, here 3600 s out
 				// of 86400, so the next day starts with that share.
-				m_OcLyrMdlInf.m_SumO2Emission *= (this.m_OcLyrMdlInf.m_DaySec - 86400.0) /86400.0  ;
-				m_OcLyrMdlInf.m_SumCO2Emission *= (this.m_OcLyrMdlInf.m_DaySec - 86400.0)  /86400.0 ; 
-				m_OcLyrMdlInf.m_SumCO2Absorption *= (this.m_OcLyrMdlInf.m_DaySec - 86400.0)  /86400.0 ;
+				m_OcLyrMdlInf.m_SumO2Emission *= (this.m_OcLyrMdlInf.m_DaySec - MzOceanBaseDefine.ONEDAY_SEC) /MzOceanBaseDefine.ONEDAY_SEC  ;
+				m_OcLyrMdlInf.m_SumCO2Emission *= (this.m_OcLyrMdlInf.m_DaySec - MzOceanBaseDefine.ONEDAY_SEC)  /MzOceanBaseDefine.ONEDAY_SEC ; 
+				m_OcLyrMdlInf.m_SumCO2Absorption *= (this.m_OcLyrMdlInf.m_DaySec - MzOceanBaseDefine.ONEDAY_SEC)  /MzOceanBaseDefine.ONEDAY_SEC ;
 
 				// Subtracting a day, rather than zeroing, keeps the overrun seconds for the next
 				// average.
-				this.m_OcLyrMdlInf.m_DaySec -= 86400.0;
+				this.m_OcLyrMdlInf.m_DaySec -= MzOceanBaseDefine.ONEDAY_SEC;
 			}
 
 			return( 0 );
