@@ -569,7 +569,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
             if (csPropInfo != null)
             {
                 // Seconds are converted to days; for example 86400 s gives 1.0.
-                double dTime = m_csDltTime.GetTime() / 86400;   // 秒を日に変換
+                double dTime = m_csDltTime.GetTime() / MzOceanBaseDefine.ONEDAY_SEC;   // 秒を日に変換
                 
             }
 

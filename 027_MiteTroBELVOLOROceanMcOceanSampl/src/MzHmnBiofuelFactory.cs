@@ -307,7 +307,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
         protected virtual void ProductBioFuel()
         {
             // Seconds are converted to days for the fixed cost.
-            double dTime = m_csOcCashInf.m_HmnActTimeSpan / 86400;      // 秒を日に変換
+            double dTime = m_csOcCashInf.m_HmnActTimeSpan / MzOceanBaseDefine.ONEDAY_SEC;      // 秒を日に変換
             double dFishPrice = m_csOcCashInf.m_Materials;   // 原料
             m_csOcCashInf.ProductSellerCalDealling(dFishPrice);
 
@@ -333,7 +333,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
                 // The action span is set before the time step is read.
                 SetHumanActionSpanTime(ref csPropInfo);
 
-                double dTime = m_csDltTime.GetTime() / 86400;   // 秒を日に変換
+                double dTime = m_csDltTime.GetTime() / MzOceanBaseDefine.ONEDAY_SEC;   // 秒を日に変換
 
                 // 1日あたりの二酸化炭素排出量
                 csPropInfo.GetInfo(nameof(m_csOcnDvlpCoInf.m_HmnCO2EmissionDay), ref m_csOcnDvlpCoInf.m_HmnCO2EmissionDay);

@@ -125,7 +125,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 			m_KBctInf.d_Discompose = 0.0;
 			// Step length converted from seconds to days, so per-day rates below scale to one
 			// step.
-			double dtime = m_csDltTime.GetTime() / 86400.0;
+			double dtime = m_csDltTime.GetTime() / MzOceanBaseDefine.ONEDAY_SEC;
 			double dpth = 0.0;
 			for (int i2 = 0; i2 < m_KBctInf.m_lLayerNumber; i2++)
 			{
@@ -286,7 +286,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 			csPrpty.GetInfo("m_DkK_P", ref m_KBctInf.m_DkK_P);
 			csPrpty.GetInfo("m_DkK_Si", ref m_KBctInf.m_DkK_Si);
 			csPrpty.GetInfo("m_DkK_Fe", ref m_KBctInf.m_DkK_Fe);
-			double dstep = m_csDltTime.TotalSec() / 86400.0;
+			double dstep = m_csDltTime.TotalSec() / MzOceanBaseDefine.ONEDAY_SEC;
 			// Daily ratios become per-step ratios through compounding, e.g. a daily 0.1 over half
 			// a day gives 1 - 0.9^0.5 ≈ 0.051.
 			m_KBctInf.m_CapturedRatio = 1.0 - Math.Pow(1.0 - m_KBctInf.m_CapturedRatio, dstep);

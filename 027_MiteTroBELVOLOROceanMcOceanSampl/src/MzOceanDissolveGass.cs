@@ -360,7 +360,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
         protected override long Calculate(long lOnlyReceveDataNum, ref McReceiveOnlyTranInfo[] csOnlyReceiveCellData, long lOnlySendDataNum, ref McSendOnlyTranInfo[] csOnlySelDataCellData, long lRcvSndDataNum, ref McRdvSndTranInfoPair[] csRcvSndCelDataCellData)
         {
-            double dDltDay = m_csDltTime.GetTime() / 86400.0;// --- １日に対する割合
+            double dDltDay = m_csDltTime.GetTime() / MzOceanBaseDefine.ONEDAY_SEC;// --- １日に対する割合
 
 
             for (int j = 0; j < m_csOcnBacedlInf.m_lLayerNumber; j++)
@@ -496,19 +496,19 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
             // When at least one day's worth of seconds has built up, the running sums are scaled
             // to a per-day figure. With m_DaySec = 90000 and a sum of S, the mean is S ×
             // 86400/90000.
-            if (m_OcLyrMdlInf.m_DaySec >= 86400)
+            if (m_OcLyrMdlInf.m_DaySec >= MzOceanBaseDefine.ONEDAY_SEC)
             {
                 for (int i = 0; i < m_OcLyrMdlInf.m_lLayerNumber; i++)
                 {
-                    m_OcLyrMdlInf.m_meanO2Emission[i] = m_OcLyrMdlInf.m_SumO2Emission[i] * 86400.0 / m_OcLyrMdlInf.m_DaySec;//移動平均算出
-                    m_OcLyrMdlInf.m_meanCO2Emission[i] = m_OcLyrMdlInf.m_SumCO2Emission[i] * 86400.0 / m_OcLyrMdlInf.m_DaySec;//移動平均算出
+                    m_OcLyrMdlInf.m_meanO2Emission[i] = m_OcLyrMdlInf.m_SumO2Emission[i] * MzOceanBaseDefine.ONEDAY_SEC / m_OcLyrMdlInf.m_DaySec;//移動平均算出
+                    m_OcLyrMdlInf.m_meanCO2Emission[i] = m_OcLyrMdlInf.m_SumCO2Emission[i] * MzOceanBaseDefine.ONEDAY_SEC / m_OcLyrMdlInf.m_DaySec;//移動平均算出
 
                     // The seconds beyond a full day carry over. Keeping (m_DaySec − 86400)/86400
                     // of the sum starts the next window with that remainder instead of with zero.
-                    m_OcLyrMdlInf.m_SumO2Emission[i] = m_OcLyrMdlInf.m_SumO2Emission[i] * (m_OcLyrMdlInf.m_DaySec - 86400) / 86400.0;//移動平均の初期化
-                    m_OcLyrMdlInf.m_SumCO2Emission[i] = m_OcLyrMdlInf.m_SumCO2Emission[i] * (m_OcLyrMdlInf.m_DaySec - 86400) / 86400.0;//移動平均の初期化
+                    m_OcLyrMdlInf.m_SumO2Emission[i] = m_OcLyrMdlInf.m_SumO2Emission[i] * (m_OcLyrMdlInf.m_DaySec - MzOceanBaseDefine.ONEDAY_SEC) / MzOceanBaseDefine.ONEDAY_SEC;//移動平均の初期化
+                    m_OcLyrMdlInf.m_SumCO2Emission[i] = m_OcLyrMdlInf.m_SumCO2Emission[i] * (m_OcLyrMdlInf.m_DaySec - MzOceanBaseDefine.ONEDAY_SEC) / MzOceanBaseDefine.ONEDAY_SEC;//移動平均の初期化
                 }
-                m_OcLyrMdlInf.m_DaySec -= 86400;
+                m_OcLyrMdlInf.m_DaySec -= MzOceanBaseDefine.ONEDAY_SEC;
             }
             //24時間移動平均
             //24時間移動平均

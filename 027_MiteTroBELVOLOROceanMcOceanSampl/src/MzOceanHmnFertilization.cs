@@ -39,7 +39,7 @@ public class MzOceanHmnFertilization : MzOceanHumanAct
 		if (csInitialData is McInitialInfo)
 		{
 			// Step length in days, so daily rates scale to the step; a 3600 s step gives 1/24.
-			double dStepDays = m_csDltTime.GetTime() / 86400.0;
+			double dStepDays = m_csDltTime.GetTime() / MzOceanBaseDefine.ONEDAY_SEC;
 			base.m_HmnActInf.m_HmnCO2Emission = base.m_HmnActInf.m_HmnCO2EmissionDay * dStepDays;
 			// Oxygen demand is 0.7272... (8/11) times the CO2 emitted, scaled to the step just
 			// like the emission.

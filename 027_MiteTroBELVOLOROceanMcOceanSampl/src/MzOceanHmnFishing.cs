@@ -116,7 +116,7 @@ public class MzOceanHmnFishing : MzOceanHumanAct
 	{
 		if (csInitialData is McInitialInfo)
 		{
-			double dStepDays = m_csDltTime.GetTime() / 86400.0;
+			double dStepDays = m_csDltTime.GetTime() / MzOceanBaseDefine.ONEDAY_SEC;
 			m_HmnFishInf.m_HmnCO2Emission = m_HmnFishInf.m_HmnCO2EmissionDay * dStepDays;
 			m_HmnFishInf.m_HmnReqO2 = MzOceanBaseDefine.HMN_O2_REQ * m_HmnFishInf.m_HmnCO2EmissionDay * dStepDays;
 		}
@@ -125,7 +125,7 @@ public class MzOceanHmnFishing : MzOceanHumanAct
 
 	protected override long Calculate(long lOnlyReceveDataNum, ref McReceiveOnlyTranInfo[] csOnlyReceiveCellData, long lOnlySendDataNum, ref McSendOnlyTranInfo[] csOnlySelDataCellData, long lRcvSndDataNum, ref McRdvSndTranInfoPair[] csRcvSndCelDataCellData)
 	{
-		double dStepDays = m_csDltTime.GetTime() / 86400.0;
+		double dStepDays = m_csDltTime.GetTime() / MzOceanBaseDefine.ONEDAY_SEC;
 		// Mass to buy is cash over unit cost, times 10000, per face area, scaled to the step in
 		// days. A zero unit cost gives infinity here.
 		m_HmnFishInf.m_TotalReqFishMass = 10000.0 * (m_HmnFishInf.m_dNextDealingChash / m_HmnFishInf.m_dNowUnitCost) * (1.0 / MzOceanModelElementCalInfo.m_dFace) * dStepDays;

@@ -257,7 +257,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 		/// </summary>
 		protected override long Calculate(long lOnlyReceveDataNum, ref McReceiveOnlyTranInfo[] csOnlyReceiveCellData, long lOnlySendDataNum, ref McSendOnlyTranInfo[] csOnlySelDataCellData, long lRcvSndDataNum, ref McRdvSndTranInfoPair[] csRcvSndCelDataCellData)
 		{
-			double dDelTime = m_csDltTime.GetTime() / 86400.0;//秒から日にち変換
+			double dDelTime = m_csDltTime.GetTime() / MzOceanBaseDefine.ONEDAY_SEC;//秒から日にち変換
 
 			for (int ii = 0; ii < m_csOcnBacedlInf.m_lLayerNumber; ii++)
 			{

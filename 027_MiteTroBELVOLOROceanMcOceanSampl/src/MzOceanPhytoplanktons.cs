@@ -240,7 +240,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
             // The step length is turned into days because every rate constant here is per day. For
             // example, 3600 s becomes 0.041667.
-            double dt = m_csDltTime.GetTime() / 86400.0;
+            double dt = m_csDltTime.GetTime() / MzOceanBaseDefine.ONEDAY_SEC;
 
             // Order matters. Withering and respiration run before growth, so growth uses the
             // reduced mass. Capture and natural death run after growth and act on the grown mass.
@@ -455,7 +455,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
                 // fractions by compounding, 1 - (1 - r)^dt. For example, r = 0.05 per day with dt
                 // = 3600 s / 86400 = 1/24 gives about 0.00214 per step. Applying that 24 times
                 // removes the same 5 % as one daily step would.
-                double dT = m_csDltTime.TotalSec() / 86400.0;
+                double dT = m_csDltTime.TotalSec() / MzOceanBaseDefine.ONEDAY_SEC;
                 // This runs on the value just read from the properties. A second call to
                 // SetProperty would convert an already-converted ratio again.
                 m_PhytoPlanktonInf.m_CapturedRatio = 1 - System.Math.Pow(1 - m_PhytoPlanktonInf.m_CapturedRatio, dT);

@@ -377,7 +377,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
         {
           // Converts per-day rates to the step length. For example, a death ratio of 0.1 per day
           // with a 12-hour step becomes 1 - 0.9^0.5, about 0.0513.
-          double dTimeVal = m_csDltTime.TotalSec() / 86400.0;
+          double dTimeVal = m_csDltTime.TotalSec() / MzOceanBaseDefine.ONEDAY_SEC;
 
           m_ZoPInf.m_CapturedRatio = 1.0 - Math.Pow(1.0 - m_ZoPInf.m_CapturedRatio, dTimeVal);
           m_ZoPInf.m_dDeathRatio = 1.0 - Math.Pow(1.0 - m_ZoPInf.m_dDeathRatio, dTimeVal);

@@ -58,7 +58,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
         {
             // HmnActTimeSpan is divided by 86400 to turn seconds into days, so a span of 172800
             // gives a contract time of 2.0.
-            double ContractTime = m_csOcCashInf.m_HmnActTimeSpan/86400.0;
+            double ContractTime = m_csOcCashInf.m_HmnActTimeSpan/MzOceanBaseDefine.ONEDAY_SEC;
             // Only 90 percent of the payment goes into the constant cost, so a payment of 1000 is
             // booked as 900.
             double Pay = m_csOcCashInf.m_Payment * 0.9;
