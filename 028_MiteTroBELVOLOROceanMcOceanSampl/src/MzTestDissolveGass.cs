@@ -381,7 +381,6 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleTest
         //ԌA玞̉ɒIR2̎܂̍vZ
 
         // tő̗
-        double d = m_csDltTime.GetTime() / 86400.0;
 
         //ԌA玞̉ɒIR2̎܂的́AOȂH󂳂ɂ
         for( int i = 0; i < m_csOcnBacedlInf.m_lLayerNumber; i++ )
