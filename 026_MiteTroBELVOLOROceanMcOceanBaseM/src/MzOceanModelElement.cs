@@ -737,7 +737,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
             {
                 // Excretion and death are split evenly among all receivers. For example, with two
                 // receivers each gets half.
-                dRatio = (double)1.0 / m_csSndExcretionDeathCnnct.m_RcvInfNum;
+                dRatio = 1.0 / m_csSndExcretionDeathCnnct.m_RcvInfNum;
                 tmpDt = m_csSndExcretionDeathCnnct.m_csSndInfArry[i].PrepareSendCellD1();
                 if (tmpDt == null)
                 {
