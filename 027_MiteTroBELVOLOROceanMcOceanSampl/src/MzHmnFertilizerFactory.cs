@@ -148,7 +148,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
             // Each connected cell gets an equal share of the build-up. With 4 cells, each gets
             // 0.25 of every amount.
-            double _Aveinfnum = (double)(1.0) / this.m_csSndHmnFertilizerCnnct.m_RcvInfNum;
+            double _Aveinfnum = 1.0 / this.m_csSndHmnFertilizerCnnct.m_RcvInfNum;
 
             for (int i = 0; i < this.m_csSndHmnFertilizerCnnct.m_RcvInfNum; i++)
             {

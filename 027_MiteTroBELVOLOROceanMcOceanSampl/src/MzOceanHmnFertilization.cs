@@ -109,7 +109,7 @@ public class MzOceanHmnFertilization : MzOceanHumanAct
 		}
 		// An even share per target; with 4 targets each gets 1/4 of each mass. Sizes are sent
 		// whole, not split.
-		double dShare = 1.0 / (double)m_csSndHmnFertilizerCnnct.m_RcvInfNum;
+		double dShare = 1.0 / m_csSndHmnFertilizerCnnct.m_RcvInfNum;
 		for (int i = 0; i < m_csSndHmnFertilizerCnnct.m_RcvInfNum; i++)
 		{
 			HySCellData[] csCellData = m_csSndHmnFertilizerCnnct.m_csSndInfArry[i].PrepareSendCellD1();

@@ -30,7 +30,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
 
       // All four arrays get this length. CopyInfo relies on that, because it indexes them up to
       // the source's count.
-      m_iDetritusSizeNum = (int)MzOceanBaseDefine.iPARTICLE_SIZE_NUM;
+      m_iDetritusSizeNum = MzOceanBaseDefine.iPARTICLE_SIZE_NUM;
 
       m_DetritusSize = new double[m_iDetritusSizeNum];
       m_OrganicMass_3 = new double[m_iDetritusSizeNum];
@@ -112,6 +112,6 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
     public double m_DensityIOP1 = 2.40;
     public double m_DensityIOP2 = 5.20;
 
-    public Int32 m_iDetritusSizeNum = (int)MzOceanBaseDefine.iPARTICLE_SIZE_NUM;
+    public Int32 m_iDetritusSizeNum = MzOceanBaseDefine.iPARTICLE_SIZE_NUM;
   }
 }

@@ -189,7 +189,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
         double dSecsious = 0.0;
         // Temperature is taken at the layer's mid depth. dSumLength is the depth of the top of the
         // layer.
-        double dWaterTemperature = MzOceanModelElement.Temperature((double)dSumLength +  m_csOcnBacedlInf.m_dLayerLength[i] / 2.0);
+        double dWaterTemperature = MzOceanModelElement.Temperature(dSumLength +  m_csOcnBacedlInf.m_dLayerLength[i] / 2.0);
         // Maps temperature to a factor. For example, 23 °C gives 1.0, 0 °C gives 0.5 and -23 °C
         // gives 0.
         double dTemperInfluence = (dWaterTemperature + 23.0) / 46.0;
@@ -316,7 +316,7 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanSampleModels
         dSumLength = 0;
         for (int iLay = 0; iLay < m_ZoPInf.m_lLayerNumber; iLay++)
         {
-          double dWaterTemperature = MzOceanModelElement.Temperature((double)dSumLength + m_csOcnBacedlInf.m_dLayerLength[iLay] / 2.0);
+          double dWaterTemperature = MzOceanModelElement.Temperature(dSumLength + m_csOcnBacedlInf.m_dLayerLength[iLay] / 2.0);
           double dTemperInfluence = (dWaterTemperature + 23.0) / 46.0;
 
           m_ZoPInf.m_ExcretionMass[iLay] -= m_ZoPInf.m_dCapturedMass[iLay];
