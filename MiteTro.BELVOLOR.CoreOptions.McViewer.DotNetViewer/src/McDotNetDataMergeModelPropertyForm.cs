@@ -1683,6 +1683,25 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
     }
 
     /// <summary>
+    /// 出力タイムステップ（単位を秒に換算する）
+    /// Index 1 passes only the second check (×60), while index 2 passes both (×3600). For
+    /// example, 1.5 at index 2 becomes 5400, and 2 at index 1 becomes 120.
+    /// </summary>
+    private double MergeSpanSeconds()
+    {
+      double dSpan = double.Parse(MergeSpan.Text);
+      if ((int)MergeSpanUnitComboBox.SelectedIndex >= 2)
+      {
+        dSpan = dSpan * 60;
+      }
+      if ((int)MergeSpanUnitComboBox.SelectedIndex >= 1)
+      {
+        dSpan = dSpan * 60;
+      }
+      return dSpan;
+    }
+
+    /// <summary>
     /// パラメータ変更チェック
     /// </summary>
     public bool ParaModify_Check(
@@ -1701,17 +1720,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
       bChangeFlg2 = false;
       // タイムステップの設定（単位を秒に換算する）
       // 設定情報書き込み値
-      double writeMergeSpan = double.Parse(MergeSpan.Text);
-      // Index 1 passes only the second check (×60), while index 2 passes both (×3600). For
-      // example, 1.5 at index 2 becomes 5400, and 2 at index 1 becomes 120.
-      if ((int)MergeSpanUnitComboBox.SelectedIndex >= 2)
-      {
-        writeMergeSpan = writeMergeSpan * 60;
-      }
-      if ((int)MergeSpanUnitComboBox.SelectedIndex >= 1)
-      {
-        writeMergeSpan = writeMergeSpan * 60;
-      }
+      double writeMergeSpan = MergeSpanSeconds();
 
       // Compared with the original value, not the working copy.
       if (writeMergeSpan != m_csPropertyInfo.GetStepTime())
@@ -2119,15 +2128,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer
       }
 
       // 出力タイムステップを設定する
-      double setTime = double.Parse(MergeSpan.Text);
-      if ((int)MergeSpanUnitComboBox.SelectedIndex >= 2)
-      {
-        setTime = setTime * 60;
-      }
-      if ((int)MergeSpanUnitComboBox.SelectedIndex >= 1)
-      {
-        setTime = setTime * 60;
-      }
+      double setTime = MergeSpanSeconds();
       this.m_csTempPropertyInfo.SetStepTime(setTime);
 
       // ファイル選択ダイアログ
