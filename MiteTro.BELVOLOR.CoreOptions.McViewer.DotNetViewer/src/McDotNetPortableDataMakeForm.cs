@@ -174,15 +174,7 @@ namespace MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer {
 				DeleteFile(csFileFullPath);
 				HySLog.LogOut(HySLog.ONLINE, CLASS_NAME, "MakePortableData", McDotNetViewerResources.STATEMENT_PORTAL_EXCEP + e.ToString() + "csFileFullPath:" + csFileFullPath.ToString());
 				return -1;
-			} catch (FileNotFoundException e) {
-				DeleteFile(csFileFullPath);
-				HySLog.LogOut(HySLog.ONLINE, CLASS_NAME, "MakePortableData", McDotNetViewerResources.STATEMENT_PORTAL_EXCEP + e.ToString() + " csFileFullPath:" + csFileFullPath.ToString());
-				return -2;
-			} catch (IOException e) {
-				DeleteFile(csFileFullPath);
-				HySLog.LogOut(HySLog.ONLINE, CLASS_NAME, "MakePortableData", McDotNetViewerResources.STATEMENT_PORTAL_EXCEP + e.ToString() + " csFileFullPath:" + csFileFullPath.ToString());
-				return -2;
-			} catch (UnauthorizedAccessException e) {
+			} catch (Exception e) when (e is IOException || e is UnauthorizedAccessException) {
 				DeleteFile(csFileFullPath);
 				HySLog.LogOut(HySLog.ONLINE, CLASS_NAME, "MakePortableData", McDotNetViewerResources.STATEMENT_PORTAL_EXCEP + e.ToString() + " csFileFullPath:" + csFileFullPath.ToString());
 				return -2;
