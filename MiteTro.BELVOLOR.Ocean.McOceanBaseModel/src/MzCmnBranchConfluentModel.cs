@@ -287,12 +287,11 @@ namespace MiteTro.BELVOLOR.Ocean.McOceanBaseModel
 
                         for (int i = 0; i < len; i++)
                         {
-                            // Unlike ReceiveIN, this reads row 0 for every layer, so all layers
-                            // receive layer 0's values.
-                            m_csOcCmnInf.m_SumRsvOUTdata[j][i] += receiveData[0].m_dData[i];
+                            // As in ReceiveIN, row j of the received data is layer j.
+                            m_csOcCmnInf.m_SumRsvOUTdata[j][i] += receiveData[j].m_dData[i];
 
                         }
-                        m_csSndCmnOUTCnnct.m_dRcvRatioData[l][j] = receiveData[0].m_dData[0];
+                        m_csSndCmnOUTCnnct.m_dRcvRatioData[l][j] = receiveData[j].m_dData[0];
 
                     }
                 }

@@ -340,8 +340,8 @@ namespace MiteTro.Tests
                 McCellModelPropertyInfo csBrProp;
                 McCalElement csBr = Element(csFactory, "B", MzOceanBaseDefine.BRANCH_CONFLUENT_KIND, out csBrProp);
                 // The two upstream partners send 3 and 1 in layer 0, 1 and 3 in layer 1; 4 comes
-                // back up in every layer.
-                LayerPartner csUp1 = new LayerPartner(3, 1), csUp2 = new LayerPartner(1, 3), csDown = new LayerPartner(4, 4, 4, 4, 4, 4, 4);
+                // back up in layer 0 and 8 in layer 1.
+                LayerPartner csUp1 = new LayerPartner(3, 1), csUp2 = new LayerPartner(1, 3), csDown = new LayerPartner(4, 8, 4, 4, 4, 4, 4);
                 McCalElement csU1 = new McCalElement(new HySID("U1")), csU2 = new McCalElement(new HySID("U2")), csD = new McCalElement(new HySID("D"));
                 csU1.SetCalModel(csUp1);
                 csU2.SetCalModel(csUp2);
@@ -353,8 +353,8 @@ namespace MiteTro.Tests
                 Assert.Equal(4.0, csDown.Received[1], 6);
                 Assert.Equal(3.0, csUp1.Received[0], 6);
                 Assert.Equal(1.0, csUp2.Received[0], 6);
-                Assert.Equal(1.0, csUp1.Received[1], 6);
-                Assert.Equal(3.0, csUp2.Received[1], 6);
+                Assert.Equal(2.0, csUp1.Received[1], 6);
+                Assert.Equal(6.0, csUp2.Received[1], 6);
             }
         }
     }
