@@ -2070,6 +2070,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                         if (m_iRABarIndexRow == iFileNum-1) {
                             m_iRABarIndexRow = -1;
                             m_iRABarIndexColumn = -1;
+                        } else if (m_iRABarIndexRow > iFileNum-1) {
+                            m_iRABarIndexRow--;
                         }
                     }
 
@@ -2134,6 +2136,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                         if (m_iRABarIndexRow == iFileNum-1) {
                             m_iRABarIndexRow = -1;
                             m_iRABarIndexColumn = -1;
+                        } else if (m_iRABarIndexRow > iFileNum-1) {
+                            m_iRABarIndexRow--;
                         }
                     }
 
@@ -2643,15 +2647,18 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 this.CheckCompare(Before_File_LA, m_sLAFileName, Before_Row_LA, LAFlag);
                 this.CheckCompare(Before_File_RL, m_sRALineFileName, Before_Row_RL, RLFlag);
 
-                // Saved ids are replayed in order. Each LA or RL entry uses the next unrestored
-                // slot, indexed by the running check count, and advances it only when that slot's
-                // file survived.
+                // Saved ids are replayed in order. LAFlag and RLFlag follow the saved check order,
+                // so each LA or RL entry takes its flag by the count of saved entries so far, and
+                // one whose file survived uses the next compacted slot, indexed by the running
+                // check count.
+                int iLASavedNum = 0;
+                int iRLSavedNum = 0;
                 for (int i = 0; i < temp_id.Length; i++) {
-                    if (temp_id[i] == "LA" && LAFlag[m_iLACheckNum] == true) {
+                    if (temp_id[i] == "LA" && LAFlag[iLASavedNum++] == true) {
                         this.SetCheckReload(m_sLAFileName[m_iLAIndexRow[m_iLACheckNum]], m_iLAIndexColumn[m_iLACheckNum], m_iLAIndexRow[m_iLACheckNum], this.Left_Axis_DataGridView, temp_id[i]);
                         m_iLACheckNum++;
                         m_csLeftAxisAccess.CheckNum = m_iLACheckNum;
-                    } else if (temp_id[i] == "RL" && RLFlag[m_iRALineCheckNum] == true) {
+                    } else if (temp_id[i] == "RL" && RLFlag[iRLSavedNum++] == true) {
                         this.SetCheckReload(m_sRALineFileName[m_iRALineIndexRow[m_iRALineCheckNum]], m_iRALineIndexColumn[m_iRALineCheckNum], m_iRALineIndexRow[m_iRALineCheckNum], this.Right_Axis_Line_DataGridView, temp_id[i]);
                         m_iRALineCheckNum++;
                         m_csRightAxisLineAccess.CheckNum = m_iRALineCheckNum;

@@ -58,15 +58,15 @@ namespace MiteTro.Tests
             return csRun.Messages.Skip(iBefore).ToList();
         }
 
-        /// <summary>Ticks data column iData of the first file of an axis's grid, as a click on its check box does.</summary>
-        private static void Tick(HySDotNetLineGraphForm csForm, string sAxis, int iData)
+        /// <summary>Ticks data column iData of file iRow (default the first) of an axis's grid, as a click on its check box does.</summary>
+        private static void Tick(HySDotNetLineGraphForm csForm, string sAxis, int iData, int iRow = 0)
         {
             DataGridView csGrid = Field<DataGridView>(csForm, sAxis + "_DataGridView");
             int iColumn = 2 * iData + 1;
-            csGrid.CurrentCell = csGrid[iColumn, 0];
-            csGrid[iColumn, 0].Value = true;
+            csGrid.CurrentCell = csGrid[iColumn, iRow];
+            csGrid[iColumn, iRow].Value = true;
             typeof(HySDotNetLineGraphForm).GetMethod(sAxis + "_DataGridView_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(csForm, new object[] { csGrid, new DataGridViewCellEventArgs(iColumn, 0) });
+                .Invoke(csForm, new object[] { csGrid, new DataGridViewCellEventArgs(iColumn, iRow) });
         }
 
         /// <summary>
@@ -119,6 +119,49 @@ namespace MiteTro.Tests
                 csForm = OpenWindow(csRun);
                 Assert.Equal(2, csForm.m_WaterLevelItems.Length);
                 Assert.Empty(csForm.m_FlowMeterItems);
+            }
+        }
+
+        /// <summary>
+        /// Saved settings with several files ticked on each axis, the first file of each axis gone
+        /// before the window opens again: every tick of the files left comes back, on its file's
+        /// new row.
+        /// </summary>
+        [Fact]
+        public void LineGraph_RestoresTheTicksOfTheFilesLeft_WhenAnEarlierFileIsGone()
+        {
+            using (ProgramRun csRun = new ProgramRun())
+            {
+                string[] sLevel = new[] { "l1.csv", "l2.csv", "l3.csv" }.Select((s, n) => Csv(csRun.Home, s, "H", 7, i => new[] { n + 1.0 })).ToArray();
+                string[] sFlow = new[] { "q1.csv", "q2.csv" }.Select((s, n) => Csv(csRun.Home, s, "Q", 7, i => new[] { 10.0 * (n + 1) })).ToArray();
+                string[] sRain = new[] { "r1.csv", "r2.csv" }.Select((s, n) => Csv(csRun.Home, s, "R", 7, i => new[] { n + 1.0 })).ToArray();
+                HySDotNetLineGraphForm csForm = OpenWindow(csRun);
+                for (int i = 0; i < 3; i++)
+                {
+                    Assert.Empty(OpenFile(csRun, csForm, "Left_Axis", sLevel[i]));
+                    Tick(csForm, "Left_Axis", 0, i);
+                }
+                for (int i = 0; i < 2; i++)
+                {
+                    Assert.Empty(OpenFile(csRun, csForm, "Right_Axis_Line", sFlow[i]));
+                    Tick(csForm, "Right_Axis_Line", 0, i);
+                    Assert.Empty(OpenFile(csRun, csForm, "Right_Axis_Bar", sRain[i]));
+                }
+                Tick(csForm, "Right_Axis_Bar", 0, 1);
+                Assert.Equal(3, csForm.m_WaterLevelItems.Length);
+                Assert.Equal(2, csForm.m_FlowMeterItems.Length);
+                Assert.Single(csForm.m_RainfallItems);
+                csForm.Close();
+
+                File.Delete(sLevel[0]);
+                File.Delete(sFlow[0]);
+                File.Delete(sRain[0]);
+                csForm = OpenWindow(csRun);
+                Assert.Equal(new[] { 2f, 3f }, csForm.m_WaterLevelItems.Select(c => c[0].WaterLevel));
+                Assert.Equal(new[] { 20f }, csForm.m_FlowMeterItems.Select(c => c[0].FlowMeter));
+                Assert.Equal(new[] { sRain[1] }, csForm.m_RainfallItems.Select(c => c.FileName));
+                DataGridView csGrid = Field<DataGridView>(csForm, "Left_Axis_DataGridView");
+                Assert.Equal(new object[] { true, true }, new[] { csGrid[1, 0].Value, csGrid[1, 1].Value });
             }
         }
 
