@@ -641,11 +641,11 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             // Status is set only when the write finishes, so KMLOUT_STATUS reflects the latest
             // finished export.
             KMLOUT_THREAD_WORK = true;
+            bool bRet = false;
             try
             {
-                // Errors inside WriteKMLData are swallowed there, so this path usually sets
-                // KMLOUT_STATUS true even when nothing was written.
-                WriteKMLData((HySGeoDim2MeshSerialData)m_csKMLData, m_csKMLOutFile);
+                // WriteKMLData returns false when the output file could not be opened.
+                bRet = WriteKMLData((HySGeoDim2MeshSerialData)m_csKMLData, m_csKMLOutFile);
             }
             catch (Exception e)
             {
@@ -657,7 +657,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
                 return;
             }
             KMLOUT_THREAD_WORK = false;
-            KMLOUT_STATUS = true;
+            KMLOUT_STATUS = bRet;
         }
 
         /// <summary>
@@ -665,7 +665,8 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         /// </summary>
         /// <param name="csD2MeshSerialData">出力する対象の二次元メッシュデータオブジェクト</param>
         /// <param name="sWriteKMLFileName">出力ファイル名</param>
-        private void WriteKMLData(HySGeoDim2MeshSerialData csD2MeshSerialData,
+        /// <returns>false when the output file could not be opened</returns>
+        private bool WriteKMLData(HySGeoDim2MeshSerialData csD2MeshSerialData,
                                   HySString sWriteKMLFileName)
         {
             // 色分けする時の設定ファイルを読む
@@ -699,13 +700,13 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
 
 
                 HySFile f = new HySFile(sWriteKMLFileName);
-                // Nonzero from Open means failure; the method then returns without writing.
+                // Nonzero from Open means failure; the method then returns false without writing.
                 if (f.Open(
                     HySFile.OPEN_MODE.CREATE,
                     HySFile.READ_WRITE_MODE.WRITE,
                     HySFile.DIRECTORY_MODE.MK_DIR) != 0)
                 {
-                    return;
+                    return false;
                 }
                 HySGeoKMLWirteTool.WriteKmlMeshData(f, csD2MeshSerialData, indexCnt, legends);
                 f.Close();
@@ -714,6 +715,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             {
 
             }
+            return true;
         }
 
         /// <summary>

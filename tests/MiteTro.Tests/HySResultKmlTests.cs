@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
+using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using Xunit;
 
 namespace MiteTro.Tests
@@ -116,6 +117,49 @@ namespace MiteTro.Tests
                 Assert.Equal(new[] { 139.0, 140.0, 35.0, 36.5 }, new[] { dLonMin, dLonMax, dLatMin, dLatMax });
                 Assert.Equal(2, csBack.GetLonDimension());
                 Assert.Equal(3, csBack.GetLatDimension());
+            }
+        }
+
+        /// <summary>The GIS result display's KML export, run on a mesh as its thread runs it; gives KMLOUT_STATUS.</summary>
+        private class KmlOutJob : HySGISCtlViewerSubJob
+        {
+            public bool Export(HySGeoDim2MeshSerialData csMesh, string sPath)
+            {
+                m_csKMLData = csMesh;
+                m_csKMLOutFile = new HySString(sPath);
+                KMLFileOutThreadJob();
+                return KMLOUT_STATUS;
+            }
+        }
+
+        /// <summary>A 2 (lon) × 1 (lat) flow mesh of one step.</summary>
+        private static HySGeoDim2MeshSerialData FlowMesh()
+        {
+            HySGeoDim2MeshSerialData csMesh = new HySGeoDim2MeshSerialData(HySGeoMesh.MESH_DATA_KIND.DIM_2_MESH, 2, 1, 1);
+            HySDataCharacteristicInCell csKind = new HySDataCharacteristicInCell(1);
+            csKind.m_csDataKind[0] = HySDataCharacteristicInCell.DATA_KIND.VIKIND_FLOW;
+            csMesh.SetCellDataCharacteristic(csKind);
+            csMesh.SetLocation(139.0, 140.0, 35.0, 35.5);
+            HySGeoDim2MeshData csRec = (HySGeoDim2MeshData)csMesh.CreateNewRecord();
+            csRec.SetTime(new HySTime(0.0));
+            csRec.GetMeshData()[0, 0].m_dData = new[] { 0.5 };
+            csRec.GetMeshData()[1, 0].m_dData = new[] { 2.0 };
+            csMesh.AddData(csRec);
+            return csMesh;
+        }
+
+        [Fact]
+        public void MeshKmlExport_AnOutputFileThatCannotBeOpenedIsReportedAsFailed()
+        {
+            using (TestHome csHome = Home())
+            {
+                csHome.Write("SystemData/GISLegendInf/GISLegendAny.xml", "<GISLegend><Legend Max=\"1\" Red=\"0\" Green=\"0\" Blue=\"255\" Alpha=\"128\"/></GISLegend>\n");
+                Directory.CreateDirectory(csHome.Path_("temp"));
+                KmlOutJob csJob = new KmlOutJob();
+                Assert.True(csJob.Export(FlowMesh(), csHome.Path_("temp/flow.kml")));
+                Assert.Contains("<color>80FF0000</color>", File.ReadAllText(csHome.Path_("temp/flow.kml")));
+                // a folder chosen as the output file
+                Assert.False(csJob.Export(FlowMesh(), csHome.Path_("temp")));
             }
         }
     }
