@@ -644,7 +644,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             bool bRet = false;
             try
             {
-                // WriteKMLData returns false when the output file could not be opened.
+                // WriteKMLData returns false when the file could not be written.
                 bRet = WriteKMLData((HySGeoDim2MeshSerialData)m_csKMLData, m_csKMLOutFile);
             }
             catch (Exception e)
@@ -665,7 +665,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
         /// </summary>
         /// <param name="csD2MeshSerialData">出力する対象の二次元メッシュデータオブジェクト</param>
         /// <param name="sWriteKMLFileName">出力ファイル名</param>
-        /// <returns>false when the output file could not be opened</returns>
+        /// <returns>true when the file was written</returns>
         private bool WriteKMLData(HySGeoDim2MeshSerialData csD2MeshSerialData,
                                   HySString sWriteKMLFileName)
         {
@@ -713,7 +713,7 @@ namespace MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer
             }
             catch (Exception)
             {
-
+                return false;
             }
             return true;
         }

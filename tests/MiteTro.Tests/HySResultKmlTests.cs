@@ -162,5 +162,17 @@ namespace MiteTro.Tests
                 Assert.False(csJob.Export(FlowMesh(), csHome.Path_("temp")));
             }
         }
+
+        [Fact]
+        public void MeshKmlExport_ALegendThatCannotBeReadIsReportedAsFailed()
+        {
+            using (TestHome csHome = Home())
+            {
+                csHome.Write("SystemData/GISLegendInf/GISLegendAny.xml", "<GISLegend><Legend Max=\"half\" Red=\"0\" Green=\"0\" Blue=\"255\" Alpha=\"128\"/></GISLegend>\n");
+                Directory.CreateDirectory(csHome.Path_("temp"));
+                Assert.False(new KmlOutJob().Export(FlowMesh(), csHome.Path_("temp/flow.kml")));
+                Assert.False(File.Exists(csHome.Path_("temp/flow.kml")));
+            }
+        }
     }
 }
