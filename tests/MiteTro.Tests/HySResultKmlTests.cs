@@ -174,5 +174,35 @@ namespace MiteTro.Tests
                 Assert.False(File.Exists(csHome.Path_("temp/flow.kml")));
             }
         }
+
+        [Fact]
+        public void MeshKml_OneReaderReadsBackTheAreaOfEachFile_AlsoSouthAndWest()
+        {
+            using (TestHome csHome = Home())
+            {
+                Directory.CreateDirectory(csHome.Path_("temp"));
+                HySCreateKmlFile csReader = new HySCreateKmlFile();
+                foreach (double[] dArea in new[] { new[] { 139.0, 140.0, 35.0, 36.5 }, new[] { -60.0, -59.0, -35.0, -33.5 } })
+                {
+                    // 2 (lon) × 3 (lat) cells, one step
+                    HySGeoDim2MeshSerialData csMesh = new HySGeoDim2MeshSerialData(HySGeoMesh.MESH_DATA_KIND.DIM_2_MESH, 2, 3, 1);
+                    csMesh.SetLocation(dArea[0], dArea[1], dArea[2], dArea[3]);
+                    HySGeoDim2MeshData csRec = (HySGeoDim2MeshData)csMesh.CreateNewRecord();
+                    csRec.SetTime(new HySTime(0.0));
+                    foreach (HySCellData csCell in csRec.GetMeshData())
+                        csCell.m_dData = new[] { 0.5 };
+                    csMesh.AddData(csRec);
+                    string sName = dArea[0] > 0 ? "north" : "south";
+                    new HySCreateKmlFile().CreateKmlFileFromDim2Mesh(csMesh, new HySString(csHome.Path_("temp/" + sName + ".kml")));
+
+                    HySGeoDim2MeshSerialData csBack = csReader.CreateDim2MeshFromKmlFile(new HySString(csHome.Path_("temp/" + sName + "_19700101 00-00-00.kml")));
+                    double dLonMin = 0, dLonMax = 0, dLatMin = 0, dLatMax = 0;
+                    csBack.GetLocation(ref dLonMin, ref dLonMax, ref dLatMin, ref dLatMax);
+                    Assert.Equal(dArea, new[] { dLonMin, dLonMax, dLatMin, dLatMax });
+                    Assert.Equal(2, csBack.GetLonDimension());
+                    Assert.Equal(3, csBack.GetLatDimension());
+                }
+            }
+        }
     }
 }

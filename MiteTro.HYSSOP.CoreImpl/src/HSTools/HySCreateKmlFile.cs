@@ -16,8 +16,9 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
 		/// </summary>
 		private HySString m_csOutPath;
 		/// <summary>
-		/// Start values sit above any valid latitude and longitude, so the first point read by
-		/// SetLocation always replaces them as the south-west corner.
+		/// CreateDim2MeshFromKmlFile sets the start values at each call: the south-west corner
+		/// above and the north-east corner below any valid latitude and longitude, so the first
+		/// point read by SetLocation replaces them both.
 		/// </summary>
 		protected double m_dSWLatitude		= ( double )90;
 		protected double m_dSWLongitude		= ( double )180;
@@ -1706,6 +1707,12 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
 			int lStart = 0;
 			csFile	= new HySFile( csKmlFile );
 			cfText	= new HySString( "" );
+			m_dSWLatitude	= ( double )90;
+			m_dSWLongitude	= ( double )180;
+			m_dNELatitude	= ( double )-90;
+			m_dNELongitude	= ( double )-180;
+			m_lLatDim	= 0;
+			m_lLonDim	= 0;
 
 			// KML読み込み開始
 			if ( csFile.Open( HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.MK_DIR ) != 0 ) return null;
@@ -1719,7 +1726,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
 					bCoord	= false;
 
 					// Called once per finished coordinate block; the bounds and counts pile up in
-					// fields over all blocks and all calls.
+					// fields over all blocks of this call.
 					SetLocation( oneData );
 					oneData	= "";
 				}
