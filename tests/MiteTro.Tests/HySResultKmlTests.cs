@@ -204,5 +204,30 @@ namespace MiteTro.Tests
                 }
             }
         }
+
+        [Fact]
+        public void FigureKml_ReadsBackTheBoxOfAnEllipseSouthAndWest()
+        {
+            using (TestHome csHome = Home())
+            {
+                HySGeoMapFigureData csFig = new HySGeoMapFigureData();
+                HySGeometryEllipse csEllipse = new HySGeometryEllipse();
+                csEllipse.SetID(new HySID("E1"));
+                csEllipse.SetSWLatitude(-35.0); csEllipse.SetSWLongitude(-60.0);
+                csEllipse.SetNELatitude(-34.0); csEllipse.SetNELongitude(-58.0);
+                csFig.AddLast(csEllipse);
+                string sPath = csHome.Path_("temp/ellipse.kml");
+                Directory.CreateDirectory(csHome.Path_("temp"));
+                Assert.Equal(0, new HySCreateKmlFile().CreateKmlFileFromFigureData(csFig, new HySString(sPath)));
+
+                HySGeoMapFigureData csBack = new HySCreateKmlFile().CreateFigureDataFromKmlFile(new HySString(sPath));
+                csBack.SetCursorFirst();
+                HySGeometryEllipse csE = (HySGeometryEllipse)csBack.GetCursorData();
+                Assert.Equal(-35.0, csE.GetSWLatitude(), 6);
+                Assert.Equal(-60.0, csE.GetSWLongitude(), 6);
+                Assert.Equal(-34.0, csE.GetNELatitude(), 6);
+                Assert.Equal(-58.0, csE.GetNELongitude(), 6);
+            }
+        }
     }
 }

@@ -1427,11 +1427,11 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
 			double dLati = 0;
 			double dAlti = 0;
 			// Start values lie outside any real coordinate so the first point of an ellipse sets
-			// its south-west corner; the NE start of 0 is replaced only by positive values.
+			// both its corners.
 			double dSWX = 90;
 			double dSWY = 180;
-			double dNEX = 0;
-			double dNEY = 0;
+			double dNEX = -180;
+			double dNEY = -90;
 			HySGeoPoint csGeoPoint = null;
 
 			lStart	= oneData.IndexOf( "\n" );
