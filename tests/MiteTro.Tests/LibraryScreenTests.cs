@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using MiteTro.BELVOLOR.CoreImpl.Data.LibraryCtl;
 using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
@@ -188,6 +190,40 @@ namespace MiteTro.Tests
             HySSimulationDataContainer csContainer = (HySSimulationDataContainer)csFile.DataRead();
             csFile.Close();
             return (McProjectInfData)csContainer.GetData(McDefine.HYM_DATA_PROJECT_INFO);
+        }
+
+        /// <summary>
+        /// A project file as the program writes it reads back; a file that holds another type (a
+        /// FileInfo, written with BinaryFormatter, as another party could hand over) is refused.
+        /// </summary>
+        [Fact]
+        public void ProjectFile_ReadsTheProgramsOwnData_RefusesAFileHoldingAnotherType()
+        {
+            string sFile = Path.Combine(Path.GetTempPath(), "prj" + Guid.NewGuid().ToString("N") + ".cmprj");
+            try
+            {
+                WriteProject(sFile, "G1", "P1");
+                Assert.Equal("P1", ReadProject(sFile).GetProjectName().ToString());
+
+                using (FileStream csStream = File.Create(sFile))
+                {
+                    new BinaryFormatter().Serialize(csStream, new FileInfo(sFile));
+                }
+                HySFile csFile = new HySFile(sFile);
+                csFile.Open(HySFile.OPEN_MODE.OPEN, HySFile.READ_WRITE_MODE.READ, HySFile.DIRECTORY_MODE.NOT_MK_DIR);
+                try
+                {
+                    Assert.Throws<SerializationException>(() => csFile.DataRead());
+                }
+                finally
+                {
+                    csFile.Close();
+                }
+            }
+            finally
+            {
+                File.Delete(sFile);
+            }
         }
 
         /// <summary>

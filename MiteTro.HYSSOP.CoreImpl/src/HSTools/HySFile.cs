@@ -2,6 +2,7 @@ using System;
 using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using MiteTro.HYSSOP.Interface.HSTools;
 
@@ -518,6 +519,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
 			if(m_csFile != null)
 			{
 				BinaryFormatter formatter = new BinaryFormatter();
+				formatter.Binder = new HySFileTypeBinder();
 				csObj = formatter.Deserialize(m_csFile);
 			}
 
@@ -581,6 +583,54 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
 		//##########################################################################
 		#endregion
 
+		//============================================================================
+		/// <summary>LoadAndDeserialize の型チェック：プログラム自身のアセンブリ（モデルライブラリを含む）の型と、
+		/// 素のデータ型（プリミティブ、文字列、decimal、日時、列挙、コレクション）とその配列だけを通し、
+		/// 他の型（デリゲートなど）は SerializationException とする</summary>
+		//============================================================================
+		private sealed class HySFileTypeBinder : SerializationBinder
+		{
+			private static readonly string[] OWN_ASSEMBLIES = { "MiteTroMain", "STGSample", "ModelGeneratorExample", "NativeExampleModel", "TestModelLibrary" };
+			private static readonly Type[] DATA_TYPES = { typeof(string), typeof(decimal), typeof(DateTime), typeof(TimeSpan) };
+			private const string LIBRARY_CREATOR = "MiteTro.BELVOLOR._SYSTEM_.BELVOLOR_MODEL_FACTORY_CREATOR_IMPLE";
+
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type csType = Type.GetType(typeName + ", " + assemblyName);
+				if (csType == null || !IsAllowed(csType))
+				{
+					throw new SerializationException("Type not allowed: " + typeName + ", " + assemblyName);
+				}
+				return csType;
+			}
+
+			private static bool IsAllowed(Type csType)
+			{
+				if (csType.IsArray)
+				{
+					return IsAllowed(csType.GetElementType());
+				}
+				if (typeof(Delegate).IsAssignableFrom(csType))
+				{
+					return false;
+				}
+				if (csType.IsGenericType)
+				{
+					foreach (Type csArg in csType.GetGenericArguments())
+					{
+						if (!IsAllowed(csArg)) return false;
+					}
+					csType = csType.GetGenericTypeDefinition();
+				}
+				string sAsm = csType.Assembly.GetName().Name;
+				if (sAsm.StartsWith("MiteTro.") || Array.IndexOf(OWN_ASSEMBLIES, sAsm) >= 0 || csType.Assembly.GetType(LIBRARY_CREATOR) != null)
+				{
+					return true;
+				}
+				return csType.IsPrimitive || csType.IsEnum || Array.IndexOf(DATA_TYPES, csType) >= 0 ||
+					csType.Namespace == "System.Collections" || csType.Namespace == "System.Collections.Generic";
+			}
+		}
 
 	}
 }
