@@ -746,6 +746,7 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 // ①プロパティ情報を内部クラスにセットする
 
                 //計算セル数
+                Int64 lOldCelNumber = m_KMdlInf.m_lCelNumber;
                 csPropertyInfo.GetInfo( "m_lCelNumber", ref m_KMdlInf.m_lCelNumber );
                 // 粗度
                 Double dRough = 0.03;
@@ -753,6 +754,20 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper
                 // 勾配
                 Double dSlope = 2000;
                 csPropertyInfo.GetInfo( "m_dSlope", ref dSlope );
+                // The cell arrays follow a changed cell count, keeping the state of the cells that
+                // stay; added cells start as SetProperty starts them.
+                Array.Resize( ref m_KMdlInf.m_dH, (int)m_KMdlInf.m_lCelNumber );
+                Array.Resize( ref m_KMdlInf.m_dV, (int)m_KMdlInf.m_lCelNumber );
+                Array.Resize( ref m_KMdlInf.m_dQ, (int)m_KMdlInf.m_lCelNumber );
+                Array.Resize( ref m_KMdlInf.m_dRough, (int)m_KMdlInf.m_lCelNumber );
+                Array.Resize( ref m_KMdlInf.m_dSlope, (int)m_KMdlInf.m_lCelNumber );
+                Array.Resize( ref m_KMdlInf.m_dInQ, (int)m_KMdlInf.m_lCelNumber );
+                for( Int64 lCnt = lOldCelNumber; lCnt < m_KMdlInf.m_lCelNumber; lCnt++ )
+                {
+                    m_KMdlInf.m_dH[lCnt] = 1;
+                    m_KMdlInf.m_dRough[lCnt] = dRough;
+                    m_KMdlInf.m_dSlope[lCnt] = dSlope;
+                }
 
                 // 計算領域の全長[m]
                 csPropertyInfo.GetInfo( "m_dLength", ref m_KMdlInf.m_dLength );

@@ -49,8 +49,8 @@ namespace MiteTro.Tests
             return csTran;
         }
 
-        /// <summary>Runs csUpper -> csLower over csTran for iSteps steps of dStep seconds; false when a check fails.</summary>
-        private static bool Run(McCalElement csUpper, McCalElement csLower, McTranInfo csTran, double dStep, int iSteps, double dStart = 0)
+        /// <summary>Runs csUpper -> csLower over csTran for iSteps steps of dStep seconds (csBeforeStep(i) before step i); false when a check fails.</summary>
+        private static bool Run(McCalElement csUpper, McCalElement csLower, McTranInfo csTran, double dStep, int iSteps, double dStart = 0, Action<int> csBeforeStep = null)
         {
             McGrElement csGroup = new McGrElement(new HySID("G"));
             McSubSystemCtl csCtl = new McSubSystemCtl();
@@ -81,6 +81,7 @@ namespace MiteTro.Tests
             }
             for (int i = 0; i < iSteps; i++)
             {
+                csBeforeStep?.Invoke(i);
                 HySTime csNow = csGroup.GetCalModel().GetSimulationTime().Clone();
                 csGroup.SetNextTargetTime(ref csNow, ref csStep);
                 Assert.Equal(McDefine.CALCULATION_NORMAL_RETURN, csGroup.Calculate());
@@ -131,6 +132,50 @@ namespace MiteTro.Tests
             Assert.Equal(dH[2], csInf.m_dH[2], 9);
             Assert.Equal(dV[2] * dH[2] * dW, csInf.m_dQ[2], 6);
             Assert.True(csInf.m_dQ[2] > 0 && csInf.m_dQ[2] < csInf.m_dQ[0]);
+        }
+
+        [Fact]
+        public void KinematicWave_CellsAddedOnline_StartAsSetUpAndAreCalculated()
+        {
+            // After two steps of three cells the online property adds two cells of the same length
+            // (depth 1, at rest); the run goes on with five.
+            McCalElement csBasin = Element("B", McModelSampleDefine.BASIN, p => p.SetInfo("m_dCp", 1.0));
+            McCalElement csRiver = Element("R", McModelSampleDefine.KINEMATIC_WAVE_KIND,
+                p => { p.SetInfo("m_lCelNumber", 3L); p.SetInfo("m_dLength", 300.0); });
+            McTranInfo csTran = Tran(McModelSampleDefine.BASIN, McModelSampleDefine.OUT_PATTERN_BOTTOM,
+                McModelSampleDefine.KINEMATIC_WAVE_KIND, McModelSampleDefine.IN_PATTERN_TOP, 1);
+            McCellModelPropertyInfo csOnline = (McCellModelPropertyInfo)Factory.CreateModelPropertyInfo(LIB, McModelSampleDefine.KINEMATIC_WAVE_KIND);
+            csOnline.SetInfo("m_lCelNumber", 5L);
+            csOnline.SetInfo("m_dLength", 500.0);
+            Assert.True(Run(csBasin, csRiver, csTran, 72, 4, 0, i => { if (i == 2) csRiver.GetCalModel().SetOnlineProperty(csOnline); }));
+
+            double dN = 0.03, dS = 0.0005, dW = 200, dDx = 100, dDt = 72, dQ0 = 0.1;
+            double dH0 = Math.Pow(dN * dN * dQ0 * dQ0 / dS, 0.3);
+            double[] dH = { dH0, dH0, dH0, 1, 1 }, dV = { dQ0 / dH0, dQ0 / dH0, dQ0 / dH0, 0, 0 };
+            double[] dQin = { 0.01, BasinQ(72, 200, 2000, 1), BasinQ(144, 200, 2000, 1), BasinQ(216, 200, 2000, 1) };
+            for (int iStep = 0; iStep < 4; iStep++)
+            {
+                int iCells = (iStep < 2) ? 3 : 5;
+                double dUp = dQin[iStep] / dW;
+                double[] dNew = new double[iCells];
+                dNew[0] = Math.Pow(dN * dN * dUp * dUp / dS, 0.3);
+                for (int i = 1; i < iCells; i++)
+                {
+                    dNew[i] = dH[i] - dDt * (5.0 / 3 * dV[i] * (dH[i] - dH[i - 1]) / dDx);
+                }
+                for (int i = 0; i < iCells; i++)
+                {
+                    dH[i] = dNew[i];
+                    dV[i] = Math.Pow(dH[i], 2.0 / 3) * Math.Sqrt(dS) / dN;
+                }
+            }
+            McSampleKinematicWaveCalInfo csInf = (McSampleKinematicWaveCalInfo)csRiver.GetCalInfo();
+            Assert.Equal(5, csInf.m_dQ.Length);
+            for (int i = 0; i < 5; i++)
+            {
+                Assert.Equal(dH[i], csInf.m_dH[i], 9);
+                Assert.Equal(dV[i] * dH[i] * dW, csInf.m_dQ[i], 6);
+            }
         }
 
         [Fact]
