@@ -143,17 +143,17 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
                 m_csOutFileInfo.m_csFileOutGIS2DData.SetAltitude(dAltMin, dAltMax);
             }
 
-            // When not overwriting, the path is rebuilt from the file name alone, relative to the
-            // current directory, and m_sOutDirPath is not used.
+            // When not overwriting, the file is the file name in the write directory, under the
+            // project group folder of the data home as the overwrite file is.
             if (m_csOutFileInfo.m_lOverWriteSW != 1)
             {
-                m_csOutFileNameWithFullPath = new MiteTro.HYSSOP.CoreImpl.HSData.HySString(".\\" + m_csOutFileInfo.m_sOutFileName);
+                m_csOutFileNameWithFullPath = new MiteTro.HYSSOP.CoreImpl.HSData.HySString(this.GetDataHomeDirectory().ToString() + "\\" + this.GetProjectGroupName().ToString() + "\\" + m_csOutFileInfo.m_sOutDirPath + "\\" + m_csOutFileInfo.m_sOutFileName);
             }
 
             m_csOutFile = new MiteTro.HYSSOP.CoreImpl.HSTools.HySFile(this.m_csOutFileNameWithFullPath.ToString());
-            // Opening write-only here starts the file fresh with just the header; DataFusion later
-            // opens it in append mode.
-            if (m_csOutFile.Open(MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.OPEN_MODE.CREATE, MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.READ_WRITE_MODE.WRITE, MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.DIRECTORY_MODE.NOT_MK_DIR) == 0)
+            // Opening write-only here starts the file fresh with just the header (a missing write
+            // directory is made); DataFusion later opens it in append mode.
+            if (m_csOutFile.Open(MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.OPEN_MODE.CREATE, MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.READ_WRITE_MODE.WRITE, MiteTro.HYSSOP.CoreImpl.HSTools.HySFile.DIRECTORY_MODE.MK_DIR) == 0)
             {
                 if (m_csOutFileInfo.m_csFileOutGIS2DData != null)
                 {

@@ -4,11 +4,16 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using MiteTro.BELVOLOR.CoreImpl.Controller;
 using MiteTro.BELVOLOR.CoreImpl.Data;
+using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
+using MiteTro.BELVOLOR.CoreImpl.Data.StructInfo;
 using MiteTro.BELVOLOR.CoreImpl.Model;
 using MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel;
 using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
 using MiteTro.BELVOLOR.Interface;
+using MiteTro.BELVOLOR.Interface.Data;
+using MiteTro.BELVOLOR.Interface.Model;
 using MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.Interface.HSData;
@@ -242,6 +247,111 @@ namespace MiteTro.Tests
                 Assert.StartsWith(",1,0,10,2,0.1,0,3,0.2,0,", sMesh[9].Substring(sMesh[9].IndexOf(',')));
                 Assert.StartsWith(",5,0,0,6,0.1,0,7,0.2,0,8,0.3", sMesh[10].Substring(sMesh[10].IndexOf(',')));
                 Assert.Equal(1200.0, double.Parse(sMesh[10].Split(',')[0], CultureInfo.InvariantCulture) - double.Parse(sMesh[9].Split(',')[0], CultureInfo.InvariantCulture), 3);
+            }
+        }
+
+        /// <summary>The one-value GIS mesh output with its data home at m_sHome.</summary>
+        private class GisCell1ValOut : McGISFileOutCell1ValMdl
+        {
+            public string m_sHome;
+            public override HySString GetDataHomeDirectory() { return new HySString(m_sHome); }
+        }
+
+        /// <summary>
+        /// Runs the developer sample's mesh generator (2 x 3 cells, 300 s steps from time 0) into the
+        /// one-value GIS mesh output (made here: no library lists it) of project group Grp of data
+        /// home sHome for iSteps steps, the output set as the standard GIS output's settings edited by
+        /// csEdit (the same keys).
+        /// </summary>
+        private static void RunGisCell1ValOut(string sHome, Action<McCellModelPropertyInfo> csEdit, int iSteps)
+        {
+            HySID csSampleLib = McModelSampleDefine.SAMPLE_MODEL_LIB, csStdLib = BelvolorStandardModelDefine.BELVOLOR_STANDARD_MODEL_LIB;
+            McModelFactory csSample = TestLibrary.CreateFactory("MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper");
+            McModelFactory csStd = TestLibrary.CreateFactory("MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel");
+            HySObjectKind csGenKind = McModelSampleDefine.TEST_GIS_OUT_TESTMODEL_KIND;
+            McCellModelPropertyInfo csGenProp = (McCellModelPropertyInfo)csSample.CreateModelPropertyInfo(csSampleLib, csGenKind);
+            csGenProp.SetInfo("m_lLonDim", 2L);
+            csGenProp.SetInfo("m_lLatDim", 3L);
+            McCalElement csGen = new McCalElement(new HySID("G1"));
+            csGen.SetCalModel(csSample.CreateCalModel(csSampleLib, csGenKind, new HySID("G1")));
+            csGen.SetCalInfo(csSample.CreateCalInfo(csSampleLib, csGenKind, new HySID("G1")));
+            csGen.GetCalModel().SetProperty(csGenProp);
+
+            McCellModelPropertyInfo csOutProp = (McCellModelPropertyInfo)csStd.CreateModelPropertyInfo(csStdLib, BelvolorStandardModelDefine.GIS_2DMESH_FILE_OUT_KIND);
+            csEdit(csOutProp);
+            McCalElement csOut = new McCalElement(new HySID("O1"));
+            csOut.SetCalModel(new GisCell1ValOut { m_sHome = sHome });
+            csOut.SetCalInfo(new McGISFileOutCell1ValInfo());
+            csOut.GetCalModel().SetProperty(csOutProp);
+            McProjectInfData csPrj = new McProjectInfData(new HySID("P1"), McDefine.SIMULATOR_KIND);
+            csPrj.SetProjectGroupName(new HySString("Grp"));
+            HySSimulationDataContainer csContainer = new HySSimulationDataContainer();
+            csContainer.SetData(McDefine.HYM_DATA_PROJECT_INFO, csPrj);
+            csOut.SetSimDataContainer(csContainer);
+
+            McGeoMeshTranInfoPropertyInfo csTranProp = new McGeoMeshTranInfoPropertyInfo(csStdLib, McTranInfoDefine.D2_GIS_MESH_SERIAL);
+            csTranProp.SetKind(HySGeoMesh.MESH_DATA_KIND.XY_COORDINATES_VALUES_SERIAL);
+            csTranProp.SetDim(2, 3);
+            csTranProp.SetMaxRecordDataNum(10);
+            csTranProp.SetSendTranInfoPattern(csGenProp.GetSendPattern(new HySID("D2_GIS_MESH_SERIAL_Out")));
+            csTranProp.SetReceiveTranInfoPattern(csOutProp.GetReceivePattern(BelvolorStandardModelDefine.GIS_OUT_RECEIVE_PATTERN));
+            McTimeSeriesGeoD2MeshTranInfo csTran = new McTimeSeriesGeoD2MeshTranInfo(csTranProp);
+            csTran.SetProperty(csTranProp);
+
+            McGrElement csGroup = new McGrElement(new HySID("G"));
+            McSubSystemCtl csCtl = new McSubSystemCtl();
+            csGroup.SetCalModel(csCtl);
+            csCtl.SetProperty(new McGroupPropertyInfo(csStdLib, McModelLibraryDefine.HYM_MODEL_SUBSYSTEM));
+            csGroup.AddElement(csOut);
+            csGroup.AddElement(csGen);
+            csGroup.AddConnection(new HySID("C"), csGen, csOut, csTran);
+            HySTime csStep = new HySTime(300);
+            foreach (McCmnElement csElm in new McCmnElement[] { csGroup, csGen, csOut })
+            {
+                csElm.SetDeltaTime(csStep);
+            }
+            csGroup.SetStartTime(new HySTime(0));
+            csGroup.SetSimulationTime(new HySTime(0));
+            csGroup.SetSimuGoalTime(new HySTime(300 * iSteps));
+            McStructErrorInfo csErrors = new McStructCheckData();
+            Assert.True(csGroup.Prepare(ref csErrors) && csGen.Prepare(ref csErrors) && csOut.Prepare(ref csErrors));
+            Assert.True(csGroup.IsAbleToCalculate(ref csErrors));
+            Assert.True(csGroup.SimInitialize());
+            for (int i = 0; i < iSteps; i++)
+            {
+                HySTime csNow = csGroup.GetCalModel().GetSimulationTime().Clone();
+                csGroup.SetNextTargetTime(ref csNow, ref csStep);
+                Assert.Equal(McDefine.CALCULATION_NORMAL_RETURN, csGroup.Calculate());
+                csGroup.GainSimulationTime();
+            }
+        }
+
+        /// <summary>
+        /// The one-value GIS mesh output not overwriting, with a write directory and a file name:
+        /// its file (the header of the generator's mesh) is written in that directory of the project
+        /// group folder.
+        /// </summary>
+        [Fact]
+        public void GisCell1ValOutputNotOverwriting_WritesInItsWriteDirectoryOfTheProjectGroup()
+        {
+            string sHome = Path.Combine(Path.GetTempPath(), "gis1val-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(sHome, "Grp"));
+            try
+            {
+                RunGisCell1ValOut(sHome, p =>
+                {
+                    p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_OR_OTHER_SWITCH, 0L);
+                    p.SetInfo(BelvolorStandardModelDefine.WRITE_DIRECTORY_NAME, "res");
+                    p.SetInfo(BelvolorStandardModelDefine.WRITE_FILE_NAME, "g1val.d2gis");
+                }, 2);
+                string sFile = Path.Combine(sHome, "Grp", "res", "g1val.d2gis");
+                Assert.True(File.Exists(sFile));
+                Assert.Equal(new[] { "Array,2,X,3", "Location,137.94,138.06,35.445,35.555" }, File.ReadAllLines(sFile).Skip(2).Take(2));
+            }
+            finally
+            {
+                Directory.Delete(sHome, true);
+                File.Delete("g1val.d2gis");
             }
         }
     }
