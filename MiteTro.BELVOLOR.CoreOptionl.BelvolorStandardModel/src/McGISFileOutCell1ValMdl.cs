@@ -378,9 +378,9 @@ namespace MiteTro.BELVOLOR.CoreOptionl.BelvolorStandardModel
             {
                 double dOutTimeLag = 0.0;
                 csMdlInf.GetInfo("OUTTIME_LAG", ref dOutTimeLag);
-                // OUTTIME_LAG is read in seconds and multiplied by 1000 for HySTime; for example
-                // 7200 s becomes 7,200,000, a two-hour lag.
-                this.m_csOutFileInfo.m_csOutTimeLag = new MiteTro.HYSSOP.CoreImpl.HSData.HySTime(dOutTimeLag * 1000);
+                // OUTTIME_LAG is read in seconds, as HySTime takes it; for example 7200 is a
+                // two-hour lag.
+                this.m_csOutFileInfo.m_csOutTimeLag = new MiteTro.HYSSOP.CoreImpl.HSData.HySTime(dOutTimeLag);
 
                 csMdlInf.GetInfo(BelvolorStandardModelDefine.OVER_WRITE_OR_OTHER_SWITCH, ref m_csOutFileInfo.m_lOverWriteSW);
                 if (m_csOutFileInfo.m_lOverWriteSW == 1)

@@ -354,5 +354,32 @@ namespace MiteTro.Tests
                 File.Delete("g1val.d2gis");
             }
         }
+
+        /// <summary>
+        /// The one-value GIS mesh output with an output lag of 300 s (its setting is in seconds)
+        /// over four 300 s steps of the generator: a row for each mesh 300 s after the last row.
+        /// </summary>
+        [Fact]
+        public void GisCell1ValOutput_LagInSeconds_WritesAMeshEveryLag()
+        {
+            string sHome = Path.Combine(Path.GetTempPath(), "gis1val-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(sHome, "Grp"));
+            try
+            {
+                RunGisCell1ValOut(sHome, p =>
+                {
+                    p.SetInfo("OUTTIME_LAG", 300.0);
+                    p.SetInfo(BelvolorStandardModelDefine.OVER_WRITE_FILE_NAME, "lag.d2gis");
+                }, 4);
+                string[] sLines = File.ReadAllLines(Path.Combine(sHome, "Grp", "lag.d2gis"));
+                Assert.Equal("Time,Data", sLines[8]);
+                Assert.Equal(new[] { "300", "600", "900", "1200" }, sLines.Skip(9).Select(s => s.Split(',')[0]));
+                Assert.StartsWith("300,2,0,0,3,0.1,10,", sLines[9]);
+            }
+            finally
+            {
+                Directory.Delete(sHome, true);
+            }
+        }
     }
 }
