@@ -319,5 +319,79 @@ namespace MiteTro.Tests
             Assert.Equal("A,M,S", Order(csGroup));
             Assert.Equal(new[] { 60.0, -5.0 }, csSink.Received);
         }
+
+        /// <summary>
+        /// Records shared by a sender's two receivers (common use, project "PoolRuns"): the pool
+        /// keeps the shared record of the sender's latest time only, and a run set up again
+        /// (SetSimInfo, as each Initialize does) gets new records, not those of the earlier run.
+        /// </summary>
+        [Fact]
+        public void DataPool_SharedRecords_KeptForTheLatestTimeOnly_ANewRunGetsNewOnes()
+        {
+            bool bCommonUse = McTranInfoDataPool.m_bCommonUseFlg;
+            McTranInfoDataPool.m_bCommonUseFlg = true;
+            try
+            {
+                McTranInfoPattern csPattern = new McTranInfoPattern(new HySID("Q"), McTranInfoDefine.D1_CELL_SERIAL, "flow");
+                csPattern.SetCellDataCharacteristic(csPattern.CreateCellDataCharacteristic(1));
+                McCellArrayTranInfoPropertyInfo csProp = new McCellArrayTranInfoPropertyInfo(LIB, McTranInfoDefine.D1_CELL_SERIAL);
+                csProp.SetDim(2);
+                csProp.SetMaxRecordDataNum(10);
+                csProp.SetSendTranInfoPattern(csPattern);
+                csProp.SetReceiveTranInfoPattern(csPattern);
+                McCalElement csSender = new McCalElement(new HySID("PoolSender"));
+                McTranInfoCommon[] csCommons = new McTranInfoCommon[2];
+                for (int i = 0; i < 2; i++)
+                {
+                    McTimeSeriesD1CellArrayTranInfo csTran = new McTimeSeriesD1CellArrayTranInfo(csProp);
+                    csTran.SetProperty(csProp);
+                    csCommons[i] = (McTranInfoCommon)csTran.GetCommonInf();
+                    csCommons[i].SetUpperElement(csSender);
+                }
+                HySObjectKind csKind = new HySObjectKind(typeof(McD1CellArrayTranInfo).FullName + "[2][1]");
+                McTranInfoDataPool.RegistData("PoolRuns", csKind, new McD1CellArrayTranInfo(csProp));
+                // a run set up: its term and step, each receiver's share, the pool
+                System.Action csSetUp = () =>
+                {
+                    McTranInfoDataPool.SetSimInfo("PoolRuns", new HySTime(0), new HySTime(600), new HySTime(60));
+                    foreach (McTranInfoCommon csCommon in csCommons)
+                    {
+                        McTranInfoDataPool.SetUpperElmTimeStep("PoolRuns", csKind, new HySTime(60), 10, csCommon);
+                    }
+                    McTranInfoDataPool.RegisterDataType("PoolRuns");
+                };
+                // the records the two receivers get at a time: one shared record
+                System.Func<double, McTranInfo> csStep = dT =>
+                {
+                    McTranInfo[] csGot = new McTranInfo[2];
+                    for (int i = 0; i < 2; i++)
+                    {
+                        csCommons[i].GetSendCellData().SetCurrentTime(new HySTime(dT));
+                        csGot[i] = McTranInfoDataPool.GetNewData("PoolRuns", csKind, csCommons[i]);
+                    }
+                    Assert.Same(csGot[0], csGot[1]);
+                    return csGot[0];
+                };
+
+                // a run stopped after its first step, then set up and run again: new records
+                csSetUp();
+                McTranInfo csFirstRun = csStep(0);
+                csSetUp();
+                McTranInfo csSecondRun = csStep(0);
+                Assert.NotSame(csFirstRun, csSecondRun);
+                for (double dT = 60; dT <= 300; dT += 60)
+                {
+                    csStep(dT);
+                }
+                // the shared records of the earlier times are not kept for the whole run
+                System.Collections.Hashtable csShared = (System.Collections.Hashtable)typeof(McTranInfoDataPool)
+                    .GetField("m_csCommonTable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+                Assert.Equal(1, ((System.Collections.Hashtable)csShared["PoolSender" + "PoolRuns" + "Q"]).Count);
+            }
+            finally
+            {
+                McTranInfoDataPool.m_bCommonUseFlg = bCommonUse;
+            }
+        }
     }
 }

@@ -151,6 +151,17 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
             // by the step to bound the pool size.
             m_csSimTermTable[sPrjID] = csSimEnd.GetTime() - csSimStart.GetTime();
             m_csSimTimeStepTable[sPrjID] = csSimTimeStep.GetTime();
+            // A new run of the project: the instances its senders shared in an earlier run are
+            // not handed out again.
+            m_csMutex.Wait();
+            foreach (string sKey in new ArrayList(m_csCommonTable.Keys))
+            {
+                if (sKey.Contains(sPrjID))
+                {
+                    m_csCommonTable.Remove(sKey);
+                }
+            }
+            m_csMutex.Release();
         }
 
         /// <summary>
@@ -360,8 +371,9 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
         /// <summary>
         /// Hands out an object for the project. When the upper element is shared and marked OK,
         /// every caller asking for the same element, send pattern and current time receives the
-        /// same instance. That instance comes from the shared list if it holds any, otherwise from
-        /// the kind's pool.
+        /// same instance (kept for the sender's latest time only, and until the project's run is
+        /// set up again by SetSimInfo). That instance comes from the shared list if it holds any,
+        /// otherwise from the kind's pool.
         /// </summary>
         public static McTranInfo GetNewData(string sPrjID, HySObjectKind csDataKind, McTranInfoCommon csCommonInfo)
         {
@@ -450,6 +462,9 @@ namespace MiteTro.BELVOLOR.CoreImpl.Data.TranInfo
                                     Hashtable instanceByTime = (Hashtable) m_csCommonTable[instanceKey];
                                     if (instanceByTime[csCommonInfo.GetSendCellData().GetCurrentTime().GetTime()] == null)
                                     {
+                                        // Only the sender's current time is kept: the instances of
+                                        // its earlier times are not asked for again.
+                                        instanceByTime.Clear();
                                         if (m_csDataListTable[sharedKey] == null)
                                         {
                                             sharedList = new LinkedList<McTranInfo>();
