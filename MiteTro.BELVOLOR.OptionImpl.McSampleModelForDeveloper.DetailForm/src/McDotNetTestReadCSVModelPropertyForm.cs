@@ -219,8 +219,11 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper.DetailForm
                         {
                             String sPath = "";
                             HySCommonInfoHash.DirectoryPathExchange(HySEnvInf.GetHomeDirectory().ToString(), sFile.ToString(), ref sPath);
-                            cPropertyInfo.SetInfo("m_csInFileNameWithPath", "..\\" + sPath);
-                            SetCsvFileNameTextBox.Text = "..\\" + sPath;
+                            if (cPropertyInfo != null)
+                            {
+                                cPropertyInfo.SetInfo("m_csInFileNameWithPath", "..\\" + sPath);
+                                SetCsvFileNameTextBox.Text = "..\\" + sPath;
+                            }
                         }
                         m_bChangeFlg = true;
                     }
