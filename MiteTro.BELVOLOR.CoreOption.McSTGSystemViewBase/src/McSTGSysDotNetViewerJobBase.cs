@@ -41,9 +41,11 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
         public override long MenuCallBack(long lCallBackNo, bool bCheckOnOff)
         {
             long lRet = 0;
-            // Every branch below except the help command and the default case dereferences this
-            // screen without a null check, so those menu numbers need the calculation control
-            // screen to be open already.
+            // Every branch below except the help command, the file close and the default case
+            // dereferences this screen without a null check, so those menu numbers need the
+            // calculation control screen to be open already. Without it the file close writes
+            // nothing (the project's file and data are the screen's management data) and still
+            // closes the model control screen.
             McSTGCalCtlScreen csScreen = GetScreen(GetSimKind(), McSTGSysDefine.STG_CAL_CTL_SCREEN_ID) as McSTGCalCtlScreen;
 
             //--STGコントロールメニュー選択時
@@ -105,23 +107,26 @@ namespace MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase
                 //--ファイルメニュー
                 HySID csProjctID = GetActiveProject();
 
-                McSTGSysManageData csMngData = csScreen.GetSTGSysMngData();
-
-                //--データ構造参照取得
-                HySSimulationDataContainer csSimDataContainer = csMngData.GetDataContainer(csProjctID);
-
-                //--データファイル参照取得
-                HySString csPath = csMngData.GetSavePrjctFileNameWithPath(csProjctID);
-
-                HySFile csFile = new HySFile(csPath);
-                // Open returning 0 means success here; if the open fails, nothing is written and
-                // the screen-close event below is still raised, so the close goes ahead without
-                // the project being saved.
-                if (csFile.Open(HySFile.OPEN_MODE.CREATE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.MK_DIR) == 0)
+                if (csScreen != null)
                 {
-                    //--ファイルに書き込み
-                    csFile.DataWrite(csSimDataContainer);
-                    csFile.Close();
+                    McSTGSysManageData csMngData = csScreen.GetSTGSysMngData();
+
+                    //--データ構造参照取得
+                    HySSimulationDataContainer csSimDataContainer = csMngData.GetDataContainer(csProjctID);
+
+                    //--データファイル参照取得
+                    HySString csPath = csMngData.GetSavePrjctFileNameWithPath(csProjctID);
+
+                    HySFile csFile = new HySFile(csPath);
+                    // Open returning 0 means success here; if the open fails, nothing is written and
+                    // the screen-close event below is still raised, so the close goes ahead without
+                    // the project being saved.
+                    if (csFile.Open(HySFile.OPEN_MODE.CREATE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.MK_DIR) == 0)
+                    {
+                        //--ファイルに書き込み
+                        csFile.DataWrite(csSimDataContainer);
+                        csFile.Close();
+                    }
                 }
 
                 HySEventObject csEvent = new HySEventObject

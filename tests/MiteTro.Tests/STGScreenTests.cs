@@ -3,12 +3,15 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using MiteTro.BELVOLOR.CoreImpl.Data.ProjectCtl;
 using MiteTro.BELVOLOR.CoreOptions.McViewer.DotNetViewer;
 using MiteTro.BELVOLOR.CoreOption.McSTGSystemBase;
 using MiteTro.BELVOLOR.CoreOption.McSTGSystemViewBase;
+using MiteTro.BELVOLOR.Interface;
 using MiteTro.Examples.STGSample;
 using MiteTro.HYSSOP.CoreImpl.HSData;
 using MiteTro.HYSSOP.CoreImpl.HSTools;
+using MiteTro.HYSSOP.Interface.HSData;
 using MiteTro.HYSSOP.OptionImpl.HSViewer.DotNetViewer;
 using Xunit;
 using static MiteTro.Tests.TestProgram;
@@ -191,6 +194,64 @@ namespace MiteTro.Tests
                     Assert.Equal("", Text(csForm, "ProjectNameTextBox3_E"));
                     Assert.Equal("p14", Text(csForm, "ProjectNameTextBox4_E"));
                 }
+            }
+        }
+
+        /// <summary>
+        /// A project of the group edited (Edit: its model control screen opens), the control screen
+        /// then closed (CMND_CLOSE_SCREEN of its ID) and the job's file close chosen: the model
+        /// control screen closes (nothing is saved without the control screen's management data).
+        /// </summary>
+        [Fact]
+        public void FileClose_WhileTheControlScreenIsClosed_ClosesTheProjectsModelScreen()
+        {
+            using (ProgramRun csRun = new ProgramRun("", csHome =>
+            {
+                File.Copy(Path.Combine(Path.GetDirectoryName(typeof(STGScreenTests).Assembly.Location), "TestModelLibrary.dll"), csHome.Path_("ModelLibrary/TestModelLibrary.dll"));
+                File.AppendAllText(csHome.Path_("conf/BelvolorModelLibrary.txt"), "TestModelLibrary.dll\n");
+                // the project as the editor saves it: its information and calculation status
+                HySSimulationDataContainer csProject = STGSysTests.Project("out1.csv", 1, 30);
+                McProjectInfData csInf = new McProjectInfData(new HySID("P1"), McDefine.SIMULATOR_KIND);
+                csInf.SetProjectGroupName(new HySString("Group"));
+                csInf.SetProjectName(new HySString("P1"));
+                csInf.SetDispProjectName(new HySString("P1"));
+                csProject.SetID(new HySID("P1"));
+                csProject.SetData(McDefine.HYM_DATA_PROJECT_INFO, csInf);
+                csProject.SetData(McDefine.HYM_DATA_SIMULATION_INFO, new McSimulationStatus());
+                HySFile csFile = new HySFile(csHome.Home + "\\Data\\Group\\P1.cmprj");
+                Assert.Equal(0, csFile.Open(HySFile.OPEN_MODE.CREATE, HySFile.READ_WRITE_MODE.WRITE, HySFile.DIRECTORY_MODE.MK_DIR));
+                Assert.True(csFile.DataWrite(csProject));
+                csFile.Close();
+            }))
+            {
+                McSTGCalCtlForm csForm = csRun.Form<McSTGCalCtlForm>();
+                csRun.Answer = csDialog =>
+                {
+                    if (csDialog is McDotNetProjectFileDialog)
+                    {
+                        Field<TextBox>(csDialog, "ProjectGroup_TextBox").Text = "Group";
+                        Field<TextBox>(csDialog, "ProjectName_TextBox").Text = "P1";
+                        Field<Button>(csDialog, "Open_button").PerformClick();
+                        return true;
+                    }
+                    return false;
+                };
+                Field<Button>(csForm, "Prj01Button").PerformClick();
+                Field<Button>(csForm, "PrjEdtButton1").PerformClick();
+                McSTGSysDotNetViewerJobBase csJob = csRun.Job<McSTGSysDotNetViewerJobBase>(McSTGSampleDefine.STG_SAMPLE_KIND.ToString());
+                McDotNetModelCtlForm csModelForm = csRun.Form<McDotNetModelCtlForm>();
+                Raise(csModelForm, "Activated", EventArgs.Empty);
+                csRun.Until(() => csJob.GetActiveScreen() is McDotNetModelCtlScreen);
+
+                HySEventObject csClose = new HySEventObject(HySSysEvent.OBJID_VIEWER, HySEventObject.CMND_CLOSE_SCREEN);
+                csClose.SetToSimKind(McSTGSampleDefine.STG_SAMPLE_KIND);
+                csClose.SetSuppID(McSTGSysDefine.STG_CAL_CTL_SCREEN_ID);
+                csJob.EventCallback(csClose);
+                Assert.Null(csJob.GetScreen(McSTGSampleDefine.STG_SAMPLE_KIND, McSTGSysDefine.STG_CAL_CTL_SCREEN_ID));
+
+                Assert.Equal(0, csJob.MenuCallBack(McDefine.BELVOLOR_FILE_CLOSE, false));
+                Assert.True(csModelForm.IsDisposed);
+                Assert.Empty(csRun.Messages);
             }
         }
     }
