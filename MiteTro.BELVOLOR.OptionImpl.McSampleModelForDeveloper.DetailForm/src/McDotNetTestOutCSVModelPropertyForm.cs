@@ -249,9 +249,12 @@ namespace MiteTro.BELVOLOR.OptionImpl.McSampleModelForDeveloper.DetailForm
 
                             //相対ﾊﾟｽを求める
                             HySCommonInfoHash.DirectoryPathExchange(HySEnvInf.GetHomeDirectory().ToString(), pcs_FilePathFileName.ToString(), ref sPath_FileName);
-                            //プロパティ情報の設定
-                            csPropertyInfo.SetInfo("m_csOutFileNameWithPath", "..\\" + sPath_FileName.ToString());
-                            SetCsvFileNameTextBox.Text = "..\\" + sPath_FileName.ToString();
+                            if (csPropertyInfo != null)
+                            {
+                                //プロパティ情報の設定
+                                csPropertyInfo.SetInfo("m_csOutFileNameWithPath", "..\\" + sPath_FileName.ToString());
+                                SetCsvFileNameTextBox.Text = "..\\" + sPath_FileName.ToString();
+                            }
                         }
                         // Set on any accepted selection, even one naming the same file as before.
                         m_bChangeFlg = true;
