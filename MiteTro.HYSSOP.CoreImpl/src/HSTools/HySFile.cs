@@ -590,7 +590,7 @@ namespace MiteTro.HYSSOP.CoreImpl.HSTools
 		//============================================================================
 		private sealed class HySFileTypeBinder : SerializationBinder
 		{
-			private static readonly string[] OWN_ASSEMBLIES = { "MiteTroMain", "STGSample", "ModelGeneratorExample", "NativeExampleModel", "TestModelLibrary" };
+			private static readonly string[] OWN_ASSEMBLIES = { "MiteTroMain", "STGSample" };
 			private static readonly Type[] DATA_TYPES = { typeof(string), typeof(decimal), typeof(DateTime), typeof(TimeSpan) };
 			private const string LIBRARY_CREATOR = "MiteTro.BELVOLOR._SYSTEM_.BELVOLOR_MODEL_FACTORY_CREATOR_IMPLE";
 
